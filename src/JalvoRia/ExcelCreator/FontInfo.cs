@@ -1,0 +1,18 @@
+namespace JalvoRia.ExcelCreator
+{
+    /// <summary>
+    /// フォント情報を保持するクラス
+    /// </summary>
+    public class FontInfo
+    {
+        /// <summary>
+        /// Plain data holder; fontPoint is a double, so fractional point sizes such as 10.5 are
+        /// kept.
+        /// </summary>
+        public string fontName;
+        public double fontPoint;
+        public int fontColor;
+        public int fontStyle;
+        public int fontULine;
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace JalvoRia.Html
+{
+    public class TableCreatorException : System.Exception
+    {
+        public TableCreatorException(string message)
+            :base(message)
+        {
+        }
+    }
+}

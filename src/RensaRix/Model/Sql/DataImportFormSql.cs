@@ -1,0 +1,11 @@
+using NLog;
+
+namespace RensaRix.Model.Sql
+{
+    /// <summary>
+    /// データ取込SQL
+    /// </summary>
+    internal class DataImportFormSql
+    {
+    }
+}

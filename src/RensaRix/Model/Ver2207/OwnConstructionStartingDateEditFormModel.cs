@@ -1,0 +1,11 @@
+namespace RensaRix.Model.Ver2207
+{
+    /// <summary>
+    /// Carries no members of its own; everything comes from BaseModel.
+    /// </summary>
+    public class OwnConstructionStartingDateEditFormModel : BaseModel
+    {
+    
+
+    }
+}
