@@ -168,52 +168,52 @@ namespace BrisaTra.CsvFormatChecker
                 // Indexing assumes the non-null fields come first; a null among the first entries
                 // can still pass the count check and reach CheckItem.
                 CsvItemFormat.ErrorItemEnum error = item.CheckItem(lineDetailList[index]);
-                if (error != CsvItemFormat.ErrorItemEnum.None)
+                if (error != CsvItemFormat.ErrorItemEnum.NoError)
                 {
                     string message = string.Empty;
                     switch (error)
                     {
-                        case CsvItemFormat.ErrorItemEnum.Required:
+                        case CsvItemFormat.ErrorItemEnum.ErrorRequired:
                             message = "必須項目だが値がない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.FixedCharacters:
+                        case CsvItemFormat.ErrorItemEnum.ErrorFixedCharacter:
                             message = "固定文字と異なる";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.OtherConstraint:
+                        case CsvItemFormat.ErrorItemEnum.ErrorFixedLength:
                             message = "固定長と異なる";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.LengthCheck:
+                        case CsvItemFormat.ErrorItemEnum.ErrorVariableLength:
                             message = "文字列長さ超過";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsNum:
+                        case CsvItemFormat.ErrorItemEnum.ErrorHalfWidthDigit:
                             message = "半角数字でない";
                             break;
                         // This case leaves the message empty, so the error text shows nothing
                         // after "が".
-                        case CsvItemFormat.ErrorItemEnum.IsAlphanumeric:
+                        case CsvItemFormat.ErrorItemEnum.ErrorHalfWidthAlphaDigit:
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsHalfWidth:
+                        case CsvItemFormat.ErrorItemEnum.ErrorHalfWidthCharacter:
                             message = "半角でない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsFullWidthKana:
+                        case CsvItemFormat.ErrorItemEnum.ErrorFullWidthKana:
                             message = "全角カナでない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsBlank:
+                        case CsvItemFormat.ErrorItemEnum.ErrorBlank:
                             message = "ブランクでない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsMatchDecimal:
+                        case CsvItemFormat.ErrorItemEnum.ErrorDecimalPoint:
                             message = "小数の書式でない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsHexDecNum:
+                        case CsvItemFormat.ErrorItemEnum.ErrorHexNumber:
                             message = "16進数でない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsMatchyyyyMMdd:
+                        case CsvItemFormat.ErrorItemEnum.ErroryyyyMMdd:
                             message = "yyyyMMddでない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.IsMatchyyyyMMdd_HHmmss:
+                        case CsvItemFormat.ErrorItemEnum.ErroryyyyMMddHHmmss:
                             message = "yyyyMMddHHmmssでない";
                             break;
-                        case CsvItemFormat.ErrorItemEnum.Isphone:
+                        case CsvItemFormat.ErrorItemEnum.ErrorTel:
                             message = "電話番号の形式でない";
                             break;
                     }
