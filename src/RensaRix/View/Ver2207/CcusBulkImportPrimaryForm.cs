@@ -25,7 +25,7 @@ namespace RensaRix.View.Ver2207
     /// <summary>
     /// 【Ver2207】Viewクラス　吉兆履歴.csv取込画面クラス
     /// </summary>
-    public partial class CcusBulkImportPrimaryForm : RensaRix.View.Helper.SizableBaseForm
+    public partial class CcusBulkImportPrimaryForm : RensaRix.View.Ver2207.SizableBaseForm
     {
         //**************************************
         // フィールド
