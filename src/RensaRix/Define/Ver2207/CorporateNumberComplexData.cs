@@ -257,6 +257,46 @@ namespace RensaRix.Define.Ver2207
     [Serializable]
     public class CorporateNumberInputData
     {
+        // The grid generates its columns in property order; these five come first because the
+        // form indexes the columns in display order (CorporateNumberInputDataGridViewColumnHeaderNames).
+        /// <summary>
+        /// 表示用行番号
+        /// </summary>
+        public int RowNumber { get; set; }
+
+        /// <summary>
+        /// 法人の取込可能性メッセージ
+        /// </summary>
+        public string ImportAvailabilityMessage { get; set; }
+
+        /// <summary>
+        /// CCUS事業者ID
+        /// </summary>
+        public string CcusCompanyId
+        {
+            get
+            {
+                return CompanyCsvData.CcusCompanyId;
+            }
+        }
+
+        /// <summary>
+        /// CCUS事業者名
+        /// </summary>
+        public string CcusCompanyName
+        {
+            get
+            {
+                return CompanyCsvData.CcusCompanyName;
+            }
+        }
+
+        /// <summary>
+        /// 就労日数 
+        /// 計算して取得
+        /// </summary>
+        public int WorkingHistoryTotalDays { get; set; }
+
         /// <summary>
         /// 「取込対象外」が選択されているか
         /// </summary>
@@ -396,44 +436,6 @@ namespace RensaRix.Define.Ver2207
                 return $"{CompanyCsvData.Prefecture}{CompanyCsvData.Address1}{CompanyCsvData.Address2}{CompanyCsvData.Address3}";
             }
         }
-
-        /// <summary>
-        /// 表示用行番号
-        /// </summary>
-        public int RowNumber { get; set; }
-
-        /// <summary>
-        /// 法人の取込可能性メッセージ
-        /// </summary>
-        public string ImportAvailabilityMessage { get; set; }
-
-        /// <summary>
-        /// CCUS事業者ID
-        /// </summary>
-        public string CcusCompanyId
-        {
-            get
-            {
-                return CompanyCsvData.CcusCompanyId;
-            }
-        }
-
-        /// <summary>
-        /// CCUS事業者名
-        /// </summary>
-        public string CcusCompanyName
-        {
-            get
-            {
-                return CompanyCsvData.CcusCompanyName;
-            }
-        }
-
-        /// <summary>
-        /// 就労日数 
-        /// 計算して取得
-        /// </summary>
-        public int WorkingHistoryTotalDays { get; set; }
 
         /// <summary>
         /// 取込方法拡張フラグ

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define.Ver2207;
 using BrisaTra;
-using BrisaTra.TypeManager;
 using RensaRix.View.Helper;
 using NLog;
 using RensaRix.ViewModel.Ver2207;

@@ -74,6 +74,20 @@ namespace RensaRix.ViewModel.Ver2201
         /// インポート異常
         /// </summary>
         public const int EventImportFailed = 4002;
+
+        /// <summary>
+        /// 画面への通知（上のイベント関連定数を画面側で読む名前）
+        /// </summary>
+        public enum NoticeFromViewModel
+        {
+            ConfirmWait = EventShownProgressBarConfirm,
+            ConfirmOk = EventConfirmDone,
+            ConfirmOkAndImport = EventConfirmDoneAndImportStart,
+            ConfirmFail = EventConfirmFailed,
+            ImportOnProcess = EventShownProgressBarImporting,
+            ImportOk = EventImportDone,
+            ImportNg = EventImportFailed
+        }
         #endregion
 
         /// <summary>
