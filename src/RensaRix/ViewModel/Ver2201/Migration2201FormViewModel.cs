@@ -5,7 +5,7 @@ using RensaRix.Model.Ver2201;
 using RensaRix.Model.Ver2201.Sql;
 using NLog;
 using SqliteController;
-using SqliteController.DbControl;
+using static SqliteController.DbControl;
 using System;
 using System.Data;
 using System.IO;
