@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using RensaRix.Model.Sql;
 using SqliteController;
 using Xunit;
 
@@ -39,6 +41,33 @@ namespace Tests
             // Still open from the first OpenDb: the rolled-back row is gone on this connection too.
             Assert.Equal(0, dbControl.QuerySelect("SELECT * FROM t").Rows.Count);
             dbControl.CloseDb();
+        }
+
+        [Fact]
+        public void AttachedDatabasesStayAttachedAfterCloseAndReopen()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            var index = new DbControl(Path.Combine(work, "index.sqlite3"), "");
+            index.OpenDb();
+            index.ExecuteQuery("CREATE TABLE tm_company (code TEXT)");
+            index.ExecuteQuery("INSERT INTO tm_company VALUES ('a')");
+            index.CloseDb();
+
+            var current = new DbControl(Path.Combine(work, "current.sqlite3"), "");
+            current.OpenDb();
+            current.ExecuteQueries(InitializeDatabaseSql.GetSqlCreateAttachCommandList(
+                new List<string> { Path.Combine(work, "index.sqlite3") }, new List<string> { "idx" }, new List<string> { "" }));
+            current.CloseDb();
+            current.CloseDb();
+
+            current.OpenDb();
+            Assert.Equal("a", current.QuerySelect("SELECT code FROM tm_company").Rows[0][0]);
+            current.ExecuteQueries(InitializeDatabaseSql.GetSqlCreateDetachhCommandList(new List<string> { "idx" }));
+            current.CloseDb();
+            current.OpenDb();
+            Assert.Throws<SQLiteException>(() => current.QuerySelect("SELECT code FROM tm_company"));
+            current.CloseDb();
         }
     }
 }

@@ -15,6 +15,7 @@ namespace SqliteController
     /// <summary>
     /// SQLiteデータベースへのアクセス
     /// 1ファイルに1インスタンス。OpenDb/CloseDbは入れ子で呼ばれてもよい（最後のCloseDbで接続を閉じる）。
+    /// このインスタンスでATTACHしたDBは、閉じて開き直してもATTACHされたままになる（DETACHまで）。
     /// DBのバージョンは PRAGMA user_version に保存する。
     /// </summary>
     public class DbControl
@@ -45,6 +46,8 @@ namespace SqliteController
         private SQLiteTransaction _transaction;
         // OpenDbの入れ子の深さ
         private int _openCount;
+        // ATTACHされているDB（名前とファイル）。接続を開き直すたびにATTACHし直す
+        private readonly List<KeyValuePair<string, string>> _attachedDbs = new List<KeyValuePair<string, string>>();
         #endregion
 
         #region コンストラクタ
@@ -70,17 +73,7 @@ namespace SqliteController
             if (_connection == null)
             {
                 NLogger.Debug("OpenDb " + _dbFilePath + " " + caller);
-                SQLiteConnection connection = CreateConnection(_dbFilePath, _password);
-                try
-                {
-                    connection.Open();
-                }
-                catch
-                {
-                    connection.Dispose();
-                    throw;
-                }
-                _connection = connection;
+                Connect();
             }
             _openCount++;
         }
@@ -116,9 +109,60 @@ namespace SqliteController
         {
             if (_connection == null)
             {
-                OpenDb("GetConnection");
+                Connect();
             }
             return _connection;
+        }
+
+        /// <summary>
+        /// 接続を開き、このインスタンスでATTACHされていたDBをATTACHし直す
+        /// </summary>
+        private void Connect()
+        {
+            SQLiteConnection connection = CreateConnection(_dbFilePath, _password);
+            try
+            {
+                connection.Open();
+                foreach (KeyValuePair<string, string> attached in _attachedDbs)
+                {
+                    using (SQLiteCommand command = new SQLiteCommand("ATTACH DATABASE @file AS " + Quote(attached.Key), connection))
+                    {
+                        command.Parameters.Add(new SQLiteParameter("@file", attached.Value));
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            catch
+            {
+                connection.Dispose();
+                throw;
+            }
+            _connection = connection;
+        }
+
+        /// <summary>
+        /// ATTACH/DETACHの後、ATTACHされているDB（名前とファイル）を覚え直す
+        /// </summary>
+        private void RememberAttachedDbs(string sql)
+        {
+            string head = sql.TrimStart();
+            if (!head.StartsWith("ATTACH", StringComparison.OrdinalIgnoreCase) && !head.StartsWith("DETACH", StringComparison.OrdinalIgnoreCase))
+            {
+                return;
+            }
+            _attachedDbs.Clear();
+            using (SQLiteCommand command = new SQLiteCommand("PRAGMA database_list", _connection))
+            using (SQLiteDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    string name = reader.GetValue(1).ToString();
+                    if (name != "main" && name != "temp")
+                    {
+                        _attachedDbs.Add(new KeyValuePair<string, string>(name, reader.GetValue(2).ToString()));
+                    }
+                }
+            }
         }
         #endregion
 
@@ -219,10 +263,13 @@ namespace SqliteController
         /// <returns>影響を受けた行数</returns>
         public int ExecuteQuery(string sql, IEnumerable<SQLiteParameter> parameters = null)
         {
+            int count;
             using (SQLiteCommand command = CreateCommand(sql, parameters))
             {
-                return command.ExecuteNonQuery();
+                count = command.ExecuteNonQuery();
             }
+            RememberAttachedDbs(sql);
+            return count;
         }
 
         /// <summary>
