@@ -336,15 +336,19 @@ namespace SqliteController
             string newDbFilePath = baseDbFilePath + ".new";
             try
             {
-                int currentVersion;
-                OpenDb("CheckDbVersion");
-                try
+                // まだファイルがなければバージョン0（作る）
+                int currentVersion = 0;
+                if (baseExists)
                 {
-                    currentVersion = ReadUserVersion(_connection);
-                }
-                finally
-                {
-                    CloseDb("CheckDbVersion");
+                    OpenDb("CheckDbVersion");
+                    try
+                    {
+                        currentVersion = ReadUserVersion(_connection);
+                    }
+                    finally
+                    {
+                        CloseDb("CheckDbVersion");
+                    }
                 }
 
                 if (mode == CreateDbModeEnum.Normal && baseExists && currentVersion == version)
@@ -382,7 +386,9 @@ namespace SqliteController
                 {
                     File.Copy(baseDbFilePath, baseDbFilePath + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak", true);
                 }
-                File.Copy(newDbFilePath, baseDbFilePath, true);
+                // 上書きコピーではなく差し替える（元ファイルを開いている接続は元の内容のまま）
+                DeleteIfExists(baseDbFilePath);
+                File.Move(newDbFilePath, baseDbFilePath);
                 tableUpdated = true;
                 return true;
             }
