@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace RensaRix.View.Ver2207
@@ -6,7 +8,7 @@ namespace RensaRix.View.Ver2207
     /// 画面に表示しない画面（起動処理用）の基底クラスです。
     /// </summary>
     /// <remarks>
-    /// Loadイベントは通常どおり発生しますが、その後も画面は表示されません。
+    /// Loadイベントは通常どおり発生します。表示中は画面の外に置き、表示し終わったら隠します。
     /// </remarks>
     public class InvisibleBaseForm : Form
     {
@@ -16,20 +18,17 @@ namespace RensaRix.View.Ver2207
         public InvisibleBaseForm()
         {
             ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point(-32000, -32000);
         }
 
         /// <summary>
-        /// 表示要求があってもLoadだけ行い、画面は隠したままにします。
+        /// 表示し終わったら隠します。
         /// </summary>
-        protected override void SetVisibleCore(bool value)
+        protected override void OnShown(EventArgs e)
         {
-            if (value && !IsHandleCreated)
-            {
-                // 初回はハンドルを作ってLoadを発生させる
-                CreateHandle();
-                OnLoad(System.EventArgs.Empty);
-            }
-            base.SetVisibleCore(false);
+            base.OnShown(e);
+            Visible = false;
         }
     }
 }

@@ -1,4 +1,4 @@
-using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace RensaRix.View.Ver2207
@@ -9,9 +9,14 @@ namespace RensaRix.View.Ver2207
     public class SizableBaseForm : Form
     {
         /// <summary>
-        /// true なら表示時に最初のコントロールが選択されたままにする
+        /// true なら表示時に最初のコントロールを選択する（既定の動き）
         /// </summary>
         private bool _firstFlag = true;
+
+        /// <summary>
+        /// 表示時に選択しておく、見えないラベル（どのコントロールも選択しないため）
+        /// </summary>
+        private Label _noSelection;
 
         /// <summary>
         /// 誤操作防止のため、表示したとき（戻ってきたときも）コントロールを選択しないようにします。
@@ -22,27 +27,20 @@ namespace RensaRix.View.Ver2207
         }
 
         /// <summary>
-        /// 初めて表示したとき、最初の選択を解除します。
+        /// 表示するとき、最初の選択を取り消していれば、どのコントロールも選択しません。
         /// </summary>
-        protected override void OnShown(EventArgs e)
+        protected override void SetVisibleCore(bool value)
         {
-            if (!_firstFlag)
+            if (value && !_firstFlag)
             {
-                ActiveControl = null;
+                if (_noSelection == null)
+                {
+                    _noSelection = new Label { Size = Size.Empty, TabStop = false };
+                    Controls.Add(_noSelection);
+                }
+                ActiveControl = _noSelection;
             }
-            base.OnShown(e);
-        }
-
-        /// <summary>
-        /// 再表示したとき（戻ってきたとき）、選択を解除します。
-        /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            if (!_firstFlag && Visible && IsHandleCreated)
-            {
-                ActiveControl = null;
-            }
-            base.OnVisibleChanged(e);
+            base.SetVisibleCore(value);
         }
     }
 }
