@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace RensaRix.View.Ver2207
+namespace RensaRix.View.Helper
 {
     /// <summary>
     /// 画面に表示しない画面（起動処理用）の基底クラスです。
