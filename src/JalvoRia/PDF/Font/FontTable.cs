@@ -1,6 +1,6 @@
 using System.IO;
 
-using JalvoRia.PDF.Exception;
+using static JalvoRia.PDF.Exception;
 
 namespace JalvoRia.PDF.Font
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text;
 using System.IO;
 
-using JalvoRia.PDF.Exception;
+using static JalvoRia.PDF.Exception;
 
 namespace JalvoRia.PDF.Font
 {

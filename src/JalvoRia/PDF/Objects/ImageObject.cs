@@ -4,7 +4,7 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-using JalvoRia.PDF.Exception;
+using static JalvoRia.PDF.Exception;
 
 namespace JalvoRia.PDF.Objects
 {
