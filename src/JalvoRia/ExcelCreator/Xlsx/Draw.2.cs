@@ -5,6 +5,8 @@ using System.Drawing.Imaging;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {
+	using FontStyle = System.Drawing.FontStyle;
+
 	public partial class Draw
 	{
 		/// <summary>

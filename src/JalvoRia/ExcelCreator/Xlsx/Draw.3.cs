@@ -9,6 +9,8 @@ using System.IO.Compression;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {
+	using FontStyle = System.Drawing.FontStyle;
+
     /// <summary>
     /// 描画機能クラス
     /// </summary>

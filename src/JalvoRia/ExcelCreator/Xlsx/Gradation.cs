@@ -1,4 +1,3 @@
-using JalvoRia.ExcelCreator.System;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {

@@ -91,6 +91,8 @@ namespace JalvoRia.PDF.Font
     class HeadTable : FontTable
     {
         public ushort unitsPerEm;
+        /// <summary>bit 0: 太字, bit 1: 斜体</summary>
+        public ushort macStyle;
         public short indexToLocFormat;
 
         public HeadTable(string id)
@@ -103,6 +105,7 @@ namespace JalvoRia.PDF.Font
             base.SetFileInfo(strm, checkSum, off, len);
             byte[] buf = Read();
             unitsPerEm = BitConverter2.ToUInt16(buf, 18);
+            macStyle = BitConverter2.ToUInt16(buf, 44);
             indexToLocFormat = BitConverter2.ToInt16(buf, 50);
         }
     }

@@ -134,6 +134,9 @@ namespace JalvoRia.PDF.Objects
                 else
                     others.Add(item.Key);
             }
+            // 同じファミリーの中では斜体が同じで太さの近いものを先にする
+            files.Sort(m_ExtraFontFiles.Count, files.Count - m_ExtraFontFiles.Count, Comparer<string>.Create((a, b) =>
+                StyleDistance(a, font).CompareTo(StyleDistance(b, font))));
             files.AddRange(others);
             string best = null;
             int bestCount = -1;
@@ -154,6 +157,15 @@ namespace JalvoRia.PDF.Objects
                 }
             }
             return best;
+        }
+
+        private static int StyleDistance(string file, System.Drawing.Font font)
+        {
+            FontReader reader = GetReader(file);
+            if (reader == null) return int.MaxValue;
+            int weight = reader.os_2 != null ? reader.os_2.usWeightClass : ((reader.head.macStyle & 1) != 0 ? 700 : 400);
+            bool italic = (reader.head.macStyle & 2) != 0;
+            return Math.Abs(weight - (font.Bold ? 700 : 400)) + (italic != font.Italic ? 1000 : 0);
         }
 
         private static FontReader GetReader(string file)
