@@ -3,18 +3,11 @@ using System.Windows.Forms;
 using System.Windows.Controls;
 
 
-using RensaRix.Library;
 
-using DAL.Interface;
-using DAL;
 
 using NLog;
 
 
-using Microsoft.Office.Interop.Excel;
-using ExcelApp = Microsoft.Office.Interop.Excel.Application;
-using ExcelFileFormat = Microsoft.Office.Interop.Excel.XlFileFormat;
-using QRCoder;
 
 namespace RensaRix.Model
 {

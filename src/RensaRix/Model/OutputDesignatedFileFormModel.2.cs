@@ -9,7 +9,6 @@ using BrisaTra;
 using ExcelCreateTools;
 using RensaRix.ViewModel.Ver2103;
 using RensaRix.Common;
-using log4net;
 
 namespace RensaRix.Model
 {

@@ -1,6 +1,4 @@
 using ExcelCreateTools;
-using ExcelCreateTools.DbDataConverter;
-using ExcelCreateTools.DbDataConverter.Interfaces;
 using RensaRix.Common;
 using RensaRix.Define;
 using SqliteController;

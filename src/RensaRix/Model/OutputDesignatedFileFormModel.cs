@@ -3,7 +3,6 @@ using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.View;
 using RensaRix.ViewModel.Ver2010;
-using RensaRix.ViewModel.Ver2020;
 using RensaRix.ViewModel.Ver2103;
 using SqliteController;
 using System;

@@ -14,9 +14,6 @@ using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;
 using RensaRix.Define.Ver2303;
-using BrisaTra.Common;
-using BrisaTra.Extension;
-using RensaRix.SourceCstCommon;
 
 namespace RensaRix.Model.Ver2207
 {

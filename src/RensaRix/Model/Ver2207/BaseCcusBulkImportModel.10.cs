@@ -1,10 +1,8 @@
 using System.Data.SQLite;
-using CommonLib.Ver2207;
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;
 using SqliteController;
 using static Microsoft.VisualBasic.Information;
-using Alert = CommonLib.Ver2207.Alert;
 
 namespace RensaRix.Model.Ver2207
 {

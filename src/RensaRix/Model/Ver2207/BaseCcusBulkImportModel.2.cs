@@ -17,7 +17,7 @@ using BrisaTra.CsvFormatChecker;
 
 namespace RensaRix.Model.Ver2207
 {
-    public abstract class BaseCcusBulkImportModel : BaseModel
+    public abstract partial class BaseCcusBulkImportModel : BaseModel
     {
         #region 確認CSV
         public string ConfirmCsv(
@@ -128,7 +128,7 @@ namespace RensaRix.Model.Ver2207
 
                 #region companyCD、constructionCD、treeCD情報生成
                 foreach (var bulk in csvOriginalList
-                    .Where(x => x.record_type == RecordTypeCompanyData).ToList())
+                    .Where(x => x.record_type == RecordTypeCompanyInfoData).ToList())
                 {
                     #region 会社CSV情報生成
                     // Text fields are cut to the maximum lengths shown, so values that are too
@@ -298,7 +298,7 @@ namespace RensaRix.Model.Ver2207
 
                 #region constructionCD情報生成
                 foreach (var bulk in csvOriginalList
-                    .Where(x => x.record_type == RecordTypeConstructionData).ToList())
+                    .Where(x => x.record_type == RecordTypeConstructionInfoData).ToList())
                 {
                     #region 工事CSV生成
                     CcusConstructionCsvData construction = new CcusConstructionCsvData()
@@ -452,7 +452,7 @@ namespace RensaRix.Model.Ver2207
 
                 #region tree情報生成
                 // tree生成
-                var treeList = csvOriginalList.Where(x => x.record_type == RecordTypeConstructionTreeData).ToList();
+                var treeList = csvOriginalList.Where(x => x.record_type == RecordTypeTreeInfoData).ToList();
                 // Extra tree records are added for constructions that have no tree rows. After
                 // that, both edit passes run over the combined list, so the added records also
                 // receive the unregistered-company and company-exclusion marks before the trees
@@ -610,7 +610,7 @@ namespace RensaRix.Model.Ver2207
                 #endregion
 
                 #region 稼働情報生成
-                var workingList = csvOriginalList.Where(x => x.record_type == RecordTypeWorkerData).ToList();
+                var workingList = csvOriginalList.Where(x => x.record_type == RecordTypeWorkingInfoData).ToList();
                 // The attendance rows are first reduced to distinct (contractor ID, site ID) pairs
                 // and ordered by contractor ID, so that the grouping that follows counts sites per
                 // contractor, not rows.
@@ -626,7 +626,7 @@ namespace RensaRix.Model.Ver2207
                     .Where(x => x.count > 1)
                     .Select(x => x.発注元.First()).ToList();
 
-                foreach (var bulk in workingList.Where(x => x.record_type == RecordTypeWorkerData).ToList())
+                foreach (var bulk in workingList.Where(x => x.record_type == RecordTypeWorkingInfoData).ToList())
                 {
                     #region 稼働CSV生成
                     CcusWorkingHistoryCsvData working = new CcusWorkingHistoryCsvData()

@@ -11,8 +11,6 @@ using RensaRix.Model.Sql;
 using NLog;
 using System.Windows.Forms;
 using RensaRix.Common;
-using RensaRix.Controller;
-using SFileListHandle;
 using RensaRix.Model.Ver2207.Sql;
 using SqliteController;
 

@@ -1,5 +1,3 @@
-using RensaRix.Config;
-using RensaRix.Controller;
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;
 using RensaRix.Model.Ver2207.Sql;

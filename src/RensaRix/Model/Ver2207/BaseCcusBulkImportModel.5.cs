@@ -1,6 +1,5 @@
 using RensaRix.Common;
 using RensaRix.Define.Ver2207;
-using RensaRix.Model.Helper;
 using RensaRix.Model.Sql;
 using RensaRix.Model.Ver2207.Sql;
 using ManipulateCSV;
@@ -15,90 +14,14 @@ using System.Linq;
 using System.Text;
 using BrisaTra;
 using BrisaTra.CsvFormatChecker;
-using BrisaTra.Extension;
 
 namespace RensaRix.Model.Ver2207
 {
     /// <summary>
     /// CCUS施工体制EXCEL一括入力遷移先Modelクラスの基底クラス。
     /// </summary>
-    public abstract class BaseCcusBulkImportModel : BaseModel
+    public abstract partial class BaseCcusBulkImportModel : BaseModel
     {
-        #region 定数
-
-        /// <summary>
-        /// 処理対象ファイルCharCode
-        /// </summary>
-        protected const string CharCodeUtf8 = "utf-8";
-
-        /// <summary>
-        /// レコード区分(ヘッダー)
-        /// </summary>
-        public const string RecordTypeHeader = "レコード区分";
-
-        /// <summary>
-        /// レコード区分(ファイル情報データ)
-        /// </summary>
-        public const string RecordTypeFileInfoData = "01";
-
-        /// <summary>
-        /// レコード区分(事業者情報データ)
-        /// </summary>
-        public const string RecordTypeCompanyInfoData = "11";
-
-        /// <summary>
-        /// レコード区分(工事情報データ)
-        /// </summary>
-        public const string RecordTypeConstructionInfoData = "21";
-
-        /// <summary>
-        /// レコード区分(施工体制経路情報データ)
-        /// </summary>
-        public const string RecordTypeTreeInfoData = "31";
-
-        #endregion
-
-        #region プロパティ
-        /// <summary>
-        /// 対象年月
-        /// "YYYYMM"
-        /// </summary>
-        public string TargetYearMonth { get; set; }
-
-        /// <summary>
-        /// インプットCSVの一次加工中間ファイル(Class)
-        /// </summary>
-        public List<CcusOriginalRecordInfo> CsvOriginalList { get; set; }
-
-        #endregion
-
-        #region プロテクトフィールド
-
-        /// <summary>
-        /// 各ParameterクラスをCurrentConditionクラスにセット
-        /// </summary>
-        protected CurrentCondition _objCurrentCond;
-
-        /// <summary>
-        /// ログ出力用オブジェクト
-        /// </summary>
-        protected static readonly Logger NLogger;
-
-        #endregion
-
-        #region 抽象メソッド
-
-        /// <summary>
-        /// EXCEL一括入力取込みファイルのファイルチェック、書式チェック
-        /// </summary>
-        /// <param name="fileFullPath">取込ファイルパス</param>
-        /// <param name="encUtf8N">ＵＴＦ８Ｎエンコーディング</param>
-        /// <param name="version">業務システム側のバージョン</param>
-        /// <returns>処理結果</returns>
-        protected abstract string GetFileErrorAndFormatError(string fileFullPath, UTF8Encoding encUtf8N, string version);
-
-        #endregion
-
         #region 中間データ、工事情報取得共通メソッド
 
         /// <summary>

@@ -3,17 +3,8 @@ using BrisaTra.CsvFormatChecker;
 
 namespace RensaRix.Model.Ver2207
 {
-    public abstract class BaseCcusBulkImportModel : BaseModel
+    public abstract partial class BaseCcusBulkImportModel : BaseModel
     {
-        /// <summary>
-        /// This is the header text of the first column, shared with the header list built below.
-        /// </summary>
-        public const string RecordTypeHeader = "レコード区分";
-        /// <summary>
-        /// This is the record type value that a working info line must carry in its first column.
-        /// </summary>
-        public const string RecordTypeWorkingInfoData = "41";
-
 
         /// <summary>
         /// Checks one already-split line of a working info record against the fixed column layout.

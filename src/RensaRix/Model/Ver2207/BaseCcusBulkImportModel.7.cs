@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Text.RegularExpressions;
 using BrisaTra;
-using RensaRix.Service;
 using RensaRix.Define;
 using RensaRix.Model;
 using RensaRix.Define.Ver2207;

@@ -8,17 +8,12 @@ using System.Linq;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;
-using RensaRix.Define.Ver2207.Def;
 using RensaRix.Model.Ver2207.Sql;
 using ManipulateCSV.DataMapper;
 using NLog;
 using SqliteController;
 using BrisaTra;
-using static RensaRix.Define.Ver2207.Def.BasAuthDef;
-using static RensaRix.Define.Ver2207.Def.CommonCsvDataDef;
-using static RensaRix.ManipulateCSV.Base.BaseCcusBulkImportCsv;
 using System.Data.SQLite;
-using RensaRix.Common.Ver2207;
 
 namespace RensaRix.Model.Ver2207
 {

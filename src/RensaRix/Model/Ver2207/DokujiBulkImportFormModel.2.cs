@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using BrisaTra;
 using BrisaTra.CsvFormatChecker;
-using BrisaTra.Ver2207;
 
 namespace RensaRix.Model.Ver2207
 {

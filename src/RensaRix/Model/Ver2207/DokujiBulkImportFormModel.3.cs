@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using RensaRix.Define.Ver2207;
-using RensaRix.Extension;
 using RensaRix.Model.Ver2207.Sql;
 using RensaRix.Model.Sql;
 using SqliteController;

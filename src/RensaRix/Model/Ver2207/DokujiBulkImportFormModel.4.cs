@@ -1,16 +1,6 @@
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;
 using RensaRix.Model.Ver2207.Sql;
-using RensaRix.Util.Ver2307;
-using RensaRix.ViewModel.Ver2307.DisplayItemControlUtill;
-using RensaRix.ViewModel.Ver2307.FolderSelect;
-using RensaRix.ViewModel.Ver2307.Item;
-using SylanoCommon.BaseClass;
-using SylanoCommon.Define;
-using SylanoCommon.Define.Ver2303;
-using SylanoCommon.Util.Ver2303;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using SqliteController;
 using System;
 using System.Collections.Generic;
@@ -20,15 +10,10 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using static RensaRix.FolderSelect.FolderSelectNetDrive;
-using static RensaRix.StaticMethod;
-using static RensaRix.StaticMethodFile;
-using static RensaRix.StaticMethodReport;
-using static SylanoCommon.StaticMethodString;
 
 namespace RensaRix.Model.Ver2207
 {
-    public class DokujiBulkImportFormModel : BaseModel
+    public partial class DokujiBulkImportFormModel : BaseModel
     {
         /// <summary>
         /// This copies one staged site into the main tables. It writes the site row first, then

@@ -1,4 +1,3 @@
-using ExcelModel;
 using RensaRix.Common;
 using RensaRix.Define.Ver2207;
 using ManipulateCSV;

@@ -1,9 +1,4 @@
 using System.Collections.Generic;
-using JaltemexCommonTools2014;
-using JaltemexDbAccess;
-using RensaRix.Forms2010.Common;
-using RensaRix.Helper;
-using RensaRix.ReportsDef;
 using BrisaTra.CsvFormatChecker;
 
 namespace RensaRix.Model.Ver2207

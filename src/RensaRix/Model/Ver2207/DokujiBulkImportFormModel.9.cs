@@ -6,7 +6,6 @@ using System.Reflection;
 using RensaRix.Common;
 using RensaRix.Define.Ver2207;
 using RensaRix.Model.Ver2207.Sql;
-using RensaRix.Util;
 using SqliteController;
 
 namespace RensaRix.Model.Ver2207
