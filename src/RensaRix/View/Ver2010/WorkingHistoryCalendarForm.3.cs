@@ -196,6 +196,16 @@ namespace RensaRix.View.Ver2010
             #region - Methods -
 
             /// <summary>
+            /// 指定日の日付リージョンかどうか（表示中の月の日付で判定）
+            /// </summary>
+            /// <param name="date">日付</param>
+            /// <returns>指定日なら true</returns>
+            public bool IsAccessDay(System.DateTime date)
+            {
+                return this.Day == date.Day.ToString();
+            }
+
+            /// <summary>
             /// 工事・スタンプ数のセット
             /// </summary>
             /// <param name="constructionName">工事名</param>
