@@ -103,19 +103,19 @@ namespace RensaRix.Model
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        /// <param name="bHasHeader"></param>
+        /// <param name="isConfirm">ヘッダ行あり</param>
         /// <param name="stTargetFileFullPath"></param>
         public GetConstructInfoFromCsvModel(
             string stTargetFileFullPath
             , string stPassWord
             , string stCharCode
-            , bool bHasHeader
-            , bool bQuoteAllFields
+            , bool isConfirm
+            , bool bQuoteAllFields = false
             )
         {
             // All three helpers work in the shared temporary directory, which
             // ExecuteContentConfirm clears at its start.
-            this._objManipulateCsv = new CsvManipulator(this._objCurrentCond.TemporaryDirectoryPath, stCharCode, bHasHeader, bQuoteAllFields);
+            this._objManipulateCsv = new CsvManipulator(this._objCurrentCond.TemporaryDirectoryPath, stCharCode, isConfirm, bQuoteAllFields);
             this._objZipFileArchiver = new ZipFileArchive(this._objCurrentCond.TemporaryDirectoryPath);
             this._objTamperProof = new TamperProof.TamperProofer(this._objCurrentCond.TemporaryDirectoryPath);
 
