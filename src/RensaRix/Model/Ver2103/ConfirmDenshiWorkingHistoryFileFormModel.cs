@@ -3,7 +3,6 @@ using RensaRix.Define;
 using RensaRix.Model.Ver2103;
 using RensaRix.Model.Ver2103.Sql;
 using ManipulateCSV;
-using ManipulateCSV.Common;
 using ManipulateCSV.DataMapper;
 using NLog;
 using SqliteController;

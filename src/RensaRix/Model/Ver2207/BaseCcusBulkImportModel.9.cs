@@ -16,7 +16,6 @@ using SqliteController;
 using BrisaTra;
 using static RensaRix.Define.Ver2207.Def.BasAuthDef;
 using static RensaRix.Define.Ver2207.Def.CommonCsvDataDef;
-using static RensaRix.ManipulateCSV.Base.BaseCcusBulkImportCsv;
 using System.Data.SQLite;
 using RensaRix.Common.Ver2207;
 

@@ -3,7 +3,6 @@ using System.Text;
 using RensaRix.Common;
 using RensaRix.Define.Ver2207;
 using RensaRix.Define.Ver2303;
-using RensaRix.ManipulateCSV;
 using SqliteController;
 using BrisaTra.CsvFormatChecker;
 using ApplicationCommon = RensaRix.Common.ApplicationCommon;
