@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RensaRix.App_Start;
 using RensaRix.Define;
 using RensaRix.Define.Ver2010;
 using RensaRix.ViewModel;

@@ -1,5 +1,4 @@
 using RensaRix.Define;
-using RensaRix.Manager;
 using SqliteController;
 using System.Data.SQLite;
 

@@ -1,8 +1,5 @@
-using ClosedXML.Excel;
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Dto;
-using RensaRix.Entity;
 using RensaRix.View.Ver2201;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel;

@@ -6,12 +6,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BrisaTra;
-using BrisaTra.MessageBox;
-using RensaRix.Exception;
 using RensaRix.Common;
 using RensaRix.ViewModel;
 using RensaRix.View.Helper;
-using PaginatedGridView;
 
 
 namespace RensaRix.View

@@ -10,16 +10,13 @@ using RensaRix.Common;
 using RensaRix.View.Helper;
 
 using BrisaTra;
-using BrisaTra.VbToCsUtils.Ranges;
 
 using System.Text.RegularExpressions;
 using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2108;
-using RensaRix.Define.Ver1401;
 using RensaRix.View.Ver2108;
 using RensaRix.ViewModel.Ver2207;
 using RensaRix.View.Ver2207;
-using BrisaTra.VbToCsUtils.Sys;
 using Microsoft.SqlServer.Server;
 
 

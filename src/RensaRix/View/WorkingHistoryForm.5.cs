@@ -1,5 +1,4 @@
 using RensaRix.Common;
-using RensaRix.Entity;
 using RensaRix.ViewModel;
 using NLog;
 using System;

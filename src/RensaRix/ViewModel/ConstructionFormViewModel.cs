@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using RensaRix.Class;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.Define.Ver2201;
-using RensaRix.Define.Ver2400;
 using RensaRix.Model;
 using NLog;
 using BrisaTra;

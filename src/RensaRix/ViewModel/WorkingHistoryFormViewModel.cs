@@ -12,7 +12,6 @@ using RensaRix.ViewModel.Ver2010;
 using NLog;
 using BrisaTra;
 using CommonTools = BrisaTra.Util;
-using FormUtil = RensaRix.Util.FormUtil;
 using RensaRix.Model;
 using System.Linq;
 

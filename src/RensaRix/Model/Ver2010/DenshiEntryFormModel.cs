@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using RensaRix.Define;
 using SqliteController;
 using System.Windows.Forms;
-using SpreadsheetGear;
 
 namespace RensaRix.Model.Ver2010
 {

@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Model.Entities.Builder;
 
 using ManipulateCSV;
 using ManipulateCSV.DataMapper;

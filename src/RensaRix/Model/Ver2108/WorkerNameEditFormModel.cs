@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite;
 using RensaRix.Define;
-using RensaRix.Util;
 using System.Windows.Forms;
 
 namespace RensaRix.Model.Ver2108 {

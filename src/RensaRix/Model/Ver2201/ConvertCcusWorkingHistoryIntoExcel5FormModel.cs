@@ -8,8 +8,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Dto.Ver2201.Dialog;
-using RensaRix.Ver2201.ReportForm;
 using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2201;
 using ManipulateCSV;

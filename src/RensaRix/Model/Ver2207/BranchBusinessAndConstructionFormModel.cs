@@ -4,9 +4,6 @@ using System.Data.SQLite;
 using RensaRix.Define;
 using RensaRix.Define.Ver2207;
 using SqliteController;
-using static CommonLib.Ver2207.Util;
-using static CommonLib.Ver2207.Alert;
-using static CommonLib.Ver2207.ConvertAndCastUtil;
 
 namespace RensaRix.Model.Ver2207
 {

@@ -3,9 +3,6 @@ using System.Data;
 using System.Data.SQLite;
 using SqliteController;
 using RensaRix.Define;
-using static CommonLib.Ver2207.Util;
-using static CommonLib.Ver2207.Alert;
-using static CommonLib.Ver2207.ConvertAndCastUtil;
 using RensaRix.Define.Ver2207;
 using RensaRix.Model.Ver2207.Sql;
 

@@ -2,7 +2,6 @@ namespace RensaRix.Model.Ver2303
 {
 	using System.IO;
 	using System.Data;
-	using System.Data.Entity;
 	using RensaRix.Define;
 	using SqliteController;
 	using RensaRix.Model.Ver2303.Sql;

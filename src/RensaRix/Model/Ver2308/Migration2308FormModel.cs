@@ -10,7 +10,6 @@ using BrisaTra;
 using RensaRix.Model.Ver2308.Sql;
 using Microsoft.VisualBasic.FileIO;
 using NLog;
-using BrisaTra.Entity;
 
 namespace RensaRix.Model.Ver2308
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using RensaRix.Common;
-using RensaRix.Models.Ver2206;
 
 namespace RensaRix.View.Ver2010
 {

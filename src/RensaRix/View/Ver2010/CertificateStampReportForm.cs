@@ -7,13 +7,11 @@ using System.Threading;
 using System.Windows.Forms;
 using RensaRix.Common;
 using BrisaTra;
-using BrisaTra.ProgressBar;
 using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2010;
 using RensaRix.View.Helper;
 using RensaRix.View.Ver2207;
 using NLog;
-using BrisaTra.Ver1050;
 using RensaRix.ViewModel.Ver2207;
 
 namespace RensaRix.View.Ver2010

@@ -7,8 +7,6 @@ using BrisaTra;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Model.DataExportModel;
-using RensaRix.View.AppCommon;
 using RensaRix.View.Helper;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel.Ver2010;

@@ -7,10 +7,6 @@ using RensaRix.ViewModel;
 using RensaRix.Common;
 using System.Data;
 using System.Drawing.Printing;
-using RensaRix.DataSet.Report;
-using Microsoft.Reporting.WinForms;
-using RensaRix.View.Ver2043;
-using kyosai.BusinessLogics.Input.CardMakingHistory;
 
 
 namespace RensaRix.View.Ver2010

@@ -1,8 +1,5 @@
-using CommonLib.Extentions;
 using RensaRix.Common;
-using RensaRix.Common.Context;
 using RensaRix.Repository.ModelRepository;
-using RensaRix.Service.ModelService;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel;
 using NLog;

@@ -4,19 +4,15 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using RensaRix.Common;
-using RensaRix.View.DataGridHelper;
 using RensaRix.View.Helper;
 using RensaRix.ViewModel;
-using RensaRix.ViewModel.BaseViewModel;
+using static RensaRix.ViewModel.BaseViewModel;
 using RensaRix.ViewModel.Ver2010;
 using RensaRix.ViewModel.Ver2103;
 using NLog;
-using YsEntity;
 using BrisaTra;
-using YsLogger;
 using RensaRix.View.Ver2207;
 using static RensaRix.ViewModel.Ver2010.DenshiFileExportFormViewModel;
-using Constants = RensaRix.Common.Constants;
 
 namespace RensaRix.View.Ver2103
 {

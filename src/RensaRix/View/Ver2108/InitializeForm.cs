@@ -2,9 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
-using RensaRix.View.ControlLibrary;
 using RensaRix.View.Helper;
-using RensaRix.View.Mainte;
 using RensaRix.ViewModel;
 using RensaRix.Common;
 using Microsoft.Win32;

@@ -1,4 +1,3 @@
-using GrapeCity.Win.Editors;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.View.Helper;

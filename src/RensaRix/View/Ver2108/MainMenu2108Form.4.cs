@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RensaRix.Common;
-using RensaRix.Model.Classes;
 using RensaRix.View.Ver2108;
-using KnUtility.Common;
-using KnUtility.Util;
 using NLog;
 
 namespace RensaRix.View.Ver2108

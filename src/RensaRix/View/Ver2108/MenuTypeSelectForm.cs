@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.ViewModel.Ver2108;
-using KnUtility.Common;
-using KnUtility.Util;
 using NLog;
 
 namespace RensaRix.View.Ver2108

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using RensaRix.Control;
 using RensaRix.Define;
 using RensaRix.Model.Ver2010;
-using RensaRix.Utility;
 using BrisaTra;
 using NLog;
 

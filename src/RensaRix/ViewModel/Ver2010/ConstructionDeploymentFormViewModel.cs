@@ -11,7 +11,6 @@ using RensaRix.Model.Ver2010;
 using NLog;
 using SqliteController;
 using BrisaTra;
-using AlteNor;
 
 namespace RensaRix.ViewModel.Ver2010
 {

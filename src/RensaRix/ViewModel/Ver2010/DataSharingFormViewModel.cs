@@ -14,7 +14,7 @@ using System.Threading;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Define.ColumnNameConstants;
+using static RensaRix.Define.ColumnNameConstants;
 using RensaRix.Define.Ver2010;
 using RensaRix.Model.Ver2010;
 using SqliteController;

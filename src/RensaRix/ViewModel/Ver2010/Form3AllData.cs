@@ -1,4 +1,3 @@
-using RensaRix.Extension.Controls;
 using RensaRix.Common;
 using RensaRix.View.Ver2010;
 using System;

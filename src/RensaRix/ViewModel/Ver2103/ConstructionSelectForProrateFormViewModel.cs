@@ -1,5 +1,4 @@
 using RensaRix.Define;
-using KnShokorenPlus.Common;
 using NLog;
 using System;
 using System.Data;

@@ -1,6 +1,5 @@
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Forms.Ver2103;
 using RensaRix.Model;
 using RensaRix.Model.Ver2010;
 using RensaRix.Model.Ver2103;

@@ -1,23 +1,11 @@
-using RensaRix.D360;
 using RensaRix.Define;
 using RensaRix.Common;
 
-using static BrisaTra.FileUtil.FileIO;
-using static BrisaTra.ExcelUtil.PhpExcel;
-using BrisaTra.FileUtil;
 using BrisaTra;
-using BrisaTra.ComponentUtil.Winform;
 using System.Data;
-using BrisaTra.ControlUtil;
-using static BrisaTra.ExcelUtil.PhpExcel.Excel;
-using Excel = Microsoft.Office.Interop.Excel;
-using BrisaTra.ArrayUtil;
 using IWshRuntimeLibrary;
-using RensaRix.Tax;
 using System.Windows.Forms;
 using RensaRix.Model.Sql;
-using static RensaRix.Define.DataSetDefine;
-using static BrisaTra.ControlUtil.MessageUtil;
 using RensaRix.Model.Ver2108;
 using SqliteController;
 using RensaRix.Model;

@@ -1,6 +1,5 @@
 using RensaRix.Define;
 using RensaRix.Model;
-using RensaRix.System;
 using BrisaTra;
 using System;
 using System.Windows.Forms;

@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using BrisaTra;
-using BrisaTra.ControlUtil;
-using BrisaTra.FileUtil;
 using RensaRix.View.Ver2108;
-using static BrisaTra.ControlUtil.MessageUtil;
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Model.CommonModel;
 
 namespace RensaRix.ViewModel.Ver2108
 {

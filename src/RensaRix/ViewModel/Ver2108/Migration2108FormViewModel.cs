@@ -5,17 +5,12 @@ using System.Windows.Forms;
 using System.IO;
 using RensaRix.Common;
 using System.Data;
-using static BrisaTra.FileUtil.FileIO;
-using BrisaTra.ComponentUtil.Winform;
-using BrisaTra.ArrayUtil;
 using RensaRix.View.Ver2108;
 using BrisaTra;
-using static BrisaTra.ControlUtil.MessageUtil;
 using RensaRix.Define;
 using RensaRix.Model.Ver2108;
 using SqliteController;
 using RensaRix.Model.Sql;
-using RensaRix.Model.CommonModel;
 using RensaRix.Model;
 
 namespace RensaRix.ViewModel.Ver2108

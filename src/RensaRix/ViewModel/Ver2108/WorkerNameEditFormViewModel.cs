@@ -3,9 +3,6 @@ using RensaRix.Define;
 using System;
 using System.Text.RegularExpressions;
 using BrisaTra;
-using static RensaRix.Common.RecordInsertionToLogForFormActivity;
-using RensaRix.Model.CommonModel;
-using RensaRix.Model.Dto;
 using RensaRix.Model.Ver2108;
 using RensaRix.Model.Sql;
 

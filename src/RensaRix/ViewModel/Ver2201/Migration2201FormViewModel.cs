@@ -1,5 +1,4 @@
 using RensaRix.Define;
-using RensaRix.Logic;
 using RensaRix.Model;
 using RensaRix.Model.Ver2201;
 using RensaRix.Model.Ver2201.Sql;

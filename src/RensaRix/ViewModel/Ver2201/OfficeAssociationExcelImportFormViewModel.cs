@@ -7,7 +7,6 @@ using System.IO;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.Model.Ver2201;
-using RensaRix.System;
 using BrisaTra;
 
 namespace RensaRix.ViewModel.Ver2201

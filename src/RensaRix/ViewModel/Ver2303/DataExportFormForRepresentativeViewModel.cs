@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using BrisaTra;
-using RensaRix.Impl;
 using RensaRix.Model;
 using RensaRix.Define;
 using RensaRix.ViewModel.Ver2010;

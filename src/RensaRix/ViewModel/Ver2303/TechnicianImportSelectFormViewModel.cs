@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using RensaRix.BMS.Common;
 using RensaRix.Model.Ver2303;
 using RensaRix.View.Helper;
 using RensaRix.Define.Ver2207;

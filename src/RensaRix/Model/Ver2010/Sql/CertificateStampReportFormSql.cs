@@ -2,7 +2,6 @@ using System.Linq;
 using System.Data.Common;
 using System.Text;
 
-using RensaRix.Model.Ver2010.Entities;
 
 namespace RensaRix.Model.Ver2010.Sql
 {

@@ -1,4 +1,3 @@
-using RensaRix.Util;
 using System.Linq;
 using System.Text;
 

@@ -1,7 +1,5 @@
 using System.Text;
 using System.Collections.Generic;
-using RensaRix.Dto.Ver2201;
-using RensaRix.Util;
 
 namespace RensaRix.Model.Ver2201.Sql
 {
