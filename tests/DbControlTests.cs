@@ -12,8 +12,9 @@ namespace Tests
         [Fact]
         public void AFailedStatementInsideATransactionRollsBack()
         {
-            string db = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sqlite3");
-            var dbControl = new DbControl(db, "");
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            var dbControl = new DbControl(Path.Combine(work, "t.sqlite3"), "");
             dbControl.OpenDb();
             dbControl.ExecuteQuery("CREATE TABLE t (code TEXT PRIMARY KEY)");
 

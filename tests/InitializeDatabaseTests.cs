@@ -73,6 +73,9 @@ namespace Tests
             Assert.Equal(InitializeDatabaseSql.CreateFixedMasterDataParameters("m_system_setting_code").Data.Length,
                 Scalar(Db("index.sqlite3"), "SELECT count(*) FROM tm_system_setting"));
             Assert.False(File.Exists(Db("index.sqlite3.check")));
+            // The version the settings form shows for the index SQL is the one stored in the file.
+            Assert.Equal(BrisaTra.Util.ConvertStringToInt(InitializeDatabaseSql.GetTableSqlHash(lists["index.sqlite3"])),
+                new DbControl(Db("index.sqlite3"), "").GetDbVersion());
         }
 
         [Fact]
