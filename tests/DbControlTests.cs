@@ -18,15 +18,11 @@ namespace Tests
             dbControl.OpenDb();
             dbControl.ExecuteQuery("CREATE TABLE t (code TEXT PRIMARY KEY)");
 
-            // As the models do it: open, begin, statements, rollback in catch, close in finally.
-            dbControl.OpenDb("caller");
+            // As the view models do it: begin, statements, commit, rollback in catch.
             try
             {
                 dbControl.BeginTransaction();
                 Assert.Equal(1, dbControl.ExecuteQuery("INSERT INTO t VALUES (@code)", new[] { new SQLiteParameter("@code", "a") }));
-                // A nested open and close (a model called inside) keeps the transaction.
-                dbControl.OpenDb();
-                dbControl.CloseDb();
                 dbControl.ExecuteQuery("INSERT INTO t VALUES (@code)", new[] { new SQLiteParameter("@code", "a") });
                 dbControl.CommitTransaction();
             }
@@ -34,12 +30,7 @@ namespace Tests
             {
                 dbControl.RollbackTransaction();
             }
-            finally
-            {
-                dbControl.CloseDb("caller");
-            }
-
-            // Still open from the first OpenDb: the rolled-back row is gone on this connection too.
+            // Still the same connection: the first row is gone.
             Assert.Equal(0, dbControl.QuerySelect("SELECT * FROM t").Rows.Count);
             dbControl.CloseDb();
         }

@@ -14,7 +14,7 @@ namespace SqliteController
 {
     /// <summary>
     /// SQLiteデータベースへのアクセス
-    /// 1ファイルに1インスタンス。OpenDb/CloseDbは入れ子で呼ばれてもよい（最後のCloseDbで接続を閉じる）。
+    /// 1ファイルに1インスタンス。OpenDbは開いていなければ開き、CloseDbは開いていれば閉じる。
     /// このインスタンスでATTACHしたDBは、閉じて開き直してもATTACHされたままになる（DETACHまで）。
     /// DBのバージョンは PRAGMA user_version に保存する。
     /// </summary>
@@ -44,8 +44,6 @@ namespace SqliteController
         private SQLiteConnection _connection;
         // トランザクション
         private SQLiteTransaction _transaction;
-        // OpenDbの入れ子の深さ
-        private int _openCount;
         // ATTACHされているDB（名前とファイル）。接続を開き直すたびにATTACHし直す
         private readonly List<KeyValuePair<string, string>> _attachedDbs = new List<KeyValuePair<string, string>>();
         #endregion
@@ -65,7 +63,7 @@ namespace SqliteController
 
         #region 接続
         /// <summary>
-        /// DBを開く（ファイルがなければ作られる）。失敗すれば例外。
+        /// DBを開く（ファイルがなければ作られる）。開いていれば何もしない。失敗すれば例外。
         /// </summary>
         /// <param name="caller">呼び出し元（ログ用）</param>
         public void OpenDb(string caller = "")
@@ -75,11 +73,10 @@ namespace SqliteController
                 NLogger.Debug("OpenDb " + _dbFilePath + " " + caller);
                 Connect();
             }
-            _openCount++;
         }
 
         /// <summary>
-        /// DBを閉じる。開いていなければ何もしない。
+        /// DBを閉じる。終わっていないトランザクションは破棄する。開いていなければ何もしない。
         /// </summary>
         /// <param name="caller">呼び出し元（ログ用）</param>
         public void CloseDb(string caller = "")
@@ -88,15 +85,8 @@ namespace SqliteController
             {
                 return;
             }
-            _openCount--;
-            if (_openCount > 0)
-            {
-                return;
-            }
             NLogger.Debug("CloseDb " + _dbFilePath + " " + caller);
-            // 終わっていないトランザクションは破棄する
             RollbackTransaction();
-            _openCount = 0;
             _connection.Dispose();
             _connection = null;
         }
