@@ -3,6 +3,7 @@ using System.Text;
 using RensaRix.Common;
 using RensaRix.Define.Ver2207;
 using RensaRix.Define.Ver2303;
+using ManipulateCSV;
 using SqliteController;
 using BrisaTra.CsvFormatChecker;
 using ApplicationCommon = RensaRix.Common.ApplicationCommon;
