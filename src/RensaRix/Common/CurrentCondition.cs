@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RensaRix.App_Start;
 using RensaRix.Define;
 using RensaRix.Define.Ver2010;
 using RensaRix.ViewModel;
@@ -635,8 +634,8 @@ namespace RensaRix.Common
             SelectedConstructionNameAlias = constructionNameAlias ?? "";
             // Dates are converted with isForSystem set, so the stored dates are in that converted
             // form rather than as passed.
-            SelectedConstructionStartingDate = BrisaTra.Util.FormatDateTimeStringChanger(startingDate ?? "", isForSystem: true);
-            SelectedConstructionCompletionDate = BrisaTra.Util.FormatDateTimeStringChanger(completionDate ?? "", isForSystem: true);
+            SelectedConstructionStartingDate = BrisaTra.Util.FormatDateTimeStringChanger(startingDate ?? "", isSlashOn: true);
+            SelectedConstructionCompletionDate = BrisaTra.Util.FormatDateTimeStringChanger(completionDate ?? "", isSlashOn: true);
             SelectedConstructionCutoffDay = cutoffDay ?? "";
             SelectedConstructionReportType = reportType ?? "";
             SelectedConstructionElectronicApplicationStatus = electronicApplicationStatus ?? "";
@@ -758,8 +757,8 @@ namespace RensaRix.Common
             SelectedConstructionNameAlias = constructionNameAlias ?? SelectedConstructionNameAlias;
             // Dates are reformatted even when kept, so an existing stored date passes through the
             // converter again.
-            SelectedConstructionStartingDate = BrisaTra.Util.FormatDateTimeStringChanger(startingDate ?? SelectedConstructionStartingDate, isForSystem: true);
-            SelectedConstructionCompletionDate = BrisaTra.Util.FormatDateTimeStringChanger(completionDate ?? SelectedConstructionCompletionDate, isForSystem: true);
+            SelectedConstructionStartingDate = BrisaTra.Util.FormatDateTimeStringChanger(startingDate ?? SelectedConstructionStartingDate, isSlashOn: true);
+            SelectedConstructionCompletionDate = BrisaTra.Util.FormatDateTimeStringChanger(completionDate ?? SelectedConstructionCompletionDate, isSlashOn: true);
             SelectedConstructionCutoffDay = cutoffDay ?? SelectedConstructionCutoffDay;
             SelectedConstructionReportType = reportType ?? SelectedConstructionReportType;
             SelectedConstructionElectronicApplicationStatus = electronicApplicationStatus ?? SelectedConstructionElectronicApplicationStatus;
