@@ -1492,11 +1492,10 @@ namespace RensaRix.ViewModel
                         case 3:
                             processingtype = "12";
                             // WorkingYearMonth plus "01" gives the first day of the month, for
-                            // example "202404"+"01"; characters 4 and 5 of
-                            // WorkingYearMonthCutoffDate give the cutoff day, so the string must
-                            // be at least 6 characters long or Substring throws.
+                            // example "202404"+"01"; characters 6 and 7 of
+                            // WorkingYearMonthCutoffDate (yyyyMMdd) give the cutoff day.
                             var cutoffDateStart = BrisaTra.Util.FormatDateTimeFromString(ZipWorkingHistory.WorkingYearMonth + "01", false);
-                            var cutoffDay = int.Parse(ZipWorkingHistory.WorkingYearMonthCutoffDate.Substring(4, 2));
+                            var cutoffDay = int.Parse(ZipWorkingHistory.WorkingYearMonthCutoffDate.Substring(6, 2));
 
                             DateTime StartDateSelectedCutoffDate;
                             DateTime EndDateSelectedCutoffDate;
