@@ -113,6 +113,7 @@ namespace RensaRix.View
                     {
                         _viewModel.AddActionHistorySaveWorkingHistory(_constructionName, count);
                     }
+                    this.Invoke(new MethodInvoker(() => OutputLogAfterSave(e.DelegateNumber)));
                     //グリッドリフレッシュ
                     this.Invoke(new MethodInvoker(CallBackBase));
 
@@ -123,7 +124,7 @@ namespace RensaRix.View
                     switch (e.DelegateNumber)
                     {
                         case 14:
-                            this.Invoke(new MethodInvoker(CallBackReport));
+                            this.Invoke(new MethodInvoker(CallBackSaveForExit));
                             break;
 
                         case 15:
@@ -148,7 +149,7 @@ namespace RensaRix.View
                             break;
 
                         case 21:
-                            this.Invoke(new MethodInvoker(CallBackSaveForExit));
+                            this.Invoke(new MethodInvoker(() => ShowWorkerNameEditForm(true)));
                             break;
 
                         case 22:
@@ -869,6 +870,178 @@ namespace RensaRix.View
             // This flag is set just before the stacked form is closed.
             _canCloseForm = true;
             RensaRix.View.Helper.FormHandling.GetInstance().CloseStackedTopForm();
+        }
+
+        #endregion
+
+        #region コールバック
+
+        /// <summary>
+        /// 待機ダイアログ：検索中
+        /// </summary>
+        private void ThreadWorkingHistoryforLoad()
+        {
+            OpenWaitDialog(WorkingHistoryFormViewModel.EventShowProgressBarOnLoading);
+        }
+
+        /// <summary>
+        /// 待機ダイアログ：保存中
+        /// </summary>
+        private void ThreadWorkingHistoryforKoushinburoku()
+        {
+            OpenWaitDialog(WorkingHistoryFormViewModel.EventShowProgressBarOnSaving);
+        }
+
+        /// <summary>
+        /// 待機ダイアログ：就労実績情報CSV作成中
+        /// </summary>
+        private void ThreadWorkingHistoryimportData()
+        {
+            OpenWaitDialog(WorkingHistoryFormViewModel.EventShowProgressBarOnCreateWorkingReportCSV);
+        }
+
+        /// <summary>
+        /// 再読込後：様式確認画面を表示する
+        /// </summary>
+        private void CallBackReport()
+        {
+            ShowConfirmReport();
+        }
+
+        /// <summary>
+        /// 再読込後：技能者名の修正が終わったことを知らせる
+        /// </summary>
+        private void CallBackOnOpenNameChangeForm()
+        {
+            ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0003");
+        }
+
+        /// <summary>
+        /// 表示するデータなし
+        /// </summary>
+        private void CallBackOnRowAddDelete()
+        {
+            ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0015");
+        }
+
+        /// <summary>
+        /// 保存後：グリッドの編集表示を戻す
+        /// </summary>
+        private void CallBackBase()
+        {
+            uiButtonUndoGrid.SetUndoDataSource(null);
+            RepaintGridViewRow(uiGridWorkingHistory);
+        }
+
+        /// <summary>
+        /// 保存後：工事を選択する
+        /// </summary>
+        private void CallBackCommit()
+        {
+            SelectConstruction();
+        }
+
+        /// <summary>
+        /// 保存後：切り替えた表示月・一次会社・上位会社で読み直す
+        /// </summary>
+        private void CallBackOnReportOutput()
+        {
+            LoadWorkingHistory();
+        }
+
+        /// <summary>
+        /// 保存後：詳細検索を行う
+        /// </summary>
+        private void CallBackOverride()
+        {
+            FilterDetail(_lastFilterOff);
+        }
+
+        /// <summary>
+        /// 保存後：読み直してから様式確認画面へ（読込完了時に CallBackReport）
+        /// </summary>
+        private void CallBackOverrideWithCounter()
+        {
+            LoadWorkingHistory();
+        }
+
+        /// <summary>
+        /// 保存後：画面を閉じる
+        /// </summary>
+        private void CallBackSaveForExit()
+        {
+            _canCloseForm = true;
+            RensaRix.View.Helper.FormHandling.GetInstance().CloseStackedTopForm();
+        }
+
+        /// <summary>
+        /// 保存後：差分CSVを作成する
+        /// </summary>
+        private void CallBackDataNotChanged()
+        {
+            GenerateDenshiDifferencialCsv();
+        }
+
+        /// <summary>
+        /// 保存後・処理できなかったとき：読み直す
+        /// </summary>
+        private void CallBackbaseImportDataAddtion()
+        {
+            LoadWorkingHistory();
+        }
+
+        /// <summary>
+        /// 保存に失敗した
+        /// </summary>
+        private void CallBackNothingToReport()
+        {
+            ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");
+        }
+
+        /// <summary>
+        /// 差分CSV作成後：出力先フォルダへ移す
+        /// </summary>
+        private void CallBackSuccessedImportData()
+        {
+            string outputFolder = SelectOutputFolder();
+            if (string.IsNullOrEmpty(outputFolder))
+            {
+                return;
+            }
+            MoveOutputFile(outputFolder);
+            ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0001");
+        }
+
+        /// <summary>
+        /// 差分CSV作成後（改正日で分割）：出力先フォルダへ移す
+        /// </summary>
+        private void CallBackImportDataMismatch()
+        {
+            CallBackSuccessedImportData();
+        }
+
+        /// <summary>
+        /// 差分CSV：作成するファイルなし
+        /// </summary>
+        private void CallBackNoImportData()
+        {
+            ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0016");
+        }
+
+        /// <summary>
+        /// 差分CSV：総印数エラー
+        /// </summary>
+        private void CallBackbaseIncorrectZokusei()
+        {
+            ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0347");
+        }
+
+        /// <summary>
+        /// 差分CSV：技能者IDが変わっている
+        /// </summary>
+        private void CallBackAnotherTransactionInProgress()
+        {
+            ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0347");
         }
 
         #endregion
