@@ -17,6 +17,14 @@ namespace JalvoRia.ExcelCreator
         private string varName;
 
         /// <summary>
+        /// コンストラクタ（位置なし。デザイナの CellInfo が使う）
+        /// </summary>
+        public CellPosition()
+        {
+            this.Initialize();
+        }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="sx">開始位置X</param>
@@ -158,6 +166,54 @@ namespace JalvoRia.ExcelCreator
             get
             {
                 return this.cellRectangle.Height;
+            }
+        }
+
+        /// <summary>
+        /// 開始列（sx と同じ。デザイナから設定できる）
+        /// </summary>
+        public int StartColumnIndex
+        {
+            get { return this.cellRectangle.X; }
+            set { this.cellRectangle.X = value; }
+        }
+
+        /// <summary>
+        /// 開始行
+        /// </summary>
+        public int StartRowIndex
+        {
+            get { return this.cellRectangle.Y; }
+            set { this.cellRectangle.Y = value; }
+        }
+
+        /// <summary>
+        /// 終了列
+        /// </summary>
+        public int EndColumnIndex
+        {
+            get { return this.cellRectangle.Width; }
+            set { this.cellRectangle.Width = value; }
+        }
+
+        /// <summary>
+        /// 終了行
+        /// </summary>
+        public int EndRowIndex
+        {
+            get { return this.cellRectangle.Height; }
+            set { this.cellRectangle.Height = value; }
+        }
+
+        /// <summary>
+        /// 範囲（複数セル）かどうか
+        /// </summary>
+        public bool RangeCell
+        {
+            get
+            {
+                return (this.cellRectangle.Width >= 0 && this.cellRectangle.Width != this.cellRectangle.X)
+                    || (this.cellRectangle.Height >= 0 && this.cellRectangle.Height != this.cellRectangle.Y);
             }
         }
 

@@ -10,11 +10,23 @@ namespace JalvoRia.ExcelCreator
     public enum ErrorNo
     {
         NoError = 0,
-        Action, Attr, BreakCount, CannotOpen, Clear, ComboFile, Copy, Create, DataKind, Delete,
-        Document, DupOpen, EmbedFile, EndOfData, ErrorValue, FileHandle, Function, Insert,
-        Internal, InternalMemory, InvalidFileName, Length, Locate, MaxFileName, Memory, Mutex,
-        NoData, NotOpen, NotSheet, NotVariable, Param, Paste, Protect, SaveAbort, SaveDelete,
-        SaveStream, SheetNo, Stream, TempCreate, TempOpen, VarPoint, Version, Write
+        Action = 1, Attr = 2, CannotOpen = 3, Clear = 4, ComboFile = 5, Copy = 6, Create = 7,
+        DataKind = 8, Delete = 9, Document = 10, DupOpen = 11, EmbedFile = 12, EndOfData = 13,
+        ErrorValue = 14, FileHandle = 15, Function = 16, Insert = 17, Internal = 18,
+        InternalMemory = 19, InvalidFileName = 20, Length = 21, Locate = 22, MaxFileName = 23,
+        Mutex = 24, NotOpen = 25, NotSheet = 26, NotVariable = 27, Paste = 28, Protect = 29,
+        SaveAbort = 30, SaveDelete = 31,
+        /// <summary>32: CT_colBreaks.SetBreak の範囲外</summary>
+        Param = 32,
+        SaveStream = 33, SheetNo = 34,
+        /// <summary>35: CT_colBreaks.SetBreak で削除する改ページがない</summary>
+        NoData = 35,
+        Stream = 36, TempCreate = 37,
+        /// <summary>38: CT_colBreaks.SetBreak で改ページが 1024 を超える</summary>
+        BreakCount = 38,
+        TempOpen = 39, VarPoint = 40, Version = 41, Write = 42,
+        /// <summary>50: CT_worksheet.SetColBreak/SetRowBreak で要素を作れない</summary>
+        Memory = 50
     }
 
     public enum StreamMode { NotDefined = 0, File, Memory }

@@ -14,5 +14,19 @@ namespace JalvoRia.ExcelCreator
         public int fontColor;
         public int fontStyle;
         public int fontULine;
+
+        /// <summary>
+        /// デザイナ（Design.CellInfo）で設定するフォント
+        /// </summary>
+        public System.Drawing.Font Font { get; set; }
+
+        public Design.FontStyle FontStyle { get; set; }
+
+        public Design.FontULine FontULine { get; set; }
+
+        /// <summary>
+        /// true のときだけセルにフォントを設定する
+        /// </summary>
+        public bool Apply { get; set; }
     }
 }

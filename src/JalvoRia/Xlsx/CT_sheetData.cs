@@ -1,4 +1,5 @@
 using System;
+using JalvoRia.ExcelCreator;
 
 namespace JalvoRia.Xlsx
 {
@@ -268,7 +269,7 @@ namespace JalvoRia.Xlsx
                 if (!next) break;
 
                 // vの存在しないcellは除く
-                if (cell.vMode != ExcelCreator.StreamMode.NotDefined || (cell.v != null && !string.IsNullOrEmpty(cell.v.nodeValue)))
+                if ((ExcelCreator.StreamMode)cell.vMode != ExcelCreator.StreamMode.NotDefined || (cell.v != null && !string.IsNullOrEmpty(cell.v.nodeValue)))
                 {
                     lastSy = wsy;
 

@@ -123,7 +123,7 @@ namespace JalvoRia.Xlsx
                             GET_ELEMNTDATA_MACRO_CHILD_NODE<CT_STYLE_extLst>(ref this.extLst, reader);
                             break;
                         default:
-                            AppendDefaultNodeList(reader, null, nodeList.Count, false);
+                            AppendDefaultNodeList(reader, null, childNodeList.Count, false);
                             break;
                     }
                     continue;

@@ -134,7 +134,7 @@ namespace JalvoRia.Xlsx
                                 // its place in nodeList is saved so it is written back where it
                                 // was.
                                 this.sheetData = new CT_sheetData(entry, this);
-                                this.AppendDefaultNodeList(reader, (XlsxBase)this.sheetData, this.nodeList.Count, false);
+                                this.AppendDefaultNodeList(reader, (XlsxBase)this.sheetData, this.childNodeList.Count, false);
                             }
                             break;
                         case "dimension":
@@ -210,7 +210,7 @@ namespace JalvoRia.Xlsx
                             GET_ELEMNTDATA_MACRO_CHILD_NODE<CT_dataValidations>(ref this.dataValidations, reader);
                             break;
                         default:
-                            AppendDefaultNodeList(reader, null, this.nodeList.Count, false);
+                            AppendDefaultNodeList(reader, null, this.childNodeList.Count, false);
                             break;
                     }
                 }

@@ -55,7 +55,7 @@ namespace JalvoRia.Xlsx
 
         internal void SetParent(
             XlsxBase parent,
-            string name)
+            string name = null)
         {
             this.parent =parent;
             if (name!=null)
@@ -123,9 +123,9 @@ namespace JalvoRia.Xlsx
         internal bool LearnAttribute(
             string name,
             string value,
-            XlsxBaseAttr customAttr,
-            bool reLearn,
-            int insertPosition)
+            XlsxBaseAttr customAttr = null,
+            bool reLearn = false,
+            int insertPosition = -1)
         {
             // With reLearn an existing attribute of the same name is replaced by customAttr or a
             // new empty one, dropping the old value and ignoring the value argument; a name not
@@ -202,9 +202,9 @@ namespace JalvoRia.Xlsx
         // 指定した名称のextension内にデータの読み込み
         internal bool AppendDefaultNodeList(
             XmlReader reader,
-            XlsxBase cc,
-            int insertPosition,
-            bool insertNext)
+            XlsxBase cc = null,
+            int insertPosition = -1,
+            bool insertNext = false)
         {
             // Each child first gets a plain placeholder node; a typed object cc, when given, is
             // linked through customClass and keeps its own data, and only untyped elements read
@@ -283,6 +283,45 @@ namespace JalvoRia.Xlsx
             catch
             {
                 // 途中で例外エラー終了
+                return false;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Like SetDefaultElementData(entry, xml, namespaceURI), but the part is written into the
+        /// entry's own data in memory instead of a temporary file.
+        /// </summary>
+        internal bool SetDefaultElementDataOnMemory(XmlsEntry entry, XlsxXml xml, string namespaceURI)
+        {
+            if (entry == null)
+            {
+                return false;
+            }
+            if (xml.temporaryFile != null)
+            {
+                xml.temporaryFile.Dispose();
+                xml.temporaryFile = null;
+            }
+            bool result = false;
+            try
+            {
+                XmlWriterSettings study = new XmlWriterSettings();
+                study.Encoding = new UTF8Encoding(false);
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    using (XmlWriter writer = XmlWriter.Create(ms, study))
+                    {
+                        xml.writer = writer;
+                        xml.writer.WriteStartDocument(true);
+                        result = SetDefaultElementData(xml, namespaceURI);
+                    }
+                    entry.fileData = ms.ToArray();
+                    entry.fileDataSize = (uint)entry.fileData.Length;
+                }
+            }
+            catch
+            {
                 return false;
             }
             return result;
@@ -625,15 +664,15 @@ namespace JalvoRia.Xlsx
 
         internal override int AddChild(
             XlsxBase child,
-            int insertPosition,
-            IList<XlsxBase> items)
+            int insertPosition = -1,
+            IList<XlsxBase> items = null)
         {
             return base.AddChild(child, insertPosition, items==null ? mainNodeList : items);
         }
 
         internal override int SortedAddChild(
             XlsxBase child,
-            IList<XlsxBase> items)
+            IList<XlsxBase> items = null)
         {
             return base.SortedAddChild(child, items==null ? mainNodeList : items);
         }
@@ -647,7 +686,7 @@ namespace JalvoRia.Xlsx
 
         internal bool RemoveChild(
             int index,
-            int count)
+            int count = 1)
         {
             // Fails without change when the range runs past the main children; count 0 succeeds
             // and removes nothing.

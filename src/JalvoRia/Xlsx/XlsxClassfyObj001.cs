@@ -435,7 +435,7 @@ namespace JalvoRia.Xlsx
 
 		internal int xfId;
 
-		internal int ApplyFlags;
+		internal uint ApplyFlags;
 
 		internal int pivotButton;
 
@@ -1108,7 +1108,7 @@ namespace JalvoRia.Xlsx
 			{
 				return result;
 			}
-			result = xFKey.ApplyFlags - xFKey2.ApplyFlags;
+			result = (int)(xFKey.ApplyFlags - xFKey2.ApplyFlags);
 			if (result != 0)
 			{
 				return result;

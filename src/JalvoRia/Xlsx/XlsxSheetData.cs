@@ -1,4 +1,5 @@
 using System;
+using JalvoRia.ExcelCreator;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -240,7 +241,7 @@ namespace JalvoRia.Xlsx
         {
             return worksheet.sheetData.RowInsert(sy, count);
         }
-        internal bool RowDelete(int sy, int count, bool condense)
+        internal bool RowDelete(int sy, int count, bool condense = true)
         {
             return worksheet.sheetData.RowDelete(sy, count, condense);
         }
@@ -319,7 +320,7 @@ namespace JalvoRia.Xlsx
         {
             return worksheet.sheetData.ColumnInsert(sx, count);
         }
-        internal bool ColumnDelete(int sx, int count, bool condense)
+        internal bool ColumnDelete(int sx, int count, bool condense = true)
         {
             return worksheet.sheetData.ColumnDelete(sx, count, condense);
         }
@@ -979,7 +980,7 @@ namespace JalvoRia.Xlsx
         //#############################################################
         // ●ページ設定●
         //#############################################################
-        internal bool SetPageMargins(double left,double right,double top,double bottom,double header,double footer)
+        internal bool SetPageMargins(double left,double right,double top,double bottom,double header = -1, double footer = -1)
         {
             return worksheet.SetPageMargins(left, right, top,bottom,header,footer);
         }
@@ -1358,6 +1359,45 @@ namespace JalvoRia.Xlsx
             printerSettingsBin.size = entry.fileDataSize;
             return true;
         }
+        /// <summary>
+        /// Stores the printer settings (DEVMODE) of the sheet: the part the pageSetup points to is
+        /// replaced, or a new xl/printerSettings/printerSettingsN.bin part is added and linked.
+        /// </summary>
+        internal bool SetPrinterSettingsBin(XlsxPrinterSettingsBin printerSettingsBin)
+        {
+            if (printerSettingsBin == null || printerSettingsBin.data == null)
+                return false;
+            XlsxPrinterSettingsBin current = new XlsxPrinterSettingsBin();
+            if (GetPrinterSettingsBin(ref current))
+            {
+                int relidx = -1;
+                CT_Relationship relationship = sheetRelationships.SelectId(worksheet.pageSetup.r_id.value, ref relidx);
+                XmlsEntry entry = xlsxBookData.SearchEntry(null, XlsxShared.RootPathConvert(relationship.Target.value, false));
+                entry.fileData = printerSettingsBin.data;
+                entry.fileDataSize = printerSettingsBin.size;
+                return true;
+            }
+            if (worksheet.pageSetup == null)
+                worksheet.SetPageSetup(-1, -1, -1, -1);
+            int serial = xlsxBookData.baseXlsxZip.GetNextSerial("xl/printerSettings/printerSettings");
+            string name = string.Format("xl/printerSettings/printerSettings{0}.bin", serial);
+            xlsxBookData.AppendEntry(name, printerSettingsBin.data, printerSettingsBin.size);
+            if (sheetRelationships == null)
+                sheetRelationships = CreateRelationFile();
+            CT_Relationship newRelation = sheetRelationships.CreateRelationship(
+                "http://schemas.openxmlformats.org/officeDocument/2006/relationships/printerSettings",
+                string.Format("../printerSettings/printerSettings{0}.bin", serial));
+            worksheet.pageSetup.r_id.value = newRelation.Id.value;
+            worksheet.pageSetup.LearnAttribute("r:id", null, worksheet.pageSetup.r_id, true);
+            worksheet.pageSetup.SetModify();
+            if ((xlsxBookData.validContentTypeFlags & 0x4000) == 0)
+            {
+                xlsxBookData.contentTypes.CreateDefault("bin", "application/vnd.openxmlformats-officedocument.spreadsheetml.printerSettings", false);
+                xlsxBookData.validContentTypeFlags |= 0x4000;
+            }
+            return true;
+        }
+
         internal CT_Relationships CreateRelationFile()
         {
             InternalFileName internalFileName = new InternalFileName(xmlsEntry.fullName);
@@ -1578,6 +1618,81 @@ namespace JalvoRia.Xlsx
             }
             return true;
         }
+        /// <summary>
+        /// Adds a picture or shape to the sheet's drawing: the drawing part and its link from the
+        /// sheet are made on first use; a picture's file goes into xl/media and is linked from the
+        /// drawing. index is the place in the draw list (-1 = at the end).
+        /// </summary>
+        internal bool CreateDrawData(XlsxDrawValue drawValue, int index)
+        {
+            string relationNamespace = xlsxBookData.isStrict ? @"http://purl.oclc.org/ooxml/officeDocument/relationships/" : @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
+            if (xlsxDrawing == null)
+            {
+                int drawingSerial = xlsxBookData.baseXlsxZip.GetNextSerial("xl/drawings/drawing");
+                CreateDrawing(drawingSerial, null);
+                if (sheetRelationships == null)
+                {
+                    sheetRelationships = CreateRelationFile();
+                }
+                CT_Relationship drawingRelation = sheetRelationships.CreateRelationship("drawing", string.Format("../drawings/drawing{0}.xml", drawingSerial), relationNamespace);
+                worksheet.SetDrawing(drawingRelation.Id.value);
+            }
+            string embedId = null;
+            if (drawValue.DrawType == XlsxDrawType.Picture)
+            {
+                byte[] data = File.ReadAllBytes(drawValue.fileName);
+                string extension;
+                uint flag;
+                if (data.Length > 3 && data[0] == 0xFF && data[1] == 0xD8) { extension = "jpeg"; flag = 0x01; }
+                else if (data.Length > 3 && data[0] == 'G' && data[1] == 'I' && data[2] == 'F') { extension = "gif"; flag = 0x02; }
+                else { extension = "png"; flag = 0x04; }
+                int imageSerial = xlsxBookData.baseXlsxZip.GetNextSerial("xl/media/image");
+                string imageName = string.Format("image{0}.{1}", imageSerial, extension);
+                xlsxBookData.AppendEntry("xl/media/" + imageName, data, (uint)data.Length);
+                if ((xlsxBookData.validContentTypeFlags & flag) == 0)
+                {
+                    xlsxBookData.contentTypes.CreateDefault(extension, "image/" + extension, false);
+                    xlsxBookData.validContentTypeFlags |= flag;
+                }
+                if (xlsxDrawing.drawingRelationships == null)
+                {
+                    xlsxDrawing.drawingRelationships = xlsxDrawing.CreateRelationFile();
+                }
+                embedId = xlsxDrawing.drawingRelationships.CreateRelationship("image", "../media/" + imageName, relationNamespace).Id.value;
+            }
+            // Shape ids are unique in the book.
+            if (xlsxBookData.maxShapeId < xlsxDrawing.maxId)
+            {
+                xlsxBookData.maxShapeId = xlsxDrawing.maxId;
+            }
+            drawValue.id = ++xlsxBookData.maxShapeId;
+            xlsxDrawing.maxId = drawValue.id;
+            if (string.IsNullOrEmpty(drawValue.name))
+            {
+                drawValue.name = string.Format(drawValue.DrawType == XlsxDrawType.Picture ? "Picture {0}" : "Shape {0}", drawValue.id);
+            }
+            CT_twoCellAnchor anchor = xlsxDrawing.wsDr.CreateTwoCellAnchor("xdr:twoCellAnchor", "oneCell", drawValue);
+            foreach (XlsxBase child in anchor.mainNodeList)
+            {
+                CT_pic pic = child as CT_pic;
+                if (pic != null)
+                {
+                    pic.nvPicPr.cNvPr.id.value = drawValue.id.ToString();
+                    pic.nvPicPr.cNvPr.name.value = drawValue.name;
+                    pic.blipFill.blip.r_embed.value = embedId;
+                }
+            }
+            if (index < 0 || index > xlsxDrawing.drawValueList.Count)
+            {
+                xlsxDrawing.drawValueList.Add(drawValue);
+            }
+            else
+            {
+                xlsxDrawing.drawValueList.Insert(index, drawValue);
+            }
+            return true;
+        }
+
         internal bool CreateDrawing(int Id, XmlsEntry entry)
         {
             xlsxDrawing = new XlsxDrawing();
@@ -2256,7 +2371,7 @@ namespace JalvoRia.Xlsx
         /// <summary>
         /// A non-null string writes a string value. Otherwise the integer is written as a number.
         /// </summary>
-        internal bool WriteValue(int sx, int sy, int value, string s)
+        internal bool WriteValue(int sx, int sy, int value, string s = null)
         {
             XlsxCellValue cellValue = new XlsxCellValue();
             if (s != null)

@@ -2,6 +2,7 @@ using System.Text;
 using JalvoRia.ExcelCreator;
 using JalvoRia.Compression;
 using JalvoRia.Compression.Libs.zlib;
+using static JalvoRia.Compression.Libs.zlib.UnZip;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -206,6 +207,131 @@ namespace JalvoRia.Xlsx {
             searchTable.Add(retXe.fullName, retXe);
 
             return retXe;
+        }
+
+        /// <summary>
+        /// ファイルの読み込み（ZIP中の全エントリをメモリに取り込む）
+        /// </summary>
+        /// <param name="fileName">XLSXファイル</param>
+        /// <param name="password">読み込みパスワード（暗号化されたファイルのとき）</param>
+        internal bool LoadXmlx(string fileName, string password) {
+            string zipFileName = fileName;
+            string decryptedFileName = null;
+            if (!string.IsNullOrEmpty(password)) {
+                // 暗号化されたファイルは一時ファイルに復号してから読む
+                Tools.GetRandomFileName(temporaryPath, "", "tmp", out decryptedFileName);
+                if (!new Crypt().DecryptToPackage(fileName, decryptedFileName, password)) {
+                    if (File.Exists(decryptedFileName)) {
+                        File.Delete(decryptedFileName);
+                    }
+                    return false;
+                }
+                zipFileName = decryptedFileName;
+            }
+            try {
+                return LoadEntries(zipFileName);
+            } finally {
+                if (decryptedFileName != null && File.Exists(decryptedFileName)) {
+                    File.Delete(decryptedFileName);
+                }
+            }
+        }
+
+        private bool LoadEntries(string fileName) {
+            UnZip unZip = new UnZip();
+            if (!unZip.unzOpen(fileName)) {
+                return false;
+            }
+            try {
+                if (unZip.unzGetGlobalInfo(ref globalInfo) != UNZ_OK || globalInfo.number_entry == 0) {
+                    return false;
+                }
+                int err = unZip.unzGoToFirstFile();
+                while (err == UNZ_OK) {
+                    unz_file_info info = new unz_file_info();
+                    string name = "";
+                    string comment = null;
+                    if (unZip.unzGetCurrentFileInfo(ref info, ref name, 0xFFFF, null, 0, ref comment, 0) != UNZ_OK) {
+                        return false;
+                    }
+                    // フォルダのエントリは読まない
+                    if (!name.EndsWith("/")) {
+                        byte[] data = new byte[info.uncompressed_size];
+                        if (!ExportToMemory(unZip, data, info.uncompressed_size)) {
+                            return false;
+                        }
+                        XmlsEntry entry = AppendBinaryEntry(name, data, info.uncompressed_size);
+                        entry.fileInfo.compression_method = info.compression_method;
+                    }
+                    err = unZip.unzGoToNextFile();
+                }
+                if (err != UNZ_END_OF_LIST_OF_FILE) {
+                    return false;
+                }
+            } finally {
+                unZip.unzClose();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// ZIP中のファイルのエントリをデータから登録する。XMLのエントリには読み込み用のReaderを用意する。
+        /// </summary>
+        /// <param name="name">ZIP内のファイルパス</param>
+        /// <param name="data">データ</param>
+        /// <param name="size">データ長</param>
+        internal XmlsEntry AppendBinaryEntry(string name, byte[] data, uint size) {
+            XmlsEntry retXe = new XmlsEntry();
+            retXe.fullName = name;
+            retXe.fileName = name.Substring(name.LastIndexOf('/') + 1);
+            retXe.fileData = data;
+            retXe.fileDataSize = size;
+            retXe.temporaryPath = temporaryPath;
+            if (IsXmlEntry(retXe.fileName)) {
+                byte[] xmlData = data;
+                // VMLの<br>は閉じタグがないので、XMLとして読めるように文字にしておく（SaveXmlxで戻す）
+                if (string.Compare(retXe.fileName, 0, "vmlDrawing", 0, 10) == 0 && retXe.fileName.EndsWith(".vml")) {
+                    StringBuilder text = new StringBuilder(Encoding.UTF8.GetString(data, 0, (int)size));
+                    text.Replace("<br>", "&lt;br&gt;");
+                    xmlData = Encoding.UTF8.GetBytes(text.ToString());
+                    retXe.fileData = xmlData;
+                    retXe.fileDataSize = (uint)xmlData.Length;
+                }
+                XmlReaderSettings settings = new XmlReaderSettings();
+                settings.IgnoreComments = true;
+                settings.IgnoreProcessingInstructions = true;
+                retXe.xlsxXml.reader = XmlReader.Create(new MemoryStream(xmlData, 0, (int)retXe.fileDataSize), settings);
+                retXe.xlsxXml.Attach();
+                retXe.xlsxXml.namespaceURI = retXe.xlsxXml.reader.NamespaceURI;
+                if (streamMode == StreamMode.File && string.Compare(retXe.fileName, 0, "sheet", 0, 5) == 0 && retXe.fileName.EndsWith(".xml")) {
+                    retXe.searchStream = new TemporaryFile(temporaryPath);
+                    retXe.searchStream.Create(false);
+                    retXe.streamMode = streamMode;
+                }
+            }
+            this.xmlsEntry.Add(retXe);
+            searchTable.Add(retXe.fullName, retXe);
+            return retXe;
+        }
+
+        /// <summary>
+        /// エントリを別の名前で複製する（書き換え済みのときは一時ファイルの内容を複製する）
+        /// </summary>
+        internal XmlsEntry CopyEntry(string name, XmlsEntry sourceEntry) {
+            byte[] data;
+            if (sourceEntry.xlsxXml.temporaryFile != null) {
+                data = File.ReadAllBytes(sourceEntry.xlsxXml.temporaryFile.GetFileName());
+            } else {
+                data = new byte[sourceEntry.fileDataSize];
+                Array.Copy(sourceEntry.fileData, data, (int)sourceEntry.fileDataSize);
+            }
+            XmlsEntry entry = AppendBinaryEntry(name, data, (uint)data.Length);
+            entry.fileInfo.compression_method = sourceEntry.fileInfo.compression_method;
+            return entry;
+        }
+
+        private static bool IsXmlEntry(string fileName) {
+            return fileName.EndsWith(".xml") || fileName.EndsWith(".rels") || fileName.EndsWith(".vml");
         }
 
         internal XmlsEntry Search(string prefix, string name) {

@@ -326,7 +326,7 @@ namespace JalvoRia.Xlsx
 		/// itemsに対して child を挿入する。
 		/// </summary>
 		/// <returns>挿入先</returns>
-		internal virtual int AddChild(T child, int insertPosition, IList<T> items)
+		internal virtual int AddChild(T child, int insertPosition = -1, IList<T> items = null)
 		{
 			// A negative or past-the-end position appends. In that case the return value is the
 			// new count, not the index just written.
@@ -352,7 +352,7 @@ namespace JalvoRia.Xlsx
 		/// <summary>
 		///itemsに新しい値 child を同じキーの値で中間に入れないようにappendする
 		/// </summary>
-		internal virtual int SortedAddChild(T child, IList<T> items)
+		internal virtual int SortedAddChild(T child, IList<T> items = null)
 		{
 			int insertPosition;
 			// Inserting after the last equal key keeps items with the same key in insertion order,

@@ -14,7 +14,7 @@ namespace JalvoRia.ExcelCreator.Design
     /// </summary>
     [DefaultProperty("ID")]
     [TypeConverter(typeof(CellInfoConverter))]
-    public class CellInfo : ICloneable
+    public partial class CellInfo : ICloneable
     {
         /// <summary>
         /// Every reference field gets its own object or an empty string here, so the getters return

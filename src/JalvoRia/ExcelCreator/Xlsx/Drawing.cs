@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using JalvoRia.ExcelCreator.General;
 
 namespace JalvoRia.ExcelCreator.Xlsx {
     /// <summary>

@@ -1212,10 +1212,10 @@ namespace JalvoRia.ExcelCreator.Xlsx
         /// <summary>
         /// クローズメソッド
         /// </summary>
-        /// <param name="closeMode">クローズモード(false：保存する、true：保存しない)</param>
+        /// <param name="closeMode">クローズモード(true：保存する、false：保存しない)</param>
         public void CloseBook(bool closeMode)
         {
-            // closeMode is true to close without saving. This always acts on the primary book,
+            // closeMode is true to save before closing. This always acts on the primary book,
             // even if another book is current.
             CloseBook(closeMode, this.workBookInfo);
         }

@@ -139,7 +139,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 															if(c == null)
 																break;
 															object obj = null;
-															Xlsx.XlsxCellValue cellValue = new Xlsx.XlsxCellValue();
+															XlsxCellValue cellValue = new XlsxCellValue();
 															c.GetCellValue(ref cellValue);
 															try
 															{
@@ -148,29 +148,29 @@ namespace JalvoRia.ExcelCreator.Xlsx
 																// cells both take the double value.
 																switch(cellValue.valueType)
 																{
-																	case Xlsx.XlsxCellValueType.Logical:
-																	case Xlsx.XlsxCellValueType.Formula:
+																	case XlsxCellValueType.Logical:
+																	case XlsxCellValueType.Formula:
 																		obj = cellValue.dblVal;
 																		break;
-																	case Xlsx.XlsxCellValueType.Error:
+																	case XlsxCellValueType.Error:
 																		break;
-																	case Xlsx.XlsxCellValueType.Numeric:
+																	case XlsxCellValueType.Numeric:
 																		obj = cellValue.lVal;
 																		break;
-																	case Xlsx.XlsxCellValueType.Numeric64:
+																	case XlsxCellValueType.Numeric64:
 																		obj = cellValue.i64Val;
 																		break;
-																	case Xlsx.XlsxCellValueType.InlineString:
+																	case XlsxCellValueType.InlineString:
 																		obj = cellValue.s;
 																		break;
-																	case Xlsx.XlsxCellValueType.Date:
+																	case XlsxCellValueType.Date:
 																		break;
-																	case Xlsx.XlsxCellValueType.SharedString:
+																	case XlsxCellValueType.SharedString:
 																		obj = cellValue.strVal;
 																		break;
-																	case Xlsx.XlsxCellValueType.FormulaBool:
+																	case XlsxCellValueType.FormulaBool:
 																		break;
-																	case Xlsx.XlsxCellValueType.OldDate:
+																	case XlsxCellValueType.OldDate:
 																		// A parse failure here is swallowed by the empty
 																		// catch. obj stays null, so the cell is skipped.
 																		obj = DateTime.Parse(cellValue.s);

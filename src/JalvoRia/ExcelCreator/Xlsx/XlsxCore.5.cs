@@ -36,13 +36,13 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 				// CellToPosition reads one item of the cell string and returns the remainder in
 				// nextCell. The do/while repeats until nothing is left, so a list of ranges is
 				// written item by item.
-				Rectangle rect = CellToPosition(xlsxBookInfo.xlsxBookData, strCell, out nextCell, out varWork);
+				Rectangle rect = CellToPosition(xlsxBookInfo.xlsxBookData, strCell, ref nextCell, ref varWork);
 				// A variable name resolves to nCount definitions starting at nPos. Each
 				// definition's sx/sy is offset by the rectangle's X/Y.
 				if (!string.IsNullOrEmpty(varWork)) {
 					int nPos = -1;
 					int nCount = -1;
-					ret = xlsxBookInfo.xlsxSheetData.GetVarIndexPosition(varWork, out nPos, out nCount);
+					ret = xlsxBookInfo.xlsxSheetData.GetVarIndexPosition(varWork, ref nPos, ref nCount);
 					if (ret) {
 						for (int nv = 0; nv < nCount; ++nv) {
 							XlsxVarNameDef varNameDef = xlsxBookInfo.xlsxSheetData.GetVarNameDef(nPos + nv);
@@ -264,7 +264,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 				if (!string.IsNullOrEmpty(nextCell)) {
 					strCell = nextCell;
 				}
-				Rectangle rect = CellToPosition(xlsxBookInfo.xlsxBookData, strCell, out nextCell, out varWork);
+				Rectangle rect = CellToPosition(xlsxBookInfo.xlsxBookData, strCell, ref nextCell, ref varWork);
 				if (!string.IsNullOrEmpty(varWork)) {
 					// Writing formulas through variable names is refused in File stream mode,
 					// before any cell of that item is written.
@@ -275,7 +275,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 					}
 					int nPos = -1;
 					int nCount = -1;
-					ret = xlsxBookInfo.xlsxSheetData.GetVarIndexPosition(varWork, out nPos, out nCount);
+					ret = xlsxBookInfo.xlsxSheetData.GetVarIndexPosition(varWork, ref nPos, ref nCount);
 					if (ret) {
 						XlsxVarNameDef varNameDef;
 						for (int nv = 0; nv < nCount; ++nv) {
@@ -338,11 +338,11 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 				if (!string.IsNullOrEmpty(nextCell)) {
 					strCell = nextCell;
 				}
-				Rectangle rect = CellToPosition(xlsxBookInfo.xlsxBookData, strCell, out nextCell, out varWork);
+				Rectangle rect = CellToPosition(xlsxBookInfo.xlsxBookData, strCell, ref nextCell, ref varWork);
 				if (!string.IsNullOrEmpty(varWork)) {
 					int nPos = -1;
 					int nCount = -1;
-					bool ret = xlsxBookInfo.xlsxSheetData.GetVarIndexPosition(varWork, out nPos, out nCount);
+					bool ret = xlsxBookInfo.xlsxSheetData.GetVarIndexPosition(varWork, ref nPos, ref nCount);
 					if (ret) {
 						for (int nv = 0; nv < nCount; ++nv) {
 							XlsxVarNameDef varNameDef = xlsxBookInfo.xlsxSheetData.GetVarNameDef(nPos + nv);
@@ -543,7 +543,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 				int y = -1;
 				int w = -1;
 				int h = -1;
-				xlsxBookInfo.xlsxSheetData.GetMergeCell(i, out x, out y, out w, out h);
+				xlsxBookInfo.xlsxSheetData.GetMergeCell(i, ref x, ref y, ref w, ref h);
 				Rectangle rect = new Rectangle(x,y,w,h);
 				scope.Add(rect);
 			}

@@ -582,7 +582,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
       return false;
     }
 
-    private uint GetColor(ColorDefine colorDefine, bool isFG)
+    private uint GetColor(ColorDefine colorDefine, bool isFG = false)
     {
       // Theme flags are checked first, then rgb, then indexed, so a colour with several flags set
       // resolves to the first match.

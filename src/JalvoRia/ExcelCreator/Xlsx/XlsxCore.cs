@@ -48,8 +48,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 // セル座標を数値変換
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                            sCell,
-                                                           out sDmyString,
-                                                           out sOut);
+                                                           ref sDmyString,
+                                                           ref sOut);
                 // シートのセル情報取得
                 CT_c c = xlsxBookInfo.xlsxSheetData.worksheet
                     .sheetData.SelectCell(rec.X, rec.Y);
@@ -159,8 +159,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     // 座標解析
                     Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                    sCell,
-                                                   out sOut,
-                                                   out sVar);
+                                                   ref sOut,
+                                                   ref sVar);
                     // A non-empty sVar means the address named a placeholder rather than a plain
                     // cell.
                     if (!string.IsNullOrEmpty(sVar))
@@ -180,7 +180,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         int sizeVar = -1;
                         // 変数位置検索
                         exist = xlsxBookInfo.xlsxSheetData
-                            .GetVarIndexPosition(sVar, out baseIndex, out sizeVar);
+                            .GetVarIndexPosition(sVar, ref baseIndex, ref sizeVar);
                         if (exist)
                         {
                             // 変数書き込み
@@ -301,8 +301,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     // 座標解析
                     Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                    sCell,
-                                                   out sOut,
-                                                   out sVar);
+                                                   ref sOut,
+                                                   ref sVar);
                     if (!string.IsNullOrEmpty(sVar))
                     {
                         // 変数指定時
@@ -317,7 +317,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         int sizeVar = -1;
                         // 変数位置検索
                         exist = xlsxBookInfo.xlsxSheetData
-                            .GetVarIndexPosition(sVar, out baseIndex, out sizeVar);
+                            .GetVarIndexPosition(sVar, ref baseIndex, ref sizeVar);
                         if (exist)
                         {
                             // 変数書き込み
@@ -414,8 +414,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 // セル座標を数値変換
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                            sCell,
-                                                           out sDmyString,
-                                                           out sOut);
+                                                           ref sDmyString,
+                                                           ref sOut);
                 // シートのセル情報取得
                 CT_c c = xlsxBookInfo.xlsxSheetData.worksheet
                     .sheetData.SelectCell(rec.X, rec.Y);
@@ -540,8 +540,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     // 座標解析
                     Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                    sCell,
-                                                   out sOut,
-                                                   out sVar);
+                                                   ref sOut,
+                                                   ref sVar);
                     if (!string.IsNullOrEmpty(sVar))
                     {
                         // 変数指定時
@@ -556,7 +556,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         int sizeVar = -1;
                         // 変数位置検索
                         exist = xlsxBookInfo.xlsxSheetData
-                            .GetVarIndexPosition(sVar, out baseIndex, out sizeVar);
+                            .GetVarIndexPosition(sVar, ref baseIndex, ref sizeVar);
                         if (exist)
                         {
                             // 変数書き込み
@@ -652,8 +652,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 // セル座標を数値変換
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                            sCell,
-                                                           out sDmyString,
-                                                           out sOut);
+                                                           ref sDmyString,
+                                                           ref sOut);
                 // シートのセル情報取得
                 CT_c c = xlsxBookInfo.xlsxSheetData.worksheet
                     .sheetData.SelectCell(rec.X, rec.Y);
@@ -743,8 +743,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     // 座標解析
                     Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                    sCell,
-                                                   out sOut,
-                                                   out sVar);
+                                                   ref sOut,
+                                                   ref sVar);
                     if (!string.IsNullOrEmpty(sVar))
                     {
                         // 変数指定時
@@ -759,7 +759,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         int sizeVar = -1;
                         // 変数位置検索
                         exist = xlsxBookInfo.xlsxSheetData
-                            .GetVarIndexPosition(sVar, out baseIndex, out sizeVar);
+                            .GetVarIndexPosition(sVar, ref baseIndex, ref sizeVar);
                         if (exist)
                         {
                             // 変数書き込み
@@ -854,8 +854,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 // セル座標を数値変換
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                            sCell,
-                                                           out sDmyString,
-                                                           out sOut);
+                                                           ref sDmyString,
+                                                           ref sOut);
                 // シートのセル情報取得
                 CT_c c = xlsxBookInfo.xlsxSheetData.worksheet
                     .sheetData.SelectCell(rec.X, rec.Y);
@@ -1095,7 +1095,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             {
                 // If the current position can't be found, the copy starts at the top-left cell
                 // instead of failing.
-                GetCurrentPos(out x, out y);
+                GetCurrentPos(ref x, ref y);
             }
             catch
             {
@@ -1257,13 +1257,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
                 // init cell position
                 string sCell = cellString;
-                string sDmyString;
-                string sOut;
+                string sDmyString = null;
+                string sOut = null;
                 // 座標解析
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                sCell,
-                                               out sDmyString,
-                                               out sOut);
+                                               ref sDmyString,
+                                               ref sOut);
 
                 // セルのデータタイプ取得
                 return GetDataType(rec.X, rec.Y);
@@ -1308,8 +1308,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 // セル座標を数値変換
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                            sCell,
-                                                           out sDmyString,
-                                                           out sOut);
+                                                           ref sDmyString,
+                                                           ref sOut);
                 // シートのセル情報取得
                 CT_c c = xlsxBookInfo.xlsxSheetData.worksheet
                     .sheetData.SelectCell(rec.X, rec.Y);
@@ -1375,13 +1375,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
                 // init cell position
                 string sCell = cellString;
-                string sDmyString;
-                string sOut;
+                string sDmyString = null;
+                string sOut = null;
                 // 座標解析
                 Rectangle rec = CellToPosition(xlsxBookInfo.xlsxBookData,
                                                sCell,
-                                               out sDmyString,
-                                               out sOut);
+                                               ref sDmyString,
+                                               ref sOut);
 
                 // セルの書式取得
                 return GetFormat(rec.X, rec.Y);
@@ -1597,7 +1597,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     return System.Drawing.Color.White;
                 }
                 CellAttrInfo cellAttrInfo = new CellAttrInfo();
-                GetAttr(attrNo, out cellAttrInfo);
+                GetAttr(attrNo, ref cellAttrInfo);
                 // icvBack is treated as having red in its low byte, so for example 0x0000FF gives
                 // pure red.
                 return System.Drawing.Color.FromArgb(

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using JalvoRia.ExcelCreator.Data;
 using System.Globalization;
 using System.IO;
+using JalvoRia.Xlsx;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {

@@ -807,6 +807,80 @@ namespace JalvoRia.Compression.Libs.zlib
 		}
 
 
+		// Read bytes from the current file (opened by unzOpenCurrentFile).
+		// buf contain buffer where data must be copied, len the size of buf.
+		// return the number of byte copied if somes bytes are copied,
+		// 0 if the end of file was reached, <0 with error code if there is an error.
+		internal int unzReadCurrentFile(ref byte[] buf, uint len)
+		{
+			if (unz == null)
+				return UNZ_PARAMERROR;
+			file_in_zip_read_info_s p = unz.pfile_in_zip_read;
+			if (p.file == null || p.read_buffer == null)
+				return UNZ_PARAMERROR;
+			if (len > p.rest_read_uncompressed)
+				len = p.rest_read_uncompressed;
+			if (len == 0)
+				return 0;
+			if (buf == null || buf.Length < len)
+				return UNZ_PARAMERROR;
+
+			int iRead = 0;
+			try
+			{
+				while (iRead < len)
+				{
+					// Compressed bytes are fed in blocks of UNZ_BUFSIZE from the archive; a deflated
+					// entry is fed whole before it is inflated.
+					while ((p.compression_method == 0 ? p.stream.avail_in == 0 && iRead < len : true) && p.rest_read_compressed > 0)
+					{
+						uint uReadThis = UNZ_BUFSIZE;
+						if (p.rest_read_compressed < uReadThis)
+							uReadThis = p.rest_read_compressed;
+						if (p.compression_method == 0 && uReadThis > len - (uint)iRead)
+							uReadThis = len - (uint)iRead;
+						p.file.Seek(p.pos_in_zipfile + p.byte_before_the_zipfile, SeekOrigin.Begin);
+						int got = p.file.Read(p.read_buffer, 0, (int)uReadThis);
+						if (got <= 0)
+							return UNZ_ERRNO;
+						p.pos_in_zipfile += (uint)got;
+						p.rest_read_compressed -= (uint)got;
+						if (p.compression_method == 0)
+						{
+							// stored: the data is copied as it is
+							int n = Math.Min(got, (int)len - iRead);
+							Array.Copy(p.read_buffer, 0, buf, iRead, n);
+							p.crc32 = Crc32.crc32(p.crc32, buf, iRead, n);
+							p.rest_read_uncompressed -= (uint)n;
+							iRead += n;
+							continue;
+						}
+						p.stream.setInput(p.read_buffer, 0, got);
+					}
+					if (p.compression_method == 0)
+						break;
+					int done = p.stream.inflate(buf, iRead, (int)len - iRead);
+					if (done < 0)
+						return UNZ_BADZIPFILE;
+					if (done == 0)
+					{
+						if (p.rest_read_compressed == 0)
+							break;
+						continue;
+					}
+					p.crc32 = Crc32.crc32(p.crc32, buf, iRead, done);
+					p.rest_read_uncompressed -= (uint)done;
+					iRead += done;
+				}
+			}
+			catch (IOException)
+			{
+				return UNZ_ERRNO;
+			}
+			return iRead;
+		}
+
+
 		// Close the file in zip opened with unzipOpenCurrentFile
 		// Return UNZ_CRCERROR if all the file was read but the CRC is not good
 		internal int unzCloseCurrentFile()
