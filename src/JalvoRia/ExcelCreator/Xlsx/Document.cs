@@ -12,7 +12,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
     /// <summary>
     /// 表示・印刷用に読み込んだブック。シートごとの ViewData と、セルの書式・文字を
     /// 並べたストリーム (CellData.pos の位置から Seek / Read / ReadTextInfo で読む) を持ちます。
-    /// 色はすべてパレット番号で、GetPalette で Color にします。
+    /// 書式 (CellAttrInfo, FontInfo) の色は COLORREF、TextInfo の文字の色はパレット番号 (GetPalette) です。
     /// </summary>
     public class Document : IDisposable
     {
@@ -181,6 +181,43 @@ namespace JalvoRia.ExcelCreator.Xlsx
             return viewData.Count;
         }
 
+        /// <summary>
+        /// 編集中のブックのファイルの全シートを読み込みます。
+        /// </summary>
+        public int SetViewData(XlsxCore xlsxCore)
+        {
+            return SetViewData(xlsxCore, false, 0, null);
+        }
+
+        /// <summary>
+        /// isSheet が true の場合は sheetOffset 番目のシートだけを読み込みます。
+        /// </summary>
+        public int SetViewData(XlsxCore xlsxCore, bool isSheet, int sheetOffset)
+        {
+            return SetViewData(xlsxCore, isSheet, sheetOffset, null);
+        }
+
+        /// <summary>
+        /// refSheets がある場合は、選択中のシートと refSheets のシートを読み込みます。
+        /// </summary>
+        public int SetViewData(XlsxCore xlsxCore, bool isSheet, int sheetOffset, string[] refSheets)
+        {
+            SetViewData(xlsxCore.OpenFileName);
+            if (refSheets != null && refSheets.Length > 0)
+            {
+                string current = xlsxCore.SheetName;
+                viewData.RemoveAll(vd => string.Compare(vd.sheetName, current, true) != 0
+                    && !refSheets.Any(r => string.Compare(r, vd.sheetName, true) == 0));
+            }
+            else if (isSheet)
+            {
+                ViewData one = sheetOffset < viewData.Count ? viewData[sheetOffset] : null;
+                viewData.Clear();
+                if (one != null) viewData.Add(one);
+            }
+            return viewData.Count;
+        }
+
         private static XDocument Load(ZipArchive zip, string path)
         {
             ZipArchiveEntry entry = zip.GetEntry(path);
@@ -210,17 +247,19 @@ namespace JalvoRia.ExcelCreator.Xlsx
         }
 
         /// <summary>
-        /// 色の要素をパレット番号にします。無い場合は def を返します。
+        /// 色の要素を COLORREF (0x00BBGGRR) にします。自動や指定が無い場合は def を返します。
         /// </summary>
-        private int ColorIndex(XElement e, int def)
+        private int ColorRef(XElement e, int def)
         {
-            if (e == null) return def;
-            if (Attr(e, "auto") == "1") return def;
-            string indexed = Attr(e, "indexed");
-            if (indexed != null) return (int)Num(indexed, def);
+            if (e == null || Attr(e, "auto") == "1") return def;
             int rgb;
+            string indexed = Attr(e, "indexed");
             string argb = Attr(e, "rgb");
-            if (argb != null)
+            if (indexed != null)
+            {
+                rgb = GetPalette((int)Num(indexed, 0)).ToArgb() & 0xFFFFFF;
+            }
+            else if (argb != null)
             {
                 rgb = int.Parse(argb.Substring(argb.Length - 6), NumberStyles.HexNumber);
             }
@@ -241,8 +280,16 @@ namespace JalvoRia.ExcelCreator.Xlsx
             {
                 return def;
             }
-            Color color = Color.FromArgb(255, Color.FromArgb(rgb));
-            int idx = palette.IndexOf(color, 8);
+            return Tools.GetColorRGB(rgb);
+        }
+
+        /// <summary>
+        /// COLORREF の色のパレット番号 (無ければパレットに加える)
+        /// </summary>
+        private int PaletteIndex(int colorRef)
+        {
+            Color color = Color.FromArgb(255, Color.FromArgb(Tools.GetColorRGB(colorRef)));
+            int idx = palette.IndexOf(color);
             if (idx < 0)
             {
                 palette.Add(color);
@@ -268,7 +315,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             int i = Array.IndexOf(borderNames, Attr(e, "style") ?? "none");
             // 罫線の種類は BorderStyle の上位バイトの番号 (0: なし)
             style = (short)Math.Max(0, i);
-            color = ColorIndex(e == null ? null : e.Element(ns + "color"), 64);
+            color = ColorRef(e == null ? null : e.Element(ns + "color"), 0x000000);
         }
 
         private void ReadBook(ZipArchive zip)
@@ -299,13 +346,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 FontInfo fi = new FontInfo();
                 fi.fontName = Attr(f.Element(ns + "name"), "val") ?? "ＭＳ Ｐゴシック";
                 fi.fontPoint = Num(Attr(f.Element(ns + "sz"), "val"), 11);
-                fi.fontColor = ColorIndex(f.Element(ns + "color"), 64);
+                fi.fontColor = ColorRef(f.Element(ns + "color"), 0x000000);
                 fi.fontStyle = (Flag(f.Element(ns + "b")) ? 1 : 0) | (Flag(f.Element(ns + "i")) ? 2 : 0) | (Flag(f.Element(ns + "strike")) ? 4 : 0);
                 XElement u = f.Element(ns + "u");
                 fi.fontULine = u == null ? 0 : (Attr(u, "val") == "double" ? (int)FontULine.Double : (int)FontULine.Single);
                 fonts.Add(fi);
             }
-            if (fonts.Count == 0) fonts.Add(new FontInfo { fontName = "ＭＳ Ｐゴシック", fontPoint = 11, fontColor = 64 });
+            if (fonts.Count == 0) fonts.Add(new FontInfo { fontName = "ＭＳ Ｐゴシック", fontPoint = 11 });
             List<XElement> fills = st.Elements(ns + "fills").Elements(ns + "fill").ToList();
             List<XElement> borders = st.Elements(ns + "borders").Elements(ns + "border").ToList();
             List<CellAttrInfo> attrs = new List<CellAttrInfo>();
@@ -333,8 +380,10 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 XElement fill = fills.ElementAtOrDefault((int)Num(Attr(xf, "fillId"), 0));
                 XElement pf = fill == null ? null : fill.Element(ns + "patternFill");
                 a.fls = (short)Math.Max(0, Array.IndexOf(patternNames, Attr(pf, "patternType") ?? "none"));
-                a.icvFore = ColorIndex(pf == null ? null : pf.Element(ns + "fgColor"), 64);
-                a.icvBack = ColorIndex(pf == null ? null : pf.Element(ns + "bgColor"), 65);
+                a.icvFore = ColorRef(pf == null ? null : pf.Element(ns + "fgColor"), 0x000000);
+                a.icvBack = ColorRef(pf == null ? null : pf.Element(ns + "bgColor"), 0xFFFFFF);
+                // 塗りつぶし (solid) の色は背景色として扱う
+                if (a.fls == 1) a.icvBack = a.icvFore;
                 XElement border = borders.ElementAtOrDefault((int)Num(Attr(xf, "borderId"), 0));
                 ReadBorder(border, "top", out a.dgTop, out a.icvTop);
                 ReadBorder(border, "bottom", out a.dgBottom, out a.icvBottom);
@@ -344,7 +393,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
             if (attrs.Count == 0)
             {
-                attrs.Add(new CellAttrInfo { alcV = 2, icvFore = 64, icvBack = 65 });
+                attrs.Add(new CellAttrInfo { alcV = 2, icvBack = 0xFFFFFF });
                 formats.Add(null);
                 formatNos.Add(0);
             }
@@ -465,7 +514,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         FontInfo fi = vd.fontInfo[vd.attrInfo[s].ifnt];
                         texts = new TextInfo[] { new TextInfo {
                             type = cd.type == 1 ? 0 : 1, fontName = fi.fontName, fontPoint = fi.fontPoint,
-                            fontColor = fi.fontColor, fontStyle = fi.fontStyle, fontULine = fi.fontULine, text = text } };
+                            fontColor = PaletteIndex(fi.fontColor), fontStyle = fi.fontStyle, fontULine = fi.fontULine, text = text } };
                     }
                     else if (s == 0)
                     {
@@ -540,8 +589,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
             double pw = paper == 8 ? 842 : paper == 11 ? 420 : paper == 12 ? 729 : paper == 13 ? 516 : paper == 1 ? 612 : 595;
             double ph = paper == 8 ? 1191 : paper == 11 ? 595 : paper == 12 ? 1032 : paper == 13 ? 729 : paper == 1 ? 792 : 842;
             vd.orientation = Attr(ps, "orientation") == "landscape" ? (int)PageOrientation.Landscape : (int)PageOrientation.Portrait;
-            vd.paperWidth = vd.orientation == (int)PageOrientation.Landscape ? ph : pw;
-            vd.paperHeight = vd.orientation == (int)PageOrientation.Landscape ? pw : ph;
+            vd.paperWidth = (float)(vd.orientation == (int)PageOrientation.Landscape ? ph : pw);
+            vd.paperHeight = (float)(vd.orientation == (int)PageOrientation.Landscape ? pw : ph);
             vd.scale = (int)Num(Attr(ps, "scale"), 100);
             XElement pm = ws.Element(ns + "pageMargins");
             if (pm != null)

@@ -8,11 +8,15 @@ using System.Drawing.Imaging;
 using System.Collections;
 using System.Threading;
 using JalvoRia.Html;
-using ValueType = JalvoRia.Html.ValueType;
-using FontStyle = JalvoRia.Html.FontStyle;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {
+    // JalvoRia.ExcelCreator の同名の列挙より JalvoRia.Html のものを使う
+    using ValueType = JalvoRia.Html.ValueType;
+    using FontStyle = JalvoRia.Html.FontStyle;
+    using BorderStyle = JalvoRia.Html.BorderStyle;
+    using TextAlign = JalvoRia.Html.TextAlign;
+
     /// <summary>
     /// Renders one sheet of an XlsxCore as HTML tables through TableCreator. Each render replaces
     /// view, patterns and tableSize on the instance, so one instance should build one table at a

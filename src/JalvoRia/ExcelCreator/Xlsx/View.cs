@@ -87,7 +87,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 {
                     ViewData vd = document.ViewData[pages[i].sheetNo];
                     PDF.Objects.PageObject page = pdf.Pages.CreatePage();
-                    page.PaperSize = new SizeF((float)vd.paperWidth, (float)vd.paperHeight);
+                    page.PaperSize = new SizeF(vd.paperWidth, vd.paperHeight);
                     PDF.Drawing.Graphics pg = page.GetGraphics(mg);
                     pg.PageScale = 72f / dpiX;
                     ViewGraphics vg = new ViewGraphics(mg, pg, pdf, GraphicsMode.Pdf);
@@ -136,13 +136,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
             draw.ViewGraphics = vg;
             draw.SetDpi(dpiX, dpiY);
             draw.Zoom = zoom;
-            // 色はすべて Document のパレット番号
-            draw.ExcelFileType = ExcelFileType.xls;
+            // 書式の色は COLORREF、文字の色は Document のパレット番号
+            draw.ExcelFileType = ExcelFileType.xlsx;
             return draw;
         }
 
         /// <summary>
-        /// 罫線を 1 本描きます。style は BorderStyle の上位バイトの番号です。
+        /// 罫線を 1 本描きます。style は BorderStyle の上位バイトの番号、color は COLORREF です。
         /// (Draw.LineOut の線種の表は LineOut2 の読み方と合わず配列の外を読むため、ここで直接描く)
         /// </summary>
         private void BorderLine(ViewGraphics vg, int sx, int sy, int ex, int ey, short style, int color)
@@ -155,7 +155,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 || bs == BorderStyle.MediumDashDotDot || bs == BorderStyle.SlantDashDot) width = unit * 2;
             if (bs == BorderStyle.Thick) width = unit * 3;
             if (bs == BorderStyle.Hair) width = unit / 2;
-            Pen pen = new Pen(document.GetPalette(color), width);
+            Pen pen = new Pen(Color.FromArgb(color & 0xff, (color >> 8) & 0xff, (color >> 16) & 0xff), width);
             if (bs == BorderStyle.Dotted || bs == BorderStyle.Hair) pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             if (bs == BorderStyle.Dashed || bs == BorderStyle.MediumDashed) pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
             if (bs == BorderStyle.DashDot || bs == BorderStyle.MediumDashDot || bs == BorderStyle.SlantDashDot) pen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
@@ -227,7 +227,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     CellAttrInfo attr = vd.attrInfo[attrIndex];
                     if (pass == 0 && attr.fls != 0)
                     {
-                        draw.PatternOut(ltrb, attr.fls, attr.icvFore, attr.fls == 1 ? attr.icvFore : attr.icvBack, true);
+                        draw.PatternOut(ltrb, attr.fls, attr.icvFore, attr.icvBack, true);
                     }
                     else if (pass == 1)
                     {

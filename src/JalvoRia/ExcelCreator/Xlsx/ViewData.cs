@@ -29,8 +29,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
         public int pageRectCount;
         public string paperName;
         /// <summary>用紙の幅・高さ (ポイント、印刷の向きを反映)</summary>
-        public double paperWidth;
-        public double paperHeight;
+        public float paperWidth;
+        public float paperHeight;
         /// <summary>0: 横, 2: 縦 (PageOrientation)</summary>
         public int orientation;
         /// <summary>印刷倍率 (%)</summary>
