@@ -72,148 +72,148 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					switch ((int)((style & 0x3f00) >> 8) - 1)
 					{
 						case 0:
-							bitmap = Resources.line01;
+							bitmap = aw.line01;
 							break;
 						case 1:
-							bitmap = Resources.line07;
+							bitmap = aw.line07;
 							break;
 						case 2:
-							bitmap = Resources.line13;
+							bitmap = aw.line13;
 							break;
 						case 3:
-							bitmap = Resources.line19;
+							bitmap = aw.line19;
 							break;
 						case 4:
-							bitmap = Resources.line25;
+							bitmap = aw.line25;
 							break;
 						case 5:
-							bitmap = Resources.line31;
+							bitmap = aw.line31;
 							break;
 						case 6:
-							bitmap = Resources.line37;
+							bitmap = aw.line37;
 							break;
 						case 7:
-							bitmap = Resources.line43;
+							bitmap = aw.line43;
 							break;
 						case 8:
-							bitmap = Resources.line02;
+							bitmap = aw.line02;
 							break;
 						case 9:
-							bitmap = Resources.line08;
+							bitmap = aw.line08;
 							break;
 						case 10:
-							bitmap = Resources.line14;
+							bitmap = aw.line14;
 							break;
 						case 11:
-							bitmap = Resources.line20;
+							bitmap = aw.line20;
 							break;
 						case 12:
-							bitmap = Resources.line26;
+							bitmap = aw.line26;
 							break;
 						case 13:
-							bitmap = Resources.line32;
+							bitmap = aw.line32;
 							break;
 						case 14:
-							bitmap = Resources.line38;
+							bitmap = aw.line38;
 							break;
 						case 15:
-							bitmap = Resources.line44;
+							bitmap = aw.line44;
 							break;
 						case 16:
-							bitmap = Resources.line03;
+							bitmap = aw.line03;
 							break;
 						case 17:
-							bitmap = Resources.line09;
+							bitmap = aw.line09;
 							break;
 						case 18:
-							bitmap = Resources.line15;
+							bitmap = aw.line15;
 							break;
 						case 19:
-							bitmap = Resources.line21;
+							bitmap = aw.line21;
 							break;
 						case 20:
-							bitmap = Resources.line27;
+							bitmap = aw.line27;
 							break;
 						case 21:
-							bitmap = Resources.line33;
+							bitmap = aw.line33;
 							break;
 						case 22:
-							bitmap = Resources.line39;
+							bitmap = aw.line39;
 							break;
 						case 23:
-							bitmap = Resources.line45;
+							bitmap = aw.line45;
 							break;
 						case 24:
-							bitmap = Resources.line04;
+							bitmap = aw.line04;
 							break;
 						case 25:
-							bitmap = Resources.line10;
+							bitmap = aw.line10;
 							break;
 						case 26:
-							bitmap = Resources.line16;
+							bitmap = aw.line16;
 							break;
 						case 27:
-							bitmap = Resources.line22;
+							bitmap = aw.line22;
 							break;
 						case 28:
-							bitmap = Resources.line28;
+							bitmap = aw.line28;
 							break;
 						case 29:
-							bitmap = Resources.line34;
+							bitmap = aw.line34;
 							break;
 						case 30:
-							bitmap = Resources.line40;
+							bitmap = aw.line40;
 							break;
 						case 31:
-							bitmap = Resources.line46;
+							bitmap = aw.line46;
 							break;
 						case 32:
-							bitmap = Resources.line05;
+							bitmap = aw.line05;
 							break;
 						case 33:
-							bitmap = Resources.line11;
+							bitmap = aw.line11;
 							break;
 						case 34:
-							bitmap = Resources.line17;
+							bitmap = aw.line17;
 							break;
 						case 35:
-							bitmap = Resources.line23;
+							bitmap = aw.line23;
 							break;
 						case 36:
-							bitmap = Resources.line29;
+							bitmap = aw.line29;
 							break;
 						case 37:
-							bitmap = Resources.line35;
+							bitmap = aw.line35;
 							break;
 						case 38:
-							bitmap = Resources.line41;
+							bitmap = aw.line41;
 							break;
 						case 39:
-							bitmap = Resources.line47;
+							bitmap = aw.line47;
 							break;
 						case 40:
-							bitmap = Resources.line06;
+							bitmap = aw.line06;
 							break;
 						case 41:
-							bitmap = Resources.line12;
+							bitmap = aw.line12;
 							break;
 						case 42:
-							bitmap = Resources.line18;
+							bitmap = aw.line18;
 							break;
 						case 43:
-							bitmap = Resources.line24;
+							bitmap = aw.line24;
 							break;
 						case 44:
-							bitmap = Resources.line30;
+							bitmap = aw.line30;
 							break;
 						case 45:
-							bitmap = Resources.line36;
+							bitmap = aw.line36;
 							break;
 						case 46:
-							bitmap = Resources.line42;
+							bitmap = aw.line42;
 							break;
 						case 47:
-							bitmap = Resources.line48;
+							bitmap = aw.line48;
 							break;
 					}
 				}
@@ -225,76 +225,76 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					switch ((int)((style & 0x7c000) >> 14) - 1)
 					{
 						case 0:
-							bitmap = Resources.texture01;
+							bitmap = aw.texture01;
 							break;
 						case 1:
-							bitmap = Resources.texture02;
+							bitmap = aw.texture02;
 							break;
 						case 2:
-							bitmap = Resources.texture03;
+							bitmap = aw.texture03;
 							break;
 						case 3:
-							bitmap = Resources.texture04;
+							bitmap = aw.texture04;
 							break;
 						case 4:
-							bitmap = Resources.texture05;
+							bitmap = aw.texture05;
 							break;
 						case 5:
-							bitmap = Resources.texture06;
+							bitmap = aw.texture06;
 							break;
 						case 6:
-							bitmap = Resources.texture07;
+							bitmap = aw.texture07;
 							break;
 						case 7:
-							bitmap = Resources.texture08;
+							bitmap = aw.texture08;
 							break;
 						case 8:
-							bitmap = Resources.texture09;
+							bitmap = aw.texture09;
 							break;
 						case 9:
-							bitmap = Resources.texture10;
+							bitmap = aw.texture10;
 							break;
 						case 10:
-							bitmap = Resources.texture11;
+							bitmap = aw.texture11;
 							break;
 						case 11:
-							bitmap = Resources.texture12;
+							bitmap = aw.texture12;
 							break;
 						case 12:
-							bitmap = Resources.texture13;
+							bitmap = aw.texture13;
 							break;
 						case 13:
-							bitmap = Resources.texture14;
+							bitmap = aw.texture14;
 							break;
 						case 14:
-							bitmap = Resources.texture15;
+							bitmap = aw.texture15;
 							break;
 						case 15:
-							bitmap = Resources.texture16;
+							bitmap = aw.texture16;
 							break;
 						case 16:
-							bitmap = Resources.texture17;
+							bitmap = aw.texture17;
 							break;
 						case 17:
-							bitmap = Resources.texture18;
+							bitmap = aw.texture18;
 							break;
 						case 18:
-							bitmap = Resources.texture19;
+							bitmap = aw.texture19;
 							break;
 						case 19:
-							bitmap = Resources.texture20;
+							bitmap = aw.texture20;
 							break;
 						case 20:
-							bitmap = Resources.texture21;
+							bitmap = aw.texture21;
 							break;
 						case 21:
-							bitmap = Resources.texture22;
+							bitmap = aw.texture22;
 							break;
 						case 22:
-							bitmap = Resources.texture23;
+							bitmap = aw.texture23;
 							break;
 						case 23:
-							bitmap = Resources.texture24;
+							bitmap = aw.texture24;
 							break;
 					}
 				}

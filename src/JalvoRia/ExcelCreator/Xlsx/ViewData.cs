@@ -92,29 +92,4 @@ namespace JalvoRia.ExcelCreator.Xlsx
         public System.Type imageType;
         public DrawValue drawValue;
     }
-
-    /// <summary>
-    /// 図形の線・塗りつぶし・文字の設定
-    /// </summary>
-    public class DrawValue
-    {
-        public int fillColor;
-        public int lineColor;
-        public int lineStyle;
-        /// <summary>線の太さ (EMU)</summary>
-        public int lineWeight;
-        public bool isNoFill;
-        public bool islnNoFill;
-        public int arrowTypeS;
-        public int arrowTypeE;
-        public string fontName;
-        /// <summary>フォントサイズ (ポイントの 100 倍)</summary>
-        public int fontPoint;
-        public int fontColor;
-        public int fontStyle;
-        public int fontULine;
-        public int textAlign;
-        public int textAnchor;
-        public int textVertical;
-    }
 }
