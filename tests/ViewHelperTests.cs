@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -13,6 +14,68 @@ namespace Tests
 {
     public class ViewHelperTests
     {
+        /// <summary>
+        /// A screen closed the way the program's forms close: FormClosing cancels the first close
+        /// and hands it to CloseForm, which sets the flag and closes through FormHandling.
+        /// </summary>
+        private class Screen : RensaRix.View.Ver2207.SizableBaseForm
+        {
+            private bool _canCloseForm;
+
+            public Screen(string name, EventHandler load = null)
+            {
+                Name = name;
+                ShowInTaskbar = false;
+                if (load != null) Load += load;
+                FormClosing += (s, e) =>
+                {
+                    if (_canCloseForm) return;
+                    e.Cancel = true;
+                    _canCloseForm = true;
+                    FormHandling.GetInstance().CloseStackedTopForm();
+                };
+            }
+        }
+
+        [Fact]
+        public void ShownFormClosesBackToTheOneBelowAndAHiddenFirstScreenStaysUnderTheMenu()
+        {
+            // As InitializeForm opens MenuTypeSelectForm with showFlg false, whose Load opens the menu
+            // at once; then the menu opens a sub screen, and the user closes the sub screen and the menu.
+            var start = new Screen("start");
+            Screen menu = null;
+            var select = new Screen("select", (s, e) =>
+                FormHandling.GetInstance().ShowFormSwitch((Form)s, menu = new Screen("menu"), true));
+            var sub = new Screen("sub");
+            try
+            {
+                start.Show();
+                FormHandling.GetInstance().ShowFormSwitch(start, select, false);
+                Assert.True(menu.Visible);
+                Assert.False(select.Visible);
+                Assert.False(start.Visible);
+
+                FormHandling.GetInstance().ShowFormSwitch(menu, sub);
+                Assert.True(sub.Visible);
+                Assert.False(menu.Visible);
+
+                sub.Close();
+                Application.DoEvents();
+                Assert.True(sub.IsDisposed);
+                Assert.True(menu.Visible);
+
+                menu.Close();
+                Application.DoEvents();
+                Assert.True(menu.IsDisposed);
+                Assert.True(select.Visible);
+                Assert.False(start.Visible);
+            }
+            finally
+            {
+                foreach (var f in new Form[] { sub, menu, select, start }) f?.Dispose();
+            }
+        }
+
         [Fact]
         public void ComboBoxFilledFromTheCategoryListSelectsAndReadsByKey()
         {
