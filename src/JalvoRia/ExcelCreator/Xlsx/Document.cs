@@ -365,7 +365,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 int numFmtId = (int)Num(Attr(xf, "numFmtId"), 0);
                 a.ifmt = (short)numFmtId;
                 string code;
-                formats.Add(numFmts.TryGetValue(numFmtId, out code) ? code : null);
+                formats.Add(numFmts.TryGetValue(numFmtId, out code) ? code : "General");
                 formatNos.Add(numFmtId);
                 XElement al = xf.Element(ns + "alignment");
                 a.alc = (short)Array.IndexOf(new[] { null, "left", "center", "right", "fill", "justify", "centerContinuous", "distributed" }, Attr(al, "horizontal"));
@@ -394,7 +394,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             if (attrs.Count == 0)
             {
                 attrs.Add(new CellAttrInfo { alcV = 2, icvBack = 0xFFFFFF });
-                formats.Add(null);
+                formats.Add("General");
                 formatNos.Add(0);
             }
 
