@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RensaRix.View.Ver2207
+{
+    /// <summary>
+    /// サイズ変更できる画面の基底クラスです。
+    /// </summary>
+    public class SizableBaseForm : Form
+    {
+        /// <summary>
+        /// true なら表示時に最初のコントロールを選択する（既定の動き）
+        /// </summary>
+        private bool _firstFlag = true;
+
+        /// <summary>
+        /// 表示時に選択しておく、見えないラベル（どのコントロールも選択しないため）
+        /// </summary>
+        private Label _noSelection;
+
+        /// <summary>
+        /// 誤操作防止のため、表示したとき（戻ってきたときも）コントロールを選択しないようにします。
+        /// </summary>
+        protected void CancelFirstFlag()
+        {
+            _firstFlag = false;
+        }
+
+        /// <summary>
+        /// 表示するとき、最初の選択を取り消していれば、どのコントロールも選択しません。
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && !_firstFlag)
+            {
+                if (_noSelection == null)
+                {
+                    _noSelection = new Label { Size = Size.Empty, TabStop = false };
+                    Controls.Add(_noSelection);
+                }
+                ActiveControl = _noSelection;
+            }
+            base.SetVisibleCore(value);
+        }
+    }
+}
