@@ -58,12 +58,16 @@ namespace RensaRix.View.Helper
         {
             NLogger.Info("-> FormHandling.ShowFormSwitch " + currentForm.Name + " -> " + nextForm.Name);
 
+            // 閉じずに破棄された画面は積み重ねから外す
+            _stackedForms.RemoveAll(f => f.IsDisposed);
             if (!_stackedForms.Contains(currentForm))
             {
                 _stackedForms.Add(currentForm);
+                currentForm.FormClosed += StackedFormClosed;
             }
             // 次の画面はロード中に更に次の画面を開くことがあるので、表示する前に積む
             _stackedForms.Add(nextForm);
+            nextForm.FormClosed += StackedFormClosed;
 
             nextForm.Show();
             if (!showFlg)
@@ -74,11 +78,10 @@ namespace RensaRix.View.Helper
         }
 
         /// <summary>
-        /// 一番上の画面を閉じて、その下の画面を再表示します。
+        /// 一番上の画面を閉じます。閉じるとその下の画面を再表示します。
         /// </summary>
         public void CloseStackedTopForm()
         {
-            // 閉じられた画面は積み重ねから外す
             _stackedForms.RemoveAll(f => f.IsDisposed);
             if (_stackedForms.Count == 0)
             {
@@ -86,14 +89,30 @@ namespace RensaRix.View.Helper
             }
 
             var topForm = _stackedForms[_stackedForms.Count - 1];
-            _stackedForms.Remove(topForm);
             NLogger.Info("-> FormHandling.CloseStackedTopForm " + topForm.Name);
+            topForm.Close();
 
-            if (_stackedForms.Count > 0)
+            // 画面の FormClosing の中から閉じた場合、Mono では FormClosed が起きないので、ここで外す
+            if (topForm.IsDisposed && _stackedForms.Contains(topForm))
+            {
+                StackedFormClosed(topForm, null);
+            }
+        }
+
+        /// <summary>
+        /// 積んだ画面が閉じたら（どの方法で閉じても）積み重ねから外し、一番上だったならその下の画面を再表示します。
+        /// </summary>
+        private void StackedFormClosed(object sender, FormClosedEventArgs e)
+        {
+            var closedForm = (Form)sender;
+            closedForm.FormClosed -= StackedFormClosed;
+
+            var wasTop = _stackedForms.Count > 0 && _stackedForms[_stackedForms.Count - 1] == closedForm;
+            _stackedForms.Remove(closedForm);
+            if (wasTop && _stackedForms.Count > 0)
             {
                 _stackedForms[_stackedForms.Count - 1].Visible = true;
             }
-            topForm.Close();
         }
     }
 }
