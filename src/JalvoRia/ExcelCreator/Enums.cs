@@ -29,7 +29,8 @@ namespace JalvoRia.ExcelCreator
         Memory = 50
     }
 
-    public enum StreamMode { NotDefined = 0, File, Memory }
+    /// <summary>Memory（既定）はシートのセルをメモリに、File は一時ファイルに持つ</summary>
+    public enum StreamMode { Memory = 0, File, NotDefined }
 
     /// <summary>
     /// 色。上位バイト 0x70 はパレット番号（下位24ビット）を表し、0 は自動。
@@ -210,7 +211,8 @@ namespace JalvoRia.ExcelCreator
 
 namespace JalvoRia.Xlsx
 {
-    public enum SearchMode { FindOnly, FindOfStartPos, FindOfNext, FindOfMatch }
+    /// <summary>FindOnly は FindOfMatch（完全一致）の別名。FindOfNext は挿入位置（より大きい最初の要素）</summary>
+    public enum SearchMode { FindOfMatch = 0, FindOnly = FindOfMatch, FindOfStartPos, FindOfNext }
 
     public enum XlsxDrawType { Shape, SimpleShape, Picture, Group, GraphicFrame, Connect, Connection }
 

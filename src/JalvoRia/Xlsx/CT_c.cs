@@ -149,10 +149,10 @@ namespace JalvoRia.Xlsx
                     return true;
                 }
 
-                // The reader is still on <c>, so the first pass sees the start element itself. The
-                // loop stops at the first end element, which is </c> unless a child's handling
+                // The reader is still on <c>, so it is advanced before the first child is read.
+                // The loop stops at the first end element, which is </c> unless a child's handling
                 // leaves the reader elsewhere.
-                do
+                while (reader.Read())
                 {
                     if (reader.NodeType == XmlNodeType.EndElement)
                     {
@@ -177,7 +177,6 @@ namespace JalvoRia.Xlsx
                         this.AppendDefaultNodeList(reader, null);
                     }
                 }
-                while (reader.Read());
 
                 // Check the contents of CT_c object.
                 if (valueType <= 1)

@@ -269,7 +269,7 @@ namespace JalvoRia.Xlsx
                 if (!next) break;
 
                 // vの存在しないcellは除く
-                if ((ExcelCreator.StreamMode)cell.vMode != ExcelCreator.StreamMode.NotDefined || (cell.v != null && !string.IsNullOrEmpty(cell.v.nodeValue)))
+                if (cell.vMode != 0 || (cell.v != null && !string.IsNullOrEmpty(cell.v.nodeValue)))
                 {
                     lastSy = wsy;
 

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.IO;
+using ExcelCreateTools;
+using Xunit;
+
+namespace Tests
+{
+    public class ExcelCreateTests
+    {
+        private static string NewWorkFolder()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            return work;
+        }
+
+        [Fact]
+        public void TemplateIsFilledOnTwoSheetsSavedAndReadBack()
+        {
+            string work = NewWorkFolder();
+            var excel = new ExcelCreate(work);
+            Assert.Equal(0, excel.Initialize("事務受託様式一式", work, 0));
+            string book = excel.ActiveWorkBookName;
+
+            object objBook;
+            Assert.Equal(0, excel.StartTran(0, book, out objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(0, 1, 2, new List<string> { "現場A", "山田 太郎" }, objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(0, 1, 3, new List<string> { "現場B", "佐藤 花子" }, objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(5, 0, 10, new List<int> { 12, 34 }, objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(5, 0, 11, new List<int> { 56, 78 }, objBook));
+            Assert.Equal(0, excel.EndTran(objBook));
+            excel.Dispose();
+
+            // A second Initialize in the same folder and second would copy the template over it.
+            string readWork = NewWorkFolder();
+            var reader = new ExcelCreate(readWork);
+            Assert.Equal(0, reader.Initialize("事務受託様式一式", readWork, 0));
+            Assert.Equal(0, reader.StartTran(0, book, out objBook));
+            string data;
+            Assert.Equal(0, reader.GetDataInCellTr(0, 2, 3, out data, objBook));
+            Assert.Equal("佐藤 花子", data);
+            Assert.Equal(0, reader.GetDataInCellTr(0, 1, 2, out data, objBook));
+            Assert.Equal("現場A", data);
+            Assert.Equal(0, reader.GetDataInCellTr(5, 1, 11, out data, objBook));
+            Assert.Equal("78", data);
+            Assert.Equal(0, reader.GetDataInCellTr(5, 0, 10, out data, objBook));
+            Assert.Equal("12", data);
+            Assert.Equal(0, reader.EndTran(objBook));
+            reader.Dispose();
+        }
+
+        [Fact]
+        public void OpeningAFileThatIsNotAWorkbookGivesTheOpenBookError()
+        {
+            string work = NewWorkFolder();
+            string notBook = Path.Combine(work, "not_a_book.xlsx");
+            File.WriteAllText(notBook, "this is not a workbook");
+            var excel = new ExcelCreate(work);
+            Assert.Equal(0, excel.Initialize("Excel5号様式", work, 103));
+
+            object objBook;
+            Assert.Equal(ExcelCreate.iErrorOpenBook, excel.StartTran(0, notBook, out objBook));
+            excel.Dispose();
+        }
+    }
+}
