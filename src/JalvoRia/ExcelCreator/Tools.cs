@@ -530,9 +530,9 @@ namespace JalvoRia.ExcelCreator
                 else
                 {
                     f = folder;
-                    if (!f.EndsWith("\\"))
+                    if (!f.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     {
-                        f += "\\";
+                        f += Path.DirectorySeparatorChar;
                     }
                 }
 

@@ -146,7 +146,9 @@ namespace JalvoRia.Xlsx
                 }
                 count.value = GetMainChildCount().ToString();
             }
-            return SetDefaultElementData(xml, namespaceURI);
+            // Called by CT_worksheet before the sheet is written; the element itself is written
+            // with the worksheet's children.
+            return true;
         }
 
         /// <summary>

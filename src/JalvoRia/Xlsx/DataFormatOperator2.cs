@@ -35,7 +35,7 @@ internal override bool GetElementData(XmlReader reader) {
 SetOriginalNodeName(reader);
 // An empty fill element has no children, so the key keeps all defaults.
 if (reader.IsEmptyElement) return true;
-while (true) {
+while (reader.Read()) {
 if (reader.NodeType == XmlNodeType.EndElement) {
  break;
 } else if (reader.NodeType == XmlNodeType.Element) {
@@ -54,8 +54,6 @@ AppendDefaultNodeList(reader,null);
 break;
 }
 }
-// Ends the loop when the reader runs out of input, so a truncated document does not loop forever.
-if (!reader.Read()) break;
 }
 // After the child elements are read, the key is filled from them so fills can be matched on values
 // instead of on XML text. Fields whose attribute is missing keep their default.
@@ -228,7 +226,7 @@ namespace JalvoRia.Xlsx
 			reader.MoveToElement();
 		}
 		if (reader.IsEmptyElement) return true;
-		while (true) {
+		while (reader.Read()) {
 			if (reader.NodeType == XmlNodeType.EndElement) {
 				break;
 			} else if (reader.NodeType == XmlNodeType.Element) {
@@ -241,7 +239,6 @@ namespace JalvoRia.Xlsx
 					break;
 				}
 			}
-			if (!reader.Read()) break;
 		}
 		return true;
 	}
@@ -333,7 +330,7 @@ namespace JalvoRia.Xlsx
 		internal override bool GetElementData(XmlReader reader) {
 			SetOriginalNodeName(reader);
 			if (reader.IsEmptyElement) return true;
-			while (true) {
+			while (reader.Read()) {
 				if (reader.NodeType == XmlNodeType.EndElement) {
 					break;
 				} else if (reader.NodeType == XmlNodeType.Element) {
@@ -346,7 +343,6 @@ namespace JalvoRia.Xlsx
 						break;
 					}
 				}
-				if (!reader.Read()) break;
 			}
 			return true;
 		}
@@ -374,7 +370,7 @@ namespace JalvoRia.Xlsx
 		internal override bool GetElementData(XmlReader reader) {
 			SetOriginalNodeName(reader);
 			if (reader.IsEmptyElement) return true;
-			while (true) {
+			while (reader.Read()) {
 				if (reader.NodeType == XmlNodeType.EndElement) {
 					break;
 				} else if (reader.NodeType == XmlNodeType.Element) {
@@ -387,7 +383,6 @@ namespace JalvoRia.Xlsx
 						break;
 					}
 				}
-				if (!reader.Read()) break;
 			}
 			return true;
 		}
@@ -411,7 +406,7 @@ namespace JalvoRia.Xlsx
 		internal override bool GetElementData(XmlReader reader) {
 			SetOriginalNodeName(reader);
 			if (reader.IsEmptyElement) return true;
-			while (true) {
+			while (reader.Read()) {
 				if (reader.NodeType == XmlNodeType.EndElement) {
 					break;
 				} else if (reader.NodeType == XmlNodeType.Element) {
@@ -430,7 +425,6 @@ namespace JalvoRia.Xlsx
 						break;
 					}
 				}
-				if (!reader.Read()) break;
 			}
 			return true;
 		}
@@ -599,7 +593,7 @@ base.Dispose(disposing);
 internal override bool GetElementData(XmlReader reader) {
 SetOriginalNodeName(reader);
 if (reader.IsEmptyElement) return true;
-while (true) {
+while (reader.Read()) {
 if (reader.NodeType == XmlNodeType.EndElement) {
  break;
 } else if (reader.NodeType == XmlNodeType.Element) {
@@ -627,7 +621,6 @@ AppendDefaultNodeList(reader,null);
 break;
 }
 }
-if (!reader.Read()) break;
 }
 return true;
 }
@@ -668,7 +661,7 @@ if (reader.HasAttributes) {
 	reader.MoveToElement();
 }
 if (reader.IsEmptyElement) return true;
-while (true) {
+while (reader.Read()) {
 if (reader.NodeType == XmlNodeType.EndElement) {
  break;
 } else if (reader.NodeType == XmlNodeType.Element) {
@@ -681,7 +674,6 @@ AppendDefaultNodeList(reader,null);
 break;
 }
 }
-if (!reader.Read()) break;
 }
 return true;
 }
