@@ -267,7 +267,7 @@ namespace JalvoRia.Xlsx
         /// <summary>
         /// 行列の挿入・削除（absoluteChange = true：targetSheetId のシートを指す参照を $ に関わらず移動）、
         /// または式の複写（false：相対の部分だけを moveXCount, moveYCount ずらす）。
-        /// 戻り値は参照が削除されたかどうか。
+        /// 戻り値は式が有効なままか（false：参照が削除された。定義名はこのとき削除される）。
         /// </summary>
         internal bool ChangeCtrlAddress(int targetSheetId, int baseX, int baseY, int deleteXCount, int deleteYCount,
             int moveXCount, int moveYCount, bool absoluteChange, bool isChangeRefSheet)
@@ -298,7 +298,7 @@ namespace JalvoRia.Xlsx
                 r.sx = sx; r.sy = sy;
                 if (r.ex >= 0) { r.ex = ex; r.ey = ey; }
             }
-            return isDelete;
+            return !isDelete;
         }
 
         /// <summary>
