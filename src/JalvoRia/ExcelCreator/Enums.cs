@@ -183,7 +183,8 @@ namespace JalvoRia.ExcelCreator
         public const int ERR_FALSE = 0x100;
     }
 
-    public enum XcAttribute { Data, Number, Decimal, String }
+    /// <summary>FormatCellData のデータ種類（Cell.FormattedString の kind：1 文字列、2 実数、3 その他の数値）</summary>
+    public enum XcAttribute { Data = 0, String = 1, Decimal = 2, Number = 3 }
 
     /// <summary>BorderKey.pos の添字</summary>
     public enum XlsXlayout { Left = 0, Rigiht, Top, Bottom, Dnone }
