@@ -61,6 +61,19 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         public const int ConfirmEmptyAdditionalInformation = 1004;
 
+        /// <summary>
+        /// 出力前チェックの結果（画面で読む名前。確認の4つは上の Confirm 定数）
+        /// </summary>
+        public enum CheckResult
+        {
+            None = 0,
+            NotFoundWriteFolder = 1000,
+            RequiredApplicationIdNotExist = ConfirmEmptyCcusCompanyId,
+            RequiredApplicationSiteIdNotExist = ConfirmEmptySiteId,
+            RequiredConstructionBusinessOwnerNotExist = ConfirmEmptyOwnerOrContractor,
+            RequiredConstructionAdditionalInfomationNotExist = ConfirmEmptyAdditionalInformation
+        }
+
         #endregion
 
         #region メンバ変数
