@@ -41,6 +41,14 @@ namespace RensaRix.ViewModel.Ver2010
         public const int EventOverTotalStamps = 9006;
 
         /// <summary>
+        /// 画面入力チェックのエラー番号（画面がメッセージIDに置き換える。16 は W0476）
+        /// </summary>
+        public enum VALIDATE_DIRECT_INPUT
+        {
+            FAILED_MULTIPLE_CONSTRUCTION_AGGREGATE = 16
+        }
+
+        /// <summary>
         /// OutputOperationType values. Any value other than constructionInfo takes the work report
         /// search, and the exact "workingReport" value alone enables aggregated constructions.
         /// </summary>

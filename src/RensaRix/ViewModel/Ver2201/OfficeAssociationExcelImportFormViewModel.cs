@@ -87,6 +87,14 @@ namespace RensaRix.ViewModel.Ver2201
             ImportOk = EventImportDone,
             ImportNg = EventImportFailed
         }
+
+        /// <summary>
+        /// テンプレート出力の結果（ExportTemplate の戻り値。帳票出力が返す 0 が成功）
+        /// </summary>
+        public static class ExportStatus
+        {
+            public const int Success = 0;
+        }
         #endregion
 
         /// <summary>
