@@ -64,6 +64,15 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
+        /// 会社の法人番号を取得する（会社がなければ空）
+        /// </summary>
+        public string GetCorporateNumber(string kyosaiKeiyakuCode, string branchCode)
+        {
+            DataTable dt = QueryOnCurrentDb("GetCorporateNumber", dbControl => new BaseModel().GetCorporateNumber(dbControl, kyosaiKeiyakuCode, branchCode));
+            return dt.Rows.Count == 0 ? "" : dt.Rows[0]["corporate_number"].ToString();
+        }
+
+        /// <summary>
         /// 選択中の工事の元請会社情報を取得する
         /// </summary>
         public DataTable GetContractorCompanyInfo()
@@ -166,6 +175,22 @@ namespace RensaRix.ViewModel
                 return MultipleConstructionAggregationStatus.None;
             }
             return (MultipleConstructionAggregationStatus)status;
+        }
+
+        /// <summary>
+        /// 選択中の締日を設定する
+        /// </summary>
+        public void SetSelectedCutoffDateYmd(string selectedCutoffDateYmd)
+        {
+            CurrentCondition.SetSelectedCutoffDateYmd(selectedCutoffDateYmd);
+        }
+
+        /// <summary>
+        /// 選択中の締日を消す
+        /// </summary>
+        public void ResetSelectedCutoffDateYmd()
+        {
+            CurrentCondition.ResetSelectedCutoffDateYmd();
         }
 
         /// <summary>

@@ -39,18 +39,29 @@ namespace RensaRix.ViewModel
             /// <summary>
             /// CCUS一括取込画面への通知番号
             /// </summary>
+            /// <remarks>値はBaseCcusBulkImportViewModelの通知番号</remarks>
             public enum DelegateNumbers
             {
-                CallbackComplete,
-                CallbackEventConfirm,
-                CallbackEventImport,
-                CallbackExpired,
-                Cancel,
-                FormatAllOk,
-                FormatError,
-                NgData,
-                NgExist,
-                NgVersion,
+                // EventShowProgressBarOnConfirm
+                CallbackEventConfirm = 1,
+                // EventShowProgressBarOnImport
+                CallbackEventImport = 2,
+                // EventConfirmDone
+                FormatError = 4001,
+                // EventConfirmDoneAndImport
+                FormatAllOk = 4002,
+                // EventConfirmFileError（DelegateStringにメッセージID）
+                NgVersion = 5000,
+                // EventConfirmErrorToDirectory
+                NgExist = 5001,
+                // EventConfirmErrorToDesktop
+                NgData = 5002,
+                // EventConfirmFailure
+                Cancel = 5003,
+                // EventImportDone
+                CallbackComplete = 6001,
+                // EventImportFailure
+                CallbackExpired = 7001,
             }
 
             // 通知番号
