@@ -131,5 +131,35 @@ namespace Tests
             c.CurrentDbControl.CloseDb();
             Assert.Equal("アプリケーションを起動しました", Assert.Single(history.Rows.Cast<DataRow>())["content"]);
         }
+
+        [Fact]
+        public void ConstructionSelectionCreatesItsDbAndShowsTheOwnPosition()
+        {
+            var c = NewEnvironment();
+            AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
+            AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "駅前改修");
+            var vm = new ConstructionSelectFormViewModel();
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0022222";
+            c.RegisteredCompanyBranchCode = "002";
+            c.InitializeCompanyInformation();
+            vm.ChangeAttachFileAndSaveToXml();
+
+            // 一次下請として元請の工事を選ぶと、報告会社と元請と工事番号の工事DBが作られてアタッチされる
+            const string code = "00000000000000000001";
+            vm.ChangeConstructionConnection("0011111", "001", code);
+            Assert.True(File.Exists(c.ConstructionDbFilePath));
+            Assert.EndsWith("0022222_002_0011111_001_" + code + ".sqlite3", c.ConstructionDbFilePath);
+            c.CurrentDbControl.OpenDb();
+            c.CurrentDbControl.ExecuteQuery("INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @code, '0022222', '002', '0011111', '001', '0022222', '002', '下請工業', '元請建設', '下請工業')",
+                new[] { new SQLiteParameter("@code", code) });
+            c.CurrentDbControl.CloseDb();
+            Assert.Equal(ApplicationConstants.ConstRuctionIconFirst, vm.GetSelectedConstructionIcon("0011111", "001", code));
+            vm.SetConstructionInfoToCurrentConditionCore();
+            Assert.Equal("元請建設", c.SelectedUpperKyosaiKeiyakuName);
+
+            // 元請の立場では元請アイコン
+            vm.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            Assert.Equal(ApplicationConstants.ConstRuctionIconPrime, vm.GetSelectedConstructionIcon("0011111", "001", code));
+        }
     }
 }

@@ -27,7 +27,8 @@ namespace RensaRix.ViewModel
         /// <param name="dbControl">呼出元のDB制御（nullなら現在のDB制御）</param>
         private void AddActionHistoryCore(string actionCode, string errorType, string content, DbControl dbControl)
         {
-            var control = dbControl ?? CurrentCondition.CurrentDbControl;
+            // 呼出元が開いているDB制御を渡した時は、その接続（トランザクション）で書く
+            var control = dbControl ?? AttachDbControl(null, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
             try
             {
                 control.OpenDb("AddActionHistory");
@@ -44,7 +45,10 @@ namespace RensaRix.ViewModel
             }
             finally
             {
-                control.CloseDb("AddActionHistory");
+                if (dbControl == null)
+                {
+                    control.CloseDb("AddActionHistory");
+                }
             }
         }
 

@@ -228,7 +228,7 @@ namespace RensaRix.ViewModel
         {
             ChangeAttachFileAndSaveToXml();
             var model = new BaseModel();
-            var dbControl = CurrentCondition.CurrentDbControl;
+            var dbControl = AttachDbControl(null, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
             try
             {
                 dbControl.OpenDb("SaveToXmlFileResetCurrentSelectingFromDb");
@@ -482,7 +482,8 @@ namespace RensaRix.ViewModel
         public bool CreateConstructionDbFile(string reporterKyosaiKeiyakuCode, string reporterBranchCode,
             string kyosaiKeiyakuCode, string branchCode, string constructionCode)
         {
-            var dbControl = CurrentCondition.CurrentDbControl;
+            // 呼出元の接続を閉じないよう、別の接続で登録する
+            var dbControl = AttachDbControl(null, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
             try
             {
                 dbControl.OpenDb("CreateConstructionDbFile");

@@ -21,22 +21,16 @@ namespace RensaRix.ViewModel
             out string corporateNumber, out string kyosaiKeiyakuName, out string companyNameAlias, out string companyType, out string registeredAt)
         {
             kyosaiKeiyakuCode = branchCode = branchBusinessCode = corporateNumber = kyosaiKeiyakuName = companyNameAlias = companyType = registeredAt = "";
-            var dbControl = CurrentCondition.CurrentDbControl;
             DataTable dt;
             try
             {
-                dbControl.OpenDb("GetRegeisteredCompany");
-                dt = new BaseModel().GetRegisteredCompanyData(dbControl);
+                dt = QueryOnCurrentDb("GetRegeisteredCompany", dbControl => new BaseModel().GetRegisteredCompanyData(dbControl));
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 return false;
-            }
-            finally
-            {
-                dbControl.CloseDb("GetRegeisteredCompany");
             }
 
             if (dt.Rows.Count == 0)
@@ -290,15 +284,16 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
-        /// 現在のDB制御を開いて（開いていなければ）問い合わせる
+        /// 現場条件のDBに問い合わせる
+        /// 呼出元が現在のDB制御を開いている時はそれを使い、そうでなければ別の接続で読む（呼出元の接続やトランザクションを閉じないため）
         /// </summary>
         private T QueryOnCurrentDb<T>(string caller, Func<DbControl, T> query, bool isDbOpened = false)
         {
-            var dbControl = CurrentCondition.CurrentDbControl;
             if (isDbOpened)
             {
-                return query(dbControl);
+                return query(CurrentCondition.CurrentDbControl);
             }
+            var dbControl = AttachDbControl(null, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
             try
             {
                 dbControl.OpenDb(caller);
