@@ -10,14 +10,27 @@ namespace JalvoRia.ExcelCreator
     public enum ErrorNo
     {
         NoError = 0,
-        Action, Attr, BreakCount, CannotOpen, Clear, ComboFile, Copy, Create, DataKind, Delete,
-        Document, DupOpen, EmbedFile, EndOfData, ErrorValue, FileHandle, Function, Insert,
-        Internal, InternalMemory, InvalidFileName, Length, Locate, MaxFileName, Memory, Mutex,
-        NoData, NotOpen, NotSheet, NotVariable, Param, Paste, Protect, SaveAbort, SaveDelete,
-        SaveStream, SheetNo, Stream, TempCreate, TempOpen, VarPoint, Version, Write
+        Action = 1, Attr = 2, CannotOpen = 3, Clear = 4, ComboFile = 5, Copy = 6, Create = 7,
+        DataKind = 8, Delete = 9, Document = 10, DupOpen = 11, EmbedFile = 12, EndOfData = 13,
+        ErrorValue = 14, FileHandle = 15, Function = 16, Insert = 17, Internal = 18,
+        InternalMemory = 19, InvalidFileName = 20, Length = 21, Locate = 22, MaxFileName = 23,
+        Mutex = 24, NotOpen = 25, NotSheet = 26, NotVariable = 27, Paste = 28, Protect = 29,
+        SaveAbort = 30, SaveDelete = 31,
+        /// <summary>32: CT_colBreaks.SetBreak の範囲外</summary>
+        Param = 32,
+        SaveStream = 33, SheetNo = 34,
+        /// <summary>35: CT_colBreaks.SetBreak で削除する改ページがない</summary>
+        NoData = 35,
+        Stream = 36, TempCreate = 37,
+        /// <summary>38: CT_colBreaks.SetBreak で改ページが 1024 を超える</summary>
+        BreakCount = 38,
+        TempOpen = 39, VarPoint = 40, Version = 41, Write = 42,
+        /// <summary>50: CT_worksheet.SetColBreak/SetRowBreak で要素を作れない</summary>
+        Memory = 50
     }
 
-    public enum StreamMode { NotDefined = 0, File, Memory }
+    /// <summary>Memory（既定）はシートのセルをメモリに、File は一時ファイルに持つ</summary>
+    public enum StreamMode { Memory = 0, File, NotDefined }
 
     /// <summary>
     /// 色。上位バイト 0x70 はパレット番号（下位24ビット）を表し、0 は自動。
@@ -170,7 +183,8 @@ namespace JalvoRia.ExcelCreator
         public const int ERR_FALSE = 0x100;
     }
 
-    public enum XcAttribute { Data, Number, Decimal, String }
+    /// <summary>FormatCellData のデータ種類（Cell.FormattedString の kind：1 文字列、2 実数、3 その他の数値）</summary>
+    public enum XcAttribute { Data = 0, String = 1, Decimal = 2, Number = 3 }
 
     /// <summary>BorderKey.pos の添字</summary>
     public enum XlsXlayout { Left = 0, Rigiht, Top, Bottom, Dnone }
@@ -198,7 +212,8 @@ namespace JalvoRia.ExcelCreator
 
 namespace JalvoRia.Xlsx
 {
-    public enum SearchMode { FindOnly, FindOfStartPos, FindOfNext, FindOfMatch }
+    /// <summary>FindOnly は FindOfMatch（完全一致）の別名。FindOfNext は挿入位置（より大きい最初の要素）</summary>
+    public enum SearchMode { FindOfMatch = 0, FindOnly = FindOfMatch, FindOfStartPos, FindOfNext }
 
     public enum XlsxDrawType { Shape, SimpleShape, Picture, Group, GraphicFrame, Connect, Connection }
 
