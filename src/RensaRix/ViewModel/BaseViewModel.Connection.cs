@@ -321,15 +321,15 @@ namespace RensaRix.ViewModel
         /// <summary>
         /// 指定のDBファイルを開くDB制御を作り、現場条件のインデックス・会社・工事・一時DBをアタッチする
         /// </summary>
-        /// <param name="dbControl">今までのDB制御（閉じて捨てる）</param>
+        /// <param name="dbControl">今までのDB制御（差し替えて捨てる）</param>
         /// <param name="dbFilePath">開くDBファイル</param>
         /// <param name="password">パスワード</param>
-        /// <param name="attachTemporary">一時DBもアタッチするか</param>
+        /// <param name="closeCurrent">今までのDB制御を閉じるか（falseなら呼出元が閉じている）</param>
         /// <returns>新しいDB制御</returns>
-        public DbControl AttachDbControl(DbControl dbControl, string dbFilePath, string password, bool attachTemporary = true)
+        public DbControl AttachDbControl(DbControl dbControl, string dbFilePath, string password, bool closeCurrent = true)
         {
             // 今までの接続が残っていれば閉じる（工事DBへの接続が続かないように）
-            if (dbControl != null)
+            if (dbControl != null && closeCurrent)
             {
                 dbControl.CloseDb("AttachDbControl");
             }
@@ -341,10 +341,7 @@ namespace RensaRix.ViewModel
             AddAttachDb(pathList, nameList, passwordList, dbFilePath, c.IndexDbFilePath, AttachNameIndex, c.IndexDbPassword);
             AddAttachDb(pathList, nameList, passwordList, dbFilePath, c.CompanyDbFilePath, AttachNameCompany, c.CompanyDbPassword);
             AddAttachDb(pathList, nameList, passwordList, dbFilePath, c.ConstructionDbFilePath, AttachNameConstruction, c.ConstructionDbPassword);
-            if (attachTemporary)
-            {
-                AddAttachDb(pathList, nameList, passwordList, dbFilePath, c.TemporaryDbFilePath, AttachNameTemporary, c.TemporaryDbPassword);
-            }
+            AddAttachDb(pathList, nameList, passwordList, dbFilePath, c.TemporaryDbFilePath, AttachNameTemporary, c.TemporaryDbPassword);
 
             // ATTACHしたDBは、DB制御が開き直すたびにATTACHし直す
             var newDbControl = new DbControl(dbFilePath, password);

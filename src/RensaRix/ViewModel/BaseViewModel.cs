@@ -156,8 +156,7 @@ namespace RensaRix.ViewModel
         /// <param name="map">マップ</param>
         public void SetUserNameInMap(HashMap map)
         {
-            map.Put("registered_user", CurrentCondition.UserName);
-            map.Put("updated_user", CurrentCondition.UserName);
+            map.Put(ColumnNameConstants.UserName, CurrentCondition.UserName);
         }
         #endregion
     }
