@@ -1,5 +1,4 @@
 using RensaRix.Define.Ver2201;
-using RensaRix.Define.Ver2201.Sample;
 using BrisaTra;
 
 namespace RensaRix.Define.Ver2207

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RensaRix.Define.Ver2201;
-using RensaRix.Define.Ver2201.Sample;
 using BrisaTra;
 namespace RensaRix.Define.Ver2207
 {

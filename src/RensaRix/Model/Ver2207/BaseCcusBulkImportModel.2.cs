@@ -10,7 +10,6 @@ using ManipulateCSV.DataMapper;
 using RensaRix.Define;
 using RensaRix.Define.Ver2201;
 using RensaRix.Define.Ver2207;
-using RensaRix.Externals;
 
 using BrisaTra;
 using BrisaTra.CsvFormatChecker;

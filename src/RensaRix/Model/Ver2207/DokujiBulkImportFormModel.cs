@@ -95,12 +95,12 @@ namespace RensaRix.Model.Ver2207
         /// <summary>
         /// ファイルフォーマットのエラーリスト
         /// </summary>
-        public List<CsvFormatChecker.CsvErrorInfo> FormatErrorList { get; set; }
+        public List<BrisaTra.CsvFormatChecker.CsvErrorInfo> FormatErrorList { get; set; }
 
         /// <summary>
         /// 論理エラーのリスト
         /// </summary>
-        public List<CsvFormatChecker.CsvErrorInfo> LogicalErrorList { get; set; }
+        public List<BrisaTra.CsvFormatChecker.CsvErrorInfo> LogicalErrorList { get; set; }
         /// <summary>
         /// 主コードの入力状態(未入力の支店は支店主コードを入力する)
         /// </summary>
