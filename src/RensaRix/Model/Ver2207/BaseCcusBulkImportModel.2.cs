@@ -182,7 +182,7 @@ namespace RensaRix.Model.Ver2207
                         var objCorporateNumberInputData = complexData.CorporateNumberInputDataList
                             .Where(s =>
                                 s.CorporateNumber == company.CorporateNumber
-                                && s.CcusId == company.CcusCompanyId)
+                                && s.CcusCompanyId == company.CcusCompanyId)
                             .FirstOrDefault();
                         if (objCorporateNumberInputData != null)
                         {

@@ -96,7 +96,7 @@ namespace RensaRix.Model.Ver2207
                         if (multiFirstData == null)
                         {
                             //取り込みCSV上で一番１次下請けのCSV行順が上がフラグを設定。
-                            yTreeList.OrderBy(a => a.FirstKyosaiKeiyakuCode).First().IsSelectedFirstOfYRoute = true;
+                            yTreeList.OrderBy(a => a.FirstCcusCompanyId).First().IsSelectedFirstOfYRoute = true;
                         }
                         else
                         {
@@ -109,7 +109,7 @@ namespace RensaRix.Model.Ver2207
                             {
                                 //複数工程登録をしている
                                 var ownInfo = constructionInfo.OwnInfoList
-                                    .Where(a => a.OwnKyosaiKeiyakuCode == ownCcusCompanyId).FirstOrDefault();
+                                    .Where(a => a.OwnCcusCompanyId == ownCcusCompanyId).FirstOrDefault();
                                 // ownInfo is matched by comparing OwnKyosaiKeiyakuCode against a
                                 // CCUS company ID, so a selection is carried over only when the
                                 // saved value equals the ID.
@@ -125,7 +125,7 @@ namespace RensaRix.Model.Ver2207
                                     {
                                         //チェックしている１次下請がCSVに存在している
                                         var selectTree = yTreeList
-                                            .Where(a => a.FirstKyosaiKeiyakuCode == targetFirst.FirstCcusCompanyId)
+                                            .Where(a => a.FirstCcusCompanyId == targetFirst.FirstCcusCompanyId)
                                             .FirstOrDefault();
                                         // If the checked first-tier company no longer appears in
                                         // this CSV, nothing is selected for this own company.

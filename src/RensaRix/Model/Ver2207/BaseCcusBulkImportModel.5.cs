@@ -239,10 +239,10 @@ namespace RensaRix.Model.Ver2207
             List<CsvItemFormat> formatList = new List<CsvItemFormat>()
             {
                 new CsvItemFormat(2, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.Other, RecordTypeFileInfoData), // 00 レコード区分
-                new CsvItemFormat(20, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 01 ファイル種別
-                new CsvItemFormat(5, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 02 ファイルバージョン
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMMddHHmmss), // 03 ファイル作成日時
-                new CsvItemFormat(100, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other), //  04 説明
+                new CsvItemFormat(20, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 01 ファイル種別
+                new CsvItemFormat(5, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 02 ファイルバージョン
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMMddHHmmss, string.Empty), // 03 ファイル作成日時
+                new CsvItemFormat(100, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), //  04 説明
             };
 
             CsvDetailFormatChecker csvFileFormatChecker = new CsvDetailFormatChecker(formatList, checker)
@@ -250,7 +250,7 @@ namespace RensaRix.Model.Ver2207
                 FileName = string.Empty
             };
 
-            return csvFileFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine);
+            return csvFileFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine, 50);
         }
 
         /// <summary>
@@ -287,20 +287,20 @@ namespace RensaRix.Model.Ver2207
             List<CsvItemFormat> formatList = new List<CsvItemFormat>()
             {
                 new CsvItemFormat(2, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.Other, RecordTypeCompanyInfoData), // 00 レコード区分
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 01 事業者ID
-                new CsvItemFormat(7, CsvItemFormat.FixedVariableEnum.Fixed, false, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 02 共済契約者番号
-                new CsvItemFormat(100, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 03 事業者名
-                new CsvItemFormat(7, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 04 郵便番号
-                new CsvItemFormat(12, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 05 都道府県
-                new CsvItemFormat(60, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 06 市区町村
-                new CsvItemFormat(120, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 07 住所１
-                new CsvItemFormat(120, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other), // 08 住所２
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Blank), // 09 電話番号
-                new CsvItemFormat(13, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Blank), // 10 FAX
-                new CsvItemFormat(50, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Blank), // 11 メールアドレス
-                new CsvItemFormat(100, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other), // 12 連絡先所属
-                new CsvItemFormat(302, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other), // 13 連絡先氏名
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.yyyyMMddHHmmss), // 14 事業者情報更新日時
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 01 事業者ID
+                new CsvItemFormat(7, CsvItemFormat.FixedVariableEnum.Fixed, false, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 02 共済契約者番号
+                new CsvItemFormat(100, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 03 事業者名
+                new CsvItemFormat(7, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 04 郵便番号
+                new CsvItemFormat(12, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 05 都道府県
+                new CsvItemFormat(60, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 06 市区町村
+                new CsvItemFormat(120, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 07 住所１
+                new CsvItemFormat(120, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 08 住所２
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Blank, string.Empty), // 09 電話番号
+                new CsvItemFormat(13, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Blank, string.Empty), // 10 FAX
+                new CsvItemFormat(50, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Blank, string.Empty), // 11 メールアドレス
+                new CsvItemFormat(100, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 12 連絡先所属
+                new CsvItemFormat(302, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 13 連絡先氏名
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.yyyyMMddHHmmss, string.Empty), // 14 事業者情報更新日時
             };
 
             CsvDetailFormatChecker csvDetailFormatChecker = new CsvDetailFormatChecker(formatList, checker)
@@ -308,7 +308,7 @@ namespace RensaRix.Model.Ver2207
                 FileName = string.Empty
             };
 
-            return csvDetailFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine);
+            return csvDetailFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine, 50);
         }
 
         /// <summary>
@@ -338,11 +338,11 @@ namespace RensaRix.Model.Ver2207
             List<CsvItemFormat> formatList = new List<CsvItemFormat>()
             {
                 new CsvItemFormat(2, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.Other, RecordTypeConstructionInfoData), // 00 レコード区分
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 01 元請事業者ID
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 02 現場ID
-                new CsvItemFormat(120, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other), // 03 現場名
-                new CsvItemFormat(8, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMMdd), // 04 工事開始日
-                new CsvItemFormat(8, CsvItemFormat.FixedVariableEnum.Fixed, false, CsvItemFormat.CharacterTypeEnum.HalfWidthAlphaDigit), // 05 工事終了日
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 01 元請事業者ID
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 02 現場ID
+                new CsvItemFormat(120, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.Other, string.Empty), // 03 現場名
+                new CsvItemFormat(8, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMMdd, string.Empty), // 04 工事開始日
+                new CsvItemFormat(8, CsvItemFormat.FixedVariableEnum.Fixed, false, CsvItemFormat.CharacterTypeEnum.HalfWidthAlphaDigit, string.Empty), // 05 工事終了日
                 new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, new List<string>(){"1", "2", "3", "4", "5"}), // 06 公共民間区分
                 new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.HalfWidthAlphaDigit, new List<string>(){"1", "0"}), // 07 施工体制有無
             };
@@ -352,7 +352,7 @@ namespace RensaRix.Model.Ver2207
                 FileName = string.Empty
             };
 
-            return csvDetailFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine);
+            return csvDetailFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine, 50);
         }
 
         /// <summary>
@@ -379,8 +379,8 @@ namespace RensaRix.Model.Ver2207
             List<CsvItemFormat> formatList = new List<CsvItemFormat>()
             {
                 new CsvItemFormat(2, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.Other, RecordTypeTreeInfoData), // 00 レコード区分
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 01 元請事業者ID
-                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit), // 02 現場ID
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 01 元請事業者ID
+                new CsvItemFormat(14, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, string.Empty), // 02 現場ID
                 new CsvItemFormat(164, CsvItemFormat.FixedVariableEnum.Variable, true, CsvItemFormat.CharacterTypeEnum.HalfWidthCharacter, string.Empty), // 03 施工体制経路
                 new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, new List<string>(){"1", "0"}), // 04 事務委託・受託フラグ
             };
@@ -390,7 +390,7 @@ namespace RensaRix.Model.Ver2207
                 FileName = string.Empty
             };
 
-            return csvDetailFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine);
+            return csvDetailFormatChecker.GetFormatErrorInfos(lineNo, currentRecord, originalLine, 50);
         }
         #endregion
     }

@@ -206,13 +206,13 @@ namespace RensaRix.Model.Ver2207
 						.Where(working => working.IsTraceBackData == false)
 						.Select(working => new
 						{
-							constructionSiteId = working.ConstructionSiteId,
-							contractorIdCcus = working.ContractorIdCcus,
-							nameFromCsv = working.NameFromCsv,
+							constructionSiteId = working.SiteId,
+							contractorIdCcus = working.ContractorCcusCompanyId,
+							nameFromCsv = working.KyosaiWorkerKanji,
 							workingYearMonth = working.WorkingYearMonth,
 							workingYearMonthCutoffDate = working.WorkingYearMonthCutoffDate,
 							reportMode = working.ReportMode,
-							postScope = working.PostScope
+							postScope = working.PositionCode
 
 						}).Distinct().ToList();
 
@@ -221,13 +221,13 @@ namespace RensaRix.Model.Ver2207
 					{
 
 						List<CcusWorkingHistoryCsvData> sameDailys = tree.WorkingList
-							.Where(working => working.ConstructionSiteId == traceBackDistinct.constructionSiteId
-								&& working.ContractorIdCcus == traceBackDistinct.contractorIdCcus
-								&& working.NameFromCsv == traceBackDistinct.nameFromCsv
+							.Where(working => working.SiteId == traceBackDistinct.constructionSiteId
+								&& working.ContractorCcusCompanyId == traceBackDistinct.contractorIdCcus
+								&& working.KyosaiWorkerKanji == traceBackDistinct.nameFromCsv
 								&& working.WorkingYearMonth == traceBackDistinct.workingYearMonth
 								&& working.WorkingYearMonthCutoffDate == traceBackDistinct.workingYearMonthCutoffDate
 								&& working.ReportMode == traceBackDistinct.reportMode
-								&& working.PostScope == traceBackDistinct.postScope).ToList();
+								&& working.PositionCode == traceBackDistinct.postScope).ToList();
 
 						// 仕様上の上限値として、IsTraceBackDataが含まれていないので
 						// 取込中を含まないものとして計算される
@@ -396,7 +396,7 @@ namespace RensaRix.Model.Ver2207
 				// A missing record gives null and that null is added; the result always has four
 				// entries.
 				CcusCompanyCsvData Company = BulkAllData.CompanyCsvDataList
-					.Where(c => c.RecordId == ccusCompanyIds[0])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[0])
 					.FirstOrDefault();
 
 				// 現場システム利用（元請け以外は作成しない）
@@ -412,22 +412,22 @@ namespace RensaRix.Model.Ver2207
 				// Any count other than one is read as exactly four IDs; two or three throw on the
 				// missing index.
 				CcusCompanyCsvData companyT = BulkAllData.CompanyCsvDataList
-					.Where(c => c.RecordId == ccusCompanyIds[0])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[0])
 					.FirstOrDefault();
 				list.Add(companyT);
 
 				CcusCompanyCsvData companyT1 = BulkAllData.CompanyCsvDataList
-					.Where(c => c.RecordId == ccusCompanyIds[1])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[1])
 					.FirstOrDefault();
 				list.Add(companyT1);
 
 				CcusCompanyCsvData companyT2 = BulkAllData.CompanyCsvDataList
-					.Where(c => c.RecordId == ccusCompanyIds[2])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[2])
 					.FirstOrDefault();
 				list.Add(companyT2);
 
 				CcusCompanyCsvData companyT3 = BulkAllData.CompanyCsvDataList
-					.Where(c => c.RecordId == ccusCompanyIds[3])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[3])
 					.FirstOrDefault();
 				list.Add(companyT3);
 			}

@@ -469,10 +469,10 @@ namespace RensaRix.Model.Ver2207
                 new CsvItemFormat(50, CsvItemFormat.FixedVariableEnum.Variable, false, CsvItemFormat.CharacterTypeEnum.Other, string.Empty),
                 new CsvItemFormat(8, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMMdd, string.Empty),
                 new CsvItemFormat(8, CsvItemFormat.FixedVariableEnum.Fixed, false, CsvItemFormat.CharacterTypeEnum.yyyyMMdd, string.Empty),
-                new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.Number, new List<string>(){"0","1","2"} ),
+                new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, new List<string>(){"0","1","2"} ),
                 new CsvItemFormat(6, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMM, string.Empty),
                 new CsvItemFormat(6, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.yyyyMM, string.Empty),
-                new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.Number, new List<string>(){"1","0"} ),
+                new CsvItemFormat(1, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, new List<string>(){"1","0"} ),
                 new CsvItemFormat(2, CsvItemFormat.FixedVariableEnum.Fixed, true, CsvItemFormat.CharacterTypeEnum.HalfWidthDigit, shiharaiHouhouHeaders),
             };
 
