@@ -29,8 +29,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
         public int pageRectCount;
         public string paperName;
         /// <summary>用紙の幅・高さ (ポイント、印刷の向きを反映)</summary>
-        public double paperWidth;
-        public double paperHeight;
+        public float paperWidth;
+        public float paperHeight;
         /// <summary>0: 横, 2: 縦 (PageOrientation)</summary>
         public int orientation;
         /// <summary>印刷倍率 (%)</summary>
@@ -91,30 +91,5 @@ namespace JalvoRia.ExcelCreator.Xlsx
         public byte[] image;
         public System.Type imageType;
         public DrawValue drawValue;
-    }
-
-    /// <summary>
-    /// 図形の線・塗りつぶし・文字の設定
-    /// </summary>
-    public class DrawValue
-    {
-        public int fillColor;
-        public int lineColor;
-        public int lineStyle;
-        /// <summary>線の太さ (EMU)</summary>
-        public int lineWeight;
-        public bool isNoFill;
-        public bool islnNoFill;
-        public int arrowTypeS;
-        public int arrowTypeE;
-        public string fontName;
-        /// <summary>フォントサイズ (ポイントの 100 倍)</summary>
-        public int fontPoint;
-        public int fontColor;
-        public int fontStyle;
-        public int fontULine;
-        public int textAlign;
-        public int textAnchor;
-        public int textVertical;
     }
 }
