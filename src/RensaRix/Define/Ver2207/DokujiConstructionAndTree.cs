@@ -25,5 +25,17 @@ namespace RensaRix.Define.Ver2207
             this.ConstructionCsvData = new DokujiConstructionCsvData();
             this.TreeList = new List<DokujiConstructionTreeCsvData>();
         }
+
+        /// <summary>
+        /// 就労記録の工事（元請共済契約者番号・元請枝番・工事コード）がこの工事か
+        /// </summary>
+        /// <param name="working">就労記録CSVデータ</param>
+        /// <returns>同じ工事なら true</returns>
+        public bool ComparePk(DokujiWorkingHistoryCsvData working)
+        {
+            return this.ConstructionCsvData.ContractorKyosaiKeiyakuCode == working.ContractorKyosaiKeiyakuCode
+                && this.ConstructionCsvData.ContractorBranchCode == working.ContractorBranchCode
+                && this.ConstructionCsvData.ConstructionCode == working.ConstructionCode;
+        }
     }
 }

@@ -117,7 +117,7 @@ namespace RensaRix.Model.Ver2207
                                 {
                                     //チェックしている１次下請があるか
                                     var targetFirst = ownInfo.FirstInfoList
-                                        .Where(a => (bool)a.FirstChecked).FirstOrDefault();
+                                        .Where(a => (bool)a.Selected).FirstOrDefault();
                                     // The cast to bool throws if FirstChecked is null; only the
                                     // first checked first-tier entry is used even if several are
                                     // checked.
@@ -308,7 +308,7 @@ namespace RensaRix.Model.Ver2207
             // insert only, or from the company insert when there are no sites.
             count = ClearTempTables(dbControl);
             // Only companies flagged IsTwoLine go into the temp company table.
-            count = InsertTempCompanies(dbControl, bulkAllData.CompanyCsvDataList.Where(a => a.IsTwoLine).ToList(), map);
+            count = InsertTempCompanies(dbControl, bulkAllData.CompanyCsvDataList.Where(a => a.IsNeedImport).ToList(), map);
             foreach (CcusConstructionAndTree tree in bulkAllData.ConstructionAndTreeList)
             {
                 count = InsertTempConstruction(dbControl, tree.ConstructionCsvData, map);

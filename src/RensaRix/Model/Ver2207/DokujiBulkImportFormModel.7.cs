@@ -434,7 +434,7 @@ namespace RensaRix.Model.Ver2207
 				{
 					// 会社情報に存在しない共済契約者番号です。
 					if (!companyList
-							.Where(x => working.FirstKyosaiKeiyakuCode == "00" + Util.SubstringExt(working.FirstKyosaiKeiyakuCode, 2, 5) + x.CheckDigit)
+							.Where(x => working.FirstKyosaiKeiyakuCodeCsv == "00" + Util.SubstringExt(working.FirstKyosaiKeiyakuCodeCsv, 2, 5) + x.CheckDigit)
 							.Any())
 					{
 						working.IsNeedImport = false;
@@ -468,7 +468,7 @@ namespace RensaRix.Model.Ver2207
 				{
 					// 会社情報に存在しない上位共済契約者番号です。
 					if (!companyList
-							.Where(x => working.UpperKyosaiKeiyakuCode == "00" + Util.SubstringExt(working.UpperKyosaiKeiyakuCode, 2, 5) + x.CheckDigit)
+							.Where(x => working.UpperKyosaiKeiyakuCodeCsv == "00" + Util.SubstringExt(working.UpperKyosaiKeiyakuCodeCsv, 2, 5) + x.CheckDigit)
 							.Any())
 					{
 						working.IsNeedImport = false;

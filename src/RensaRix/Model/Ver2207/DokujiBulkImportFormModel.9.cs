@@ -26,7 +26,7 @@ namespace RensaRix.Model.Ver2207
             try
             {
                 // 一時テーブルに現場ツリー情報を登録する、データ件数分繰り返す
-                foreach (DokujiConstructionTreeCsvData tree in treeList.Where(p => p.IsReadLine))
+                foreach (DokujiConstructionTreeCsvData tree in treeList.Where(p => p.IsNeedImport))
                 {
                     List<SQLiteParameter> lstPara = new List<SQLiteParameter>();
 
@@ -67,7 +67,7 @@ namespace RensaRix.Model.Ver2207
                     // 就業履歴用カウンタを初期化
                     int rowNumberDaily = 1;
                     int rowNumberMonthly = 1;
-                    foreach (DokujiWorkingHistoryCsvData working in tree.WorkingList.Where(p => p.IsReadLine))
+                    foreach (DokujiWorkingHistoryCsvData working in tree.WorkingList.Where(p => p.IsNeedImport))
                     {
                         // A cutoff day of exactly "99" takes the one-row path, copying Date01 to
                         // Date31 straight into date_01 to date_31. Every other value goes through
