@@ -10,7 +10,6 @@ using ManipulateCSV.DataMapper;
 using RensaRix.Define;
 using RensaRix.Define.Ver2201;
 using RensaRix.Define.Ver2207;
-using RensaRix.Externals;
 
 using BrisaTra;
 using BrisaTra.CsvFormatChecker;
@@ -183,7 +182,7 @@ namespace RensaRix.Model.Ver2207
                         var objCorporateNumberInputData = complexData.CorporateNumberInputDataList
                             .Where(s =>
                                 s.CorporateNumber == company.CorporateNumber
-                                && s.CcusId == company.CcusCompanyId)
+                                && s.CcusCompanyId == company.CcusCompanyId)
                             .FirstOrDefault();
                         if (objCorporateNumberInputData != null)
                         {
