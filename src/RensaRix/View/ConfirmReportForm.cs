@@ -190,7 +190,7 @@ namespace RensaRix.View
         private void ShowMessage(bool isInfo, string messageId)
         {
             CommonTools.CloseWaitDialog();
-            Invoke(new MethodInvoker(delegate
+            InvokeOnForm(delegate
             {
                 if (isInfo)
                 {
@@ -200,7 +200,7 @@ namespace RensaRix.View
                 {
                     ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, messageId);
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -210,9 +210,21 @@ namespace RensaRix.View
         {
             var thread = new System.Threading.Thread(() =>
             {
-                Invoke(new MethodInvoker(delegate { CommonTools.OpenWaitDialog(this, message); }));
+                InvokeOnForm(delegate { CommonTools.OpenWaitDialog(this, message); });
             }) { IsBackground = true };
             thread.Start();
+        }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        private void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(action);
         }
     }
 }

@@ -26,23 +26,14 @@ namespace RensaRix.View
         private readonly ConstructionFormViewModel _viewModel;
 
         /// <summary>
-        /// 画面で編集する項目（閉じるときの変更確認の対象）
-        /// </summary>
-        private static readonly string[] ChangeCheckKeys =
-        {
-            "construction_code", "application_construction_code", "construction_name", "construction_name_alias",
-            "owner_name", "contractor_name", "contractor_type", "construction_starting_date", "construction_completion_date",
-            "report_type", "cutoff_date", "construction_status", "electronic_application_status",
-            "multiple_construction_aggregation_status", "jv_status", "jv_name", "site_id", "construction_company_name_alias",
-            "post_code", "prefecture", "address_1", "address_2", "address_3", "tel", "fax", "contact_mail_address",
-            "contact_department", "contact_position", "contact_person_name",
-            "additional_text_01", "additional_text_02", "additional_text_03"
-        };
-
-        /// <summary>
         /// true=新規作成、false=修正
         /// </summary>
         private bool _isNewRecord;
+
+        /// <summary>
+        /// 表示した直後の入力欄の状態（閉じるときの変更確認に使う）
+        /// </summary>
+        private string _loadedViewState;
 
         /// <summary>
         /// 画面間のパラメータ（ビューモデルと共有）
@@ -82,6 +73,7 @@ namespace RensaRix.View
             // 修正時は工事コードを変えられない（変えると別の工事として登録されるため）
             uiTextConstructionCode.ReadOnly = !_isNewRecord;
             MapToView();
+            _loadedViewState = GetViewState();
         }
 
         private void ConstructionForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -93,11 +85,11 @@ namespace RensaRix.View
                 return;
             }
             // 変更があれば保存するか確認する
-            ViewToMap();
-            if (!IsChanged())
+            if (GetViewState() == _loadedViewState)
             {
                 return;
             }
+            ViewToMap();
             var result = ApplicationCommon.MessageBoxQuestionYesNoCancelWithMessageId(this, "C0001");
             if (result == DialogResult.Cancel || (result == DialogResult.Yes && !SaveRecord()))
             {
@@ -211,18 +203,19 @@ namespace RensaRix.View
         }
 
         /// <summary>
-        /// 編集開始時から変わった項目があるか
+        /// 入力欄の状態（各欄の文字と選択位置）
         /// </summary>
-        private bool IsChanged()
+        private string GetViewState()
         {
-            foreach (var key in ChangeCheckKeys)
+            var state = new System.Text.StringBuilder();
+            foreach (Control control in Controls)
             {
-                if (Convert.ToString(_viewModel.InitialDataMap.GetObject(key)) != Convert.ToString(Map.GetObject(key)))
+                if (control is TextBox || control is ComboBox)
                 {
-                    return true;
+                    state.Append(control.Name).Append('=').Append(control.Text).Append('\n');
                 }
             }
-            return false;
+            return state.ToString();
         }
 
         /// <summary>

@@ -162,7 +162,7 @@ namespace RensaRix.View
             }
 
             CommonTools.CloseWaitDialog();
-            Invoke(new MethodInvoker(delegate
+            InvokeOnForm(delegate
             {
                 switch (e.DelegateNumber)
                 {
@@ -199,7 +199,7 @@ namespace RensaRix.View
                         ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, GetMessageId(e.DelegateNumber));
                         break;
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -264,9 +264,21 @@ namespace RensaRix.View
         {
             var thread = new System.Threading.Thread(() =>
             {
-                Invoke(new MethodInvoker(delegate { CommonTools.OpenWaitDialog(this, message); }));
+                InvokeOnForm(delegate { CommonTools.OpenWaitDialog(this, message); });
             }) { IsBackground = true };
             thread.Start();
+        }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        private void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(action);
         }
     }
 }

@@ -203,7 +203,7 @@ namespace RensaRix.View
             }
 
             CommonTools.CloseWaitDialog();
-            Invoke(new MethodInvoker(delegate
+            InvokeOnForm(delegate
             {
                 switch (e.DelegateNumber)
                 {
@@ -237,7 +237,7 @@ namespace RensaRix.View
                         ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");
                         break;
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -292,9 +292,21 @@ namespace RensaRix.View
         {
             var thread = new System.Threading.Thread(() =>
             {
-                Invoke(new MethodInvoker(delegate { CommonTools.OpenWaitDialog(this, message); }));
+                InvokeOnForm(delegate { CommonTools.OpenWaitDialog(this, message); });
             }) { IsBackground = true };
             thread.Start();
+        }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        private void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(action);
         }
     }
 }

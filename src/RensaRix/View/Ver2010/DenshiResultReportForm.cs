@@ -130,7 +130,7 @@ namespace RensaRix.View.Ver2010
             {
                 var thread = new System.Threading.Thread(() =>
                 {
-                    Invoke(new MethodInvoker(delegate { CommonTools.OpenWaitDialog(this, "ファイルを作成しています..."); }));
+                    InvokeOnForm(delegate { CommonTools.OpenWaitDialog(this, "ファイルを作成しています..."); });
                 }) { IsBackground = true };
                 thread.Start();
                 return;
@@ -161,12 +161,24 @@ namespace RensaRix.View.Ver2010
             };
             if (InvokeRequired)
             {
-                Invoke(show);
+                InvokeOnForm(show);
             }
             else
             {
                 show();
             }
+        }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        private void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(action);
         }
     }
 }

@@ -151,7 +151,7 @@ namespace RensaRix.View.Ver2103
             }
 
             CommonTools.CloseWaitDialog();
-            Invoke(new MethodInvoker(delegate
+            InvokeOnForm(delegate
             {
                 switch (e.DelegateNumber)
                 {
@@ -192,7 +192,7 @@ namespace RensaRix.View.Ver2103
                         ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");
                         break;
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -290,9 +290,21 @@ namespace RensaRix.View.Ver2103
         {
             var thread = new System.Threading.Thread(() =>
             {
-                Invoke(new MethodInvoker(delegate { CommonTools.OpenWaitDialog(this, message); }));
+                InvokeOnForm(delegate { CommonTools.OpenWaitDialog(this, message); });
             }) { IsBackground = true };
             thread.Start();
+        }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        private void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(action);
         }
     }
 }

@@ -107,14 +107,14 @@ namespace RensaRix.View.Ver2103
             {
                 var thread = new System.Threading.Thread(() =>
                 {
-                    Invoke(new MethodInvoker(delegate { CommonTools.OpenWaitDialog(this, "データを確認しています..."); }));
+                    InvokeOnForm(delegate { CommonTools.OpenWaitDialog(this, "データを確認しています..."); });
                 }) { IsBackground = true };
                 thread.Start();
                 return;
             }
 
             CommonTools.CloseWaitDialog();
-            Invoke(new MethodInvoker(delegate
+            InvokeOnForm(delegate
             {
                 switch (e.DelegateNumber)
                 {
@@ -128,7 +128,19 @@ namespace RensaRix.View.Ver2103
                         ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");
                         break;
                 }
-            }));
+            });
+        }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        private void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            Invoke(action);
         }
     }
 }
