@@ -127,10 +127,10 @@ namespace Tests
         {
             var c = NewEnvironment();
             var form = new BackUpForm { ShowInTaskbar = false };
-            var zip = Path.Combine(c.TemporaryDirectoryPath, "..", "backup.zip");
+            var zip = Path.Combine(c.AppDataDirectory, "backup.zip");
             var backUp = typeof(BackUpForm).GetMethod("BackUp", BindingFlags.Instance | BindingFlags.NonPublic);
             var restore = typeof(BackUpForm).GetMethod("Restore", BindingFlags.Instance | BindingFlags.NonPublic);
-            File.WriteAllText(Path.Combine(c.SettingDirectoryPath, "setting.xml"), "<a/>");
+            Assert.True(new RensaRix.ViewModel.BaseViewModel().SaveXmlFileFromCurrentCondition());
 
             Assert.True((bool)backUp.Invoke(form, new object[] { zip }));
             Assert.Equal(DateTime.Today.ToString("yyyy/MM/dd"), c.LastBackUpDate);
@@ -140,8 +140,9 @@ namespace Tests
             Assert.True((bool)restore.Invoke(form, new object[] { zip }));
             Assert.Equal(indexBytes, File.ReadAllBytes(c.IndexDbFilePath));
             // A zip without the index and setting folders is not a backup.
-            var other = Path.Combine(c.TemporaryDirectoryPath, "..", "other.zip");
-            new ZipFileArchiver.ZipFileArchive(c.CompaniesDirectoryPath).ExecuteCompress(other, "", "");
+            var other = Path.Combine(c.AppDataDirectory, "other.zip");
+            File.WriteAllText(Path.Combine(c.CompaniesDirectoryPath, "x.txt"), "x");
+            Assert.Equal(0, new ZipFileArchiver.ZipFileArchive(c.CompaniesDirectoryPath).ExecuteCompress(other, "", ""));
             Assert.False((bool)restore.Invoke(form, new object[] { other }));
             form.Dispose();
         }

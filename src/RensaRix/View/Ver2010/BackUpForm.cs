@@ -192,8 +192,9 @@ namespace RensaRix.View.Ver2010
                     if (Directory.Exists(source)) CopyDirectory(source, Path.Combine(cc.AppDataDirectory, name));
                 }
 
-                // 復元した設定を読み直す
+                // 復元した設定を読み直し、選択中の会社・工事のDBをアタッチし直す
                 _viewModel.SetCurrentConditionFromXmlFile(_viewModel.ReadSettingXml());
+                _viewModel.ChangeAttachFileAndSaveToXml();
                 return true;
             }
             catch (Exception ex)

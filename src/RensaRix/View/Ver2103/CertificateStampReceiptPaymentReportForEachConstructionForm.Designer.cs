@@ -332,7 +332,7 @@ namespace RensaRix.View.Ver2103
             this.uiLabelCaptionHaritsukeJisha.Name = "uiLabelCaptionHaritsukeJisha";
             this.uiLabelCaptionHaritsukeJisha.Size = new System.Drawing.Size(140, 27);
             this.uiLabelCaptionHaritsukeJisha.TabIndex = 25;
-            this.uiLabelCaptionHaritsukeJisha.Text = "貼付人数(自社)";
+            this.uiLabelCaptionHaritsukeJisha.Text = "自社貼付人数";
             this.uiLabelCaptionHaritsukeJisha.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // uiLabelHaritsukeJisha
@@ -352,7 +352,7 @@ namespace RensaRix.View.Ver2103
             this.uiLabelCaptionHaritsukeShitauke.Name = "uiLabelCaptionHaritsukeShitauke";
             this.uiLabelCaptionHaritsukeShitauke.Size = new System.Drawing.Size(140, 27);
             this.uiLabelCaptionHaritsukeShitauke.TabIndex = 27;
-            this.uiLabelCaptionHaritsukeShitauke.Text = "貼付人数(下請)";
+            this.uiLabelCaptionHaritsukeShitauke.Text = "下請貼付人数";
             this.uiLabelCaptionHaritsukeShitauke.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // uiLabelHaritsukeShitauke
