@@ -454,6 +454,11 @@ namespace RensaRix.ViewModel
         private string GetDbFileName(Func<DbControl, DataTable> select, out string dir)
         {
             dir = "";
+            // インデックスDBがまだない時（起動時の作成前）は開かない（開くと空のファイルができる）
+            if (!File.Exists(CurrentCondition.IndexDbFilePath))
+            {
+                return "";
+            }
             var indexDbControl = new DbControl(CurrentCondition.IndexDbFilePath, CurrentCondition.IndexDbPassword);
             try
             {
