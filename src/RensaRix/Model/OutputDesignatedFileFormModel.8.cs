@@ -266,7 +266,7 @@ namespace RensaRix.Model
             foreach (List<string> pstLstMapping in _lstSetNextPgHeaderDataMappingForm4)
             {
                 //一度、メモリ内に吐き出す
-                aryNextPgData[iNextPgCnt, 0] = _objGetHeaderInfo[pstLstMapping[0].ToString()].RemoveLF();   //列
+                aryNextPgData[iNextPgCnt, 0] = ApplicationCommon.RemoveLF(_objGetHeaderInfo[pstLstMapping[0].ToString()]);   //列
                 aryNextPgData[iNextPgCnt, 1] = pstLstMapping[1].ToString(); //行
                 if (iPageCount == 1)
                 {
@@ -322,7 +322,7 @@ namespace RensaRix.Model
             foreach (List<string> pstLstMapping in _lstSetNextPgHeaderDataMappingForm6)
             {
                 //一度、メモリ内に吐き出す
-                aryNextPgData[iNextPgCnt, 0] = _objGetHeaderInfo[pstLstMapping[0].ToString()].RemoveLF();   //列
+                aryNextPgData[iNextPgCnt, 0] = ApplicationCommon.RemoveLF(_objGetHeaderInfo[pstLstMapping[0].ToString()]);   //列
                 aryNextPgData[iNextPgCnt, 1] = pstLstMapping[1].ToString(); //行
                 if (iPageCount == 1)
                 {

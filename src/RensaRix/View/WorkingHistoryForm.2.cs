@@ -873,6 +873,17 @@ namespace RensaRix.View
 
         #region コールバック
 
+        //Logger クラスのインスタンスを取得
+        private static readonly NLog.Logger NLogger = NLog.LogManager.GetCurrentClassLogger();
+
+        /// <summary>
+        /// 読込後：グリッドの位置と大きさを画面に合わせる
+        /// </summary>
+        private void SetFormPosition()
+        {
+            ResizeWindow();
+        }
+
         /// <summary>
         /// 待機ダイアログ：検索中
         /// </summary>
