@@ -166,7 +166,7 @@ namespace RensaRix.ViewModel.Ver2201
                 Type t = Type.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8"));
 
                 //  WshShellのインスタンス作成
-                var objShell = (IWshRuntimeLibrary.WshShell)Activator.CreateInstance(t);
+                var objShell = new IWshRuntimeLibrary.WshShell();
 
                 //  ショートカットファイルを READ モードで開く
                 var shortcut = (IWshRuntimeLibrary.IWshShortcut)objShell.CreateShortcut(GetFilePath);

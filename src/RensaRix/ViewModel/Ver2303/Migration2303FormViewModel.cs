@@ -257,8 +257,7 @@ namespace RensaRix.ViewModel.Ver2303
             // ".LNK" shortcut is returned as the shortcut path itself, not its target.
             if (".lnk".Equals(extension)) {
                 //Windowsショートカットの操作ライブラリ
-                IWshRuntimeLibrary.WshShell shell = (IWshRuntimeLibrary.WshShell)Activator.CreateInstance(
-                    Marshal.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8")));
+                IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
                 IWshRuntimeLibrary.IWshShortcut shortCut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(targetFilePath);
                 // For a shortcut, the returned path is the shortcut's target, not the dropped
                 // file.
