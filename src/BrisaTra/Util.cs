@@ -377,7 +377,7 @@ namespace BrisaTra
         /// <param name="start">開始位置</param>
         /// <param name="length">切り出し文字数（省略すると、開始位置から終わりまで）</param>
         /// <returns>切り出し済み文字列</returns>
-        public static string SubstringExt(string w, int start, int length = 0)
+        public static string SubstringExt(this string w, int start, int length = 0)
         {
             var wLen = w.Length;
             //------------------------------------------------------

@@ -1327,16 +1327,16 @@ namespace RensaRix.View
             foreach (var m in _firstCompaniesList)
             {
                 var firstCompanyCode = m.Get("first_kyosai_keiyaku_code");
-                var firstBranchCode = m.Get("first_branch_code");
-                var firstCompanyName = m.Get("first_kyosai_keiyaku_name");
-                var firstCompanyNameAlias = m.Get("firstCompanyNameAlias");
+                var branchCode = m.Get("first_branch_code");
+                var companyName = m.Get("first_kyosai_keiyaku_name");
+                var companyNameAlias = m.Get("firstCompanyNameAlias");
                 var firstCorporateNumber = m.Get("corporate_number");
 
-                var key = firstCompanyCode + firstBranchCode;
+                var key = firstCompanyCode + branchCode;
                 var value = "";
 
                 value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(firstCompanyCode, firstCorporateNumber),
-                    firstBranchCode, firstCompanyName, firstCompanyNameAlias, firstCorporateNumber, "", true, false);
+                    branchCode, companyName, companyNameAlias, firstCorporateNumber, "", true, false);
 
                 _comboFirstCompany.Add(key, value);
             }
@@ -1372,18 +1372,18 @@ namespace RensaRix.View
             foreach (var m in _upperCompaniesList)
             {
                 var upperCompanyCode = m.Get("upper_kyosai_keiyaku_code");
-                var upperBranchCode = m.Get("upper_branch_code");
-                var upperCompanyName = m.Get("upper_kyosai_keiyaku_name");
-                var upperCompanyNameAlias = m.Get("upperCompanyNameAlias");
+                var branchCode = m.Get("upper_branch_code");
+                var companyName = m.Get("upper_kyosai_keiyaku_name");
+                var companyNameAlias = m.Get("upperCompanyNameAlias");
 
                 var corporateNumber = m.Get("corporate_number");
 
-                var key = upperCompanyCode + upperBranchCode;
+                var key = upperCompanyCode + branchCode;
 
                 var value = "";
 
-                value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(upperCompanyCode, corporateNumber), upperBranchCode, upperCompanyName,
-                    upperCompanyNameAlias, corporateNumber, "", true, false);
+                value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(upperCompanyCode, corporateNumber), branchCode, companyName,
+                    companyNameAlias, corporateNumber, "", true, false);
 
                 _comboUpperCompany.Add(key, value);
             }

@@ -703,7 +703,7 @@ namespace RensaRix.View.Ver2010
 
             // Saves the company details shown in the combos. When a list is empty, empty strings
             // are stored.
-            condition.SetConstructionAllInformationForUpdatePartially(firstCompanyKyosaiKeiyakuCode:firstCompanyKyosaiKeiyakuCode, firstCompanyBranchCode:firstCompanyBranchCode, firstCompanyKyosaiKeiyakuName:firstCompanyKyosaiKeiyakuName, firstCompanyCompanyNameAlias:firstCompanyCompanyNameAlias, upperCompanyKyosaiKeiyakuCode:upperCompanyKyosaiKeiyakuCode, upperCompanyBranchCode:upperCompanyBranchCode, upperCompanyKyosaiKeiyakuName:upperCompanyKyosaiKeiyakuName, upperCompanyCompanyNameAlias:upperCompanyCompanyNameAlias);
+            condition.SetConstructionAllInformationForUpdatePartially(firstKyosaiKeiyakuCode:firstCompanyKyosaiKeiyakuCode, firstBranchCode:firstCompanyBranchCode, firstKyosaiKeiyakuName:firstCompanyKyosaiKeiyakuName, firstKyoasaiKeiyakuNameAlias:firstCompanyCompanyNameAlias, upperKyosaiKeiyakuCode:upperCompanyKyosaiKeiyakuCode, upperBranchCode:upperCompanyBranchCode, upperKyosaiKeiyakuName:upperCompanyKyosaiKeiyakuName, upperKyoasaiKeiyakuNameAlias:upperCompanyCompanyNameAlias);
 
             // 工事アイコン
             switch (_viewModel.CurrentCondition.SelectedConstructionIcon)

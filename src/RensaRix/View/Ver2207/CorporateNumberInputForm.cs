@@ -9,6 +9,7 @@ using RensaRix.Define.Ver2207;
 using BrisaTra;
 using RensaRix.View.Helper;
 using NLog;
+using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2207;
 using RensaRix.View.Ver2303;
 using System.Reflection;
