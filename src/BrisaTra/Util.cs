@@ -195,7 +195,7 @@ namespace BrisaTra
         /// 作成日 2012.01.05
         /// 更新日 2012.01.05
         /// </summary>
-        public static int DbNullToZero(object source)
+        public static int DbNullToZero(this object source)
         {
             if (DBNull.Value.Equals(source))
             {
@@ -377,7 +377,7 @@ namespace BrisaTra
         /// <param name="start">開始位置</param>
         /// <param name="length">切り出し文字数（省略すると、開始位置から終わりまで）</param>
         /// <returns>切り出し済み文字列</returns>
-        public static string SubstringExt(string w, int start, int length = 0)
+        public static string SubstringExt(this string w, int start, int length = 0)
         {
             var wLen = w.Length;
             //------------------------------------------------------
@@ -513,7 +513,7 @@ namespace BrisaTra
         /// </summary>
         /// <param name="dateTime">文字列から、変更したい日付</param>
         /// <returns>変換後の日付, もしくは、nullが戻る。</returns>
-        public static DateTime? FormatDateTimeFromString(string dateTime)
+        public static DateTime? FormatDateTimeFromString(this string dateTime)
         {
             if (string.IsNullOrEmpty(dateTime))
             {
@@ -533,7 +533,7 @@ namespace BrisaTra
         /// <param name="dateTime">変更したい日付</param>
         /// <param name="isSlashOn">スラッシュ区切りか？</param>
         /// <returns>変更した日付、形式が違えば空文字、日付として解釈できなければnull</returns>
-        public static string FormatDateTimeStringChanger(string dateTime, bool isSlashOn)
+        public static string FormatDateTimeStringChanger(this string dateTime, bool isSlashOn = true)
         {
             if (string.IsNullOrEmpty(dateTime))
             {
@@ -637,7 +637,7 @@ namespace BrisaTra
         /// <param name="dateTime">変換したい日付時刻</param>
         /// <param name="isSlashOn">区切り付きか？</param>
         /// <returns>変更した日付時刻</returns>
-        public static string FormatDateTimeStringChangerLong(string dateTime, bool isSlashOn)
+        public static string FormatDateTimeStringChangerLong(this string dateTime, bool isSlashOn = true)
         {
             if (string.IsNullOrEmpty(dateTime))
             {

@@ -86,7 +86,7 @@ namespace BrisaTra.CsvFormatChecker
         /// <param name="required">必須出力有無</param>
         /// <param name="characterType">文字種</param>
         /// <param name="fixedValue">固定値</param>
-        public CsvItemFormat(int digitsLength, FixedVariableEnum fixedVariable, bool required, CharacterTypeEnum characterType, string fixedValue)
+        public CsvItemFormat(int digitsLength, FixedVariableEnum fixedVariable, bool required, CharacterTypeEnum characterType, string fixedValue = "")
         {
             this.DigitsLength = digitsLength;
             this.FixedVariable = fixedVariable;

@@ -25,6 +25,9 @@ namespace RensaRix.Common {
 
         private static readonly Logger NLogger = LogManager.GetCurrentClassLogger();
 
+        /// <summary>正常終了（エラーなし）</summary>
+        public const int C_NO_ERROR = 0;
+
         /// <summary>
         /// アプリケーションを起動できるか
         /// </summary>

@@ -1489,5 +1489,29 @@ namespace RensaRix.ViewModel
         }
 
         #endregion
+
+        /// <summary>
+        /// 一時作業ワークから総労働者数、総届出印数、絞込後の労働者数、絞込後の届出印数、会社数を取得する
+        /// </summary>
+        /// <param name="dbControl">DbControl</param>
+        /// <param name="map">一時作業ワーク作成用の情報</param>
+        private static void GetCountOfWorkersAndStamps(SqliteController.DbControl dbControl, HashMap map, out int countOfTotalWorkers, out int countOfTotalStamps, out int countOfFilteredWorkers, out int countOfFilteredStamps, out int countOfFilteredCompanies)
+        {
+            DataTable dt = new WorkingHistoryModel().GetCountOfWorkersAndStamps(dbControl, map);
+            countOfTotalWorkers = 0;
+            countOfTotalStamps = 0;
+            countOfFilteredWorkers = 0;
+            countOfFilteredStamps = 0;
+            countOfFilteredCompanies = 0;
+            if (0 < dt.Rows.Count)
+            {
+                DataRow dr = dt.Rows[0];
+                countOfTotalWorkers = CommonTools.DbNullToZero(dr["count_of_total_workers"]);
+                countOfTotalStamps = CommonTools.DbNullToZero(dr["count_of_total_stamps"]);
+                countOfFilteredWorkers = CommonTools.DbNullToZero(dr["count_of_filtered_workers"]);
+                countOfFilteredStamps = CommonTools.DbNullToZero(dr["count_of_filtered_stamps"]);
+                countOfFilteredCompanies = CommonTools.DbNullToZero(dr["count_of_filtered_companies"]);
+            }
+        }
     }
 }

@@ -260,15 +260,15 @@ namespace RensaRix.Model.Ver2010
             summaryTitle[summaryCount] = "業務種別";
             summaryContent[summaryCount++] = string.Format("{0} {1}", operatorType, DateTime.Now.ToLongTimeString());
             summaryTitle[summaryCount] = "報告元";
-            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_reportingCompanyKyosaiKeiyakuCode, _reportingCompanyBranchCode, _reportingCompanyKyosaiKeiyakuName);
+            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_reportingCompanyKyosaiKeiyakuCode, _reportingCompanyBranchCode, _reportingCompanyKyosaiKeiyakuName, "", false);
             summaryTitle[summaryCount] = "提出先";
-            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_sendToCompanyCode, _sendToBranchCode, _sendToCompanyName);
+            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_sendToCompanyCode, _sendToBranchCode, _sendToCompanyName, "", false);
             summaryTitle[summaryCount] = "工事情報";
             summaryContent[summaryCount++] = string.Format("{0} {1}", _constructionCode, _constructionName);
             summaryTitle[summaryCount] = "元請会社 ";
-            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_primeKyosaiKeiyakuCode, _primeBranchCode, _primeKyosaiKeiyakuName);
+            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_primeKyosaiKeiyakuCode, _primeBranchCode, _primeKyosaiKeiyakuName, "", false);
             summaryTitle[summaryCount] = "一次会社";
-            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_firstCompanyCode, _firstBranchCode, _firstCompanyName);
+            summaryContent[summaryCount++] = ApplicationCommon.GetCompanyCodeAndName(_firstCompanyCode, _firstBranchCode, _firstCompanyName, "", false);
             summaryTitle[summaryCount] = "対象年月日";
             // Dates are shown as yyyy/MM/dd, so "20240131" becomes "2024/01/31"; an empty date
             // shows as an empty string.

@@ -1,7 +1,6 @@
 using BrisaTra;
 using RensaRix.Controller.CommonController;
 using ExcelCreateTools;
-using YsCommonLibrary.LogicCommonPart.FileConversion;
 using RensaRix.Common;
 using System;
 using System.Collections.Generic;

@@ -10,6 +10,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using BrisaTra;
+using KeyName = RensaRix.Define.ColumnNameConstants;
 
 namespace RensaRix.Model.Ver2207
 {

@@ -62,7 +62,7 @@ namespace RensaRix.ViewModel.Ver2010
         #region 定数
         // 工事・就労ｴｸｽポート用フォルダの選択画面でエクスポート先として禁止しているフォルダ
         //（%appdata%\RensaRix）（%localappdata%\RensaRix）
-        private readonly string _envTempFolderPathKnAppAndSubFolder = ApplicationCommon.GetEnvTemporaryFolderPath(withRensaRix:true);
+        private readonly string _envTempFolderPathKnAppAndSubFolder = ApplicationCommon.GetEnvTemporaryFolderPath(isIncludeSubFolder: true);
         // 【情報共有画面（つかう）】
         public const int ErrorExportFolder = 101; // 　選択不可フォルダの選択
         public const int ErrorExportFileNameExisted = 102; // 　ファイル上書きキャンセル
@@ -2058,7 +2058,7 @@ namespace RensaRix.ViewModel.Ver2010
 
             DataRow row = dt.Rows[0];
 
-            string applicationConstructionCode = GetSelectedApplicationConstructionCode(xml.PrimaryKyosaiKeiyakuCode, xml.PrimaryBranchCode, constructionCode, isLogging: false);
+            string applicationConstructionCode = GetSelectedApplicationConstructionCode(xml.PrimaryKyosaiKeiyakuCode, xml.PrimaryBranchCode, constructionCode, false);
             
             CurrentCondition.SetConstructionAllInformation(
                     xml.PrimaryKyosaiKeiyakuCode,
@@ -2081,7 +2081,7 @@ namespace RensaRix.ViewModel.Ver2010
                     "",
                     "",
                     Util.DbNullToStringEmpty(row["electronic_application_status"]), 
-                    GetSelectedConstructionIcon(xml.PrimaryKyosaiKeiyakuCode, xml.PrimaryBranchCode, constructionCode, isLogging: false),
+                    GetSelectedConstructionIcon(xml.PrimaryKyosaiKeiyakuCode, xml.PrimaryBranchCode, constructionCode, false),
                     applicationConstructionCode,
                     "", "", ""
                     );

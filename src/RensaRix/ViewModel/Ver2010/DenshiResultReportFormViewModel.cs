@@ -134,7 +134,7 @@ namespace RensaRix.ViewModel.Ver2010
             EventDelegation(EventShownProgressBar);
 
             // The model is static, so a second concurrent run would replace the one in use.
-            _model = new DenshiResultReportFormModel(FileName, FolderName, exportDataCharCode, true);
+            _model = new DenshiResultReportFormModel(FileName, FolderName, exportDataCharCode, true, true);
 
             //読み込み・発行
             LoadData();

@@ -270,7 +270,7 @@ namespace RensaRix.ViewModel.Ver2010
 			return result;
 		}
 
-		public bool ImportFileHistory(string fileClass, string[] filePath, SummaryXmlForExport xml)
+		public bool ImportFileHistory(string fileClass, string[] filePath, SummaryXmlForExport xml = null)
 		{
 			bool result = false;
 
@@ -302,7 +302,7 @@ namespace RensaRix.ViewModel.Ver2010
 		/// an open connection, and a transaction if it wants rollback. Exceptions propagate to the
 		/// caller.
 		/// </summary>
-		public bool ImportFileHistoryWithNoDbOpen(string fileClass, string[] filePath, SummaryXmlForExport xml)
+		public bool ImportFileHistoryWithNoDbOpen(string fileClass, string[] filePath, SummaryXmlForExport xml = null)
 		{
 			var result = CreateImportFileHistory(fileClass, filePath, xml);
 			return result;

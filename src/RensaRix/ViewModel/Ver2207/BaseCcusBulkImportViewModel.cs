@@ -834,7 +834,7 @@ namespace RensaRix.ViewModel.Ver2207
         /// </summary>
         /// <param name="errorList">エラー一覧</param>
         /// <returns>デスクトップに出力したならtrue、ZIPファイルのあるディレクトリに出力したならfalse</returns>
-        protected bool OutputErrorFile(List<CsvFormatChecker.CsvErrorInfo> errorList)
+        protected bool OutputErrorFile(List<BrisaTra.CsvFormatChecker.CsvErrorInfo> errorList)
         {
             bool isError = false;
 

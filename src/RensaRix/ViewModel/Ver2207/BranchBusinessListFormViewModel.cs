@@ -192,7 +192,7 @@ namespace RensaRix.ViewModel.Ver2207
                 // Points the current condition and the database connection at this company so its
                 // construction sites can be searched. The earlier state is restored only by
                 // LoadInstance in the caller.
-                CurrentCondition.SetConstructionMainInformation(kyosaiKeiyakuCode, branchCode);
+                CurrentCondition.SetConstructionMainInformation(kyosaiKeiyakuCode, branchCode, "", "", "", "", "", "", "", "", "", "", "", "");
                 CurrentCondition.ReportingCompanyKyosaiKeiyakuCode = kyosaiKeiyakuCode;
                 CurrentCondition.ReportingCompanyBranchCode = branchCode;
                 CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl,
