@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Define.Ver2207;
+using RensaRix.ViewModel.Ver2010;
 using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2201;
 using ManipulateCSV;

@@ -197,13 +197,13 @@ namespace RensaRix.ViewModel.Ver2103
                     // The date columns are overwritten in place with formatted strings, so later
                     // readers of this table see display text rather than the raw values.
                     drDataTableObject4["construction_starting_date"] =
-                        FormatDateTimeStringChanger(drDataTableObject4["construction_starting_date"].ToString(), true);
+                        BrisaTra.Util.FormatDateTimeStringChanger(drDataTableObject4["construction_starting_date"].ToString(), true);
                     drDataTableObject4["construction_completion_date"] =
-                        FormatDateTimeStringChanger(drDataTableObject4["construction_completion_date"].ToString(), true);
+                        BrisaTra.Util.FormatDateTimeStringChanger(drDataTableObject4["construction_completion_date"].ToString(), true);
                     drDataTableObject4["imported_at"] =
-                        FormatDateTimeStringChangerLong(drDataTableObject4["imported_at"].ToString(), true);
+                        BrisaTra.Util.FormatDateTimeStringChangerLong(drDataTableObject4["imported_at"].ToString(), true);
                     drDataTableObject4["registered_at"] =
-                        FormatDateTimeStringChangerLong(drDataTableObject4["registered_at"].ToString(), true);
+                        BrisaTra.Util.FormatDateTimeStringChangerLong(drDataTableObject4["registered_at"].ToString(), true);
                     // 共済契約コード表示用
                     drDataTableObject4["KyosaiKeiyakuCodeDisplay"] =
                         GetKyosaiKeiyakuCodeWithHyphen(drDataTableObject4["kyosai_keiyaku_code"].ToString());

@@ -1787,7 +1787,7 @@ namespace RensaRix.ViewModel.Ver2207
                 _model.InsertImportWorkerSave(CurrentCondition.CurrentDbControl, complexData);
 
                 // 技能者取込選択データを設定
-                this._model.SetTechnicianImportSelectDataListAll(CurrentCondition.CurrentDbControl, complexData);
+                _model.SetTechnicianImportSelectDataListAll(CurrentCondition.CurrentDbControl, complexData);
             }
 
             catch (Exception e)
@@ -1817,7 +1817,7 @@ namespace RensaRix.ViewModel.Ver2207
                 CurrentCondition.CurrentDbControl.OpenDb();
 
                 // 技能者取込選択データを設定
-                this._model.SetTechnicianImportSelectDataListAll(CurrentCondition.CurrentDbControl, complexData);
+                _model.SetTechnicianImportSelectDataListAll(CurrentCondition.CurrentDbControl, complexData);
             }
 
             catch (Exception e)
