@@ -51,7 +51,7 @@ namespace RensaRix.Model.Ver2207
             //施工IDでグルーピングした施工と工程のペアリストを作る
             List<CcusConstructionAndTree> groupConstructionAndTreeList =
                     BulkAllData.ConstructionAndTreeList
-                    .Where(a => !a.ContractorInputNumberFlag)
+                    .Where(a => csvCompanyIdList.Contains(a.ConstructionCsvData.ContractorCcusCompanyId))
                     .ToList();
             // Sites whose contractor was entered by number are excluded before the Y-route scan.
             foreach (CcusConstructionAndTree constructionAndtree in groupConstructionAndTreeList)
@@ -59,7 +59,7 @@ namespace RensaRix.Model.Ver2207
 
                 //工程グループリストの中にある実行会社自社IDをリストにして返す。
                 List<CcusConstructionTreeCsvData> treeListCompany = constructionAndtree.TreeList
-                    .Where(a => !a.OwnInputNumberFlag).ToList();
+                    .Where(a => csvCompanyIdList.Contains(a.OwnCcusCompanyId)).ToList();
                 // Distinct makes each own company be checked once per site even when it has many
                 // tree rows.
                 List<string> companyIdList = treeListCompany.Select(x => x.OwnCcusCompanyId)
