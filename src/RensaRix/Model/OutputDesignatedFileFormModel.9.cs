@@ -11,30 +11,6 @@ namespace RensaRix.Model
 {
     public partial class OutputDesignatedFileFormModel : BaseModel
     {
-        /// <summary>
-        /// 帳票種類（ExportForExcelFile の iFormatKind）
-        /// </summary>
-        private enum FormType
-        {
-            Form2 = 1,
-            Form4 = 2,
-            Form5 = 3,
-            Form6 = 4,
-            ALL = 99,
-            Form5ForInput = 103,
-            Form5ForInput1 = 1031,
-        }
-
-        /// <summary>
-        /// 出力種類（ExportForExcelFile の iOutputKind）
-        /// </summary>
-        private enum OutputKind
-        {
-            Excel = 1,
-            PDF = 2,
-            ExcelPdf = 3,
-        }
-
         // Excelファイル出力メソッド
         private void ExportFile()
         {
