@@ -21,22 +21,16 @@ namespace RensaRix.ViewModel
             out string corporateNumber, out string kyosaiKeiyakuName, out string companyNameAlias, out string companyType, out string registeredAt)
         {
             kyosaiKeiyakuCode = branchCode = branchBusinessCode = corporateNumber = kyosaiKeiyakuName = companyNameAlias = companyType = registeredAt = "";
-            var dbControl = CurrentCondition.CurrentDbControl;
             DataTable dt;
             try
             {
-                dbControl.OpenDb("GetRegeisteredCompany");
-                dt = new BaseModel().GetRegisteredCompanyData(dbControl);
+                dt = QueryOnCurrentDb("GetRegeisteredCompany", dbControl => new BaseModel().GetRegisteredCompanyData(dbControl));
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 return false;
-            }
-            finally
-            {
-                dbControl.CloseDb("GetRegeisteredCompany");
             }
 
             if (dt.Rows.Count == 0)
@@ -61,6 +55,15 @@ namespace RensaRix.ViewModel
         public bool HasCorporateNumber()
         {
             return !string.IsNullOrEmpty(CurrentCondition.ReportingCompanyCorporateNumber);
+        }
+
+        /// <summary>
+        /// 会社の法人番号を取得する（会社がなければ空）
+        /// </summary>
+        public string GetCorporateNumber(string kyosaiKeiyakuCode, string branchCode)
+        {
+            DataTable dt = QueryOnCurrentDb("GetCorporateNumber", dbControl => new BaseModel().GetCorporateNumber(dbControl, kyosaiKeiyakuCode, branchCode));
+            return dt.Rows.Count == 0 ? "" : dt.Rows[0]["corporate_number"].ToString();
         }
 
         /// <summary>
@@ -169,6 +172,22 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
+        /// 選択中の締日を設定する
+        /// </summary>
+        public void SetSelectedCutoffDateYmd(string selectedCutoffDateYmd)
+        {
+            CurrentCondition.SetSelectedCutoffDateYmd(selectedCutoffDateYmd);
+        }
+
+        /// <summary>
+        /// 選択中の締日を消す
+        /// </summary>
+        public void ResetSelectedCutoffDateYmd()
+        {
+            CurrentCondition.ResetSelectedCutoffDateYmd();
+        }
+
+        /// <summary>
         /// 工事一覧のアイコン（自社工事・元請・一次下請・二次以下）を取得する
         /// 下請の時は工事DB（施工体制）がアタッチされていること
         /// </summary>
@@ -265,15 +284,16 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
-        /// 現在のDB制御を開いて（開いていなければ）問い合わせる
+        /// 現場条件のDBに問い合わせる
+        /// 呼出元が現在のDB制御を開いている時はそれを使い、そうでなければ別の接続で読む（呼出元の接続やトランザクションを閉じないため）
         /// </summary>
         private T QueryOnCurrentDb<T>(string caller, Func<DbControl, T> query, bool isDbOpened = false)
         {
-            var dbControl = CurrentCondition.CurrentDbControl;
             if (isDbOpened)
             {
-                return query(dbControl);
+                return query(CurrentCondition.CurrentDbControl);
             }
+            var dbControl = AttachDbControl(null, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
             try
             {
                 dbControl.OpenDb(caller);
