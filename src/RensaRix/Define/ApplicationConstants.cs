@@ -63,6 +63,10 @@ namespace RensaRix.Define
 		/// </summary>
 		public const string StartExecFileName = "就労実績報告作成ツール.exe";
 		/// <summary>
+		/// 現場情報DBを開閉するときの呼び出し元名（ログ用）
+		/// </summary>
+		public const string DefaultDBName = "current";
+		/// <summary>
 		/// ダイアログフィルター名
 		/// </summary>
 		public const string FilterPhrase = "実行ファイル|就労実績報告作成ツール.exe";

@@ -580,6 +580,14 @@ namespace RensaRix.ViewModel
             return this.CurrentCondition.AccessCheckInstance.CloseLockFile();
         }
 
+        /// <summary>
+        /// 利用方式（通常版／一括版）を入れ替える（開発モードのみ）
+        /// </summary>
+        public void PropRunMode()
+        {
+            CurrentCondition.RunMode = IsRunModeCcus() ? ApplicationConstants.RunMode.NormalMode : ApplicationConstants.RunMode.CcusMode;
+        }
+
         #endregion
         #region プライベート処理
 

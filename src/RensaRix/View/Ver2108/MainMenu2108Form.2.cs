@@ -30,7 +30,7 @@ namespace RensaRix.View.Ver2108
             // the user sees one message at a time. Moving a check changes which message appears
             // when several rules fail together. This path is for a single construction only: JV
             // status "0", sub number "0", and any earlier notification of type "1".
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonCcusProrate_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonCcusProrate_Click ");
 
             // CCUS一括作成画面では利用できないことを確認
             if (_viewModel.HasCorporateNumber())
@@ -167,7 +167,7 @@ namespace RensaRix.View.Ver2108
         {
             // This is the mirror of the single-construction path: JV status not "0", sub number
             // below 1, and any earlier notification of type "2".
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonJvProrate_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonJvProrate_Click ");
 
             // CCUS一括作成画面では利用できないことを確認
             if (_viewModel.HasCorporateNumber())
@@ -283,7 +283,7 @@ namespace RensaRix.View.Ver2108
         /// </summary>
         private void UiButtonConstructionViewer_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonConstructionViewer_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonConstructionViewer_Click ");
 
             // CCUS一括作成画面では利用できないことを確認
             if (_viewModel.HasCorporateNumber())
@@ -314,7 +314,7 @@ namespace RensaRix.View.Ver2108
 
         private void UiButtonWorkingHistoryViewer_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonWorkingHistoryViewer_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonWorkingHistoryViewer_Click ");
 
             // CCUS一括作成画面では利用できないことを確認
             if (_viewModel.HasCorporateNumber())
@@ -341,7 +341,7 @@ namespace RensaRix.View.Ver2108
 
         private void UiButtonSettingMenu_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonSettingMenu_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonSettingMenu_Click ");
 
             FormHandling.GetInstance().ShowFormSwitch(this, new SettingForm(), true);
         }
@@ -364,7 +364,7 @@ namespace RensaRix.View.Ver2108
         /// </summary>
         private void UiButtonFileHistory_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonFileHistory_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonFileHistory_Click ");
 
             FormHandling.GetInstance().ShowFormSwitch(this, new IoFileHistoryForm(), true);
         }
@@ -387,7 +387,7 @@ namespace RensaRix.View.Ver2108
         /// </summary>
         private void UiButtonBackup_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonBackup_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonBackup_Click ");
 
             FormHandling.GetInstance().ShowFormSwitch(this, new BackUpForm(), true);
         }
@@ -410,7 +410,7 @@ namespace RensaRix.View.Ver2108
         /// </summary>
         private void UiButtonShareData_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonShareData_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonShareData_Click ");
 
             // CCUS一括作成画面では利用できないことを確認
             if (!String.IsNullOrEmpty(_viewModel.CurrentCondition.ReportingCompanyCorporateNumber))
@@ -440,7 +440,7 @@ namespace RensaRix.View.Ver2108
         /// </summary>
         private void UiButtonUpdateMemberData_Click(object sender, EventArgs e)
         {
-            this.NLogger.Info("-> MainMenu2108Form.UiButtonUpdateMemberData_Click ");
+            NLogger.Info("-> MainMenu2108Form.UiButtonUpdateMemberData_Click ");
             
             FormHandling.GetInstance().ShowFormSwitch(this, new CompanyNameFinderUpdateCsvImportForm(), true);
         }
@@ -678,7 +678,7 @@ namespace RensaRix.View.Ver2108
 
                 // Environment.Exit ends the process at once, so logging and messages must come
                 // before it.
-                this.NLogger.Info("MainMenu Application End.");
+                NLogger.Info("MainMenu Application End.");
 
                 Environment.Exit(exitCode);
             }
@@ -925,7 +925,7 @@ namespace RensaRix.View.Ver2108
                         break;
                     }
                 // 電子携行ファイルメニュー
-                case ESiteCooperationTabCtrlsIdxEnum.DenshiFileMenu:
+                case ESiteCooperationTabCtrlsIdxEnum.DenshiFile:
                     {
                         // The file and proration menus show an empty but visible explanation, so
                         // their button panel takes the place of the text.
@@ -943,7 +943,7 @@ namespace RensaRix.View.Ver2108
                         break;
                     }
                 // 電子携行変更届メニュー
-                case ESiteCooperationTabCtrlsIdxEnum.DenshiProrateMenu:
+                case ESiteCooperationTabCtrlsIdxEnum.DenshiProrate:
                     {
                         uiButtonDenshiProrate.BackColor = _blue;
                         // 操作説明欄は空にしておく
@@ -959,7 +959,7 @@ namespace RensaRix.View.Ver2108
                         break;
                     }
                 // 電子申請専用サイト
-                case ESiteCooperationTabCtrlsIdxEnum.DenshiSite:
+                case ESiteCooperationTabCtrlsIdxEnum.LinkESite:
                     {
                         uiButtonDenshiSite.BackColor = _blue;
 
@@ -970,7 +970,7 @@ namespace RensaRix.View.Ver2108
                         break;
                     }
                 // 建退共ホームページ
-                case ESiteCooperationTabCtrlsIdxEnum.KentaikyoHp:
+                case ESiteCooperationTabCtrlsIdxEnum.LinkKentaikyo:
                     {
                         uiButtonKentaikyo.BackColor = _blue;
 
@@ -981,7 +981,7 @@ namespace RensaRix.View.Ver2108
                         break;
                     }
                 // CCUSホームページ
-                case ESiteCooperationTabCtrlsIdxEnum.CcusHp:
+                case ESiteCooperationTabCtrlsIdxEnum.LinkCcus:
                     {
                         uiLinkCCUS.LinkColor = _highlight;
 
@@ -1041,7 +1041,7 @@ namespace RensaRix.View.Ver2108
             switch (pattern)
             {
                 // 【電子携行】新件1次
-                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateN1:
+                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateFile:
                     // 該当コントロールの色を変える
                     uiButtonCreateFile.BackColor = _blue;
                     // パネルの表示を切替
@@ -1053,7 +1053,7 @@ namespace RensaRix.View.Ver2108
                     uiPanelInfoMikanyuMotouke2.Location = locationHideInfo;
                     break;
                 // 【電子携行】新件2次以下
-                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateN2:
+                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateFile2:
                     // 該当コントロールの色を変える
                     uiButtonCreateFile2.BackColor = _blue;
                     // パネルの表示を切替
@@ -1077,7 +1077,7 @@ namespace RensaRix.View.Ver2108
                     uiPanelInfoMikanyuMotouke2.Location = locationHideInfo;
                     break;
                 // 【電子携行】未入力申込書（元請締日あり）
-                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateMotoukeError:
+                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateFileMikanyuConstruction:
                     // 該当コントロールの色を変える
                     uiButtonCreateFileMikanyu.BackColor = _blue;
                     // パネルの表示を切替
@@ -1089,7 +1089,7 @@ namespace RensaRix.View.Ver2108
                     uiPanelInfoMikanyuMotouke2.Location = locationHideInfo;
                     break;
                 // 【電子携行】未入力申込書差
-                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateMotoukeError2:
+                case ESiteCooperationTabSecondDenshiFileCtrlsIdxEnum.CreateFileMikanyWorkingHistory:
                     // 該当コントロールの色を変える
                     uiButtonCreateFileMikanyu2.BackColor = _blue;
                     // パネルの表示を切替

@@ -36,25 +36,25 @@ namespace RensaRix.View.Ver2108
             // Every button is reset to gray first, so only the chosen one ends up blue.
             switch (pattern)
             {
-                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.ビューア無のCCUS按分ボタン1:
+                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.CcusProration:
                     // CCUS再按分ボタン：青色に設定
                     uiButtonCcusProrate.BackColor = _blue;
                     uiLabelExplain.Text = "建設キャリアアップシステムの工事が対象です。\n1つの現場で複数の工事を扱っている場合、工事ごとに電子ポイントを按分します。\n\n1つの現場で1工事だけを扱う場合は按分不要です。";
                     uiLabelExplain.Visible = true;
                     break;
-                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.JV按分ボタン2:
+                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.JvProrate:
                     // 突き合わせボタン：青色に設定
                     uiButtonJvProrate.BackColor = _blue;
                     uiLabelExplain.Text = "JV工事（甲型）を電子申請する場合に使用します。";
                     uiLabelExplain.Visible = true;
                     break;
-                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.工事情報ビューアボタン3:
+                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.Construction:
                     // 工事情報閲覧ボタン：青色に設定
                     uiButtonConstructionViewer.BackColor = _blue;
                     uiLabelExplain.Text = "幹事企業から受け渡された電子申請用工事情報（ZIPファイル）の内容を、電子申請専用サイトアップロード前に閲覧できます。";
                     uiLabelExplain.Visible = true;
                     break;
-                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.就労実績情報ビューアボタン4:
+                case ESiteCooperationTabSecondProrateCtrlsIdxEnum.WorkingHistory:
                     // 就労実績情報閲覧ボタン：青色に設定
                     uiButtonWorkingHistoryViewer.BackColor = _blue;
                     uiLabelExplain.Text = "幹事企業から受け渡された電子申請用就労実績情報（ZIPファイル）の内容を、電子申請専用サイトアップロード前に閲覧できます。";
@@ -92,35 +92,35 @@ namespace RensaRix.View.Ver2108
             // changes the text color, not the background.
             switch (pattern)
             {
-                case SettingsTabCtrlsIdxEnum.説明ボタン1:
+                case SettingsTabCtrlsIdxEnum.SettingMenu:
                     // 説明：ボタンを青色に設定
                     uiButtonSettingMenu.ForeColor = _blue;
 
                     // 説明：説明文の変更
                     uiLabelSettingExplain.Text = "パスワード表示の設定を変更します。";
                     break;
-                case SettingsTabCtrlsIdxEnum.ファイル履歴ボタン2:
+                case SettingsTabCtrlsIdxEnum.FileHistory:
                     // ファイル履歴：ボタンを青色に設定
                     uiButtonFileHistory.ForeColor = _blue;
 
                     // ファイル履歴：説明文の変更
                     uiLabelSettingExplain.Text = "作成や取込を実行したファイルの履歴を一覧で表示します。\n\nパスワード確認や、ファイルを取りだして保存することができます。";
                     break;
-                case SettingsTabCtrlsIdxEnum.バックアップボタン3:
+                case SettingsTabCtrlsIdxEnum.Backup:
                     // バックアップ・復元：ボタンを青色に設定
                     uiButtonBackup.ForeColor = _blue;
 
                     // バックアップ・復元：説明文の変更
                     uiLabelSettingExplain.Text = "作成ツールのデータをバックアップします。\n\nあるいは、バックアップしたファイルを復元します。";
                     break;
-                case SettingsTabCtrlsIdxEnum.データ共有本支店連携ボタン4:
+                case SettingsTabCtrlsIdxEnum.ShareData:
                     // データ共有(本支店連携)：ボタンを青色に設定
                     uiButtonShareData.ForeColor = _blue;
 
                     // データ共有(本支店連携)：説明文の変更
                     uiLabelSettingExplain.Text = "就労実績データを本店に集約するためのファイルを作成できます。\n\n本店では、支店で作成したファイルを取り込むことができます。";
                     break;
-                case SettingsTabCtrlsIdxEnum.加入事業所データ更新ボタン5:
+                case SettingsTabCtrlsIdxEnum.MemberData:
                     // 加入事業所データ更新：ボタンを青色に設定
                     uiButtonUpdateMemberData.ForeColor = _blue;
 

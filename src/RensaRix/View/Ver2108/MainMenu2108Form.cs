@@ -477,7 +477,7 @@ namespace RensaRix.View.Ver2108
                 return;
             }
 
-            FormHandling.GetInstance().ShowFormSwitch(this, new RensaRix.View.Ver2108.ConstructionAndWorkerForm(), true);
+            FormHandling.GetInstance().ShowFormSwitch(this, new ConstructionAndWorkerForm(), true);
         }
 
         /// <summary>

@@ -35,5 +35,13 @@ namespace RensaRix.ViewModel.Ver2108
                     break;
             }
         }
+
+        /// <summary>
+        /// Close lock file then return the result code.
+        /// </summary>
+        public string CloseLockFile()
+        {
+            return CurrentCondition.AccessCheckInstance.CloseLockFile();
+        }
     }
 }
