@@ -1024,7 +1024,16 @@ namespace BrisaTra
             decimal rtnVal_WindowsVersion;
 
             var os = new ManagementClass("Win32_OperatingSystem");
-            var col = os.GetInstances();
+            ManagementObjectCollection col;
+            try
+            {
+                col = os.GetInstances();
+            }
+            catch (NotImplementedException)
+            {
+                // WMI のない環境（Mono）ではバージョン不明
+                return VersionUnderWindows7;
+            }
             var version_temp = "";
             var buildNumber = "";
 
