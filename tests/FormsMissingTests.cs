@@ -12,6 +12,10 @@ using RensaRix.View.Ver2103;
 using RensaRix.View.Ver2108;
 using Xunit;
 
+// CurrentCondition is one instance per process: the test classes that set it up must not run at
+// the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>

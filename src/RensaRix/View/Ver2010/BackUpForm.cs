@@ -140,6 +140,8 @@ namespace RensaRix.View.Ver2010
                     var source = Path.Combine(cc.AppDataDirectory, name);
                     if (Directory.Exists(source)) CopyDirectory(source, Path.Combine(workDir, name));
                 }
+                // ZipFileArchive は直下にファイルのあるフォルダしか圧縮しないので、作成日時を書いたファイルを置く
+                File.WriteAllText(Path.Combine(workDir, "backup.txt"), DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
                 var archive = new ZipFileArchive(workDir);
                 if (archive.ExecuteCompress(zipFilePath, "", "") != 0)
                 {
