@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Data.SQLite;
 using RensaRix.Common;
 using RensaRix.Model;
 using RensaRix.Model.Sql;
@@ -10,6 +11,8 @@ using RensaRix.View;
 using RensaRix.View.Ver2010;
 using RensaRix.View.Ver2103;
 using RensaRix.View.Ver2108;
+using RensaRix.ViewModel;
+using SqliteController;
 using Xunit;
 
 // CurrentCondition is one instance per process: the test classes that set it up must not run at
@@ -25,7 +28,8 @@ namespace Tests
     public class FormsMissingTests
     {
         /// <summary>
-        /// 作業フォルダにインデックス・既定会社・既定工事・一時・カレントDBを作り、報告会社と工事を選んだ状態にする
+        /// 作業フォルダにインデックス・既定会社・既定工事・一時・カレントDBを作り、報告会社（会社DBに工事1件）と
+        /// その工事を選んだ状態にする
         /// </summary>
         private static CurrentCondition NewEnvironment()
         {
@@ -46,13 +50,35 @@ namespace Tests
             init.InitializeDatabase(InitializeDatabaseSql.GetSqlCreateTableForWorkingHistory(), c.DefaultConstructionDbFilePath, "");
             init.InitializeDatabase(InitializeDatabaseSql.GetSqlCreateTableForWorkingHistoryTemporary(), c.TemporaryDbFilePath, "");
             Assert.True(init.InitializeCurrentDatabase(c.CurrentDbFilePath, ""));
-            c.ReportingCompanyKyosaiKeiyakuCode = "12345678";
-            c.ReportingCompanyBranchCode = "001";
-            c.ReportingCompanyKyosaiKeiyakuName = "報告建設";
-            c.ReportingCompanyCorporateNumber = "";
-            c.SetConstructionMainInformation("12345678", "001", "00000000000000000001", "報告建設", "ホウコク", "本社工事", "本社",
-                "2026/04/01", "2027/03/31", "99", "1", "N", "", "");
+
+            // 報告会社の会社DB（工事1件）を作って登録し、その会社と工事を選ぶ
+            const string code = "0011111", branch = "001", construction = "00000000000000000001";
+            string file = code + "_" + branch + ".sqlite3";
+            string path = Path.Combine(c.CompaniesDirectoryPath, "2026", file);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            init.InitializeDatabase(InitializeDatabaseSql.GetSqlCreateTableForCompany(), path, "");
+            Execute(c.IndexDbFilePath, "INSERT INTO tr_company_file (kyosai_keiyaku_code, branch_code, folder_name, file_name, file_status) VALUES (@p0, @p1, '2026', @p2, '1')", code, branch, file);
+            Execute(c.IndexDbFilePath, "INSERT INTO tm_company (kyosai_keiyaku_code, branch_code, data_type, company_type, kyosai_keiyaku_name, company_name_alias) VALUES (@p0, @p1, '1', '1', '元請建設', 'モトウケ')", code, branch);
+            Execute(path, "INSERT INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, owner_name, construction_starting_date, construction_completion_date, cutoff_date, record_status) VALUES (@p0, @p1, @p2, '元請建設', '本社ビル新築', '発注者', '20260401', '20270331', '99', 'Y')", code, branch, construction);
+            c.RegisteredCompanyKyosaiKeiyakuCode = code;
+            c.RegisteredCompanyBranchCode = branch;
+            c.RegisteredCompanyKyosaiKeiyakuName = "元請建設";
+            c.RegisteredCompanyCompanyNameAlias = "モトウケ";
+            c.InitializeCompanyInformation();
+            var vm = new BaseViewModel();
+            Assert.True(vm.ChangeAttachFileAndSaveToXml());
+            vm.ChangeConstructionConnection(code, branch, construction);
+            c.SetConstructionMainInformation(code, branch, construction, "元請建設", "モトウケ", "本社ビル新築", "",
+                "20260401", "20270331", "99", "1", "N", "", "");
             return c;
+        }
+
+        private static void Execute(string dbFilePath, string sql, params string[] values)
+        {
+            var dbControl = new DbControl(dbFilePath, "");
+            dbControl.OpenDb();
+            dbControl.ExecuteQuery(sql, values.Select((v, i) => new SQLiteParameter("@p" + i, v)).ToArray());
+            dbControl.CloseDb();
         }
 
         /// <summary>
@@ -99,6 +125,12 @@ namespace Tests
             AssertOpensAndCloses(easy, "ShowImportWorkingHistory", typeof(DataImportForm), f => Assert.Equal("就労実績取込", f.Controls["uiLabelTitle"].Text));
             AssertOpensAndCloses(easy, "ShowConfirmReport", typeof(ConfirmReportForm));
             easy.Dispose();
+
+            var sub = new SubMenu2103Form { ShowInTaskbar = false };
+            sub.Show();
+            AssertOpensAndCloses(sub, "UiButtonCertificateStampReceiptPaymentReport_Click", typeof(CertificateStampReceiptPaymentReportForEachConstructionForm),
+                f => Assert.Equal("発注者", f.Controls["uiTextOwnerName"].Text));
+            sub.Dispose();
         }
 
         [Fact]
@@ -134,7 +166,7 @@ namespace Tests
             var zip = Path.Combine(c.AppDataDirectory, "backup.zip");
             var backUp = typeof(BackUpForm).GetMethod("BackUp", BindingFlags.Instance | BindingFlags.NonPublic);
             var restore = typeof(BackUpForm).GetMethod("Restore", BindingFlags.Instance | BindingFlags.NonPublic);
-            Assert.True(new RensaRix.ViewModel.BaseViewModel().SaveXmlFileFromCurrentCondition());
+            Assert.True(new BaseViewModel().SaveXmlFileFromCurrentCondition());
 
             Assert.True((bool)backUp.Invoke(form, new object[] { zip }));
             Assert.Equal(DateTime.Today.ToString("yyyy/MM/dd"), c.LastBackUpDate);

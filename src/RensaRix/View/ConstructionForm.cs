@@ -224,9 +224,10 @@ namespace RensaRix.View
         /// <returns>true=保存した</returns>
         private bool SaveRecord()
         {
-            // 新規作成では同じ工事コードの工事があってはならない（ビューモデルの重複確認、モデルの登録とも
-            // EditMode.MODIFY でそれを確かめる）。修正では同じ工事を更新する。
-            var mode = _isNewRecord ? EditMode.MODIFY : EditMode.NEW;
+            // 新規作成（EditMode.NEW）では登録済みの工事コードは登録しない。ビューモデルは Map の "EditMode" が
+            // EditMode.MODIFY のときだけ工事コードの重複を確かめるので、新規作成のときにだけそれを入れる
+            // （修正では工事コードは変えられず、確かめると必ず重複になる）。
+            var mode = _isNewRecord ? EditMode.NEW : EditMode.MODIFY;
             Map.Put("EditMode", _isNewRecord ? EditMode.MODIFY.ToString() : "");
             Map.Put("ReporterKyosaiKeiyakuCode", _viewModel.CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
             Map.Put("ReporterBranchCode", _viewModel.CurrentCondition.ReportingCompanyBranchCode);
@@ -255,7 +256,7 @@ namespace RensaRix.View
                 }
             }
 
-            var status = _viewModel.SaveConstructionRecord((int)mode, _isNewRecord, true);
+            var status = _viewModel.SaveConstructionRecord(mode, _isNewRecord, true);
             if (status != ConstructionFormViewModel.SAVE_CONSTRUCTION_STATUS_SUCCESS)
             {
                 ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");

@@ -50,6 +50,13 @@ namespace RensaRix.View.Ver2103
 
             var cc = _viewModel.CurrentCondition;
             Text = _viewModel.GetReportingCompanyInformationWithScreenTitle(ApplicationConstants.FormTitleCertificateStampReceiptPaymentReportForEachConstructionForm, true);
+            // 受払簿は工事ごとなので、工事を選んでいなければ開かない
+            if (string.IsNullOrEmpty(cc.SelectedConstructionCode))
+            {
+                ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0321");
+                BeginInvoke(new MethodInvoker(Close));
+                return;
+            }
             uiTextConstruction.Text = GetConstructionCode() + " " + (string.IsNullOrEmpty(cc.SelectedConstructionNameAlias) ? cc.SelectedConstructionName : cc.SelectedConstructionNameAlias);
             uiTextOwnerName.Text = _viewModel.GetOwnerName();
             uiTextOutputFolder.Text = Directory.Exists(cc.OutputDirPath) ? cc.OutputDirPath : "";
