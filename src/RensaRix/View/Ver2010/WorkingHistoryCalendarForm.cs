@@ -1,5 +1,4 @@
 using RensaRix.Common;
-using RensaRix.Repository.ModelRepository;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel;
 using NLog;
