@@ -16,57 +16,57 @@ namespace RensaRix.View.Ver2010
         #region ◆◆フォーム上のボタン、チェックボックスのクリック◆◆　
 
         /// <summary>wait</summary>
-        private void MoveToWait()
+        private void GetSubcontractorsData()
         {
             OpenWaitDialog(2);
         }
         /// <summary>backToGrid</summary>
-        private void MoveToGrid()
+        private void SetData()
         {
             ShowGrid(1);
         }
 
-        private void Confirm0026()
+        private void CloseFormFromForceDemand()
         {
             ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0026");
         }
-        /// <summary>Saveが成功した場合</summary>
-        private void Inform0015()
+        /// <summary>表示するデータが無い場合</summary>
+        private void SearchedMessage()
         {
             //正常に保存できました。
             ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0015");
         }
 
-        private void MoveToRunning()
+        private void CreateNewAllData()
         {
             OpenWaitDialog(11);
         }
 
-        private void Inform0003()
+        private void CreateNewCompleted()
         {
             ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0003");
         }
 
         /// <summary>終了</summary>
-        private void MoveToClose()
+        private void SaveAndExitCompleted()
         {
             CloseForm();
         }
 
         /// <summary>チェックボックスの状態クリアして再表示</summary>
-        private void AfterChangeCheckState()
+        private void CreateAndQuickBackCompleted()
         {
             // Re-runs the query with the current changes whenever a check box state changes.
             RequeryCertificateSpampReportWithChangeList();
         }
         #endregion
-        private void MoveToOutputEvent()
+        private void SaveAndOutputCompleted()
         {
             // Passes the whole _AllData set to the view model's output event.
             _viewModel.EventOutputFile(_AllData);
         }
         /// <summary>グリッド表示</summary>
-        private void MoveToGridList()
+        private void SetRefreshedDataByCreatingNewDataViaDelegate()
         {
             // Reloads the grid, passing false to the load method.
             LoadCertificateStampReport(false);
@@ -74,7 +74,7 @@ namespace RensaRix.View.Ver2010
 
 
         #region ◆◆警告エラー系◆◆
-        private void Inform0009()
+        private void CompleteWithoutSaving()
         {
             ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0009");
         }
@@ -83,7 +83,7 @@ namespace RensaRix.View.Ver2010
         /// Lets the user pick an output folder, moves the results there and opens it in Explorer.
         /// If the selection is null or empty, nothing is moved and no message is shown.
         /// </summary>
-        private void ExplorerOutput()
+        private void ExportFileCompleted()
         {
 
             //成果物出力先
@@ -114,19 +114,19 @@ namespace RensaRix.View.Ver2010
         /// This reuses the E0025 message ID but shows it in an informational OK-only box rather
         /// than an error box.
         /// </summary>
-        private void Confirm0025()
+        private void ShowRegetFromMonthlyMessage()
         {
             ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "E0025");
         }
         #endregion
 
-        private void MoveToClosing()
+        private void RegetFromMonthlyData()
         {
             OpenWaitDialog(103);
         }
         #region ◆◆警告エラー系◆◆　
 
-        private void Warn0144()
+        private void SetRegetFromMonthlyData()
         {
             ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0144");
         }
@@ -135,7 +135,7 @@ namespace RensaRix.View.Ver2010
         /// Shows E0001, then closes the form and ends the whole process with exit code 1. Code
         /// placed after this call never runs.
         /// </summary>
-        private void Confirm0001()
+        private void ShowDelegatedErrorMessage()
         {
             ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");
             CloseForm();

@@ -387,8 +387,8 @@ namespace RensaRix.View.Ver2010
                     // filled are ignored.
                     this._nowFiltering = false;
                     CommonTools.CloseWaitDialog();
-                    // With no report data the form is closed by force rather than left showing an
-                    // empty report.
+                    // With no stored report the lines were built from the monthly data; I0026 tells
+                    // that they match it.
                     if (!this._viewModel.HasCertificateReportData)
                     {
                         this.Invoke(new MethodInvoker(this.CloseFormFromForceDemand));
