@@ -220,6 +220,14 @@ namespace RensaRix.Common {
         }
 
         /// <summary>
+        /// ファイル出力の結果を通知する（情報メッセージで表示）
+        /// </summary>
+        public static void ShowOutputMessageToastNotification(Form form, string message)
+        {
+            MessageBoxInfoOkOnly(form, message);
+        }
+
+        /// <summary>
         /// YesNo、メッセージ表示
         /// </summary>
         /// <param name="message"></param>

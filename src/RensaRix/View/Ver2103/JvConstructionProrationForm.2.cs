@@ -169,6 +169,24 @@ namespace RensaRix.View.Ver2103
                     break;
             }
         }
+        /// <summary>ファイル出力中のウェイトダイアログ（別スレッドから呼ぶ）</summary>
+        private void ShowManualProcess()
+        {
+            OpenWaitDialog((int)MyDelegate.mainProcessContinue);
+        }
+
+        /// <summary>仮保存データ検索中のウェイトダイアログ（別スレッドから呼ぶ）</summary>
+        private void OkikaeTargetKensakuProcess()
+        {
+            OpenWaitDialog((int)MyDelegate.okikaeTargetKensakuProcess);
+        }
+
+        /// <summary>按分実行中のウェイトダイアログ（別スレッドから呼ぶ）</summary>
+        private void OkikaeProrationProcess()
+        {
+            OpenWaitDialog((int)MyDelegate.okikaeProrationProcess);
+        }
+
         /// <summary>工事按分画面 OpenWaitDialog呼出(messageによる振り分け)</summary>
         /// <param name="message">メッセージ</param>
         private void OpenWaitDialog(string message)
@@ -225,7 +243,7 @@ namespace RensaRix.View.Ver2103
 
             #region 出力名 (タイトルバー)
 
-            this.Text = _viewModel.GetReportingCompanyInformationWithScreenTitle("JV工事按分");
+            this.Text = _viewModel.GetReportingCompanyInformationWithScreenTitle("JV工事按分", true);
 
             #endregion
 
@@ -275,8 +293,8 @@ namespace RensaRix.View.Ver2103
             // empty.
             uiTextConstructionName.Text = string.IsNullOrEmpty(_viewModel.CurrentCondition.SelectedConstructionNameAlias) ? _viewModel.CurrentCondition.SelectedConstructionName : _viewModel.CurrentCondition.SelectedConstructionNameAlias;
 
-            string startDate = BrisaTra.Util.FormatDateTimeStringChanger(_viewModel.CurrentCondition.SelectedConstructionStartingDate, isWareki: true); //工期開始日
-            string endDate = BrisaTra.Util.FormatDateTimeStringChanger(_viewModel.CurrentCondition.SelectedConstructionCompletionDate, isWareki: true); //工期終了日
+            string startDate = BrisaTra.Util.FormatDateTimeStringChanger(_viewModel.CurrentCondition.SelectedConstructionStartingDate, isSlashOn: true); //工期開始日
+            string endDate = BrisaTra.Util.FormatDateTimeStringChanger(_viewModel.CurrentCondition.SelectedConstructionCompletionDate, isSlashOn: true); //工期終了日
 
             //工事期間
             uiTextConstructionDate.Text = $"{startDate}\u3000～\u3000{endDate}"; //全角スペース+全角チルダ(マルチバイト文字)+全角スペース
@@ -352,7 +370,7 @@ namespace RensaRix.View.Ver2103
 
             // This reads the key of the combo's current index. If the list came back empty, no
             // index is selected and the lookup gets no valid entry.
-            _viewModel.WorkingYearMonthCutoffDate = BrisaTra.Util.FormatDateTimeStringChanger(comboBoxHelper.GetKey(uiComboSelectableSpan.SelectedIndex), isWareki: false);
+            _viewModel.WorkingYearMonthCutoffDate = BrisaTra.Util.FormatDateTimeStringChanger(comboBoxHelper.GetKey(uiComboSelectableSpan.SelectedIndex), isSlashOn: false);
             // This is reset only after the view model's cutoff date has been set from the final
             // selection.
             _nowFiltering = false;
@@ -602,7 +620,7 @@ namespace RensaRix.View.Ver2103
             }
 
             //DataGridViewが編集可否によって再作成されているため、アンドゥリドゥのためにgrid情報を再セットする
-            uiButtonUndoGrid.SetUndoDataSource();
+            uiButtonUndoGrid.SetUndoDataSource(null);
 
             _nowFiltering = false;
         }

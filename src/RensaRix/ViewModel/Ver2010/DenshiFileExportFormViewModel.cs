@@ -99,6 +99,18 @@ namespace RensaRix.ViewModel.Ver2010
             Both = 1,
             BeforeOnly = 2,
             AfterOnly = 3,
+
+            // The forms that show the split message (I0051, I0052, I0053 in this order) name the
+            // three values by their own names.
+            ForType2021_10 = Both,
+            ForType2020_10 = BeforeOnly,
+            ForNormalCutoffDate = AfterOnly,
+            TantouNo = Both,
+            TantouBranch = BeforeOnly,
+            Proration = AfterOnly,
+            OriginalJyurouData = Both,
+            PersonalJyurouData = BeforeOnly,
+            ProrationJyurouData = AfterOnly,
         }
 
         /// <summary>
@@ -125,6 +137,14 @@ namespace RensaRix.ViewModel.Ver2010
             // progress reach the UI only through EventDelegation.
             _Thread = new Thread(FilterData) { IsBackground = true };
             _Thread.Start();
+        }
+
+        /// <summary>
+        /// 検索中の一覧データの検索が終わるまで待つ（画面がウェイトダイアログを開いた後に呼ぶ）
+        /// </summary>
+        public void EventGetFiltering()
+        {
+            _Thread?.Join();
         }
 
         /// <summary>
