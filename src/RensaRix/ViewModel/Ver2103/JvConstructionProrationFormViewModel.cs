@@ -2848,6 +2848,14 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
+        /// 報告会社の「共通会社ID」を検索する。
+        /// </summary>
+        public string GetCcusCompanyId()
+        {
+            return GetCcusCompanyId(CurrentCondition.ReportingCompanyKyosaiKeiyakuCode, CurrentCondition.ReportingCompanyBranchCode);
+        }
+
+        /// <summary>
         /// 指定された企業の「共通会社ID」を検索する。
         /// </summary>
         public string GetCcusCompanyId(string kyosaiKeiyakuCode, string branchCode)
