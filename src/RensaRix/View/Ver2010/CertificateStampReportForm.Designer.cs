@@ -192,6 +192,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTitleSeparater
             // 
+            this.uiTitleSeparater.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTitleSeparater.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(153)))));
             this.uiTitleSeparater.Location = new System.Drawing.Point(15, 55);
             this.uiTitleSeparater.Name = "uiTitleSeparater";
@@ -200,6 +201,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonManual
             // 
+            this.uiButtonManual.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonManual.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonManual.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonManual.UseVisualStyleBackColor = false;
@@ -212,6 +214,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonClose
             // 
+            this.uiButtonClose.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonClose.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonClose.UseVisualStyleBackColor = false;
@@ -224,6 +227,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelReportingCompany
             // 
+            this.uiLabelReportingCompany.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelReportingCompany.AutoSize = false;
             this.uiLabelReportingCompany.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelReportingCompany.Location = new System.Drawing.Point(15, 72);
@@ -234,6 +238,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextReportingCompany
             // 
+            this.uiTextReportingCompany.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextReportingCompany.ReadOnly = true;
             this.uiTextReportingCompany.BackColor = System.Drawing.Color.White;
             this.uiTextReportingCompany.Location = new System.Drawing.Point(130, 70);
@@ -243,6 +248,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelReportingPeriod
             // 
+            this.uiLabelReportingPeriod.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelReportingPeriod.AutoSize = false;
             this.uiLabelReportingPeriod.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelReportingPeriod.Location = new System.Drawing.Point(480, 72);
@@ -253,6 +259,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonSelectPreviousMonth
             // 
+            this.uiButtonSelectPreviousMonth.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonSelectPreviousMonth.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonSelectPreviousMonth.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonSelectPreviousMonth.UseVisualStyleBackColor = false;
@@ -265,6 +272,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiComboSelectableSpan
             // 
+            this.uiComboSelectableSpan.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiComboSelectableSpan.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.uiComboSelectableSpan.FormattingEnabled = true;
             this.uiComboSelectableSpan.Location = new System.Drawing.Point(610, 70);
@@ -275,6 +283,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonSelectNextMonth
             // 
+            this.uiButtonSelectNextMonth.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonSelectNextMonth.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonSelectNextMonth.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonSelectNextMonth.UseVisualStyleBackColor = false;
@@ -287,6 +296,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonReload
             // 
+            this.uiButtonReload.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonReload.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonReload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonReload.UseVisualStyleBackColor = false;
@@ -299,6 +309,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label1
             // 
+            this.label1.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label1.AutoSize = false;
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label1.Location = new System.Drawing.Point(15, 107);
@@ -309,6 +320,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextKyosaiKeiyakuName
             // 
+            this.uiTextKyosaiKeiyakuName.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextKyosaiKeiyakuName.ReadOnly = true;
             this.uiTextKyosaiKeiyakuName.BackColor = System.Drawing.Color.White;
             this.uiTextKyosaiKeiyakuName.Location = new System.Drawing.Point(130, 105);
@@ -318,6 +330,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label2
             // 
+            this.label2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label2.AutoSize = false;
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label2.Location = new System.Drawing.Point(480, 107);
@@ -328,6 +341,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextConstructionName
             // 
+            this.uiTextConstructionName.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextConstructionName.ReadOnly = true;
             this.uiTextConstructionName.BackColor = System.Drawing.Color.White;
             this.uiTextConstructionName.Location = new System.Drawing.Point(565, 105);
@@ -337,6 +351,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label3
             // 
+            this.label3.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label3.AutoSize = false;
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label3.Location = new System.Drawing.Point(15, 142);
@@ -347,6 +362,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextConstructionCode
             // 
+            this.uiTextConstructionCode.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextConstructionCode.ReadOnly = true;
             this.uiTextConstructionCode.BackColor = System.Drawing.Color.White;
             this.uiTextConstructionCode.Location = new System.Drawing.Point(130, 140);
@@ -356,6 +372,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label4
             // 
+            this.label4.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label4.AutoSize = false;
             this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label4.Location = new System.Drawing.Point(340, 142);
@@ -366,6 +383,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextKouki
             // 
+            this.uiTextKouki.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextKouki.ReadOnly = true;
             this.uiTextKouki.BackColor = System.Drawing.Color.White;
             this.uiTextKouki.Location = new System.Drawing.Point(395, 140);
@@ -375,6 +393,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label5
             // 
+            this.label5.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label5.AutoSize = false;
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label5.Location = new System.Drawing.Point(660, 142);
@@ -385,6 +404,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtConstruction_completion_date
             // 
+            this.uiDtConstruction_completion_date.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtConstruction_completion_date.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtConstruction_completion_date.Location = new System.Drawing.Point(775, 140);
             this.uiDtConstruction_completion_date.Name = "uiDtConstruction_completion_date";
@@ -393,6 +413,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label6
             // 
+            this.label6.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label6.AutoSize = false;
             this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label6.Location = new System.Drawing.Point(15, 177);
@@ -403,6 +424,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextKyosaiKeiyakuCode
             // 
+            this.uiTextKyosaiKeiyakuCode.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextKyosaiKeiyakuCode.ReadOnly = true;
             this.uiTextKyosaiKeiyakuCode.BackColor = System.Drawing.Color.White;
             this.uiTextKyosaiKeiyakuCode.Location = new System.Drawing.Point(130, 175);
@@ -412,6 +434,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label7
             // 
+            this.label7.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label7.AutoSize = false;
             this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label7.Location = new System.Drawing.Point(340, 177);
@@ -422,6 +445,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextKyosaiKeiyakuNameUnder
             // 
+            this.uiTextKyosaiKeiyakuNameUnder.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextKyosaiKeiyakuNameUnder.ReadOnly = true;
             this.uiTextKyosaiKeiyakuNameUnder.BackColor = System.Drawing.Color.White;
             this.uiTextKyosaiKeiyakuNameUnder.Location = new System.Drawing.Point(395, 175);
@@ -431,6 +455,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label8
             // 
+            this.label8.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label8.AutoSize = false;
             this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label8.Location = new System.Drawing.Point(660, 177);
@@ -441,6 +466,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextReporting_month
             // 
+            this.uiTextReporting_month.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextReporting_month.Location = new System.Drawing.Point(725, 175);
             this.uiTextReporting_month.Name = "uiTextReporting_month";
             this.uiTextReporting_month.Size = new System.Drawing.Size(40, 23);
@@ -449,6 +475,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label9
             // 
+            this.label9.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label9.AutoSize = false;
             this.label9.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label9.Location = new System.Drawing.Point(770, 177);
@@ -459,6 +486,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label10
             // 
+            this.label10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label10.AutoSize = false;
             this.label10.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label10.Location = new System.Drawing.Point(815, 177);
@@ -469,6 +497,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtReporting_date
             // 
+            this.uiDtReporting_date.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtReporting_date.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtReporting_date.Location = new System.Drawing.Point(880, 175);
             this.uiDtReporting_date.Name = "uiDtReporting_date";
@@ -477,6 +506,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label11
             // 
+            this.label11.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label11.AutoSize = false;
             this.label11.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label11.Location = new System.Drawing.Point(15, 212);
@@ -487,6 +517,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSumWorkers
             // 
+            this.uiTextSumWorkers.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSumWorkers.Location = new System.Drawing.Point(130, 210);
             this.uiTextSumWorkers.Name = "uiTextSumWorkers";
             this.uiTextSumWorkers.Size = new System.Drawing.Size(80, 23);
@@ -494,6 +525,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label12
             // 
+            this.label12.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label12.AutoSize = false;
             this.label12.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label12.Location = new System.Drawing.Point(230, 212);
@@ -504,6 +536,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSumWorkingDay
             // 
+            this.uiTextSumWorkingDay.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSumWorkingDay.Location = new System.Drawing.Point(315, 210);
             this.uiTextSumWorkingDay.Name = "uiTextSumWorkingDay";
             this.uiTextSumWorkingDay.Size = new System.Drawing.Size(80, 23);
@@ -511,6 +544,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label13
             // 
+            this.label13.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label13.AutoSize = false;
             this.label13.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label13.Location = new System.Drawing.Point(880, 212);
@@ -521,6 +555,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiComboPage
             // 
+            this.uiComboPage.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiComboPage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.uiComboPage.FormattingEnabled = true;
             this.uiComboPage.Location = new System.Drawing.Point(945, 210);
@@ -531,6 +566,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label30
             // 
+            this.label30.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label30.AutoSize = false;
             this.label30.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label30.Location = new System.Drawing.Point(15, 245);
@@ -541,6 +577,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label31
             // 
+            this.label31.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label31.AutoSize = false;
             this.label31.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label31.Location = new System.Drawing.Point(225, 245);
@@ -551,6 +588,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label32
             // 
+            this.label32.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label32.AutoSize = false;
             this.label32.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label32.Location = new System.Drawing.Point(715, 245);
@@ -561,6 +599,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label33
             // 
+            this.label33.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label33.AutoSize = false;
             this.label33.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label33.Location = new System.Drawing.Point(1000, 245);
@@ -571,6 +610,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label14
             // 
+            this.label14.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label14.AutoSize = false;
             this.label14.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label14.Location = new System.Drawing.Point(15, 268);
@@ -581,6 +621,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label15
             // 
+            this.label15.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label15.AutoSize = false;
             this.label15.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label15.Location = new System.Drawing.Point(150, 268);
@@ -591,6 +632,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label17
             // 
+            this.label17.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label17.AutoSize = false;
             this.label17.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label17.Location = new System.Drawing.Point(225, 268);
@@ -601,6 +643,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label19
             // 
+            this.label19.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label19.AutoSize = false;
             this.label19.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label19.Location = new System.Drawing.Point(360, 268);
@@ -611,6 +654,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label23
             // 
+            this.label23.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label23.AutoSize = false;
             this.label23.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label23.Location = new System.Drawing.Point(565, 268);
@@ -621,6 +665,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label24
             // 
+            this.label24.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label24.AutoSize = false;
             this.label24.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label24.Location = new System.Drawing.Point(640, 268);
@@ -631,6 +676,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label25
             // 
+            this.label25.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label25.AutoSize = false;
             this.label25.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label25.Location = new System.Drawing.Point(715, 268);
@@ -641,6 +687,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label26
             // 
+            this.label26.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label26.AutoSize = false;
             this.label26.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label26.Location = new System.Drawing.Point(850, 268);
@@ -651,6 +698,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label27
             // 
+            this.label27.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label27.AutoSize = false;
             this.label27.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label27.Location = new System.Drawing.Point(925, 268);
@@ -661,6 +709,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label28
             // 
+            this.label28.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label28.AutoSize = false;
             this.label28.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label28.Location = new System.Drawing.Point(1000, 268);
@@ -671,6 +720,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date01
             // 
+            this.uiDtAcceptance_date01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date01.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date01.Location = new System.Drawing.Point(15, 292);
             this.uiDtAcceptance_date01.Name = "uiDtAcceptance_date01";
@@ -679,6 +729,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps01
             // 
+            this.uiTextAcceptance_stamps01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps01.Location = new System.Drawing.Point(150, 292);
             this.uiTextAcceptance_stamps01.Name = "uiTextAcceptance_stamps01";
             this.uiTextAcceptance_stamps01.Size = new System.Drawing.Size(70, 23);
@@ -686,6 +737,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date01
             // 
+            this.uiDtPasting_date01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date01.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date01.Location = new System.Drawing.Point(225, 292);
             this.uiDtPasting_date01.Name = "uiDtPasting_date01";
@@ -694,6 +746,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name01
             // 
+            this.uiTextSubcontract_name01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name01.Location = new System.Drawing.Point(360, 292);
             this.uiTextSubcontract_name01.Name = "uiTextSubcontract_name01";
             this.uiTextSubcontract_name01.Size = new System.Drawing.Size(200, 23);
@@ -701,6 +754,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number01
             // 
+            this.uiTextPasting_kyosai_worker_number01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number01.Location = new System.Drawing.Point(565, 292);
             this.uiTextPasting_kyosai_worker_number01.Name = "uiTextPasting_kyosai_worker_number01";
             this.uiTextPasting_kyosai_worker_number01.Size = new System.Drawing.Size(70, 23);
@@ -708,6 +762,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps01
             // 
+            this.uiTextPasting_stamps01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps01.Location = new System.Drawing.Point(640, 292);
             this.uiTextPasting_stamps01.Name = "uiTextPasting_stamps01";
             this.uiTextPasting_stamps01.Size = new System.Drawing.Size(70, 23);
@@ -715,6 +770,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date01
             // 
+            this.uiDtPayout_date01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date01.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date01.Location = new System.Drawing.Point(715, 292);
             this.uiDtPayout_date01.Name = "uiDtPayout_date01";
@@ -723,6 +779,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number01
             // 
+            this.uiTextPayout_kyosai_worker_number01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number01.Location = new System.Drawing.Point(850, 292);
             this.uiTextPayout_kyosai_worker_number01.Name = "uiTextPayout_kyosai_worker_number01";
             this.uiTextPayout_kyosai_worker_number01.Size = new System.Drawing.Size(70, 23);
@@ -730,6 +787,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps01
             // 
+            this.uiTextPayout_stamps01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps01.Location = new System.Drawing.Point(925, 292);
             this.uiTextPayout_stamps01.Name = "uiTextPayout_stamps01";
             this.uiTextPayout_stamps01.Size = new System.Drawing.Size(70, 23);
@@ -737,6 +795,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number01
             // 
+            this.uiLabelCertificate_stamp_remaining_number01.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number01.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number01.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number01.Location = new System.Drawing.Point(1000, 292);
@@ -746,6 +805,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date02
             // 
+            this.uiDtAcceptance_date02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date02.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date02.Location = new System.Drawing.Point(15, 319);
             this.uiDtAcceptance_date02.Name = "uiDtAcceptance_date02";
@@ -754,6 +814,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps02
             // 
+            this.uiTextAcceptance_stamps02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps02.Location = new System.Drawing.Point(150, 319);
             this.uiTextAcceptance_stamps02.Name = "uiTextAcceptance_stamps02";
             this.uiTextAcceptance_stamps02.Size = new System.Drawing.Size(70, 23);
@@ -761,6 +822,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date02
             // 
+            this.uiDtPasting_date02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date02.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date02.Location = new System.Drawing.Point(225, 319);
             this.uiDtPasting_date02.Name = "uiDtPasting_date02";
@@ -769,6 +831,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name02
             // 
+            this.uiTextSubcontract_name02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name02.Location = new System.Drawing.Point(360, 319);
             this.uiTextSubcontract_name02.Name = "uiTextSubcontract_name02";
             this.uiTextSubcontract_name02.Size = new System.Drawing.Size(200, 23);
@@ -776,6 +839,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number02
             // 
+            this.uiTextPasting_kyosai_worker_number02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number02.Location = new System.Drawing.Point(565, 319);
             this.uiTextPasting_kyosai_worker_number02.Name = "uiTextPasting_kyosai_worker_number02";
             this.uiTextPasting_kyosai_worker_number02.Size = new System.Drawing.Size(70, 23);
@@ -783,6 +847,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps02
             // 
+            this.uiTextPasting_stamps02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps02.Location = new System.Drawing.Point(640, 319);
             this.uiTextPasting_stamps02.Name = "uiTextPasting_stamps02";
             this.uiTextPasting_stamps02.Size = new System.Drawing.Size(70, 23);
@@ -790,6 +855,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date02
             // 
+            this.uiDtPayout_date02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date02.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date02.Location = new System.Drawing.Point(715, 319);
             this.uiDtPayout_date02.Name = "uiDtPayout_date02";
@@ -798,6 +864,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number02
             // 
+            this.uiTextPayout_kyosai_worker_number02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number02.Location = new System.Drawing.Point(850, 319);
             this.uiTextPayout_kyosai_worker_number02.Name = "uiTextPayout_kyosai_worker_number02";
             this.uiTextPayout_kyosai_worker_number02.Size = new System.Drawing.Size(70, 23);
@@ -805,6 +872,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps02
             // 
+            this.uiTextPayout_stamps02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps02.Location = new System.Drawing.Point(925, 319);
             this.uiTextPayout_stamps02.Name = "uiTextPayout_stamps02";
             this.uiTextPayout_stamps02.Size = new System.Drawing.Size(70, 23);
@@ -812,6 +880,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number02
             // 
+            this.uiLabelCertificate_stamp_remaining_number02.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number02.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number02.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number02.Location = new System.Drawing.Point(1000, 319);
@@ -821,6 +890,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date03
             // 
+            this.uiDtAcceptance_date03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date03.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date03.Location = new System.Drawing.Point(15, 346);
             this.uiDtAcceptance_date03.Name = "uiDtAcceptance_date03";
@@ -829,6 +899,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps03
             // 
+            this.uiTextAcceptance_stamps03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps03.Location = new System.Drawing.Point(150, 346);
             this.uiTextAcceptance_stamps03.Name = "uiTextAcceptance_stamps03";
             this.uiTextAcceptance_stamps03.Size = new System.Drawing.Size(70, 23);
@@ -836,6 +907,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date03
             // 
+            this.uiDtPasting_date03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date03.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date03.Location = new System.Drawing.Point(225, 346);
             this.uiDtPasting_date03.Name = "uiDtPasting_date03";
@@ -844,6 +916,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name03
             // 
+            this.uiTextSubcontract_name03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name03.Location = new System.Drawing.Point(360, 346);
             this.uiTextSubcontract_name03.Name = "uiTextSubcontract_name03";
             this.uiTextSubcontract_name03.Size = new System.Drawing.Size(200, 23);
@@ -851,6 +924,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number03
             // 
+            this.uiTextPasting_kyosai_worker_number03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number03.Location = new System.Drawing.Point(565, 346);
             this.uiTextPasting_kyosai_worker_number03.Name = "uiTextPasting_kyosai_worker_number03";
             this.uiTextPasting_kyosai_worker_number03.Size = new System.Drawing.Size(70, 23);
@@ -858,6 +932,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps03
             // 
+            this.uiTextPasting_stamps03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps03.Location = new System.Drawing.Point(640, 346);
             this.uiTextPasting_stamps03.Name = "uiTextPasting_stamps03";
             this.uiTextPasting_stamps03.Size = new System.Drawing.Size(70, 23);
@@ -865,6 +940,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date03
             // 
+            this.uiDtPayout_date03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date03.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date03.Location = new System.Drawing.Point(715, 346);
             this.uiDtPayout_date03.Name = "uiDtPayout_date03";
@@ -873,6 +949,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number03
             // 
+            this.uiTextPayout_kyosai_worker_number03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number03.Location = new System.Drawing.Point(850, 346);
             this.uiTextPayout_kyosai_worker_number03.Name = "uiTextPayout_kyosai_worker_number03";
             this.uiTextPayout_kyosai_worker_number03.Size = new System.Drawing.Size(70, 23);
@@ -880,6 +957,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps03
             // 
+            this.uiTextPayout_stamps03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps03.Location = new System.Drawing.Point(925, 346);
             this.uiTextPayout_stamps03.Name = "uiTextPayout_stamps03";
             this.uiTextPayout_stamps03.Size = new System.Drawing.Size(70, 23);
@@ -887,6 +965,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number03
             // 
+            this.uiLabelCertificate_stamp_remaining_number03.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number03.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number03.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number03.Location = new System.Drawing.Point(1000, 346);
@@ -896,6 +975,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date04
             // 
+            this.uiDtAcceptance_date04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date04.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date04.Location = new System.Drawing.Point(15, 373);
             this.uiDtAcceptance_date04.Name = "uiDtAcceptance_date04";
@@ -904,6 +984,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps04
             // 
+            this.uiTextAcceptance_stamps04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps04.Location = new System.Drawing.Point(150, 373);
             this.uiTextAcceptance_stamps04.Name = "uiTextAcceptance_stamps04";
             this.uiTextAcceptance_stamps04.Size = new System.Drawing.Size(70, 23);
@@ -911,6 +992,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date04
             // 
+            this.uiDtPasting_date04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date04.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date04.Location = new System.Drawing.Point(225, 373);
             this.uiDtPasting_date04.Name = "uiDtPasting_date04";
@@ -919,6 +1001,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name04
             // 
+            this.uiTextSubcontract_name04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name04.Location = new System.Drawing.Point(360, 373);
             this.uiTextSubcontract_name04.Name = "uiTextSubcontract_name04";
             this.uiTextSubcontract_name04.Size = new System.Drawing.Size(200, 23);
@@ -926,6 +1009,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number04
             // 
+            this.uiTextPasting_kyosai_worker_number04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number04.Location = new System.Drawing.Point(565, 373);
             this.uiTextPasting_kyosai_worker_number04.Name = "uiTextPasting_kyosai_worker_number04";
             this.uiTextPasting_kyosai_worker_number04.Size = new System.Drawing.Size(70, 23);
@@ -933,6 +1017,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps04
             // 
+            this.uiTextPasting_stamps04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps04.Location = new System.Drawing.Point(640, 373);
             this.uiTextPasting_stamps04.Name = "uiTextPasting_stamps04";
             this.uiTextPasting_stamps04.Size = new System.Drawing.Size(70, 23);
@@ -940,6 +1025,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date04
             // 
+            this.uiDtPayout_date04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date04.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date04.Location = new System.Drawing.Point(715, 373);
             this.uiDtPayout_date04.Name = "uiDtPayout_date04";
@@ -948,6 +1034,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number04
             // 
+            this.uiTextPayout_kyosai_worker_number04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number04.Location = new System.Drawing.Point(850, 373);
             this.uiTextPayout_kyosai_worker_number04.Name = "uiTextPayout_kyosai_worker_number04";
             this.uiTextPayout_kyosai_worker_number04.Size = new System.Drawing.Size(70, 23);
@@ -955,6 +1042,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps04
             // 
+            this.uiTextPayout_stamps04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps04.Location = new System.Drawing.Point(925, 373);
             this.uiTextPayout_stamps04.Name = "uiTextPayout_stamps04";
             this.uiTextPayout_stamps04.Size = new System.Drawing.Size(70, 23);
@@ -962,6 +1050,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number04
             // 
+            this.uiLabelCertificate_stamp_remaining_number04.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number04.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number04.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number04.Location = new System.Drawing.Point(1000, 373);
@@ -971,6 +1060,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date05
             // 
+            this.uiDtAcceptance_date05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date05.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date05.Location = new System.Drawing.Point(15, 400);
             this.uiDtAcceptance_date05.Name = "uiDtAcceptance_date05";
@@ -979,6 +1069,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps05
             // 
+            this.uiTextAcceptance_stamps05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps05.Location = new System.Drawing.Point(150, 400);
             this.uiTextAcceptance_stamps05.Name = "uiTextAcceptance_stamps05";
             this.uiTextAcceptance_stamps05.Size = new System.Drawing.Size(70, 23);
@@ -986,6 +1077,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date05
             // 
+            this.uiDtPasting_date05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date05.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date05.Location = new System.Drawing.Point(225, 400);
             this.uiDtPasting_date05.Name = "uiDtPasting_date05";
@@ -994,6 +1086,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name05
             // 
+            this.uiTextSubcontract_name05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name05.Location = new System.Drawing.Point(360, 400);
             this.uiTextSubcontract_name05.Name = "uiTextSubcontract_name05";
             this.uiTextSubcontract_name05.Size = new System.Drawing.Size(200, 23);
@@ -1001,6 +1094,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number05
             // 
+            this.uiTextPasting_kyosai_worker_number05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number05.Location = new System.Drawing.Point(565, 400);
             this.uiTextPasting_kyosai_worker_number05.Name = "uiTextPasting_kyosai_worker_number05";
             this.uiTextPasting_kyosai_worker_number05.Size = new System.Drawing.Size(70, 23);
@@ -1008,6 +1102,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps05
             // 
+            this.uiTextPasting_stamps05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps05.Location = new System.Drawing.Point(640, 400);
             this.uiTextPasting_stamps05.Name = "uiTextPasting_stamps05";
             this.uiTextPasting_stamps05.Size = new System.Drawing.Size(70, 23);
@@ -1015,6 +1110,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date05
             // 
+            this.uiDtPayout_date05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date05.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date05.Location = new System.Drawing.Point(715, 400);
             this.uiDtPayout_date05.Name = "uiDtPayout_date05";
@@ -1023,6 +1119,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number05
             // 
+            this.uiTextPayout_kyosai_worker_number05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number05.Location = new System.Drawing.Point(850, 400);
             this.uiTextPayout_kyosai_worker_number05.Name = "uiTextPayout_kyosai_worker_number05";
             this.uiTextPayout_kyosai_worker_number05.Size = new System.Drawing.Size(70, 23);
@@ -1030,6 +1127,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps05
             // 
+            this.uiTextPayout_stamps05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps05.Location = new System.Drawing.Point(925, 400);
             this.uiTextPayout_stamps05.Name = "uiTextPayout_stamps05";
             this.uiTextPayout_stamps05.Size = new System.Drawing.Size(70, 23);
@@ -1037,6 +1135,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number05
             // 
+            this.uiLabelCertificate_stamp_remaining_number05.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number05.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number05.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number05.Location = new System.Drawing.Point(1000, 400);
@@ -1046,6 +1145,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date06
             // 
+            this.uiDtAcceptance_date06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date06.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date06.Location = new System.Drawing.Point(15, 427);
             this.uiDtAcceptance_date06.Name = "uiDtAcceptance_date06";
@@ -1054,6 +1154,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps06
             // 
+            this.uiTextAcceptance_stamps06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps06.Location = new System.Drawing.Point(150, 427);
             this.uiTextAcceptance_stamps06.Name = "uiTextAcceptance_stamps06";
             this.uiTextAcceptance_stamps06.Size = new System.Drawing.Size(70, 23);
@@ -1061,6 +1162,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date06
             // 
+            this.uiDtPasting_date06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date06.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date06.Location = new System.Drawing.Point(225, 427);
             this.uiDtPasting_date06.Name = "uiDtPasting_date06";
@@ -1069,6 +1171,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name06
             // 
+            this.uiTextSubcontract_name06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name06.Location = new System.Drawing.Point(360, 427);
             this.uiTextSubcontract_name06.Name = "uiTextSubcontract_name06";
             this.uiTextSubcontract_name06.Size = new System.Drawing.Size(200, 23);
@@ -1076,6 +1179,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number06
             // 
+            this.uiTextPasting_kyosai_worker_number06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number06.Location = new System.Drawing.Point(565, 427);
             this.uiTextPasting_kyosai_worker_number06.Name = "uiTextPasting_kyosai_worker_number06";
             this.uiTextPasting_kyosai_worker_number06.Size = new System.Drawing.Size(70, 23);
@@ -1083,6 +1187,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps06
             // 
+            this.uiTextPasting_stamps06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps06.Location = new System.Drawing.Point(640, 427);
             this.uiTextPasting_stamps06.Name = "uiTextPasting_stamps06";
             this.uiTextPasting_stamps06.Size = new System.Drawing.Size(70, 23);
@@ -1090,6 +1195,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date06
             // 
+            this.uiDtPayout_date06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date06.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date06.Location = new System.Drawing.Point(715, 427);
             this.uiDtPayout_date06.Name = "uiDtPayout_date06";
@@ -1098,6 +1204,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number06
             // 
+            this.uiTextPayout_kyosai_worker_number06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number06.Location = new System.Drawing.Point(850, 427);
             this.uiTextPayout_kyosai_worker_number06.Name = "uiTextPayout_kyosai_worker_number06";
             this.uiTextPayout_kyosai_worker_number06.Size = new System.Drawing.Size(70, 23);
@@ -1105,6 +1212,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps06
             // 
+            this.uiTextPayout_stamps06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps06.Location = new System.Drawing.Point(925, 427);
             this.uiTextPayout_stamps06.Name = "uiTextPayout_stamps06";
             this.uiTextPayout_stamps06.Size = new System.Drawing.Size(70, 23);
@@ -1112,6 +1220,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number06
             // 
+            this.uiLabelCertificate_stamp_remaining_number06.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number06.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number06.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number06.Location = new System.Drawing.Point(1000, 427);
@@ -1121,6 +1230,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date07
             // 
+            this.uiDtAcceptance_date07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date07.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date07.Location = new System.Drawing.Point(15, 454);
             this.uiDtAcceptance_date07.Name = "uiDtAcceptance_date07";
@@ -1129,6 +1239,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps07
             // 
+            this.uiTextAcceptance_stamps07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps07.Location = new System.Drawing.Point(150, 454);
             this.uiTextAcceptance_stamps07.Name = "uiTextAcceptance_stamps07";
             this.uiTextAcceptance_stamps07.Size = new System.Drawing.Size(70, 23);
@@ -1136,6 +1247,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date07
             // 
+            this.uiDtPasting_date07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date07.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date07.Location = new System.Drawing.Point(225, 454);
             this.uiDtPasting_date07.Name = "uiDtPasting_date07";
@@ -1144,6 +1256,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name07
             // 
+            this.uiTextSubcontract_name07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name07.Location = new System.Drawing.Point(360, 454);
             this.uiTextSubcontract_name07.Name = "uiTextSubcontract_name07";
             this.uiTextSubcontract_name07.Size = new System.Drawing.Size(200, 23);
@@ -1151,6 +1264,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number07
             // 
+            this.uiTextPasting_kyosai_worker_number07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number07.Location = new System.Drawing.Point(565, 454);
             this.uiTextPasting_kyosai_worker_number07.Name = "uiTextPasting_kyosai_worker_number07";
             this.uiTextPasting_kyosai_worker_number07.Size = new System.Drawing.Size(70, 23);
@@ -1158,6 +1272,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps07
             // 
+            this.uiTextPasting_stamps07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps07.Location = new System.Drawing.Point(640, 454);
             this.uiTextPasting_stamps07.Name = "uiTextPasting_stamps07";
             this.uiTextPasting_stamps07.Size = new System.Drawing.Size(70, 23);
@@ -1165,6 +1280,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date07
             // 
+            this.uiDtPayout_date07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date07.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date07.Location = new System.Drawing.Point(715, 454);
             this.uiDtPayout_date07.Name = "uiDtPayout_date07";
@@ -1173,6 +1289,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number07
             // 
+            this.uiTextPayout_kyosai_worker_number07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number07.Location = new System.Drawing.Point(850, 454);
             this.uiTextPayout_kyosai_worker_number07.Name = "uiTextPayout_kyosai_worker_number07";
             this.uiTextPayout_kyosai_worker_number07.Size = new System.Drawing.Size(70, 23);
@@ -1180,6 +1297,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps07
             // 
+            this.uiTextPayout_stamps07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps07.Location = new System.Drawing.Point(925, 454);
             this.uiTextPayout_stamps07.Name = "uiTextPayout_stamps07";
             this.uiTextPayout_stamps07.Size = new System.Drawing.Size(70, 23);
@@ -1187,6 +1305,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number07
             // 
+            this.uiLabelCertificate_stamp_remaining_number07.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number07.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number07.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number07.Location = new System.Drawing.Point(1000, 454);
@@ -1196,6 +1315,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date08
             // 
+            this.uiDtAcceptance_date08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date08.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date08.Location = new System.Drawing.Point(15, 481);
             this.uiDtAcceptance_date08.Name = "uiDtAcceptance_date08";
@@ -1204,6 +1324,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps08
             // 
+            this.uiTextAcceptance_stamps08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps08.Location = new System.Drawing.Point(150, 481);
             this.uiTextAcceptance_stamps08.Name = "uiTextAcceptance_stamps08";
             this.uiTextAcceptance_stamps08.Size = new System.Drawing.Size(70, 23);
@@ -1211,6 +1332,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date08
             // 
+            this.uiDtPasting_date08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date08.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date08.Location = new System.Drawing.Point(225, 481);
             this.uiDtPasting_date08.Name = "uiDtPasting_date08";
@@ -1219,6 +1341,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name08
             // 
+            this.uiTextSubcontract_name08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name08.Location = new System.Drawing.Point(360, 481);
             this.uiTextSubcontract_name08.Name = "uiTextSubcontract_name08";
             this.uiTextSubcontract_name08.Size = new System.Drawing.Size(200, 23);
@@ -1226,6 +1349,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number08
             // 
+            this.uiTextPasting_kyosai_worker_number08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number08.Location = new System.Drawing.Point(565, 481);
             this.uiTextPasting_kyosai_worker_number08.Name = "uiTextPasting_kyosai_worker_number08";
             this.uiTextPasting_kyosai_worker_number08.Size = new System.Drawing.Size(70, 23);
@@ -1233,6 +1357,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps08
             // 
+            this.uiTextPasting_stamps08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps08.Location = new System.Drawing.Point(640, 481);
             this.uiTextPasting_stamps08.Name = "uiTextPasting_stamps08";
             this.uiTextPasting_stamps08.Size = new System.Drawing.Size(70, 23);
@@ -1240,6 +1365,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date08
             // 
+            this.uiDtPayout_date08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date08.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date08.Location = new System.Drawing.Point(715, 481);
             this.uiDtPayout_date08.Name = "uiDtPayout_date08";
@@ -1248,6 +1374,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number08
             // 
+            this.uiTextPayout_kyosai_worker_number08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number08.Location = new System.Drawing.Point(850, 481);
             this.uiTextPayout_kyosai_worker_number08.Name = "uiTextPayout_kyosai_worker_number08";
             this.uiTextPayout_kyosai_worker_number08.Size = new System.Drawing.Size(70, 23);
@@ -1255,6 +1382,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps08
             // 
+            this.uiTextPayout_stamps08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps08.Location = new System.Drawing.Point(925, 481);
             this.uiTextPayout_stamps08.Name = "uiTextPayout_stamps08";
             this.uiTextPayout_stamps08.Size = new System.Drawing.Size(70, 23);
@@ -1262,6 +1390,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number08
             // 
+            this.uiLabelCertificate_stamp_remaining_number08.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number08.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number08.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number08.Location = new System.Drawing.Point(1000, 481);
@@ -1271,6 +1400,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date09
             // 
+            this.uiDtAcceptance_date09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date09.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date09.Location = new System.Drawing.Point(15, 508);
             this.uiDtAcceptance_date09.Name = "uiDtAcceptance_date09";
@@ -1279,6 +1409,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps09
             // 
+            this.uiTextAcceptance_stamps09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps09.Location = new System.Drawing.Point(150, 508);
             this.uiTextAcceptance_stamps09.Name = "uiTextAcceptance_stamps09";
             this.uiTextAcceptance_stamps09.Size = new System.Drawing.Size(70, 23);
@@ -1286,6 +1417,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date09
             // 
+            this.uiDtPasting_date09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date09.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date09.Location = new System.Drawing.Point(225, 508);
             this.uiDtPasting_date09.Name = "uiDtPasting_date09";
@@ -1294,6 +1426,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name09
             // 
+            this.uiTextSubcontract_name09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name09.Location = new System.Drawing.Point(360, 508);
             this.uiTextSubcontract_name09.Name = "uiTextSubcontract_name09";
             this.uiTextSubcontract_name09.Size = new System.Drawing.Size(200, 23);
@@ -1301,6 +1434,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number09
             // 
+            this.uiTextPasting_kyosai_worker_number09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number09.Location = new System.Drawing.Point(565, 508);
             this.uiTextPasting_kyosai_worker_number09.Name = "uiTextPasting_kyosai_worker_number09";
             this.uiTextPasting_kyosai_worker_number09.Size = new System.Drawing.Size(70, 23);
@@ -1308,6 +1442,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps09
             // 
+            this.uiTextPasting_stamps09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps09.Location = new System.Drawing.Point(640, 508);
             this.uiTextPasting_stamps09.Name = "uiTextPasting_stamps09";
             this.uiTextPasting_stamps09.Size = new System.Drawing.Size(70, 23);
@@ -1315,6 +1450,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date09
             // 
+            this.uiDtPayout_date09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date09.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date09.Location = new System.Drawing.Point(715, 508);
             this.uiDtPayout_date09.Name = "uiDtPayout_date09";
@@ -1323,6 +1459,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number09
             // 
+            this.uiTextPayout_kyosai_worker_number09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number09.Location = new System.Drawing.Point(850, 508);
             this.uiTextPayout_kyosai_worker_number09.Name = "uiTextPayout_kyosai_worker_number09";
             this.uiTextPayout_kyosai_worker_number09.Size = new System.Drawing.Size(70, 23);
@@ -1330,6 +1467,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps09
             // 
+            this.uiTextPayout_stamps09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps09.Location = new System.Drawing.Point(925, 508);
             this.uiTextPayout_stamps09.Name = "uiTextPayout_stamps09";
             this.uiTextPayout_stamps09.Size = new System.Drawing.Size(70, 23);
@@ -1337,6 +1475,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number09
             // 
+            this.uiLabelCertificate_stamp_remaining_number09.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number09.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number09.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number09.Location = new System.Drawing.Point(1000, 508);
@@ -1346,6 +1485,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtAcceptance_date10
             // 
+            this.uiDtAcceptance_date10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtAcceptance_date10.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtAcceptance_date10.Location = new System.Drawing.Point(15, 535);
             this.uiDtAcceptance_date10.Name = "uiDtAcceptance_date10";
@@ -1354,6 +1494,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextAcceptance_stamps10
             // 
+            this.uiTextAcceptance_stamps10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextAcceptance_stamps10.Location = new System.Drawing.Point(150, 535);
             this.uiTextAcceptance_stamps10.Name = "uiTextAcceptance_stamps10";
             this.uiTextAcceptance_stamps10.Size = new System.Drawing.Size(70, 23);
@@ -1361,6 +1502,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPasting_date10
             // 
+            this.uiDtPasting_date10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPasting_date10.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPasting_date10.Location = new System.Drawing.Point(225, 535);
             this.uiDtPasting_date10.Name = "uiDtPasting_date10";
@@ -1369,6 +1511,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextSubcontract_name10
             // 
+            this.uiTextSubcontract_name10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubcontract_name10.Location = new System.Drawing.Point(360, 535);
             this.uiTextSubcontract_name10.Name = "uiTextSubcontract_name10";
             this.uiTextSubcontract_name10.Size = new System.Drawing.Size(200, 23);
@@ -1376,6 +1519,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_kyosai_worker_number10
             // 
+            this.uiTextPasting_kyosai_worker_number10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_kyosai_worker_number10.Location = new System.Drawing.Point(565, 535);
             this.uiTextPasting_kyosai_worker_number10.Name = "uiTextPasting_kyosai_worker_number10";
             this.uiTextPasting_kyosai_worker_number10.Size = new System.Drawing.Size(70, 23);
@@ -1383,6 +1527,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPasting_stamps10
             // 
+            this.uiTextPasting_stamps10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPasting_stamps10.Location = new System.Drawing.Point(640, 535);
             this.uiTextPasting_stamps10.Name = "uiTextPasting_stamps10";
             this.uiTextPasting_stamps10.Size = new System.Drawing.Size(70, 23);
@@ -1390,6 +1535,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiDtPayout_date10
             // 
+            this.uiDtPayout_date10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiDtPayout_date10.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.uiDtPayout_date10.Location = new System.Drawing.Point(715, 535);
             this.uiDtPayout_date10.Name = "uiDtPayout_date10";
@@ -1398,6 +1544,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_kyosai_worker_number10
             // 
+            this.uiTextPayout_kyosai_worker_number10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_kyosai_worker_number10.Location = new System.Drawing.Point(850, 535);
             this.uiTextPayout_kyosai_worker_number10.Name = "uiTextPayout_kyosai_worker_number10";
             this.uiTextPayout_kyosai_worker_number10.Size = new System.Drawing.Size(70, 23);
@@ -1405,6 +1552,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiTextPayout_stamps10
             // 
+            this.uiTextPayout_stamps10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPayout_stamps10.Location = new System.Drawing.Point(925, 535);
             this.uiTextPayout_stamps10.Name = "uiTextPayout_stamps10";
             this.uiTextPayout_stamps10.Size = new System.Drawing.Size(70, 23);
@@ -1412,6 +1560,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCertificate_stamp_remaining_number10
             // 
+            this.uiLabelCertificate_stamp_remaining_number10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCertificate_stamp_remaining_number10.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelCertificate_stamp_remaining_number10.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelCertificate_stamp_remaining_number10.Location = new System.Drawing.Point(1000, 535);
@@ -1421,6 +1570,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label29
             // 
+            this.label29.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label29.AutoSize = false;
             this.label29.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label29.Location = new System.Drawing.Point(15, 564);
@@ -1431,6 +1581,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelSumAcceptance_stamps
             // 
+            this.uiLabelSumAcceptance_stamps.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelSumAcceptance_stamps.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelSumAcceptance_stamps.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelSumAcceptance_stamps.Location = new System.Drawing.Point(150, 562);
@@ -1440,6 +1591,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelSumPasting_kyosai_worker_number
             // 
+            this.uiLabelSumPasting_kyosai_worker_number.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelSumPasting_kyosai_worker_number.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelSumPasting_kyosai_worker_number.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelSumPasting_kyosai_worker_number.Location = new System.Drawing.Point(565, 562);
@@ -1449,6 +1601,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelSumPasting_stamps
             // 
+            this.uiLabelSumPasting_stamps.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelSumPasting_stamps.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelSumPasting_stamps.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelSumPasting_stamps.Location = new System.Drawing.Point(640, 562);
@@ -1458,6 +1611,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelSumPayout_kyosai_worker_number
             // 
+            this.uiLabelSumPayout_kyosai_worker_number.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelSumPayout_kyosai_worker_number.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelSumPayout_kyosai_worker_number.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelSumPayout_kyosai_worker_number.Location = new System.Drawing.Point(850, 562);
@@ -1467,6 +1621,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelSumPayout_stamps
             // 
+            this.uiLabelSumPayout_stamps.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelSumPayout_stamps.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.uiLabelSumPayout_stamps.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.uiLabelSumPayout_stamps.Location = new System.Drawing.Point(925, 562);
@@ -1476,6 +1631,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label34
             // 
+            this.label34.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label34.AutoSize = false;
             this.label34.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label34.Location = new System.Drawing.Point(1000, 564);
@@ -1486,6 +1642,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonSave
             // 
+            this.uiButtonSave.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonSave.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonSave.UseVisualStyleBackColor = false;
@@ -1498,6 +1655,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonExcel
             // 
+            this.uiButtonExcel.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonExcel.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonExcel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonExcel.UseVisualStyleBackColor = false;
@@ -1510,6 +1668,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonPdf
             // 
+            this.uiButtonPdf.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonPdf.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonPdf.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonPdf.UseVisualStyleBackColor = false;
@@ -1758,7 +1917,6 @@ namespace RensaRix.View.Ver2010
             this.Controls.Add(this.uiButtonManual);
             this.Controls.Add(this.uiTitleSeparater);
             this.Controls.Add(this.uiLabelTitle);
-            this.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "CertificateStampReportForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "証紙貼付状況報告書";

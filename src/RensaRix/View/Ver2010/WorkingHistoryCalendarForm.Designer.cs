@@ -369,6 +369,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelCompany
             // 
+            this.uiLabelCompany.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelCompany.AutoSize = false;
             this.uiLabelCompany.Location = new System.Drawing.Point(180, 15);
             this.uiLabelCompany.Name = "uiLabelCompany";
@@ -377,6 +378,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelWorkerNumber
             // 
+            this.uiLabelWorkerNumber.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelWorkerNumber.AutoSize = false;
             this.uiLabelWorkerNumber.Location = new System.Drawing.Point(180, 42);
             this.uiLabelWorkerNumber.Name = "uiLabelWorkerNumber";
@@ -385,6 +387,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiLabelWorkerName
             // 
+            this.uiLabelWorkerName.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelWorkerName.AutoSize = false;
             this.uiLabelWorkerName.Location = new System.Drawing.Point(390, 42);
             this.uiLabelWorkerName.Name = "uiLabelWorkerName";
@@ -393,6 +396,7 @@ namespace RensaRix.View.Ver2010
             // 
             // uiButtonClose
             // 
+            this.uiButtonClose.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonClose.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonClose.UseVisualStyleBackColor = false;
@@ -405,6 +409,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label1
             // 
+            this.label1.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label1.AutoSize = false;
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -417,6 +422,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label2
             // 
+            this.label2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label2.AutoSize = false;
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -428,6 +434,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label3
             // 
+            this.label3.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label3.AutoSize = false;
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -439,6 +446,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label4
             // 
+            this.label4.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label4.AutoSize = false;
             this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -450,6 +458,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label5
             // 
+            this.label5.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label5.AutoSize = false;
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label5.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -461,6 +470,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label6
             // 
+            this.label6.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label6.AutoSize = false;
             this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label6.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -472,6 +482,7 @@ namespace RensaRix.View.Ver2010
             // 
             // label7
             // 
+            this.label7.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label7.AutoSize = false;
             this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.label7.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -540,7 +551,6 @@ namespace RensaRix.View.Ver2010
             this.Controls.Add(this.uiLabelWorkerNumber);
             this.Controls.Add(this.uiLabelCompany);
             this.Controls.Add(this.uiLabelYm);
-            this.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "WorkingHistoryCalendarForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "就労カレンダー";

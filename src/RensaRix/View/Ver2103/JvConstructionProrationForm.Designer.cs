@@ -104,6 +104,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTitleSeparater
             // 
+            this.uiTitleSeparater.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTitleSeparater.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(153)))));
             this.uiTitleSeparater.Location = new System.Drawing.Point(15, 55);
             this.uiTitleSeparater.Name = "uiTitleSeparater";
@@ -112,6 +113,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonManual
             // 
+            this.uiButtonManual.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonManual.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonManual.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonManual.UseVisualStyleBackColor = false;
@@ -124,6 +126,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonClose
             // 
+            this.uiButtonClose.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonClose.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonClose.UseVisualStyleBackColor = false;
@@ -136,6 +139,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label1
             // 
+            this.label1.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label1.AutoSize = false;
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label1.Location = new System.Drawing.Point(15, 72);
@@ -146,6 +150,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextKyosaiKeiyakuName
             // 
+            this.uiTextKyosaiKeiyakuName.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextKyosaiKeiyakuName.ReadOnly = true;
             this.uiTextKyosaiKeiyakuName.BackColor = System.Drawing.Color.White;
             this.uiTextKyosaiKeiyakuName.Location = new System.Drawing.Point(130, 70);
@@ -155,6 +160,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label6
             // 
+            this.label6.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label6.AutoSize = false;
             this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label6.Location = new System.Drawing.Point(560, 72);
@@ -165,6 +171,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextSiteId
             // 
+            this.uiTextSiteId.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSiteId.ReadOnly = true;
             this.uiTextSiteId.BackColor = System.Drawing.Color.White;
             this.uiTextSiteId.Location = new System.Drawing.Point(645, 70);
@@ -174,6 +181,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label3
             // 
+            this.label3.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label3.AutoSize = false;
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label3.Location = new System.Drawing.Point(15, 107);
@@ -184,6 +192,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextConstructionCode
             // 
+            this.uiTextConstructionCode.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextConstructionCode.ReadOnly = true;
             this.uiTextConstructionCode.BackColor = System.Drawing.Color.White;
             this.uiTextConstructionCode.Location = new System.Drawing.Point(130, 105);
@@ -193,6 +202,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelConstructionCodeKizon
             // 
+            this.uiLabelConstructionCodeKizon.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelConstructionCodeKizon.AutoSize = false;
             this.uiLabelConstructionCodeKizon.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelConstructionCodeKizon.Location = new System.Drawing.Point(335, 107);
@@ -203,6 +213,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label4
             // 
+            this.label4.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label4.AutoSize = false;
             this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label4.Location = new System.Drawing.Point(400, 107);
@@ -213,6 +224,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextConstructionName
             // 
+            this.uiTextConstructionName.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextConstructionName.ReadOnly = true;
             this.uiTextConstructionName.BackColor = System.Drawing.Color.White;
             this.uiTextConstructionName.Location = new System.Drawing.Point(475, 105);
@@ -222,6 +234,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label2
             // 
+            this.label2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label2.AutoSize = false;
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label2.Location = new System.Drawing.Point(15, 142);
@@ -232,6 +245,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextConstructionDate
             // 
+            this.uiTextConstructionDate.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextConstructionDate.ReadOnly = true;
             this.uiTextConstructionDate.BackColor = System.Drawing.Color.White;
             this.uiTextConstructionDate.Location = new System.Drawing.Point(130, 140);
@@ -241,6 +255,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelConstructionDateKizon
             // 
+            this.uiLabelConstructionDateKizon.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelConstructionDateKizon.AutoSize = false;
             this.uiLabelConstructionDateKizon.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelConstructionDateKizon.Location = new System.Drawing.Point(395, 142);
@@ -251,6 +266,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelReportingPeriod
             // 
+            this.uiLabelReportingPeriod.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelReportingPeriod.AutoSize = false;
             this.uiLabelReportingPeriod.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelReportingPeriod.Location = new System.Drawing.Point(475, 142);
@@ -261,6 +277,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiComboSelectableSpan
             // 
+            this.uiComboSelectableSpan.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiComboSelectableSpan.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.uiComboSelectableSpan.FormattingEnabled = true;
             this.uiComboSelectableSpan.Location = new System.Drawing.Point(560, 140);
@@ -271,6 +288,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label7
             // 
+            this.label7.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label7.AutoSize = false;
             this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label7.Location = new System.Drawing.Point(15, 182);
@@ -281,6 +299,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextSubCompany
             // 
+            this.uiTextSubCompany.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubCompany.ReadOnly = true;
             this.uiTextSubCompany.BackColor = System.Drawing.Color.White;
             this.uiTextSubCompany.Location = new System.Drawing.Point(130, 180);
@@ -290,6 +309,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonBranchSelection
             // 
+            this.uiButtonBranchSelection.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonBranchSelection.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonBranchSelection.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonBranchSelection.UseVisualStyleBackColor = false;
@@ -302,6 +322,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelWorkingDayCount
             // 
+            this.uiLabelWorkingDayCount.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelWorkingDayCount.AutoSize = false;
             this.uiLabelWorkingDayCount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelWorkingDayCount.Location = new System.Drawing.Point(640, 182);
@@ -312,6 +333,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextTotalDays
             // 
+            this.uiTextTotalDays.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextTotalDays.ReadOnly = true;
             this.uiTextTotalDays.BackColor = System.Drawing.Color.White;
             this.uiTextTotalDays.Location = new System.Drawing.Point(735, 180);
@@ -321,6 +343,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label8
             // 
+            this.label8.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label8.AutoSize = false;
             this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label8.Location = new System.Drawing.Point(15, 217);
@@ -331,6 +354,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextProrationConstructionSelection
             // 
+            this.uiTextProrationConstructionSelection.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextProrationConstructionSelection.ReadOnly = true;
             this.uiTextProrationConstructionSelection.BackColor = System.Drawing.Color.White;
             this.uiTextProrationConstructionSelection.Location = new System.Drawing.Point(130, 215);
@@ -340,6 +364,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonProrationConstructionSelection
             // 
+            this.uiButtonProrationConstructionSelection.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonProrationConstructionSelection.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonProrationConstructionSelection.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonProrationConstructionSelection.UseVisualStyleBackColor = false;
@@ -352,6 +377,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonProrationConstructionAdd
             // 
+            this.uiButtonProrationConstructionAdd.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonProrationConstructionAdd.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonProrationConstructionAdd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonProrationConstructionAdd.UseVisualStyleBackColor = false;
@@ -364,6 +390,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label9
             // 
+            this.label9.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label9.AutoSize = false;
             this.label9.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label9.Location = new System.Drawing.Point(720, 217);
@@ -374,6 +401,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextInputProrateStampsSum
             // 
+            this.uiTextInputProrateStampsSum.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextInputProrateStampsSum.ReadOnly = true;
             this.uiTextInputProrateStampsSum.BackColor = System.Drawing.Color.White;
             this.uiTextInputProrateStampsSum.Location = new System.Drawing.Point(835, 215);
@@ -383,6 +411,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiGridDestinationConstructionTemp
             // 
+            this.uiGridDestinationConstructionTemp.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiGridDestinationConstructionTemp.AllowUserToAddRows = false;
             this.uiGridDestinationConstructionTemp.AllowUserToDeleteRows = false;
             this.uiGridDestinationConstructionTemp.BackgroundColor = System.Drawing.Color.White;
@@ -400,6 +429,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonDeleteRow
             // 
+            this.uiButtonDeleteRow.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonDeleteRow.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonDeleteRow.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonDeleteRow.UseVisualStyleBackColor = false;
@@ -412,6 +442,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonUndoGrid
             // 
+            this.uiButtonUndoGrid.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonUndoGrid.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonUndoGrid.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonUndoGrid.UseVisualStyleBackColor = false;
@@ -424,6 +455,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonSaveTemp
             // 
+            this.uiButtonSaveTemp.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonSaveTemp.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonSaveTemp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonSaveTemp.UseVisualStyleBackColor = false;
@@ -436,6 +468,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelPassword1
             // 
+            this.uiLabelPassword1.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelPassword1.AutoSize = false;
             this.uiLabelPassword1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelPassword1.Location = new System.Drawing.Point(15, 497);
@@ -446,6 +479,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextPassword1
             // 
+            this.uiTextPassword1.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPassword1.UseSystemPasswordChar = true;
             this.uiTextPassword1.Location = new System.Drawing.Point(130, 495);
             this.uiTextPassword1.Name = "uiTextPassword1";
@@ -454,6 +488,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiPictEye
             // 
+            this.uiPictEye.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiPictEye.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.uiPictEye.Location = new System.Drawing.Point(335, 495);
             this.uiPictEye.Name = "uiPictEye";
@@ -462,6 +497,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelPassword2
             // 
+            this.uiLabelPassword2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelPassword2.AutoSize = false;
             this.uiLabelPassword2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelPassword2.Location = new System.Drawing.Point(380, 497);
@@ -472,6 +508,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextPassword2
             // 
+            this.uiTextPassword2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextPassword2.UseSystemPasswordChar = true;
             this.uiTextPassword2.Location = new System.Drawing.Point(535, 495);
             this.uiTextPassword2.Name = "uiTextPassword2";
@@ -480,6 +517,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelOutputFolder
             // 
+            this.uiLabelOutputFolder.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelOutputFolder.AutoSize = false;
             this.uiLabelOutputFolder.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelOutputFolder.Location = new System.Drawing.Point(15, 532);
@@ -490,6 +528,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextOutputFolder
             // 
+            this.uiTextOutputFolder.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextOutputFolder.ReadOnly = true;
             this.uiTextOutputFolder.BackColor = System.Drawing.Color.White;
             this.uiTextOutputFolder.Location = new System.Drawing.Point(130, 530);
@@ -499,6 +538,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonSelectFolder
             // 
+            this.uiButtonSelectFolder.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonSelectFolder.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonSelectFolder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonSelectFolder.UseVisualStyleBackColor = false;
@@ -511,6 +551,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonExecuteProration
             // 
+            this.uiButtonExecuteProration.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonExecuteProration.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonExecuteProration.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonExecuteProration.UseVisualStyleBackColor = false;
@@ -523,6 +564,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelComment
             // 
+            this.uiLabelComment.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelComment.AutoSize = false;
             this.uiLabelComment.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelComment.Location = new System.Drawing.Point(15, 565);
@@ -545,6 +587,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiLabelWorkerList
             // 
+            this.uiLabelWorkerList.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiLabelWorkerList.AutoSize = false;
             this.uiLabelWorkerList.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.uiLabelWorkerList.Location = new System.Drawing.Point(15, 12);
@@ -555,6 +598,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonDisplay
             // 
+            this.uiButtonDisplay.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonDisplay.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonDisplay.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonDisplay.UseVisualStyleBackColor = false;
@@ -584,6 +628,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label10
             // 
+            this.label10.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label10.AutoSize = false;
             this.label10.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label10.Location = new System.Drawing.Point(15, 5);
@@ -594,6 +639,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiGridLeft
             // 
+            this.uiGridLeft.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiGridLeft.AllowUserToAddRows = false;
             this.uiGridLeft.AllowUserToDeleteRows = false;
             this.uiGridLeft.BackgroundColor = System.Drawing.Color.White;
@@ -607,6 +653,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonAdd
             // 
+            this.uiButtonAdd.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonAdd.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonAdd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonAdd.UseVisualStyleBackColor = false;
@@ -619,6 +666,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonRemove
             // 
+            this.uiButtonRemove.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonRemove.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonRemove.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonRemove.UseVisualStyleBackColor = false;
@@ -631,6 +679,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label5
             // 
+            this.label5.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label5.AutoSize = false;
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label5.Location = new System.Drawing.Point(615, 5);
@@ -641,6 +690,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiGridRight
             // 
+            this.uiGridRight.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiGridRight.AllowUserToAddRows = false;
             this.uiGridRight.AllowUserToDeleteRows = false;
             this.uiGridRight.BackgroundColor = System.Drawing.Color.White;
@@ -655,6 +705,7 @@ namespace RensaRix.View.Ver2103
             // 
             // label11
             // 
+            this.label11.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label11.AutoSize = false;
             this.label11.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.label11.Location = new System.Drawing.Point(15, 342);
@@ -665,6 +716,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextSubCompanyName
             // 
+            this.uiTextSubCompanyName.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubCompanyName.ReadOnly = true;
             this.uiTextSubCompanyName.BackColor = System.Drawing.Color.White;
             this.uiTextSubCompanyName.Location = new System.Drawing.Point(130, 340);
@@ -674,6 +726,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTextSubCompanyDays
             // 
+            this.uiTextSubCompanyDays.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTextSubCompanyDays.ReadOnly = true;
             this.uiTextSubCompanyDays.BackColor = System.Drawing.Color.White;
             this.uiTextSubCompanyDays.Location = new System.Drawing.Point(535, 340);
@@ -922,7 +975,6 @@ namespace RensaRix.View.Ver2103
             this.Controls.Add(this.uiLabelTitle);
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "JvConstructionProrationForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "JV工事按分";

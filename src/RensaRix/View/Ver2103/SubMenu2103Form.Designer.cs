@@ -73,6 +73,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTitleSeparater
             // 
+            this.uiTitleSeparater.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTitleSeparater.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(153)))));
             this.uiTitleSeparater.Location = new System.Drawing.Point(15, 55);
             this.uiTitleSeparater.Name = "uiTitleSeparater";
@@ -81,6 +82,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonClose
             // 
+            this.uiButtonClose.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonClose.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonClose.UseVisualStyleBackColor = false;
@@ -93,6 +95,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiTabMenu
             // 
+            this.uiTabMenu.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiTabMenu.Controls.Add(this.uiTabPageCompany);
             this.uiTabMenu.Controls.Add(this.uiTabPageConstruction);
             this.uiTabMenu.Controls.Add(this.uiTabPageWorkingHistory);
@@ -115,6 +118,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonBranchBusinessList
             // 
+            this.uiButtonBranchBusinessList.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonBranchBusinessList.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonBranchBusinessList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonBranchBusinessList.UseVisualStyleBackColor = false;
@@ -127,6 +131,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonBranchBusinessAndConstruction
             // 
+            this.uiButtonBranchBusinessAndConstruction.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonBranchBusinessAndConstruction.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonBranchBusinessAndConstruction.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonBranchBusinessAndConstruction.UseVisualStyleBackColor = false;
@@ -139,6 +144,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonOwnConstructionStartingDateEdit
             // 
+            this.uiButtonOwnConstructionStartingDateEdit.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonOwnConstructionStartingDateEdit.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonOwnConstructionStartingDateEdit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonOwnConstructionStartingDateEdit.UseVisualStyleBackColor = false;
@@ -163,6 +169,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonConstructionList
             // 
+            this.uiButtonConstructionList.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonConstructionList.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonConstructionList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonConstructionList.UseVisualStyleBackColor = false;
@@ -175,6 +182,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonConstructionAndCompany
             // 
+            this.uiButtonConstructionAndCompany.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonConstructionAndCompany.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonConstructionAndCompany.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonConstructionAndCompany.UseVisualStyleBackColor = false;
@@ -187,6 +195,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonMultipleConstructionAggregation
             // 
+            this.uiButtonMultipleConstructionAggregation.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonMultipleConstructionAggregation.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonMultipleConstructionAggregation.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonMultipleConstructionAggregation.UseVisualStyleBackColor = false;
@@ -221,6 +230,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonCcusWorkingHistoryCsvImport
             // 
+            this.uiButtonCcusWorkingHistoryCsvImport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonCcusWorkingHistoryCsvImport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonCcusWorkingHistoryCsvImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonCcusWorkingHistoryCsvImport.UseVisualStyleBackColor = false;
@@ -233,6 +243,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonExcel5FileImport
             // 
+            this.uiButtonExcel5FileImport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonExcel5FileImport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonExcel5FileImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonExcel5FileImport.UseVisualStyleBackColor = false;
@@ -245,6 +256,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonExcel5FileImport2201
             // 
+            this.uiButtonExcel5FileImport2201.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonExcel5FileImport2201.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonExcel5FileImport2201.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonExcel5FileImport2201.UseVisualStyleBackColor = false;
@@ -257,6 +269,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonOfficeAssociationExcelImport
             // 
+            this.uiButtonOfficeAssociationExcelImport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonOfficeAssociationExcelImport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonOfficeAssociationExcelImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonOfficeAssociationExcelImport.UseVisualStyleBackColor = false;
@@ -269,6 +282,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonIkkatsuExcelImport
             // 
+            this.uiButtonIkkatsuExcelImport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonIkkatsuExcelImport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonIkkatsuExcelImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonIkkatsuExcelImport.UseVisualStyleBackColor = false;
@@ -281,6 +295,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonDokujiBulkImport
             // 
+            this.uiButtonDokujiBulkImport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonDokujiBulkImport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonDokujiBulkImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonDokujiBulkImport.UseVisualStyleBackColor = false;
@@ -293,6 +308,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonCcusBulkImportPrimary
             // 
+            this.uiButtonCcusBulkImportPrimary.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonCcusBulkImportPrimary.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonCcusBulkImportPrimary.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonCcusBulkImportPrimary.UseVisualStyleBackColor = false;
@@ -305,6 +321,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonCcusBulkImportFirst
             // 
+            this.uiButtonCcusBulkImportFirst.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonCcusBulkImportFirst.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonCcusBulkImportFirst.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonCcusBulkImportFirst.UseVisualStyleBackColor = false;
@@ -317,6 +334,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonExcel5FileExport
             // 
+            this.uiButtonExcel5FileExport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonExcel5FileExport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonExcel5FileExport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonExcel5FileExport.UseVisualStyleBackColor = false;
@@ -329,6 +347,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonCcusWorkingHistoryCsvExport
             // 
+            this.uiButtonCcusWorkingHistoryCsvExport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonCcusWorkingHistoryCsvExport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonCcusWorkingHistoryCsvExport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonCcusWorkingHistoryCsvExport.UseVisualStyleBackColor = false;
@@ -341,6 +360,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonCertificateStampReport
             // 
+            this.uiButtonCertificateStampReport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonCertificateStampReport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonCertificateStampReport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonCertificateStampReport.UseVisualStyleBackColor = false;
@@ -353,6 +373,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonCertificateStampReceiptPaymentReport
             // 
+            this.uiButtonCertificateStampReceiptPaymentReport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonCertificateStampReceiptPaymentReport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonCertificateStampReceiptPaymentReport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonCertificateStampReceiptPaymentReport.UseVisualStyleBackColor = false;
@@ -365,6 +386,7 @@ namespace RensaRix.View.Ver2103
             // 
             // uiButtonSummaryReportExport
             // 
+            this.uiButtonSummaryReportExport.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.uiButtonSummaryReportExport.BackColor = System.Drawing.Color.Gainsboro;
             this.uiButtonSummaryReportExport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.uiButtonSummaryReportExport.UseVisualStyleBackColor = false;
@@ -385,7 +407,6 @@ namespace RensaRix.View.Ver2103
             this.Controls.Add(this.uiButtonClose);
             this.Controls.Add(this.uiTitleSeparater);
             this.Controls.Add(this.uiLabelTitle);
-            this.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.Name = "SubMenu2103Form";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "サブメニュー";
