@@ -86,7 +86,7 @@ namespace Tests
             main.Show();
             Close(Assert.IsType<DenshiFileExportForm>(Open(main, "UiButtonCreateFile_Click")));
             var jv = Assert.IsType<JvConstructionProrationForm>(Open(main, "UiButtonJvProrate_Click"));
-            Assert.IsType<CompanySelectForProrateForm>(Open(jv, "CallCompanySelectView"));
+            Assert.IsType<CompanySelectForProrateForm>(Open(jv, "UiButtonBranchSelection_Click"));
             Close(jv);
             Assert.True(main.Visible);
             main.Dispose();
