@@ -553,7 +553,7 @@ namespace RensaRix.View.Ver2010
                 var key = kyosaiKeiyakuCode + branchCode;
                 string value;
                 var corporateNumber = map.Get("first_corporate_number");
-                value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(kyosaiKeiyakuCode, corporateNumber), branchCode, kyosaiKeiyakuName, companyNameAlias, corporateNumber);
+                value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(kyosaiKeiyakuCode, corporateNumber), branchCode, kyosaiKeiyakuName, companyNameAlias, corporateNumber, "", true, false);
                 _comboFirstCompany.Add(key, value);
             }
 
@@ -599,7 +599,7 @@ namespace RensaRix.View.Ver2010
                 var key = kyosaiKeiyakuCode + branchCode;
                 string value;
                 var corporateNumber = map.Get("upper_corporate_number");
-                value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(kyosaiKeiyakuCode, corporateNumber), branchCode, kyosaiKeiyakuName, companyNameAlias, corporateNumber);
+                value = ApplicationCommon.GetCompanyCodeAndName(ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(kyosaiKeiyakuCode, corporateNumber), branchCode, kyosaiKeiyakuName, companyNameAlias, corporateNumber, "", true, false);
                 _comboUpperCompany.Add(key, value);
             }
 
@@ -806,7 +806,7 @@ namespace RensaRix.View.Ver2010
                 }
             }
 
-            uiTextMainContractCompanyName.Text = ApplicationCommon.GetCompanyCodeAndName(contractorKyosaiKeiyakuCode, contractorBranchCode, contractorKyosaiKeiyakuName, contractorCompanyNameAlias, contractorCorporateNumber);
+            uiTextMainContractCompanyName.Text = ApplicationCommon.GetCompanyCodeAndName(contractorKyosaiKeiyakuCode, contractorBranchCode, contractorKyosaiKeiyakuName, contractorCompanyNameAlias, contractorCorporateNumber, "", true, false);
 
             Color color;
             switch (_viewModel.CurrentCondition.SelectedConstructionElectronicApplicationStatus)

@@ -308,7 +308,7 @@ namespace RensaRix.View.Ver2010
 
             //【元請会社名】
             string kyosaiKeiyakuWithHyphen = ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(constructionKyosaiKeiyakuCode, corporateNumber);
-            this.uiTextMainContractCompanyName.Text = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, constructionBranchCode, constructionKyosaiKeiyakuName, constructionCompanyNameAlias, corporateNumber, limitOver: true, zenkakuSpace: false);
+            this.uiTextMainContractCompanyName.Text = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, constructionBranchCode, constructionKyosaiKeiyakuName, constructionCompanyNameAlias, corporateNumber, "", true, false);
 
             this.ShowConstructionInformation(outputCutoffDate);
         }
@@ -328,7 +328,7 @@ namespace RensaRix.View.Ver2010
             
             string reportingCorporateNumber = _viewModel.GetCorporateNumber(reportingKyosaiKeiyakuCode, reportingBranchCode);
             string kyosaiKeiyakuWithHyphen = ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(reportingKyosaiKeiyakuCode, reportingCorporateNumber);
-            this.uiTextReportingCompany.Text = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, reportingBranchCode, reportingCompanyName, reportingCompanyNameAlias, reportingCorporateNumber, limitOver: true, zenkakuSpace: false);
+            this.uiTextReportingCompany.Text = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, reportingBranchCode, reportingCompanyName, reportingCompanyNameAlias, reportingCorporateNumber, "", true, false);
 
             // 一次会社一覧を取得
             this._firstCompaniesList = this._viewModel.GetFirstCompanyInformation();
@@ -348,7 +348,7 @@ namespace RensaRix.View.Ver2010
                 string name = string.Empty;
 
                 kyosaiKeiyakuWithHyphen = ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(firstKyosaiKeiyakuCode, corporateNumber);
-                name = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, firstBranchCode, firstKyosaiKeiyakuName, firstCompanyNameAlias, corporateNumber, limitOver: true, zenkakuSpace: false);
+                name = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, firstBranchCode, firstKyosaiKeiyakuName, firstCompanyNameAlias, corporateNumber, "", true, false);
 
                 this._comboFirstCompany.Add(key, name);
             }
@@ -401,7 +401,7 @@ namespace RensaRix.View.Ver2010
                 string name = string.Empty;
 
                 kyosaiKeiyakuWithHyphen = ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(upperKyosaiKeiyakuCode, corporateNumber);
-                name = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, upperBranchCode, upperKyosaiKeiyakuName, upperCompanyNameAlias, corporateNumber, limitOver: true, zenkakuSpace: false);
+                name = ApplicationCommon.GetCompanyCodeAndName(kyosaiKeiyakuWithHyphen, upperBranchCode, upperKyosaiKeiyakuName, upperCompanyNameAlias, corporateNumber, "", true, false);
 
                 this._comboUpperCompany.Add(key, name);
             }
