@@ -116,6 +116,9 @@ namespace RensaRix.Define.Ver2207
         /// </summary>
         public string KyosaiKeiyakuCodeForHojin { get; set; }
 
+        /// <summary>共済契約者番号（8桁）の末尾1桁のチェックデジット</summary>
+        public string CheckDigit => Util.SubstringExt(KyosaiKeiyakuCodeCsv, 7, 1);
+
         /// <summary>
         /// ＣＳＶ上の協調ＩＤが法人であれば、法人番号が登録されているので、その時はtrueを返す。
         /// </summary>
