@@ -44,6 +44,22 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
+        /// 設定画面（開発用ボタン）から：設定ファイルを読み込む
+        /// </summary>
+        public ApplicationSetting StubReadSettingXml()
+        {
+            return ReadSettingXml();
+        }
+
+        /// <summary>
+        /// 設定画面（開発用ボタン）から：設定ファイルの内容を現場条件に設定する
+        /// </summary>
+        public void StubSetCurrentConditionFromXmlFile(ApplicationSetting setting)
+        {
+            SetCurrentConditionFromXmlFile(setting);
+        }
+
+        /// <summary>
         /// 設定を設定ファイルに書き込む
         /// </summary>
         /// <param name="applicationSetting">アプリケーション設定</param>
@@ -200,6 +216,23 @@ namespace RensaRix.ViewModel
         {
             CurrentCondition.LoadInstance();
             CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
+        }
+
+        /// <summary>
+        /// 現場条件を保存しておく（LoadCurrentConditionOnScreen1で戻す）
+        /// </summary>
+        public void SaveCurrentConditionOnScreen1()
+        {
+            CurrentCondition.SaveInstance();
+        }
+
+        /// <summary>
+        /// 保存しておいた現場条件（SaveInstance）に戻し、アタッチし直して設定ファイルに保存する
+        /// </summary>
+        public void LoadCurrentConditionOnScreen1()
+        {
+            CurrentCondition.LoadInstance();
+            ChangeAttachFileAndSaveToXml();
         }
 
         /// <summary>

@@ -139,6 +139,59 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
+        /// 報告会社のCCUS事業者IDを取得する
+        /// </summary>
+        /// <returns>CCUS事業者ID（未登録なら空）</returns>
+        public string GetCcusCompanyId()
+        {
+            var map = new HashMap();
+            map.Put("kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
+            map.Put("branch_code", CurrentCondition.ReportingCompanyBranchCode);
+            DataTable dt = QueryOnCurrentDb("GetCcusCompanyId", dbControl => new BaseModel().GetCcusCompanyId(dbControl, map));
+            return dt.Rows.Count == 0 ? "" : BrisaTra.Util.DbNullToStringEmpty(dt.Rows[0]["ccus_company_id"]);
+        }
+
+        /// <summary>
+        /// 選択中の工事の施工体制に、一次下請・上位会社・報告会社の並びがあるか（作業者選択可能チェック）
+        /// </summary>
+        /// <returns>選択可能ならtrue</returns>
+        public bool CheckSelectionAvailability(string firstKyosaiKeiyakuCode, string firstBranchCode, string upperKyosaiKeiyakuCode, string upperBranchCode)
+        {
+            HashMap map = GetSelectedConstructionKeyMap();
+            map.Put("first_kyosai_keiyaku_code", firstKyosaiKeiyakuCode);
+            map.Put("first_branch_code", firstBranchCode);
+            map.Put("upper_kyosai_keiyaku_code", upperKyosaiKeiyakuCode);
+            map.Put("upper_branch_code", upperBranchCode);
+            map.Put("own_kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
+            map.Put("own_branch_code", CurrentCondition.ReportingCompanyBranchCode);
+            return QueryOnCurrentDb("CheckSelectionAvailability", dbControl => new BaseModel().CheckSelectionAvailability(dbControl, map));
+        }
+
+        /// <summary>
+        /// 工事の就労実績（証紙あり）がある最後の締め日を取得する
+        /// </summary>
+        /// <returns>締め日（yyyyMMdd、なければ空）</returns>
+        public string GetLastWorkingHistoryCutoffDate(string kyosaiKeiyakuCode, string branchCode, string constructionCode)
+        {
+            var map = new HashMap();
+            map.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
+            map.Put("branch_code", branchCode);
+            map.Put("construction_code", constructionCode);
+            DataTable dt = QueryOnCurrentDb("GetLastWorkingHistoryCutoffDate", dbControl => new BaseModel().GetLastWorkingHistoryCutoffDate(dbControl, map));
+            return dt.Rows.Count == 0 ? "" : BrisaTra.Util.FormatDateTimeStringChanger(BrisaTra.Util.DbNullToStringEmpty(dt.Rows[0]["working_year_month_cutoff_date"]), false) ?? "";
+        }
+
+        /// <summary>
+        /// 選択中の工事の最新の按分履歴を1件取得する
+        /// </summary>
+        /// <returns>按分履歴（なければnull）</returns>
+        public DataRow GetDataRowProrateHistoryDataOne()
+        {
+            DataTable dt = QueryOnCurrentDb("GetDataRowProrateHistoryDataOne", dbControl => new BaseModel().GetProrateHistoryDataOne(dbControl, GetSelectedConstructionKeyMap()));
+            return dt.Rows.Count == 0 ? null : dt.Rows[0];
+        }
+
+        /// <summary>
         /// 選択中の工事情報を1件取得する
         /// </summary>
         /// <returns>工事情報（なければnull）</returns>
@@ -282,6 +335,26 @@ namespace RensaRix.ViewModel
             DataTable dt = QueryOnCurrentDb("GetCompanyNameAlias", dbControl => new BaseModel().GetCompanyData(dbControl, kyosaiKeiyakuCode, branchCode));
             return dt.Rows.Count == 0 ? "" : dt.Rows[0]["company_name_alias"].ToString();
         }
+
+        #region 実行モード
+        /// <summary>
+        /// 実行モードが一括版（CCUS）か（DBのシステム設定RUN_MODEを読む）
+        /// </summary>
+        /// <param name="isDbOpened">呼出元がDBを開いているか（開いているDBの設定を読む）</param>
+        public bool IsRunModeCcus(bool isDbOpened = false)
+        {
+            string runMode = QueryOnCurrentDb("IsRunModeCcus", dbControl => new BaseModel().GetSystemSettingProperty(dbControl, ColumnNameConstants.SystemCodeEnum.RUN_MODE.ToString()), isDbOpened);
+            return runMode == ApplicationConstants.RunMode.CcusMode.ToString();
+        }
+
+        /// <summary>
+        /// 開発モード用：現場条件の実行モードを通常版と一括版で切り替える
+        /// </summary>
+        public void PropRunMode()
+        {
+            CurrentCondition.RunMode = IsRunModeCcus() ? ApplicationConstants.RunMode.NormalMode : ApplicationConstants.RunMode.CcusMode;
+        }
+        #endregion
 
         /// <summary>
         /// 現場条件のDBに問い合わせる

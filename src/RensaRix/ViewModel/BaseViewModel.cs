@@ -126,17 +126,17 @@ namespace RensaRix.ViewModel
         /// <summary>
         /// 画面タイトルに報告会社を付けた文字列を取得する
         /// </summary>
-        /// <param name="screenTitle">画面タイトル</param>
-        /// <param name="isUseAlias">略称を使うか</param>
+        /// <param name="titleText">画面タイトル</param>
+        /// <param name="isDisplayCompanyInformation">報告会社を付けるか</param>
         /// <returns>タイトルバーの文字列</returns>
-        public string GetReportingCompanyInformationWithScreenTitle(string screenTitle, bool isUseAlias)
+        public string GetReportingCompanyInformationWithScreenTitle(string titleText, bool isDisplayCompanyInformation = true)
         {
-            // 報告会社が未選択の時は画面タイトルのみ
-            if (string.IsNullOrEmpty(CurrentCondition.ReportingCompanyKyosaiKeiyakuCode))
+            // 報告会社が未選択の時・付けない時は画面タイトルのみ
+            if (!isDisplayCompanyInformation || string.IsNullOrEmpty(CurrentCondition.ReportingCompanyKyosaiKeiyakuCode))
             {
-                return screenTitle;
+                return titleText;
             }
-            return screenTitle + "　[報告会社：" + GetReportingCompanyInformation(isUseAlias) + "]";
+            return titleText + "　[報告会社：" + GetReportingCompanyInformation(true) + "]";
         }
 
         /// <summary>
@@ -148,6 +148,36 @@ namespace RensaRix.ViewModel
         public bool IsExistCheckBoxTrue(DataGridView grid, int checkBoxColumnIndex)
         {
             return grid.Rows.Cast<DataGridViewRow>().Any(row => Convert.ToBoolean(row.Cells[checkBoxColumnIndex].Value ?? false));
+        }
+
+        /// <summary>
+        /// グリッドの"1"/"0"のチェックボックス列にチェック（"1"）が1つでもあるか
+        /// </summary>
+        /// <param name="grid">グリッド</param>
+        /// <param name="checkBoxColumnIndex">チェックボックス列</param>
+        /// <returns>チェックがあればtrue</returns>
+        public bool IsExistCheckBoxTrueZeroOrOne(DataGridView grid, int checkBoxColumnIndex)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Any(row => Convert.ToString(row.Cells[checkBoxColumnIndex].Value) == "1");
+        }
+
+        /// <summary>
+        /// フォルダに書き込めるか
+        /// </summary>
+        /// <param name="folderPath">フォルダ</param>
+        /// <returns>書き込めればtrue</returns>
+        public bool CanWriteFile(string folderPath)
+        {
+            return BrisaTra.Util.CanWriteFile(folderPath);
+        }
+
+        /// <summary>
+        /// ロックファイルを閉じる
+        /// </summary>
+        /// <returns>結果コード（"0000"なら成功）</returns>
+        public string CloseLockFile()
+        {
+            return CurrentCondition.AccessCheckInstance.CloseLockFile();
         }
 
         /// <summary>
