@@ -156,10 +156,28 @@ namespace Tests
             Assert.Equal(ApplicationConstants.ConstRuctionIconFirst, vm.GetSelectedConstructionIcon("0011111", "001", code));
             vm.SetConstructionInfoToCurrentConditionCore();
             Assert.Equal("元請建設", c.SelectedUpperKyosaiKeiyakuName);
+            // 作業者選択可能チェック：施工体制にある並び（一次=報告会社、上位=元請）だけが選べる
+            Assert.True(vm.CheckSelectionAvailability("0022222", "002", "0011111", "001"));
+            Assert.False(vm.CheckSelectionAvailability("0011111", "001", "0011111", "001"));
 
             // 元請の立場では元請アイコン
             vm.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
             Assert.Equal(ApplicationConstants.ConstRuctionIconPrime, vm.GetSelectedConstructionIcon("0011111", "001", code));
+        }
+
+        [Fact]
+        public void RunModeIsReadFromTheSystemSetting()
+        {
+            var c = NewEnvironment();
+            var vm = new BaseViewModel();
+            vm.ChangeAttachFileAndSaveToXml();
+            Assert.False(vm.IsRunModeCcus());
+
+            // 実行モード選択で一括版が保存されると、一括版と判定され、開発用の切替は通常版に戻す
+            Execute(c.IndexDbFilePath, "INSERT OR REPLACE INTO tm_system_setting (user_name, category_code, system_code, value) VALUES ('SYSTEM', 'PROPERTY', 'RUN_MODE', @p0)", "CcusMode");
+            Assert.True(vm.IsRunModeCcus());
+            vm.PropRunMode();
+            Assert.Equal(ApplicationConstants.RunMode.NormalMode, c.RunMode);
         }
     }
 }
