@@ -171,13 +171,13 @@ namespace Tests
             var c = NewEnvironment();
             var vm = new BaseViewModel();
             vm.ChangeAttachFileAndSaveToXml();
-            Assert.False(vm.IsRunModeCcus());
+            Assert.False(vm.IsRunModeCcus(true));
 
-            // 実行モード選択で一括版が保存されると、一括版と判定され、開発用の切替は通常版に戻す
+            // 実行モード選択で一括版が保存されると、起動時の読み直しで一括版になり、以後は現場条件から判定する
             Execute(c.IndexDbFilePath, "INSERT OR REPLACE INTO tm_system_setting (user_name, category_code, system_code, value) VALUES ('SYSTEM', 'PROPERTY', 'RUN_MODE', @p0)", "CcusMode");
-            Assert.True(vm.IsRunModeCcus());
-            vm.PropRunMode();
-            Assert.Equal(ApplicationConstants.RunMode.NormalMode, c.RunMode);
+            Assert.False(vm.IsRunModeCcus());
+            Assert.True(vm.IsRunModeCcus(true));
+            Assert.Equal(ApplicationConstants.RunMode.CcusMode, c.RunMode);
         }
     }
 }

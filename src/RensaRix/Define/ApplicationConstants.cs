@@ -192,9 +192,6 @@ namespace RensaRix.Define
 		/// <summary>現在使用中DBファイル名</summary>
 		public const string CurrentDbFileName = "current.sqlite3";
 
-		/// <summary>既定のDB名（DB制御のログ用）</summary>
-		public const string DefaultDBName = CurrentDbFileName;
-
 		/// <summary>インデックスDBファイル名</summary>
 		public const string IndexDbFileName = "index.sqlite3";
 

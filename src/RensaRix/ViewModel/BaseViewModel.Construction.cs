@@ -182,16 +182,6 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
-        /// 選択中の工事の最新の按分履歴を1件取得する
-        /// </summary>
-        /// <returns>按分履歴（なければnull）</returns>
-        public DataRow GetDataRowProrateHistoryDataOne()
-        {
-            DataTable dt = QueryOnCurrentDb("GetDataRowProrateHistoryDataOne", dbControl => new BaseModel().GetProrateHistoryDataOne(dbControl, GetSelectedConstructionKeyMap()));
-            return dt.Rows.Count == 0 ? null : dt.Rows[0];
-        }
-
-        /// <summary>
         /// 選択中の工事情報を1件取得する
         /// </summary>
         /// <returns>工事情報（なければnull）</returns>
@@ -335,26 +325,6 @@ namespace RensaRix.ViewModel
             DataTable dt = QueryOnCurrentDb("GetCompanyNameAlias", dbControl => new BaseModel().GetCompanyData(dbControl, kyosaiKeiyakuCode, branchCode));
             return dt.Rows.Count == 0 ? "" : dt.Rows[0]["company_name_alias"].ToString();
         }
-
-        #region 実行モード
-        /// <summary>
-        /// 実行モードが一括版（CCUS）か（DBのシステム設定RUN_MODEを読む）
-        /// </summary>
-        /// <param name="isDbOpened">呼出元がDBを開いているか（開いているDBの設定を読む）</param>
-        public bool IsRunModeCcus(bool isDbOpened = false)
-        {
-            string runMode = QueryOnCurrentDb("IsRunModeCcus", dbControl => new BaseModel().GetSystemSettingProperty(dbControl, ColumnNameConstants.SystemCodeEnum.RUN_MODE.ToString()), isDbOpened);
-            return runMode == ApplicationConstants.RunMode.CcusMode.ToString();
-        }
-
-        /// <summary>
-        /// 開発モード用：現場条件の実行モードを通常版と一括版で切り替える
-        /// </summary>
-        public void PropRunMode()
-        {
-            CurrentCondition.RunMode = IsRunModeCcus() ? ApplicationConstants.RunMode.NormalMode : ApplicationConstants.RunMode.CcusMode;
-        }
-        #endregion
 
         /// <summary>
         /// 現場条件のDBに問い合わせる

@@ -172,25 +172,6 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
-        /// フォルダに書き込めるか
-        /// </summary>
-        /// <param name="folderPath">フォルダ</param>
-        /// <returns>書き込めればtrue</returns>
-        public bool CanWriteFile(string folderPath)
-        {
-            return BrisaTra.Util.CanWriteFile(folderPath);
-        }
-
-        /// <summary>
-        /// ロックファイルを閉じる
-        /// </summary>
-        /// <returns>結果コード（"0000"なら成功）</returns>
-        public string CloseLockFile()
-        {
-            return CurrentCondition.AccessCheckInstance.CloseLockFile();
-        }
-
-        /// <summary>
         /// 登録者名をマップに設定する
         /// </summary>
         /// <param name="map">マップ</param>
