@@ -124,16 +124,6 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
-        /// 出力先フォルダにファイルを書き込めるか
-        /// </summary>
-        /// <param name="folderPath">フォルダ</param>
-        /// <returns>書き込めれば true</returns>
-        protected static bool CanWriteFile(string folderPath)
-        {
-            return BrisaTra.Util.CanWriteFile(folderPath);
-        }
-
-        /// <summary>
         /// 画面タイトルに報告会社を付けた文字列を取得する
         /// </summary>
         /// <param name="titleText">画面タイトル</param>
