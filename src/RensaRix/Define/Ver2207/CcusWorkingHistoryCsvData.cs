@@ -175,6 +175,8 @@ namespace RensaRix.Define.Ver2207
         public string ReportMode { get; set; }
         /// <summary>遡り集計で作ったダミー行か</summary>
         public bool IsDummyData { get; set; }
+        /// <summary>会社全体（作番でなく会社単位）の行か：登録対象から外す</summary>
+        public bool CompanyWhole { get; set; }
         /// <summary>チェックデジットが正しいか</summary>
         public bool IsCheckDigitTrue { get; set; }
         /// <summary>作番共通企業ID（企業名）</summary>
