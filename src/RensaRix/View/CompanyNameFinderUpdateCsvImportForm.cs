@@ -304,8 +304,8 @@ namespace RensaRix.View
     {
       Text = _viewModel.
         GetReportingCompanyInformationWithScreenTitle(
-          "加入事業所検索用データ更新",
-          true);
+          titleText: "加入事業所検索用データ更新",
+          isDisplayCompanyInformation: true);
 
       uiButtonConfirm.Enabled = false;
       uiButtonExecute.Enabled = false;

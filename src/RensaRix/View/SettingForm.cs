@@ -1357,11 +1357,11 @@ namespace RensaRix.View
             // A separate BaseViewModel is used only to re-read setting.xml; the result is applied
             // to the shared condition.
             BaseViewModel _view = new BaseViewModel();
-            ApplicationSetting _application = _view.ReadSettingXml();
+            ApplicationSetting _application = _view.StubReadSettingXml();
 
             // 設定ファイル読込み
             BrisaTra.CommonTools.CreateNLoggerConfig(_application.DebugLogLevel, _viewModel.CurrentCondition.LogDirectoryPath);
-            _view.SetCurrentConditionFromXmlFile(_application);
+            _view.StubSetCurrentConditionFromXmlFile(_application);
 
             ApplicationCommon.MessageBoxInfoOkOnly(this, "setting.xmlを再読み込みしました。");
         }

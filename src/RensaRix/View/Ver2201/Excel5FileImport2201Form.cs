@@ -22,6 +22,24 @@ namespace RensaRix.View.Ver2201
         private static readonly Logger NLogger = LogManager.GetCurrentClassLogger();
         private readonly Excel5FileImport2201FormViewModel _viewModel;
 
+        /// <summary>
+        /// ViewModelからの通知番号（Excel5FileImport2201FormViewModelの処理結果）
+        /// </summary>
+        private enum DelegateNumber
+        {
+            ShowingExcel4ConfirmCompanyError = Excel5FileImport2201FormViewModel.WarnUnidentifiedFileType,
+            ShowingWarningMessageQuestionYesNo25 = Excel5FileImport2201FormViewModel.WarnFileNotFound,
+            ShowingQuestion25 = Excel5FileImport2201FormViewModel.CheckOldDateUpdate,
+            ShowingErrorMessageOk22 = Excel5FileImport2201FormViewModel.ErrorNothingVersion,
+            ShowingInfomationMessageOk23 = Excel5FileImport2201FormViewModel.InfoImportDone,
+            ShowingWarningMessageOk28 = Excel5FileImport2201FormViewModel.ErrorFileVersionNeedUpgrade,
+            ShowingWarningMessageOk29 = Excel5FileImport2201FormViewModel.ErrorAppVersionNeedUpgrade,
+            ShowingWarningMessageOk27 = Excel5FileImport2201FormViewModel.ErrorNoData,
+            ShowingInformationMessageOk13 = Excel5FileImport2201FormViewModel.InfoConfirmedOk,
+            ShowingWarningMessageOk24 = Excel5FileImport2201FormViewModel.ErrorFileVersionNotFound,
+            ShowingWarningMessageNew = Excel5FileImport2201FormViewModel.ErrorVersionCheck,
+        }
+
         private bool _guideFlag;
         private int _editMode;
         private bool _canCloseForm;

@@ -29,6 +29,28 @@ namespace RensaRix.View.Ver2201
         private static readonly Logger NLogger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
+        /// ViewModelからの通知番号（Migration2201FormViewModelの番号）
+        /// </summary>
+        private enum DelegateNumber
+        {
+            FILE_CONFIRM_DATA_SUCCESS = ViewModel.Ver2201.Migration2201FormViewModel.EventNoError,
+            FILE_CONFIRM_DATA_FAIL = ViewModel.Ver2201.Migration2201FormViewModel.EventNoFileExists,
+            FILE_EXTENSION_FAIL = ViewModel.Ver2201.Migration2201FormViewModel.EventFileNameError,
+            FILE_VERSION_FAIL = ViewModel.Ver2201.Migration2201FormViewModel.EventFileVersionError,
+            FILE_CONFIRM_DATA_ERROR = ViewModel.Ver2201.Migration2201FormViewModel.EventFileAndFolderStructureError,
+            FILE_CONFIRM_DATA_START = ViewModel.Ver2201.Migration2201FormViewModel.EventShowProgressBarOnLoading,
+            MIGRATION_START = ViewModel.Ver2201.Migration2201FormViewModel.EventShowProgressBarOnMigrating,
+            MIGRATION_START_2103 = ViewModel.Ver2201.Migration2201FormViewModel.EventShowProgressBarOnMigratingTo2103,
+            MIGRATION_START_2201 = ViewModel.Ver2201.Migration2201FormViewModel.EventShowProgressBarOnMigratingTo2201,
+            MIGRATION_SUCCESS = ViewModel.Ver2201.Migration2201FormViewModel.MigrationSuccess,
+            DELETE_FILE_START = ViewModel.Ver2201.Migration2201FormViewModel.EventShowProgressBarOnDeletingFiles,
+            DELETE_FILE_SUCCESS = ViewModel.Ver2201.Migration2201FormViewModel.MigrationAndDeletionEnd,
+            // 失敗した処理の番号が DelegateString に入る
+            DELETE_FILE_ERROR = ViewModel.Ver2201.Migration2201FormViewModel.MigrationFailure,
+            DELETE_FILE_FAIL = ViewModel.Ver2201.Migration2201FormViewModel.DeletionFailure,
+        }
+
+        /// <summary>
         /// 保持マップ
         /// </summary>
         public HashMap Map { get; set; }

@@ -200,7 +200,7 @@ namespace RensaRix.View.Ver2207
         /// </summary>
         private void LoadForm()
         {
-            this.Text = this._viewModel.GetReportingCompanyInformationWithScreenTitle("支店事業情報登録・編集", true);
+            this.Text = this._viewModel.GetReportingCompanyInformationWithScreenTitle("支店事業情報登録・編集");
 
             //定義ファイルから告示サイズを取得し、フォームサイズを決定します。
             ApplicationCommon.SetDefaultWindowSize(this);
