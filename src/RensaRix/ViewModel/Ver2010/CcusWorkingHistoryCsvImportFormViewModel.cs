@@ -241,6 +241,7 @@ namespace RensaRix.ViewModel.Ver2010
         /// </summary>
         public void EventSaveTemp()
         {
+            CopyDisplayedWorkerCode();
             _thread = new Thread(SaveTemp);
             _thread.IsBackground = true;
             _thread.Start();
@@ -249,12 +250,15 @@ namespace RensaRix.ViewModel.Ver2010
         private void ReadCSVFileConfirmAndInsertTemp(object filePath)
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarOnCheckData);
+            int result = 0;
+            string message = string.Empty;
             try
             {
                 string messageId = _model.ExecuteReadCsvFileConfirm((string)filePath);
                 if (!string.IsNullOrEmpty(messageId))
                 {
-                    EventDelegation(CcusWorkingHistoryCsvImportFormModel.ErrorConfirm, messageId);
+                    result = CcusWorkingHistoryCsvImportFormModel.ErrorConfirm;
+                    message = messageId;
                     return;
                 }
 
@@ -269,23 +273,26 @@ namespace RensaRix.ViewModel.Ver2010
                 _model.InsertTempTable(CurrentCondition.CurrentDbControl, Map);
                 CurrentCondition.CurrentDbControl.CommitTransaction();
 
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.InfoConfirmedOk);
+                result = CcusWorkingHistoryCsvImportFormModel.InfoConfirmedOk;
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.iErrorOther);
+                result = CcusWorkingHistoryCsvImportFormModel.iErrorOther;
             }
             finally
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
+                EventDelegation(result, message);
             }
         }
 
         private void SearchTemp()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarOnSearchTemp);
+            int result = 0;
+            string message = string.Empty;
             try
             {
                 PutConstructionKeys();
@@ -306,41 +313,44 @@ namespace RensaRix.ViewModel.Ver2010
                 }
                 DtTempDetail = dt;
 
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.SearchTempComplete);
+                result = CcusWorkingHistoryCsvImportFormModel.SearchTempComplete;
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex);
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.iErrorOther);
+                result = CcusWorkingHistoryCsvImportFormModel.iErrorOther;
             }
             finally
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
+                EventDelegation(result, message);
             }
         }
 
         private void SaveTemp()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarSaveTemp);
+            int result = 0;
+            string message = string.Empty;
             try
             {
-                CopyDisplayedWorkerCode();
                 CurrentCondition.CurrentDbControl.OpenDb();
                 CurrentCondition.CurrentDbControl.BeginTransaction();
                 _model.UpdateTempDetailTable(CurrentCondition.CurrentDbControl, DtTempDetail);
                 CurrentCondition.CurrentDbControl.CommitTransaction();
 
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.SaveTempComplete);
+                result = CcusWorkingHistoryCsvImportFormModel.SaveTempComplete;
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.iErrorOther);
+                result = CcusWorkingHistoryCsvImportFormModel.iErrorOther;
             }
             finally
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
+                EventDelegation(result, message);
             }
         }
 
@@ -365,6 +375,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void CanImportDisplay()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarRedisplay);
+            int result = 0;
+            string message = string.Empty;
             try
             {
                 PutConstructionKeys();
@@ -374,40 +386,45 @@ namespace RensaRix.ViewModel.Ver2010
                 var constructionWorkers = new HashSet<string>(_model.GetConstructionAndWorkerDt(CurrentCondition.CurrentDbControl, Map)
                     .AsEnumerable().Select(x => x["kyosai_worker_code"].ToString()));
 
-                CopyDisplayedWorkerCode();
-                foreach (DataRow row in DtTempDetail.Rows)
+                // グリッドに結び付いた明細は画面のスレッドで書き換える
+                Form.Invoke((MethodInvoker)delegate
                 {
-                    string code = row["kyosai_worker_code"].ToString();
-                    if (string.IsNullOrEmpty(code))
+                    CopyDisplayedWorkerCode();
+                    foreach (DataRow row in DtTempDetail.Rows)
                     {
-                        SetImportWhether(row, "2．被共済者番号がありません", null);
+                        string code = row["kyosai_worker_code"].ToString();
+                        if (string.IsNullOrEmpty(code))
+                        {
+                            SetImportWhether(row, "2．被共済者番号がありません", null);
+                        }
+                        else if (!workers.TryGetValue(code, out DataRow worker))
+                        {
+                            SetImportWhether(row, "3．被共済者が登録されていません", null);
+                        }
+                        else if (!constructionWorkers.Contains(code))
+                        {
+                            SetImportWhether(row, "4．被共済者が工事に登録されていません", worker);
+                        }
+                        else
+                        {
+                            SetImportWhether(row, "1．取込可", worker);
+                        }
                     }
-                    else if (!workers.TryGetValue(code, out DataRow worker))
-                    {
-                        SetImportWhether(row, "3．被共済者が登録されていません", null);
-                    }
-                    else if (!constructionWorkers.Contains(code))
-                    {
-                        SetImportWhether(row, "4．被共済者が工事に登録されていません", worker);
-                    }
-                    else
-                    {
-                        SetImportWhether(row, "1．取込可", worker);
-                    }
-                }
+                });
 
-                EventDelegation(_isImport
+                result = (_isImport
                     ? CcusWorkingHistoryCsvImportFormModel.RedisplayCompleteToImport
                     : CcusWorkingHistoryCsvImportFormModel.RedisplayCompleteOnly);
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex);
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.iErrorOther);
+                result = CcusWorkingHistoryCsvImportFormModel.iErrorOther;
             }
             finally
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
+                EventDelegation(result, message);
             }
         }
 
@@ -455,6 +472,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void ImportTempToWorkingHistory()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarImportFile);
+            int result = 0;
+            string message = string.Empty;
             try
             {
                 PutConstructionKeys();
@@ -518,17 +537,18 @@ namespace RensaRix.ViewModel.Ver2010
                 }
                 CurrentCondition.CurrentDbControl.CommitTransaction();
 
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.InfoImportDone);
+                result = CcusWorkingHistoryCsvImportFormModel.InfoImportDone;
             }
             catch (Exception ex)
             {
                 NLogger.Error(ex);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(CcusWorkingHistoryCsvImportFormModel.ErrorImport);
+                result = CcusWorkingHistoryCsvImportFormModel.ErrorImport;
             }
             finally
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
+                EventDelegation(result, message);
             }
         }
 
@@ -559,10 +579,13 @@ namespace RensaRix.ViewModel.Ver2010
             fileHistoryFormViewModel.Map.Put("first_branch_code", Map.Get("first_branch_code"));
             fileHistoryFormViewModel.Map.Put("receiver_kyosai_keiyaku_code", Map.Get("receiver_kyosai_keiyaku_code"));
             fileHistoryFormViewModel.Map.Put("receiver_branch_code", Map.Get("receiver_branch_code"));
-            var files = DtTempHeader.AsEnumerable()
-                .Select(x => Path.Combine(CCUSFolderFullPath, x["file_name"].ToString())).ToArray();
-            // CCUS就労実績取込
-            fileHistoryFormViewModel.ImportFileHistory("62", files);
+            // 一時保存でCCUSフォルダに写したファイル、なければ取り込んだ元のファイル
+            var files = DtTempHeader.AsEnumerable().Select(x =>
+            {
+                string copied = Path.Combine(CCUSFolderFullPath, x["file_name"].ToString());
+                return File.Exists(copied) ? copied : Path.Combine(x["folder_name"].ToString(), x["file_name"].ToString());
+            }).ToArray();
+            fileHistoryFormViewModel.ImportFileHistory(IoFileHistoryFormViewModel.TypeCcusWorkingHistory, files);
         }
 
         #endregion

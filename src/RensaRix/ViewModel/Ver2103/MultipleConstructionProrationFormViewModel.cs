@@ -153,17 +153,17 @@ namespace RensaRix.ViewModel.Ver2103
         /// <summary>
         /// 一度目のZIPファイル情報リスト。
         /// </summary>
-        public List<FileInfo> ZipFileListMonthFirstHalf { get; set; }
+        private List<FileInfo> ZipFileListMonthFirstHalf { get; set; }
 
         /// <summary>
         /// 二度目のZIPファイル情報リスト。
         /// </summary>
-        public List<FileInfo> ZipFileListMonthSecondHalf { get; set; }
+        private List<FileInfo> ZipFileListMonthSecondHalf { get; set; }
 
         /// <summary>
         /// 月の上半分・下半分指定。
         /// </summary>
-        public enum MonthHalfEnum
+        private enum MonthHalfEnum
         {
             /// <summary>
             /// 月の上半分。
