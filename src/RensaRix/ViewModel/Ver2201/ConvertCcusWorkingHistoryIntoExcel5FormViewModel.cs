@@ -289,7 +289,7 @@ namespace RensaRix.ViewModel.Ver2201
                             worker.Put("first_book_delivered_date", string.Empty);
                             worker.Put("last_updated_date_of_book", string.Empty);
                             worker.Put("number_of_book", string.Empty);
-                            worker.Put("record_status", "1");
+                            worker.Put("record_status", "Y");
                             _model.InsertTmWorker(CurrentCondition.CurrentDbControl, worker);
                         }
 

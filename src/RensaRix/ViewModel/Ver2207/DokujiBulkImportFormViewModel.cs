@@ -135,14 +135,14 @@ namespace RensaRix.ViewModel.Ver2207
             var form = (DokujiBulkImportForm)dokujiBulkForm;
             form.uiLabelFileCreationDateTime.Text = _model.FileCreationDateTimeString;
 
-            SetLabelCount(form.uiLabelCountCompany, "11");
-            SetLabelCount(form.uiLabelCountConstruction, "12");
-            SetLabelCount(form.uiLabelCountWorking, "14");
+            SetLabelCount(form.uiLabelCountCompany, DokujiBulkImportFormModel.RecordTypeCompanyInfoData);
+            SetLabelCount(form.uiLabelCountConstruction, DokujiBulkImportFormModel.RecordTypeConstructionInfoData);
+            SetLabelCount(form.uiLabelCountWorking, DokujiBulkImportFormModel.RecordTypeWorkingInfoData);
             SetLabelCount(form.uiLabelCountUnknown, string.Empty);
 
-            SetLabelStatus(form.uiLabelStatusCompany, "11");
-            SetLabelStatus(form.uiLabelStatusConstruction, "12");
-            SetLabelStatus(form.uiLabelStatusWorking, "14");
+            SetLabelStatus(form.uiLabelStatusCompany, DokujiBulkImportFormModel.RecordTypeCompanyInfoData);
+            SetLabelStatus(form.uiLabelStatusConstruction, DokujiBulkImportFormModel.RecordTypeConstructionInfoData);
+            SetLabelStatus(form.uiLabelStatusWorking, DokujiBulkImportFormModel.RecordTypeWorkingInfoData);
             SetLabelStatus(form.uiLabelStatusUnknown, string.Empty);
 
             form.uiLabelFileCreationDateTime.Visible = true;
@@ -220,7 +220,14 @@ namespace RensaRix.ViewModel.Ver2207
         {
             if (string.IsNullOrEmpty(recordType))
             {
-                return !new[] { DokujiBulkImportFormModel.RecordTypeHeader, "01", "02", "11", "12", "13", "14" }.Contains(value);
+                return !new[]
+                {
+                    DokujiBulkImportFormModel.RecordTypeHeader,
+                    DokujiBulkImportFormModel.RecordTypeFileInfoHead, DokujiBulkImportFormModel.RecordTypeFileInfoData,
+                    DokujiBulkImportFormModel.RecordTypeCompanyInfoHead, DokujiBulkImportFormModel.RecordTypeCompanyInfoData,
+                    DokujiBulkImportFormModel.RecordTypeConstructionInfoHead, DokujiBulkImportFormModel.RecordTypeConstructionInfoData,
+                    DokujiBulkImportFormModel.RecordTypeWorkingInfoHead, DokujiBulkImportFormModel.RecordTypeWorkingInfoData,
+                }.Contains(value);
             }
             return value == recordType;
         }
@@ -321,6 +328,8 @@ namespace RensaRix.ViewModel.Ver2207
             {
                 EventDelegation(EventShowProgressBarOnImport);
 
+                // 工事の選択状態を変えるため、カレント情報を退避する
+                CurrentCondition.SaveInstance();
                 CurrentCondition.CurrentDbControl.OpenDb();
                 CurrentCondition.CurrentDbControl.BeginTransaction();
                 // 全体を一時取り込みし、会社を書き込む
@@ -391,6 +400,7 @@ namespace RensaRix.ViewModel.Ver2207
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
                 WaitAtLeastOneSecond(start);
+                CurrentCondition.LoadInstance();
                 // 工事情報の選択状態を戻す
                 SaveToXmlFileResetCurrentSelectingFromDb();
                 EventDelegation(hasError ? EventImportFailure : EventImportDone);
