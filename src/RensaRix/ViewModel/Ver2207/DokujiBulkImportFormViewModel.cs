@@ -1,5 +1,4 @@
 using RensaRix.Common;
-using RensaRix.Define;
 using RensaRix.Define.Ver2207;
 using RensaRix.Model.Ver2207;
 using RensaRix.View.Ver2207;
