@@ -46,8 +46,15 @@ namespace Tests
             domain.SetData("done", done);
             var thread = new Thread(() =>
             {
-                domain.DoCallBack(StartDriver.Install);
-                domain.ExecuteAssembly(Path.Combine(bin, ExeName));
+                try
+                {
+                    domain.DoCallBack(StartDriver.Install);
+                    domain.ExecuteAssembly(Path.Combine(bin, ExeName));
+                }
+                catch (AppDomainUnloadedException)
+                {
+                    // テストの最後に AppDomain ごと止めた
+                }
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -73,6 +80,9 @@ namespace Tests
             Assert.Equal("000", setting.Element("RegisteredCompanyBranchCode")?.Value);
             Assert.Equal("テスト建設株式会社", setting.Element("RegisteredCompanyKyosaiKeiyakuName")?.Value);
             Assert.Equal("1", setting.Element("SelectedMenuType")?.Value);
+
+            // メニューを閉じるとプロセスごと終わる（Environment.Exit）ので、閉じずに AppDomain ごと止める
+            AppDomain.Unload(domain);
         }
     }
 
@@ -112,7 +122,7 @@ namespace Tests
                         domain.SetData("warning", text);
                     }
                     var buttons = form.Controls.OfType<Button>().ToList();
-                    (buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First()).PerformClick();
+                    Click(form, buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First());
                     break;
                 case "FirstOpeningForm":
                     Click(form, "uiButtonInitialRegistration");
@@ -145,9 +155,17 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// ボタンを押す。押した先で開くダイアログもこのタイマーで操作できるよう、Tick の外（メッセージループ）で押す
+        /// </summary>
         private static void Click(Form form, string name)
         {
-            ((Button)form.Controls.Find(name, true).First()).PerformClick();
+            Click(form, (Button)form.Controls.Find(name, true).First());
+        }
+
+        private static void Click(Form form, Button button)
+        {
+            form.BeginInvoke((MethodInvoker)button.PerformClick);
         }
 
         private static void Fill(Form form, string name, string text)

@@ -1023,10 +1023,11 @@ namespace BrisaTra
             // 戻り値
             decimal rtnVal_WindowsVersion;
 
-            var os = new ManagementClass("Win32_OperatingSystem");
+            ManagementClass os;
             ManagementObjectCollection col;
             try
             {
+                os = new ManagementClass("Win32_OperatingSystem");
                 col = os.GetInstances();
             }
             catch (NotImplementedException)

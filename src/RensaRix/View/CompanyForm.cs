@@ -129,6 +129,15 @@ namespace RensaRix.View
         }
 
         /// <summary>
+        /// 閉じたら破棄する（この画面を親にしたメッセージボックスも外れる）。破棄されずに残ると、
+        /// Mono ではファイナライザーが親子関係を外すときに破棄済みのフォントに触れて落ちる
+        /// </summary>
+        private void CompanyForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            BeginInvoke((MethodInvoker)Dispose);
+        }
+
+        /// <summary>
         /// 閉じるボタン押下
         /// </summary>
         private void UiButtonClose_Click(object sender, EventArgs e)

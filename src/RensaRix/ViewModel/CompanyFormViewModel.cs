@@ -757,6 +757,9 @@ namespace RensaRix.ViewModel
                 return true;
             }
 
+            // 年度フォルダがなければ作る
+            Directory.CreateDirectory(fiscalYearDir);
+
             // The new company database is created with the default password set here, not a
             // per-company one.
             CurrentCondition.DefaultCompanyDbPassword = "";
