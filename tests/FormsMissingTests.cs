@@ -58,7 +58,8 @@ namespace Tests
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             init.InitializeDatabase(InitializeDatabaseSql.GetSqlCreateTableForCompany(), path, "");
             Execute(c.IndexDbFilePath, "INSERT INTO tr_company_file (kyosai_keiyaku_code, branch_code, folder_name, file_name, file_status) VALUES (@p0, @p1, '2026', @p2, '1')", code, branch, file);
-            Execute(c.IndexDbFilePath, "INSERT INTO tm_company (kyosai_keiyaku_code, branch_code, data_type, company_type, kyosai_keiyaku_name, company_name_alias, post_code, prefecture, address_1, address_2) VALUES (@p0, @p1, '1', '1', '元請建設', 'モトウケ', '1000001', '東京都', '千代田区', '1-1')", code, branch);
+            Execute(c.IndexDbFilePath, "INSERT INTO tm_company (kyosai_keiyaku_code, branch_code, data_type, company_type, kyosai_keiyaku_name, company_name_alias, post_code, prefecture, address_1, address_2, branch_business_code) VALUES (@p0, @p1, '1', '1', '元請建設', 'モトウケ', '1000001', '東京都', '千代田区', '1-1', '001')", code, branch);
+            Execute(c.IndexDbFilePath, "INSERT INTO tm_branch_business (kyosai_keiyaku_code, branch_business_code, branch_business_name, validity_status) VALUES (@p0, '001', '本店', '1')", code);
             Execute(path, "INSERT INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, owner_name, construction_starting_date, construction_completion_date, cutoff_date, record_status) VALUES (@p0, @p1, @p2, '元請建設', '本社ビル新築', '発注者', '20260401', '20270331', '99', 'Y')", code, branch, construction);
             c.RegisteredCompanyKyosaiKeiyakuCode = code;
             c.RegisteredCompanyBranchCode = branch;
