@@ -18,7 +18,7 @@ namespace Tests
         /// <summary>
         /// 起動時と同じく、作業フォルダにインデックス・既定会社・既定工事・一時・カレントDBを作る
         /// </summary>
-        private static CurrentCondition NewEnvironment()
+        internal static CurrentCondition NewEnvironment()
         {
             string top = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             var c = CurrentCondition.GetInstance();
@@ -43,7 +43,7 @@ namespace Tests
         /// <summary>
         /// 会社（インデックスDBのtm_company）と、その会社DB（companies/2026/番号_支店.sqlite3、工事1件）を作って登録する
         /// </summary>
-        private static void AddCompany(CurrentCondition c, string code, string branch, string name, string alias, string constructionName)
+        internal static void AddCompany(CurrentCondition c, string code, string branch, string name, string alias, string constructionName)
         {
             string file = code + "_" + branch + ".sqlite3";
             string path = Path.Combine(c.CompaniesDirectoryPath, "2026", file);
@@ -54,7 +54,7 @@ namespace Tests
             Execute(path, "INSERT INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status) VALUES (@p0, @p1, '00000000000000000001', @p2, @p3, 'Y')", code, branch, name, constructionName);
         }
 
-        private static void Execute(string dbFilePath, string sql, params string[] values)
+        internal static void Execute(string dbFilePath, string sql, params string[] values)
         {
             var dbControl = new DbControl(dbFilePath, "");
             dbControl.OpenDb();

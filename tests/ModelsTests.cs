@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.IO;
+using System.Threading;
+using RensaRix.ViewModel;
 using Xunit;
 
 namespace Tests
@@ -28,6 +30,56 @@ namespace Tests
                 Assert.NotNull(result);
                 Assert.Equal(source, result.Text);
             }
+        }
+
+        /// <summary>
+        /// 画面のスレッドを起動し、進捗表示以外の最初の通知番号を待つ
+        /// </summary>
+        private static int Run(BaseViewModel vm, System.Action start, params int[] progress)
+        {
+            int number = -1;
+            var done = new ManualResetEvent(false);
+            vm.DelegatedEvent += e => { if (System.Array.IndexOf(progress, e.DelegateNumber) < 0 && number < 0) { number = e.DelegateNumber; System.Console.WriteLine("EVT " + e.DelegateNumber + " " + e.DelegateString); done.Set(); } };
+            start();
+            Assert.True(done.WaitOne(60000));
+            return number;
+        }
+
+        [Fact]
+        public void ConstructionZipFromTheExportIsReadByTheImport()
+        {
+            var c = BaseViewModelTests.NewEnvironment();
+            Directory.CreateDirectory(c.TemporaryDirectoryPath);
+            Directory.CreateDirectory(c.ExportDirectoryPath);
+            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
+            BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "駅前改修");
+            const string code = "00000000000000000001";
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
+            c.RegisteredCompanyBranchCode = "001";
+            var select = new ConstructionSelectFormViewModel();
+            select.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            select.ChangeAttachFileAndSaveToXml();
+            BaseViewModelTests.Execute(c.CompanyDbFilePath, "UPDATE tm_construction SET construction_starting_date = '2026/04/01', construction_completion_date = '2027/03/31', cutoff_date = '31', report_type = '1', electronic_application_status = 'N'");
+            select.ChangeConstructionConnection("0011111", "001", code);
+            // 施工体系：元請と、その下の一次下請
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '', '', '', '', '0011111', '001', '', '', '元請建設'), ('0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '下請工業', '元請建設', '下請工業')", code);
+            c.SetConstructionMainInformation("0011111", "001", code, "元請建設", "モトウケ", "本社ビル新築", "", "2026/04/01", "2027/03/31", "31", "1", "N",
+                select.GetSelectedConstructionIcon("0011111", "001", code), "");
+            select.ChangeAttachFileAndSaveToXml();
+
+            // 元請が工事情報ZIPを作る
+            var export = new DataExportFormViewModel { OutputOperationType = DataExportFormViewModel.OutputOperationTypeConstructionReport, OutputType = DataExportFormViewModel.ZipOutput, Password = "", FolderName = c.ExportDirectoryPath };
+            Assert.Equal(DataExportFormViewModel.EventFileGenerationDone, Run(export, export.EventOutputFile,
+                DataExportFormViewModel.EventShowProgressBarOnCreateConstructionZip, DataExportFormViewModel.EventShownProgressBarMessage));
+            string zip = Assert.Single(Directory.GetFiles(c.ExportDirectoryPath, "*.zip"));
+
+            // 下請が取り込む
+            select.ChangeCompanyConnection("0022222", "002", "", "下請工業", "シタウケ", "");
+            select.ChangeAttachFileAndSaveToXml();
+            var import = new DataImportFormViewModel { FunctionType = 4 };
+            import.Map.Put("FILE_NAME", zip);
+            import.Map.Put("password", "");
+            Assert.Equal(DataImportFormViewModel.InfoConfirmedOk, Run(import, import.LoadData, DataImportFormViewModel.EventShownProgressBarConfirm));
         }
     }
 }

@@ -462,7 +462,9 @@ namespace TamperProof
                 stPattern = FindPattern;
             }
 
-            string[] stFileBasePath = Directory.GetFiles(stRootPath, stPattern, SearchOption.AllDirectories);
+            // 一覧は Windows と同じく '\' 区切りで作る（Mono では '/' 区切りで返るため）
+            string[] stFileBasePath = Directory.GetFiles(stRootPath, stPattern, SearchOption.AllDirectories).Select(f => f.Replace(Path.DirectorySeparatorChar, '\\')).ToArray();
+            stRootPath = stRootPath.Replace(Path.DirectorySeparatorChar, '\\');
 
             string[] stFileLists = new string[stFileBasePath.Count()];
 
