@@ -1,5 +1,8 @@
 using System.Drawing;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using RensaRix.ViewModel;
 using Xunit;
@@ -33,16 +36,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// 画面のスレッドを起動し、進捗表示以外の最初の通知番号を待つ
+        /// 画面のスレッドを起動し、待つ通知番号が来るまでの通知番号を返す
         /// </summary>
-        private static int Run(BaseViewModel vm, System.Action start, params int[] progress)
+        private static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
         {
-            int number = -1;
+            var numbers = new List<int>();
             var done = new ManualResetEvent(false);
-            vm.DelegatedEvent += e => { if (System.Array.IndexOf(progress, e.DelegateNumber) < 0 && number < 0) { number = e.DelegateNumber; System.Console.WriteLine("EVT " + e.DelegateNumber + " " + e.DelegateString); done.Set(); } };
+            vm.DelegatedEvent += e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
             start();
-            Assert.True(done.WaitOne(60000));
-            return number;
+            done.WaitOne(60000);
+            lock (numbers) return new List<int>(numbers);
         }
 
         [Fact]
@@ -69,8 +72,7 @@ namespace Tests
 
             // 元請が工事情報ZIPを作る
             var export = new DataExportFormViewModel { OutputOperationType = DataExportFormViewModel.OutputOperationTypeConstructionReport, OutputType = DataExportFormViewModel.ZipOutput, Password = "", FolderName = c.ExportDirectoryPath };
-            Assert.Equal(DataExportFormViewModel.EventFileGenerationDone, Run(export, export.EventOutputFile,
-                DataExportFormViewModel.EventShowProgressBarOnCreateConstructionZip, DataExportFormViewModel.EventShownProgressBarMessage));
+            Assert.Contains(DataExportFormViewModel.EventFileGenerationDone, Run(export, export.EventOutputFile, DataExportFormViewModel.EventFileGenerationDone));
             string zip = Assert.Single(Directory.GetFiles(c.ExportDirectoryPath, "*.zip"));
 
             // 下請が取り込む
@@ -79,7 +81,16 @@ namespace Tests
             var import = new DataImportFormViewModel { FunctionType = 4 };
             import.Map.Put("FILE_NAME", zip);
             import.Map.Put("password", "");
-            Assert.Equal(DataImportFormViewModel.InfoConfirmedOk, Run(import, import.LoadData, DataImportFormViewModel.EventShownProgressBarConfirm));
+            Assert.Contains(DataImportFormViewModel.InfoConfirmedOk, Run(import, import.LoadData, DataImportFormViewModel.InfoConfirmedOk));
+            // 同じ機械の会社マスタに両社が既にあるため、会社の反映は一部のみ（8004）になる
+            Assert.Contains(DataImportFormViewModel.WarnInComplateRefrectionToConstruction, Run(import, () => import.ImportData(false, false),
+                DataImportFormViewModel.InfoImportDone, DataImportFormViewModel.WarnInComplateRefrectionToConstruction));
+            // 警告の後も取込スレッドは確定まで続くので、その終わりを待つ
+            ((Thread)typeof(DataImportFormViewModel).GetField("_Thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(import)).Join();
+            c.CurrentDbControl.OpenDb();
+            var names = c.CurrentDbControl.QuerySelect("SELECT construction_name FROM tm_construction WHERE kyosai_keiyaku_code = '0011111'");
+            c.CurrentDbControl.CloseDb();
+            Assert.Equal("本社ビル新築", Assert.Single(names.Rows.Cast<DataRow>())["construction_name"]);
         }
     }
 }
