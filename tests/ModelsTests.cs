@@ -9,6 +9,8 @@ using Xunit;
 
 namespace Tests
 {
+    // 共通の CurrentCondition を切り替えるので、ほかのテストと並行して動かさない
+    [Collection("Start")]
     public class ModelsTests
     {
         private static string NewWorkFolder()
