@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
@@ -459,6 +460,13 @@ namespace SqliteController
             {
                 foreach (SQLiteParameter parameter in parameters)
                 {
+                    // SQLiteの名前付きパラメータは大文字小文字を区別しないため、SQL側の綴りに合わせる
+                    Match match = string.IsNullOrEmpty(parameter.ParameterName) || "@:$".IndexOf(parameter.ParameterName[0]) < 0 ? Match.Empty
+                        : Regex.Match(sql, Regex.Escape(parameter.ParameterName) + @"(?!\w)", RegexOptions.IgnoreCase);
+                    if (match.Success)
+                    {
+                        parameter.ParameterName = match.Value;
+                    }
                     command.Parameters.Add(parameter);
                 }
             }
