@@ -71,6 +71,8 @@ namespace Tests
             vm.ChangeConstructionConnection(code, branch, construction);
             c.SetConstructionMainInformation(code, branch, construction, "元請建設", "モトウケ", "本社ビル新築", "",
                 "20260401", "20270331", "99", "1", "N", "", "");
+            // 起動時と同じく、画面表示用の分類を読み込む
+            typeof(InitializeFormViewModel).GetMethod("InitializeClassificationInfoList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new InitializeFormViewModel(), null);
             return c;
         }
 
@@ -83,6 +85,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// 画面の読込スレッドが終わるまで、利用者が待つように画面のメッセージを処理する
+        /// （待機ダイアログが開いて閉じ、0.5秒開かないままになるまで）
+        /// </summary>
+        internal static void Settle()
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            var quiet = DateTime.Now.AddMilliseconds(500);
+            while (DateTime.Now < quiet && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+                if (Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "WaitDialogForm")) quiet = DateTime.Now.AddMilliseconds(500);
+            }
+        }
+
+        /// <summary>
         /// 開く側の画面の処理（ボタンのクリックなど）を呼び、新しく開いた画面を返す
         /// </summary>
         private static Form OpenThrough(Form opener, string method)
@@ -90,6 +108,7 @@ namespace Tests
             var before = Application.OpenForms.Cast<Form>().ToList();
             var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
             handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, EventArgs.Empty } : new object[0]);
+            Settle();
             return Application.OpenForms.Cast<Form>().Except(before).Single();
         }
 
@@ -140,6 +159,7 @@ namespace Tests
             NewEnvironment();
             var list = new ConstructionListForm { ShowInTaskbar = false };
             list.Show();
+            Settle();
             AssertOpensAndCloses(list, "ShowDataImportForm", typeof(DataImportForm));
 
             // The edit form is a dialog: it is closed as soon as it shows, with nothing changed.

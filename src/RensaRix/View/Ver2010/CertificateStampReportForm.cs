@@ -567,8 +567,8 @@ namespace RensaRix.View.Ver2010
                 //初期条件（現在選択されている締め日を選択する）
                 var cutoffDateList = dicOfCutoffDateList.Select((item, index) => new
                 {
-                    fromDate = DateTime.Parse(item.Key),
-                    toDate = DateTime.Parse(item.Value),
+                    fromDate = DateTime.Parse(item.Value.Split('～').First().Trim()),
+                    toDate = DateTime.Parse(item.Value.Split('～').Last().Trim()),
                     Index = index
                 }).ToList();
                 // The stored cutoff date wins over today; today is only used when the stored value
