@@ -1412,7 +1412,7 @@ namespace RensaRix.Model
                 new SQLiteParameter("@kyosaiKeiyakuCode", kyosaiKeiyakuCode),
                 new SQLiteParameter("@branchCode", branchCode),
                 new SQLiteParameter("@constructionCode", constructionCode),
-                new SQLiteParameter("@updatedUser", map.Get("updated_user"))
+                new SQLiteParameter("@updateduser", map.Get("updated_user"))
             };
             List<SQLiteParameter> sqlParams = psqlSearchData;
             string sql = Sql.GetConstructInfoFromCsvSql.GetSqlUpdateTrWorkingHistoryMonthlyInputType();

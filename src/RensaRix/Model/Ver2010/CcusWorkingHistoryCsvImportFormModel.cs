@@ -161,8 +161,8 @@ namespace RensaRix.Model.Ver2010
         {
             var param = new List<SQLiteParameter>
             {
-                new SQLiteParameter("@kyosaikeiyakucode", map.Get("own_kyosai_keiyaku_code")),
-                new SQLiteParameter("@branchcode", map.Get("own_branch_code")),
+                new SQLiteParameter("@kyosaiKeiyakuCode", map.Get("own_kyosai_keiyaku_code")),
+                new SQLiteParameter("@branchCode", map.Get("own_branch_code")),
                 new SQLiteParameter("@constructioncode", map.Get("construction_code")),
             };
 
