@@ -50,6 +50,14 @@ namespace Tests
             lock (numbers) return new List<int>(numbers);
         }
 
+        /// <summary>
+        /// 通知の後も確認・取込スレッドは確定して閉じるまで続くので、その終わりを待つ
+        /// </summary>
+        private static void Join(DataImportFormViewModel vm)
+        {
+            ((Thread)typeof(DataImportFormViewModel).GetField("_Thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(vm)).Join();
+        }
+
         [Fact]
         public void ConstructionZipFromTheExportIsReadByTheImport()
         {
@@ -84,11 +92,11 @@ namespace Tests
             import.Map.Put("FILE_NAME", zip);
             import.Map.Put("password", "");
             Assert.Contains(DataImportFormViewModel.InfoConfirmedOk, Run(import, import.LoadData, DataImportFormViewModel.InfoConfirmedOk));
+            Join(import);
             // 同じ機械の会社マスタに両社が既にあるため、会社の反映は一部のみ（8004）になる
             Assert.Contains(DataImportFormViewModel.WarnInComplateRefrectionToConstruction, Run(import, () => import.ImportData(false, false),
                 DataImportFormViewModel.InfoImportDone, DataImportFormViewModel.WarnInComplateRefrectionToConstruction));
-            // 警告の後も取込スレッドは確定まで続くので、その終わりを待つ
-            ((Thread)typeof(DataImportFormViewModel).GetField("_Thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(import)).Join();
+            Join(import);
             c.CurrentDbControl.OpenDb();
             var names = c.CurrentDbControl.QuerySelect("SELECT construction_name FROM tm_construction WHERE kyosai_keiyaku_code = '0011111'");
             c.CurrentDbControl.CloseDb();
