@@ -617,7 +617,7 @@ namespace RensaRix.ViewModel.Ver2103
                 }
                 DataRow dataRow = dtConstructionDataOne.Rows[0];
                 DestinationConstructionInfo destinationConstructionInfo = new DestinationConstructionInfo(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString(), dataRow["kyosai_keiyaku_name"].ToString(), dataRow["construction_code"].ToString(), dataRow["construction_name"].ToString(), dataRow["construction_starting_date"].ToString(), dataRow["construction_completion_date"].ToString(), dataRow["cutoff_date"].ToString(), dataRow["electronic_application_status"].ToString(), dataRow["site_id"].ToString(), Util.DbNullToZero(dataRow["site_id_sub_number"]), dataRow["jv_status"].ToString(), dataRow["branch_business_code"].ToString(), dataRow["multiple_construction_aggregation_status"].ToString(), dataRow["application_construction_code"].ToString());
-                destinationConstructionInfo.CcusCompanyId = GetCcusCompanyIdOfReportingCompany();
+                destinationConstructionInfo.CcusCompanyId = GetCcusCompanyId();
                 destinationConstructionInfo.ProrateDestinationCcusCompanyId = GetCcusCompanyId(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString());
                 AttachDbCompanyAndConstruction(destinationConstructionInfo);
                 destinationConstructionInfo.IsPrimeConstruction = IsPrimeConstruction(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString(), dataRow["construction_code"].ToString());
@@ -858,7 +858,7 @@ namespace RensaRix.ViewModel.Ver2103
                 // to the following month.
                 int dayTo = endOfMonth.Day;
 
-                string ccusCompanyId = GetCcusCompanyIdOfReportingCompany();
+                string ccusCompanyId = GetCcusCompanyId();
 
                 CurrentCondition.CurrentDbControl.OpenDb();
 
@@ -970,7 +970,7 @@ namespace RensaRix.ViewModel.Ver2103
                 //メッセージキューの先頭に積み上げる
                 EventDelegation(EventShowProgressBarOnProration);
 
-                string ccusCompanyId = GetCcusCompanyIdOfReportingCompany();
+                string ccusCompanyId = GetCcusCompanyId();
 
                 CurrentCondition.CurrentDbControl.OpenDb();
 
@@ -1932,14 +1932,6 @@ namespace RensaRix.ViewModel.Ver2103
             ioFileHistoryFormVM.Map.Put("primary_kyosai_keiyaku_name", CurrentCondition.SelectedContractorKyosaiKeiyakuName);
             ioFileHistoryFormVM.ExportFileHistory("38", new string[] { zipPath });
             return err;
-        }
-
-        /// <summary>
-        /// 報告会社の「共通会社ID」を検索する。
-        /// </summary>
-        private string GetCcusCompanyIdOfReportingCompany()
-        {
-            return GetCcusCompanyId(CurrentCondition.ReportingCompanyKyosaiKeiyakuCode, CurrentCondition.ReportingCompanyBranchCode);
         }
 
         /// <summary>
