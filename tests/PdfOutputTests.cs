@@ -1,6 +1,7 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
+using ExcelCreateTools;
 using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Xlsx;
 using Xunit;
@@ -9,9 +10,6 @@ namespace Tests
 {
     public class PdfOutputTests
     {
-        private const string Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
-        private const string Rel = "http://schemas.openxmlformats.org/package/2006/relationships";
-
         private static string Run(string program, string arguments)
         {
             var info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
@@ -24,50 +22,58 @@ namespace Tests
             }
         }
 
-        /// <summary>A filled one-sheet book: strings in A1, A2 and A80 (on the second page), a number in B2.</summary>
-        private static void WriteBook(string path)
+        private static ExcelCreate FillTemplate(string work)
         {
-            string[,] parts = {
-                { "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/></Types>" },
-                { "_rels/.rels", "<Relationships xmlns=\"" + Rel + "\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>" },
-                { "xl/workbook.xml", "<workbook xmlns=\"" + Main + "\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"名簿\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>" },
-                { "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + Rel + "\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>" },
-                { "xl/styles.xml", "<styleSheet xmlns=\"" + Main + "\"><fonts><font><sz val=\"11\"/><name val=\"ＭＳ Ｐゴシック\"/></font></fonts><fills><fill><patternFill patternType=\"none\"/></fill></fills><borders><border/></borders><cellXfs><xf/></cellXfs></styleSheet>" },
-                { "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + Main + "\"><sheetData>"
-                    + "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>作業員名簿</t></is></c></row>"
-                    + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>山田建設</t></is></c><c r=\"B2\"><v>1234</v></c></row>"
-                    + "<row r=\"80\"><c r=\"A80\" t=\"inlineStr\"><is><t>次のページ</t></is></c></row>"
-                    + "</sheetData><pageSetup paperSize=\"9\"/></worksheet>" },
-            };
-            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-            {
-                for (int i = 0; i < parts.GetLength(0); i++)
-                {
-                    using (var w = new StreamWriter(zip.CreateEntry(parts[i, 0]).Open()))
-                        w.Write(parts[i, 1]);
-                }
-            }
+            var excel = new ExcelCreate(work);
+            Assert.Equal(0, excel.Initialize("事務受託様式一式", work, 0));
+            object objBook;
+            Assert.Equal(0, excel.StartTran(0, excel.ActiveWorkBookName, out objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(0, 1, 2, new List<string> { "現場A", "山田太郎" }, objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(0, 1, 3, new List<int> { 1234 }, objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(0, 1, 80, new List<string> { "次のページ" }, objBook));
+            Assert.Equal(0, excel.EndTran(objBook));
+            return excel;
         }
 
-        // XlsxCreator.CloseBook(bool, pdfFile, bool) hands the saved book to PdfCreator like this.
+        // The report models fill the work book, then save it as PDF in the work folder like this.
         [Fact]
-        public void FilledBookIsSavedAsPdfWithItsPagesAndTexts()
+        public void FilledTemplateIsSavedAsPdfWithItsPagesAndTexts()
         {
             string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(work);
-            string book = Path.Combine(work, "report.xlsx");
+            ExcelCreate excel = FillTemplate(work);
+            Assert.Equal(0, excel.CreatePdfFromExcelFile(excel.ActiveWorkBookName, "report.pdf", 0));
+            excel.Dispose();
+
             string pdf = Path.Combine(work, "report.pdf");
-            WriteBook(book);
+            string first = Run("pdftotext", "-f 1 -l 1 \"" + pdf + "\" -");
+            foreach (string value in new[] { "現場A", "山田太郎", "1234" })
+                Assert.Contains(value, first);
+            Assert.DoesNotContain("次のページ", first);
+            Assert.Contains("次のページ", Run("pdftotext", "-f 2 -l 2 \"" + pdf + "\" -"));
+        }
 
-            using (var creator = new PdfCreator(book, StreamMode.File))
-            {
-                creator.PdfQuality = 960;
-                Assert.Equal(ErrorNo.NoError, creator.SaveAs(pdf));
-            }
+        // The program never writes HTML; XlsxCreator.CloseBook(bool, pdfFile, htmlFile, bool) is how HtmlCreator
+        // is reached. The HTML is made before the close saves the book, so it must hold the edit made since opening.
+        [Fact]
+        public void FilledBookIsWrittenAsAnHtmlTable()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            string book;
+            using (ExcelCreate excel = FillTemplate(work))
+                book = excel.ActiveWorkBookName;
+            string html = Path.Combine(work, "report.html");
 
-            Assert.Matches(@"Pages:\s+2\n", Run("pdfinfo", "\"" + pdf + "\""));
-            string text = Run("pdftotext", "\"" + pdf + "\" -");
-            foreach (string value in new[] { "作業員名簿", "山田建設", "1234", "次のページ" })
+            var xlsx = new XlsxCreator();
+            xlsx.OpenBook(book, book);
+            xlsx.Cell("B5").Value = "追記";
+            xlsx.CloseBook(true, "", html, false);
+
+            Assert.Equal(ErrorNo.NoError, xlsx.ErrorNo);
+            string text = File.ReadAllText(html);
+            Assert.Contains("<table", text);
+            foreach (string value in new[] { "現場A", "山田太郎", "1234", "次のページ", "追記" })
                 Assert.Contains(value, text);
         }
     }

@@ -182,7 +182,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
         }
 
         /// <summary>
-        /// 編集中のブックのファイルの全シートを読み込みます。
+        /// 編集中のブックの (保存前の編集も含めた) 全シートを読み込みます。
         /// </summary>
         public int SetViewData(XlsxCore xlsxCore)
         {
@@ -202,7 +202,16 @@ namespace JalvoRia.ExcelCreator.Xlsx
         /// </summary>
         public int SetViewData(XlsxCore xlsxCore, bool isSheet, int sheetOffset, string[] refSheets)
         {
-            SetViewData(xlsxCore.OpenFileName);
+            string copy = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                viewData.Clear();
+                if (xlsxCore.SaveCopy(copy)) SetViewData(copy);
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
             if (refSheets != null && refSheets.Length > 0)
             {
                 string current = xlsxCore.SheetName;

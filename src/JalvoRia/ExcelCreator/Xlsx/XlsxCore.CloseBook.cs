@@ -41,6 +41,14 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
         }
 
+        /// <summary>
+        /// 編集中のブックを開いたまま fileName に書き出します (HtmlCreator が閉じる前の内容を読むため)。
+        /// </summary>
+        internal bool SaveCopy(string fileName)
+        {
+            return xlsxBookInfo.xlsxBookData.SetElementData() && xlsxBookInfo.xlsxZip.SaveXmlx(fileName);
+        }
+
         private void SaveBook(XlsxBookInfo bookInfo)
         {
             if (MutexSet(waitTimeout) == false)
