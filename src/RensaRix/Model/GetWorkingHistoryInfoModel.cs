@@ -5,7 +5,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using NLog;
-using ZipFileArchiver;
+using CsvHelper.Configuration;
 using ManipulateCSV;
 using ManipulateCSV.DataMapper;
 using SqliteController;
@@ -24,13 +24,12 @@ namespace RensaRix.Model
     {
         #region メンバ
         private DbControl _objDbControl = null;
-        private readonly ZipFileArchive _objZipFileArchiver;
+        private readonly GetConstructInfoFromCsvModel _objZipFile;
         private readonly CsvManipulator _objManipulateCsv;
         private readonly TamperProof.TamperProofer _objTamperProof;
-        private List<CompanyInfoCsv> _objCompanyInfo;
-        private List<ConstructionTreeCsv> _objConstructionTree;
-        private List<CompanyInfoCsvForImportVersion2207> _objCompanyInfoForImportVersion2207;
-        private List<ConstructionTreeCsvForImportVersion2207> _objConstructionTreeForImportVersion2207;
+        // 会社情報・施工体系は取込ファイルの形式（ver2207形式かどうか）ごとのCSVの行
+        private List<object> _objCompanyInfo;
+        private List<object> _objConstructionTree;
         private List<WorkingHistoryCsvToIO> _objWorkingHistory;
         private List<WorkingHistoryMonthlyCsvToIO> _objWorkingHistoryMonthly;
 
@@ -43,14 +42,21 @@ namespace RensaRix.Model
         private static string stWorkingHistoryMonthly = "就労実績月別情報.csv";
         private static string stSummaryFileName = "SummaryFile.csv";
 
+        // 就労実績・就労実績月別の施工体系・報告先・報告元のキー列
+        private static readonly string[] KeyColumns = { "kyosai_keiyaku_code", "branch_code", "construction_code",
+            "first_kyosai_keiyaku_code", "first_branch_code", "upper_kyosai_keiyaku_code", "upper_branch_code",
+            "own_kyosai_keiyaku_code", "own_branch_code", "receiver_kyosai_keiyaku_code", "receiver_branch_code",
+            "reporter_kyosai_keiyaku_code", "reporter_branch_code" };
+        private static readonly string[] WorkerColumns = { "kyosai_worker_code", "technician_id", "last_name", "first_name" };
+        private static readonly string[] AdditionalTextColumns = { "additional_text_01", "additional_text_02", "additional_text_03" };
+        private static readonly string[] DateColumns = Enumerable.Range(1, 31).Select(i => string.Format("date_{0:D2}", i)).ToArray();
+
         private static readonly int iErrorParamAbnormal = 1001;
         private static readonly int iErrorFalseClearWorkSpace = 7004;
         private static readonly int iErrorExistsCsvFile = 7005;
         private static readonly int iErrorContentConfirm = 7006;
-        private static readonly int iErrorExistsTargetFile = 7007;
         private static readonly int iErrorNothingData = 7008;
         private static readonly int iErrorFalseCreateTable = 7009;
-        private static readonly int iErrorRegistTempTable = 7010;
 
         public const int ErrorNothingTargetData = 7013;
 
@@ -122,14 +128,13 @@ namespace RensaRix.Model
             , bool bQuoteAllFields = false
             )
         {
+            // zipの解凍・削除は工事情報ファイルの取込と同じものを使う
+            this._objZipFile = new GetConstructInfoFromCsvModel(stTargetFileFullPath, stPassWord, stCharCode, isConfirm, bQuoteAllFields);
             this._objManipulateCsv = new CsvManipulator(this._objCurrentCond.TemporaryDirectoryPath, stCharCode, isConfirm, bQuoteAllFields);
-            this._objZipFileArchiver = new ZipFileArchive(this._objCurrentCond.TemporaryDirectoryPath);
             this._objTamperProof = new TamperProof.TamperProofer(this._objCurrentCond.TemporaryDirectoryPath);
 
-            this._objCompanyInfo = new List<CompanyInfoCsv>();
-            this._objConstructionTree = new List<ConstructionTreeCsv>();
-            this._objCompanyInfoForImportVersion2207 = new List<CompanyInfoCsvForImportVersion2207>();
-            this._objConstructionTreeForImportVersion2207 = new List<ConstructionTreeCsvForImportVersion2207>();
+            this._objCompanyInfo = new List<object>();
+            this._objConstructionTree = new List<object>();
             this._objWorkingHistory = new List<WorkingHistoryCsvToIO>();
             this._objWorkingHistoryMonthly = new List<WorkingHistoryMonthlyCsvToIO>();
 
@@ -151,27 +156,16 @@ namespace RensaRix.Model
             this._objDbControl = dbControl;
             try
             {
-                //指定ファイルの有無のチェック、ダメなら終了
-                if (File.Exists(TargetZipFilePath) == false)
-                {
-                    status = iErrorExistsTargetFile;
-                    return status;
-                }
-
-                // 1.作業ディレクトリ内ファイルを削除
+                // 1.作業ディレクトリ内のファイル・フォルダを削除
                 if (ClearWorkSpace(this._objCurrentCond, true) == false)
                 {
                     status = iErrorFalseClearWorkSpace;
                     return status;
                 }
 
-                // 2.送信データファイルをテンポラリへコピー
-                string fileName = Path.GetFileName(TargetZipFilePath);
-                string copiedFile = Path.Combine(this._objCurrentCond.TemporaryDirectoryPath, fileName);
-                File.Copy(TargetZipFilePath, copiedFile, true);
-
-                // 3. 指定パスのzipファイルを解凍する
-                int returnStatus = this._objZipFileArchiver.ExecuteExtrace(copiedFile, this._objCurrentCond.TemporaryDirectoryPath, this.PassWord, this.CharCode);
+                // 2.送信データファイルをテンポラリへコピーし、解凍する（指定ファイルがなければ 7007）
+                string copiedFile;
+                int returnStatus = this._objZipFile.ExecuteUnzip(TargetZipFilePath, this._objCurrentCond.TemporaryDirectoryPath, this.PassWord, this.CharCode, out copiedFile);
                 if (status < returnStatus)
                 {
                     status = returnStatus;
@@ -186,10 +180,14 @@ namespace RensaRix.Model
                 }
 
                 // 解凍完了次第、zipファイルを削除する
-                File.SetAttributes(copiedFile, FileAttributes.Normal);
-                File.Delete(copiedFile);
+                returnStatus = this._objZipFile.DeleteZip(copiedFile);
+                if (status < returnStatus)
+                {
+                    status = returnStatus;
+                    return status;
+                }
 
-                // 4.データ改ざんファイルの有無のチェック
+                // 3.データ改ざんファイルの有無のチェック
                 int returnTamperStatus = this._objTamperProof.ExamineTamper(SummaryFileName, CharCode, PassWord);
                 if (status < returnTamperStatus)
                 {
@@ -198,7 +196,9 @@ namespace RensaRix.Model
                 }
 
                 // 会社マスタ・施工体系の情報を取得
-                int companyAndTreeResult = ImportVersionDifferent ? GetCompanyAndTreeDataForImportVersion2207() : GetCompanyAndTreeData();
+                int companyAndTreeResult = ImportVersionDifferent
+                    ? GetCompanyAndTreeData<CompanyInfoCsvForImportVersion2207, CompanyInfoMapperForImportVersion2207, ConstructionTreeCsvForImportVersion2207, ConstructionTreeMapperForImportVersion2207>()
+                    : GetCompanyAndTreeData<CompanyInfoCsv, CompanyInfoMapper, ConstructionTreeCsv, ConstructionTreeMapper>();
                 if (status < companyAndTreeResult)
                 {
                     status = companyAndTreeResult;
@@ -235,36 +235,31 @@ namespace RensaRix.Model
         public int ExecuteFetchTemporaryData(DbControl objDbConnect, string ownKyosaiKeiyakuCode, string ownBranchCode,
             string upperKyosaiKeiyakuCode, string upperBranchCode, string saveDateStr)
         {
-            int status = 0;
-
             if (objDbConnect == null)
             {
-                status = iErrorParamAbnormal;
-                return status;
+                return iErrorParamAbnormal;
             }
             _objDbControl = objDbConnect;
-            NLogger.Info("ExecuteFetchTemporaryData own=" + ownKyosaiKeiyakuCode + "," + ownBranchCode
-                + " upper=" + upperKyosaiKeiyakuCode + "," + upperBranchCode);
 
             if (!CreateTemporaryTable())
             {
-                status = iErrorFalseCreateTable;
-                return status;
+                return iErrorFalseCreateTable;
             }
 
             // 上位会社ごとに呼ばれるので、前回の一時データは消してから登録する
-            ExecuteQueriesFromSqlite(GetWorkingHistoryInfoSql.InitializeTmpTables(false));
+            this._objDbControl.ExecuteQueries(GetWorkingHistoryInfoSql.InitializeTmpTables(false));
 
-            if (!RegistTempCompanyInfo(saveDateStr)
-                || !RegistTempConstructionTree(saveDateStr)
-                || !RegistTempWorkingHistory(saveDateStr)
-                || !RegistTempWorkingHistoryMonthly(saveDateStr))
-            {
-                status = iErrorRegistTempTable;
-                return status;
-            }
-
-            return status;
+            RegistTemp(this._objCompanyInfo.OrderBy(comp => GetRecordValue(comp, "kyosai_keiyaku_code")).Select(comp => GetCompanyParams(comp, saveDateStr)),
+                GetConstructInfoFromCsvSql.ReplaceTmpCompany(), GetConstructInfoFromCsvSql.ReplaceTmpCompanyForImportVersion2207());
+            RegistTemp(this._objConstructionTree.OrderBy(tree => GetRecordValue(tree, "kyosai_keiyaku_code")).Select(tree => GetTreeParams(tree, saveDateStr)),
+                GetConstructInfoFromCsvSql.ReplaceTmpConstructiontree(), GetConstructInfoFromCsvSql.ReplaceTmpConstructiontreeForImportVersion2207());
+            RegistTemp(this._objWorkingHistory.Select(wh => GetWorkingHistoryParams(wh, saveDateStr, "working_year_month", DateColumns, new string[0])),
+                GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistory(), GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistoryForImportVersion2207());
+            RegistTemp(this._objWorkingHistoryMonthly.Select(wh => GetWorkingHistoryParams(wh, saveDateStr, "working_year_month_cutoff_date",
+                    new[] { "row_number", "position_code", "input_type", "total_stamps", "adjustment_days", "ccus_working_history_import_flg", "api_system_item_01", "api_system_item_02" },
+                    new[] { "memo" })),
+                GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistoryMonthly(), GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistoryMonthlyForImportVersion2207());
+            return 0;
         }
 
         /// <summary>
@@ -289,26 +284,16 @@ namespace RensaRix.Model
         }
 
         /// <summary>
-        /// 各Temporary ---> 本体テーブルのデータ取得を行う
+        /// 各Temporary ---> 本体テーブルのデータ取得を行う（取込む会社・上位会社は一時テーブルの行が持つ）
         /// </summary>
-        /// <param name="objDbConnect">DB</param>
-        /// <param name="ownKyosaiKeiyakuCode">取込む会社の共済契約者番号</param>
-        /// <param name="ownBranchCode">取込む会社の枝番</param>
-        /// <param name="upperKyosaiKeiyakuCode">取込む会社の上位会社の共済契約者番号</param>
-        /// <param name="upperBranchCode">取込む会社の上位会社の枝番</param>
         public int ExecuteFetchData(DbControl objDbConnect, string ownKyosaiKeiyakuCode, string ownBranchCode,
             string upperKyosaiKeiyakuCode, string upperBranchCode)
         {
-            int status = 0;
-
             if (objDbConnect == null)
             {
-                status = iErrorParamAbnormal;
-                return status;
+                return iErrorParamAbnormal;
             }
             _objDbControl = objDbConnect;
-            NLogger.Info("ExecuteFetchData own=" + ownKyosaiKeiyakuCode + "," + ownBranchCode
-                + " upper=" + upperKyosaiKeiyakuCode + "," + upperBranchCode);
 
             try
             {
@@ -320,56 +305,42 @@ namespace RensaRix.Model
             catch (Exception err)
             {
                 NLogger.Error(err);
-                status = ErrorUpdateTable;
+                return ErrorUpdateTable;
             }
-            return status;
+            return 0;
         }
         #endregion
 
         #region CSV読込
-        private int GetCompanyAndTreeData()
+        /// <summary>
+        /// 会社情報・工事別施工体系情報を取込ファイルの形式のCSVの行で読む
+        /// </summary>
+        private int GetCompanyAndTreeData<TCompany, TCompanyMapper, TTree, TTreeMapper>()
+            where TCompanyMapper : CsvClassMap
+            where TTreeMapper : CsvClassMap
         {
-            int resultError = _objManipulateCsv.GetCsvData<CompanyInfoCsv, CompanyInfoMapper>(stCompanyFileName, out this._objCompanyInfo, false);
+            List<TCompany> companyInfo;
+            int resultError = _objManipulateCsv.GetCsvData<TCompany, TCompanyMapper>(stCompanyFileName, out companyInfo, false);
             if (0 < resultError)
             {
                 return resultError;
             }
             //取ってきたデータにレコードがなかったらエラー
-            if (this._objCompanyInfo.Count() == 0)
+            if (companyInfo.Count() == 0)
             {
                 return iErrorNothingData;
             }
+            this._objCompanyInfo = companyInfo.Cast<object>().ToList();
 
             if (File.Exists(Path.Combine(this._objCurrentCond.TemporaryDirectoryPath, stConstractTree)))
             {
-                resultError = _objManipulateCsv.GetCsvData<ConstructionTreeCsv, ConstructionTreeMapper>(stConstractTree, out this._objConstructionTree, false);
+                List<TTree> constructionTree;
+                resultError = _objManipulateCsv.GetCsvData<TTree, TTreeMapper>(stConstractTree, out constructionTree, false);
                 if (0 < resultError)
                 {
                     return resultError;
                 }
-            }
-            return 0;
-        }
-
-        private int GetCompanyAndTreeDataForImportVersion2207()
-        {
-            int resultError = _objManipulateCsv.GetCsvData<CompanyInfoCsvForImportVersion2207, CompanyInfoMapperForImportVersion2207>(stCompanyFileName, out this._objCompanyInfoForImportVersion2207, false);
-            if (0 < resultError)
-            {
-                return resultError;
-            }
-            if (this._objCompanyInfoForImportVersion2207.Count() == 0)
-            {
-                return iErrorNothingData;
-            }
-
-            if (File.Exists(Path.Combine(this._objCurrentCond.TemporaryDirectoryPath, stConstractTree)))
-            {
-                resultError = _objManipulateCsv.GetCsvData<ConstructionTreeCsvForImportVersion2207, ConstructionTreeMapperForImportVersion2207>(stConstractTree, out this._objConstructionTreeForImportVersion2207, false);
-                if (0 < resultError)
-                {
-                    return resultError;
-                }
+                this._objConstructionTree = constructionTree.Cast<object>().ToList();
             }
             return 0;
         }
@@ -423,258 +394,70 @@ namespace RensaRix.Model
             createSqls.Add(GetConstructInfoFromCsvSql.GetCreateTmptrconstructiontree()[0]);
             createSqls.Add(GetWorkingHistoryInfoSql.CreateTmpWorkingHistory()[0]);
             createSqls.Add(GetWorkingHistoryInfoSql.CreateTmpWorkingHistoryMonthly()[0]);
-            foreach (string sql in createSqls)
-            {
-                // 影響行数が0以下ならTrue
-                if (0 < this._objDbControl.ExecuteQueryOne(sql))
-                {
-                    return false;
-                }
-            }
-            return true;
+            // 影響行数が0以下ならTrue
+            return createSqls.All(sql => this._objDbControl.ExecuteQueryOne(sql) <= 0);
         }
 
-        private bool RegistTempCompanyInfo(string saveDateStr)
+        /// <summary>
+        /// CSVの行を取込ファイルの形式の一時テーブル登録SQLで登録する
+        /// </summary>
+        private void RegistTemp(IEnumerable<SQLiteParameter[]> rows, List<string> sql, List<string> sqlForImportVersion2207)
         {
-            List<SQLiteParameter[]> lstSqlParams = new List<SQLiteParameter[]>();
-            if (ImportVersionDifferent)
-            {
-                foreach (CompanyInfoCsvForImportVersion2207 companyInfo in this._objCompanyInfoForImportVersion2207.OrderBy(comp => comp.kyosai_keiyaku_code))
-                {
-                    lstSqlParams.Add(GetCompanyParams(companyInfo.kyosai_keiyaku_code, companyInfo.branch_code, companyInfo.corporate_number, companyInfo.data_type,
-                        companyInfo.company_type, companyInfo.kyosai_keiyaku_name, companyInfo.post_code, companyInfo.prefecture, companyInfo.address_1,
-                        companyInfo.address_2, companyInfo.address_3, companyInfo.tel, companyInfo.fax, companyInfo.contact_mail_address,
-                        companyInfo.contact_department, companyInfo.contact_position, companyInfo.contact_person_name, companyInfo.cutoff_date,
-                        companyInfo.cutoff_date_month_type, companyInfo.branch_business_code, companyInfo.ccus_company_id, saveDateStr,
-                        companyInfo.registered_at, companyInfo.updated_at));
-                }
-            }
-            else
-            {
-                foreach (CompanyInfoCsv companyInfo in this._objCompanyInfo.OrderBy(comp => comp.kyosai_keiyaku_code))
-                {
-                    lstSqlParams.Add(GetCompanyParams(companyInfo.kyosai_keiyaku_code, companyInfo.branch_code, companyInfo.corporate_number, companyInfo.data_type,
-                        companyInfo.company_type, companyInfo.kyosai_keiyaku_name, companyInfo.post_code, companyInfo.prefecture, companyInfo.address_1,
-                        companyInfo.address_2, companyInfo.address_3, companyInfo.tel, companyInfo.fax, companyInfo.contact_mail_address,
-                        companyInfo.contact_department, companyInfo.contact_position, companyInfo.contact_person_name, companyInfo.cutoff_date,
-                        companyInfo.cutoff_date_month_type, companyInfo.branch_business_code, companyInfo.ccus_company_id, saveDateStr,
-                        companyInfo.registered_at, companyInfo.updated_at));
-                }
-            }
+            List<SQLiteParameter[]> lstSqlParams = rows.ToList();
             if (lstSqlParams.Count == 0)
             {
-                return true;
+                return;
             }
-            string sql = ImportVersionDifferent
-                ? GetConstructInfoFromCsvSql.ReplaceTmpCompanyForImportVersion2207()[0]
-                : GetConstructInfoFromCsvSql.ReplaceTmpCompany()[0];
-            this._objDbControl.ExecuteQuery(sql, lstSqlParams);
-            return true;
+            this._objDbControl.ExecuteQuery(ImportVersionDifferent ? sqlForImportVersion2207[0] : sql[0], lstSqlParams);
         }
 
-        private SQLiteParameter[] GetCompanyParams(string kyosaiKeiyakuCode, string branchCode, string corporateNumber, string dataType,
-            string companyType, string kyosaiKeiyakuName, string postCode, string prefecture, string address1,
-            string address2, string address3, string tel, string fax, string contactMailAddress,
-            string contactDepartment, string contactPosition, string contactPersonName, string cutoffDate,
-            string cutoffDateMonthType, string branchBusinessCode, string ccusCompanyId, string importedAt,
-            string registeredAt, string updatedAt)
+        private SQLiteParameter[] GetCompanyParams(object companyInfo, string importedAt)
         {
-            return new SQLiteParameter[] {
-                new SQLiteParameter("@kyosai_keiyaku_code", kyosaiKeiyakuCode),
-                new SQLiteParameter("@branch_code", branchCode),
-                new SQLiteParameter("@corporate_number", corporateNumber),
-                new SQLiteParameter("@data_type", dataType),
-                new SQLiteParameter("@company_type", companyType),
-                new SQLiteParameter("@kyosai_keiyaku_name", ApplicationCommon.RemoveLF(kyosaiKeiyakuName)),
-                new SQLiteParameter("@post_code", postCode),
-                new SQLiteParameter("@prefecture", prefecture),
-                new SQLiteParameter("@address_1", address1),
-                new SQLiteParameter("@address_2", address2),
-                new SQLiteParameter("@address_3", address3),
-                new SQLiteParameter("@tel", tel),
-                new SQLiteParameter("@fax", fax),
-                new SQLiteParameter("@contact_mail_address", contactMailAddress),
-                new SQLiteParameter("@contact_department", ApplicationCommon.RemoveLF(contactDepartment)),
-                new SQLiteParameter("@contact_position", ApplicationCommon.RemoveLF(contactPosition)),
-                new SQLiteParameter("@contact_person_name", ApplicationCommon.RemoveLF(contactPersonName)),
-                new SQLiteParameter("@cutoff_date", cutoffDate),
-                new SQLiteParameter("@cutoff_date_month_type", cutoffDateMonthType),
-                new SQLiteParameter("@branch_business_code", branchBusinessCode),
-                new SQLiteParameter("@ccus_company_id", ccusCompanyId),
-                new SQLiteParameter("@imported_at", importedAt),
-                new SQLiteParameter("@registered_at", GetNumberString(registeredAt)),
-                new SQLiteParameter("@updated_at", GetNumberString(updatedAt)),
-                new SQLiteParameter("@kyosai_keiyaku_code2", kyosaiKeiyakuCode),
-                new SQLiteParameter("@branch_code2", branchCode),
-                new SQLiteParameter("@updated_at2", GetNumberString(updatedAt)),
-            };
+            List<SQLiteParameter> sqlParam = GetRecordParams(companyInfo, null, "kyosai_keiyaku_code", "branch_code", "corporate_number", "data_type",
+                "company_type", "post_code", "prefecture", "address_1", "address_2", "address_3", "tel", "fax", "contact_mail_address",
+                "cutoff_date", "cutoff_date_month_type", "branch_business_code", "ccus_company_id");
+            sqlParam.AddRange(GetRecordParams(companyInfo, ApplicationCommon.RemoveLF, "kyosai_keiyaku_name", "contact_department", "contact_position", "contact_person_name"));
+            sqlParam.AddRange(GetRecordParams(companyInfo, GetNumberString, "registered_at", "updated_at"));
+            sqlParam.Add(new SQLiteParameter("@imported_at", importedAt));
+            return sqlParam.ToArray();
         }
 
-        private bool RegistTempConstructionTree(string saveDateStr)
+        private SQLiteParameter[] GetTreeParams(object tree, string importedAt)
         {
-            List<SQLiteParameter[]> lstSqlParams = new List<SQLiteParameter[]>();
-            if (ImportVersionDifferent)
-            {
-                foreach (ConstructionTreeCsvForImportVersion2207 tree in this._objConstructionTreeForImportVersion2207.OrderBy(comp => comp.kyosai_keiyaku_code))
-                {
-                    lstSqlParams.Add(GetTreeParams(tree.kyosai_keiyaku_code, tree.branch_code, tree.construction_code, tree.first_kyosai_keiyaku_code,
-                        tree.first_branch_code, tree.upper_kyosai_keiyaku_code, tree.upper_branch_code, tree.own_kyosai_keiyaku_code, tree.own_branch_code,
-                        tree.first_kyosai_keiyaku_name, tree.upper_kyosai_keiyaku_name, tree.own_kyosai_keiyaku_name, tree.remarks_to_receptor,
-                        tree.reference_number_01, tree.reference_number_02, tree.reference_number_03, tree.additional_text_01, tree.additional_text_02,
-                        tree.additional_text_03, tree.created_kyosai_keiyaku_code, tree.created_branch_code, saveDateStr, tree.registered_at, tree.updated_at));
-                }
-            }
-            else
-            {
-                foreach (ConstructionTreeCsv tree in this._objConstructionTree.OrderBy(comp => comp.kyosai_keiyaku_code))
-                {
-                    lstSqlParams.Add(GetTreeParams(tree.kyosai_keiyaku_code, tree.branch_code, tree.construction_code, tree.first_kyosai_keiyaku_code,
-                        tree.first_branch_code, tree.upper_kyosai_keiyaku_code, tree.upper_branch_code, tree.own_kyosai_keiyaku_code, tree.own_branch_code,
-                        tree.first_kyosai_keiyaku_name, tree.upper_kyosai_keiyaku_name, tree.own_kyosai_keiyaku_name, tree.remarks_to_receptor,
-                        tree.reference_number_01, tree.reference_number_02, tree.reference_number_03, tree.additional_text_01, tree.additional_text_02,
-                        tree.additional_text_03, tree.created_kyosai_keiyaku_code, tree.created_branch_code, saveDateStr, tree.registered_at, tree.updated_at));
-                }
-            }
-            if (lstSqlParams.Count == 0)
-            {
-                return true;
-            }
-            string sql = ImportVersionDifferent
-                ? GetConstructInfoFromCsvSql.ReplaceTmpConstructiontreeForImportVersion2207()[0]
-                : GetConstructInfoFromCsvSql.ReplaceTmpConstructiontree()[0];
-            this._objDbControl.ExecuteQuery(sql, lstSqlParams);
-            return true;
+            List<SQLiteParameter> sqlParam = GetRecordParams(tree, null, "kyosai_keiyaku_code", "branch_code", "construction_code",
+                "first_kyosai_keiyaku_code", "first_branch_code", "upper_kyosai_keiyaku_code", "upper_branch_code", "own_kyosai_keiyaku_code", "own_branch_code",
+                "reference_number_01", "reference_number_02", "reference_number_03", "created_kyosai_keiyaku_code", "created_branch_code");
+            sqlParam.AddRange(GetRecordParams(tree, ApplicationCommon.RemoveLF, new[] { "first_kyosai_keiyaku_name", "upper_kyosai_keiyaku_name", "own_kyosai_keiyaku_name",
+                "remarks_to_receptor" }.Concat(AdditionalTextColumns).ToArray()));
+            sqlParam.AddRange(GetRecordParams(tree, GetNumberString, "registered_at", "updated_at"));
+            sqlParam.Add(new SQLiteParameter("@imported_at", importedAt));
+            return sqlParam.ToArray();
         }
 
-        private SQLiteParameter[] GetTreeParams(string kyosaiKeiyakuCode, string branchCode, string constructionCode, string firstKyosaiKeiyakuCode,
-            string firstBranchCode, string upperKyosaiKeiyakuCode, string upperBranchCode, string ownKyosaiKeiyakuCode, string ownBranchCode,
-            string firstKyosaiKeiyakuName, string upperKyosaiKeiyakuName, string ownKyosaiKeiyakuName, string remarksToReceptor,
-            string referenceNumber01, string referenceNumber02, string referenceNumber03, string additionalText01, string additionalText02,
-            string additionalText03, string createdKyosaiKeiyakuCode, string createdBranchCode, string importedAt, string registeredAt, string updatedAt)
+        /// <summary>
+        /// 就労実績・就労実績月別の行のパラメータ（年月の列は数字のみ、更新日時は取込日時）
+        /// </summary>
+        private SQLiteParameter[] GetWorkingHistoryParams(object wh, string saveDateStr, string yearMonthColumn, string[] columns, string[] textColumns)
         {
-            return new SQLiteParameter[] {
-                new SQLiteParameter("@kyosai_keiyaku_code", kyosaiKeiyakuCode),
-                new SQLiteParameter("@branch_code", branchCode),
-                new SQLiteParameter("@construction_code", constructionCode),
-                new SQLiteParameter("@first_kyosai_keiyaku_code", firstKyosaiKeiyakuCode),
-                new SQLiteParameter("@first_branch_code", firstBranchCode),
-                new SQLiteParameter("@upper_kyosai_keiyaku_code", upperKyosaiKeiyakuCode),
-                new SQLiteParameter("@upper_branch_code", upperBranchCode),
-                new SQLiteParameter("@own_kyosai_keiyaku_code", ownKyosaiKeiyakuCode),
-                new SQLiteParameter("@own_branch_code", ownBranchCode),
-                new SQLiteParameter("@first_kyosai_keiyaku_name", ApplicationCommon.RemoveLF(firstKyosaiKeiyakuName)),
-                new SQLiteParameter("@upper_kyosai_keiyaku_name", ApplicationCommon.RemoveLF(upperKyosaiKeiyakuName)),
-                new SQLiteParameter("@own_kyosai_keiyaku_name", ApplicationCommon.RemoveLF(ownKyosaiKeiyakuName)),
-                new SQLiteParameter("@remarks_to_receptor", ApplicationCommon.RemoveLF(remarksToReceptor)),
-                new SQLiteParameter("@reference_number_01", referenceNumber01),
-                new SQLiteParameter("@reference_number_02", referenceNumber02),
-                new SQLiteParameter("@reference_number_03", referenceNumber03),
-                new SQLiteParameter("@additional_text_01", ApplicationCommon.RemoveLF(additionalText01)),
-                new SQLiteParameter("@additional_text_02", ApplicationCommon.RemoveLF(additionalText02)),
-                new SQLiteParameter("@additional_text_03", ApplicationCommon.RemoveLF(additionalText03)),
-                new SQLiteParameter("@created_kyosai_keiyaku_code", createdKyosaiKeiyakuCode),
-                new SQLiteParameter("@created_branch_code", createdBranchCode),
-                new SQLiteParameter("@imported_at", importedAt),
-                new SQLiteParameter("@registered_at", GetNumberString(registeredAt)),
-                new SQLiteParameter("@updated_at", GetNumberString(updatedAt)),
-            };
+            List<SQLiteParameter> sqlParam = GetRecordParams(wh, null, KeyColumns.Concat(WorkerColumns).Concat(columns).ToArray());
+            sqlParam.AddRange(GetRecordParams(wh, ApplicationCommon.RemoveLF, textColumns.Concat(AdditionalTextColumns).ToArray()));
+            sqlParam.AddRange(GetRecordParams(wh, GetNumberString, yearMonthColumn, "registered_at"));
+            sqlParam.Add(new SQLiteParameter("@updated_at", saveDateStr));
+            return sqlParam.ToArray();
         }
 
-        private bool RegistTempWorkingHistory(string saveDateStr)
+        /// <summary>
+        /// CSVの行の列を、一時テーブル登録SQLの同名のパラメータ（@列名）にする（convert があれば値を変換する）
+        /// </summary>
+        private static List<SQLiteParameter> GetRecordParams(object record, Func<string, string> convert, params string[] columns)
         {
-            List<SQLiteParameter[]> lstSqlParams = new List<SQLiteParameter[]>();
-            foreach (WorkingHistoryCsvToIO wh in this._objWorkingHistory)
-            {
-                List<SQLiteParameter> sqlParam = new List<SQLiteParameter> {
-                    new SQLiteParameter("@kyosai_keiyaku_code", wh.kyosai_keiyaku_code),
-                    new SQLiteParameter("@branch_code", wh.branch_code),
-                    new SQLiteParameter("@construction_code", wh.construction_code),
-                    new SQLiteParameter("@first_kyosai_keiyaku_code", wh.first_kyosai_keiyaku_code),
-                    new SQLiteParameter("@first_branch_code", wh.first_branch_code),
-                    new SQLiteParameter("@upper_kyosai_keiyaku_code", wh.upper_kyosai_keiyaku_code),
-                    new SQLiteParameter("@upper_branch_code", wh.upper_branch_code),
-                    new SQLiteParameter("@own_kyosai_keiyaku_code", wh.own_kyosai_keiyaku_code),
-                    new SQLiteParameter("@own_branch_code", wh.own_branch_code),
-                    new SQLiteParameter("@receiver_kyosai_keiyaku_code", wh.receiver_kyosai_keiyaku_code),
-                    new SQLiteParameter("@receiver_branch_code", wh.receiver_branch_code),
-                    new SQLiteParameter("@reporter_kyosai_keiyaku_code", wh.reporter_kyosai_keiyaku_code),
-                    new SQLiteParameter("@reporter_branch_code", wh.reporter_branch_code),
-                    new SQLiteParameter("@working_year_month", GetNumberString(wh.working_year_month)),
-                    new SQLiteParameter("@kyosai_worker_code", wh.kyosai_worker_code),
-                    new SQLiteParameter("@technician_id", wh.technician_id),
-                    new SQLiteParameter("@last_name", wh.last_name),
-                    new SQLiteParameter("@first_name", wh.first_name),
-                    new SQLiteParameter("@additional_text_01", ApplicationCommon.RemoveLF(wh.additional_text_01)),
-                    new SQLiteParameter("@additional_text_02", ApplicationCommon.RemoveLF(wh.additional_text_02)),
-                    new SQLiteParameter("@additional_text_03", ApplicationCommon.RemoveLF(wh.additional_text_03)),
-                    new SQLiteParameter("@registered_at", GetNumberString(wh.registered_at)),
-                    new SQLiteParameter("@updated_at", saveDateStr),
-                };
-                string[] days = { wh.date_01, wh.date_02, wh.date_03, wh.date_04, wh.date_05, wh.date_06, wh.date_07, wh.date_08, wh.date_09, wh.date_10,
-                                  wh.date_11, wh.date_12, wh.date_13, wh.date_14, wh.date_15, wh.date_16, wh.date_17, wh.date_18, wh.date_19, wh.date_20,
-                                  wh.date_21, wh.date_22, wh.date_23, wh.date_24, wh.date_25, wh.date_26, wh.date_27, wh.date_28, wh.date_29, wh.date_30, wh.date_31 };
-                for (int i = 0; i < days.Length; i++)
-                {
-                    sqlParam.Add(new SQLiteParameter(string.Format("@date_{0:D2}", i + 1), days[i]));
-                }
-                lstSqlParams.Add(sqlParam.ToArray());
-            }
-            if (lstSqlParams.Count == 0)
-            {
-                return true;
-            }
-            string sql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistoryForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistory()[0];
-            this._objDbControl.ExecuteQuery(sql, lstSqlParams);
-            return true;
+            return columns.Select(column => new SQLiteParameter("@" + column,
+                convert == null ? GetRecordValue(record, column) : convert(GetRecordValue(record, column)))).ToList();
         }
 
-        private bool RegistTempWorkingHistoryMonthly(string saveDateStr)
+        private static string GetRecordValue(object record, string column)
         {
-            List<SQLiteParameter[]> lstSqlParams = new List<SQLiteParameter[]>();
-            foreach (WorkingHistoryMonthlyCsvToIO wh in this._objWorkingHistoryMonthly)
-            {
-                lstSqlParams.Add(new SQLiteParameter[] {
-                    new SQLiteParameter("@kyosai_keiyaku_code", wh.kyosai_keiyaku_code),
-                    new SQLiteParameter("@branch_code", wh.branch_code),
-                    new SQLiteParameter("@construction_code", wh.construction_code),
-                    new SQLiteParameter("@first_kyosai_keiyaku_code", wh.first_kyosai_keiyaku_code),
-                    new SQLiteParameter("@first_branch_code", wh.first_branch_code),
-                    new SQLiteParameter("@upper_kyosai_keiyaku_code", wh.upper_kyosai_keiyaku_code),
-                    new SQLiteParameter("@upper_branch_code", wh.upper_branch_code),
-                    new SQLiteParameter("@own_kyosai_keiyaku_code", wh.own_kyosai_keiyaku_code),
-                    new SQLiteParameter("@own_branch_code", wh.own_branch_code),
-                    new SQLiteParameter("@receiver_kyosai_keiyaku_code", wh.receiver_kyosai_keiyaku_code),
-                    new SQLiteParameter("@receiver_branch_code", wh.receiver_branch_code),
-                    new SQLiteParameter("@reporter_kyosai_keiyaku_code", wh.reporter_kyosai_keiyaku_code),
-                    new SQLiteParameter("@reporter_branch_code", wh.reporter_branch_code),
-                    new SQLiteParameter("@working_year_month_cutoff_date", GetNumberString(wh.working_year_month_cutoff_date)),
-                    new SQLiteParameter("@row_number", wh.row_number),
-                    new SQLiteParameter("@kyosai_worker_code", wh.kyosai_worker_code),
-                    new SQLiteParameter("@technician_id", wh.technician_id),
-                    new SQLiteParameter("@last_name", wh.last_name),
-                    new SQLiteParameter("@first_name", wh.first_name),
-                    new SQLiteParameter("@position_code", wh.position_code),
-                    new SQLiteParameter("@input_type", wh.input_type),
-                    new SQLiteParameter("@total_stamps", wh.total_stamps),
-                    new SQLiteParameter("@adjustment_days", wh.adjustment_days),
-                    new SQLiteParameter("@memo", ApplicationCommon.RemoveLF(wh.memo)),
-                    new SQLiteParameter("@ccus_working_history_import_flg", wh.ccus_working_history_import_flg),
-                    new SQLiteParameter("@api_system_item_01", wh.api_system_item_01),
-                    new SQLiteParameter("@api_system_item_02", wh.api_system_item_02),
-                    new SQLiteParameter("@additional_text_01", ApplicationCommon.RemoveLF(wh.additional_text_01)),
-                    new SQLiteParameter("@additional_text_02", ApplicationCommon.RemoveLF(wh.additional_text_02)),
-                    new SQLiteParameter("@additional_text_03", ApplicationCommon.RemoveLF(wh.additional_text_03)),
-                    new SQLiteParameter("@registered_at", GetNumberString(wh.registered_at)),
-                    new SQLiteParameter("@updated_at", saveDateStr),
-                });
-            }
-            string sql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistoryMonthlyForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.ReplaceTmpWorkingHistoryMonthly()[0];
-            this._objDbControl.ExecuteQuery(sql, lstSqlParams);
-            return true;
+            return (string)record.GetType().GetProperty(column).GetValue(record);
         }
         #endregion
 
@@ -685,9 +468,9 @@ namespace RensaRix.Model
         private void UpdateTmCompanyInfo()
         {
             List<string> sqls = new List<string>();
-            sqls.Add(ImportVersionDifferent ? GetWorkingHistoryInfoSql.UpdateCompanyInfoFromTmpForImportVersion2207()[0] : GetWorkingHistoryInfoSql.UpdateCompanyInfoFromTmp()[0]);
-            sqls.Add(ImportVersionDifferent ? GetWorkingHistoryInfoSql.InsertCompanyInfoFromTmpForImportVersion2207()[0] : GetWorkingHistoryInfoSql.InsertCompanyInfoFromTmp()[0]);
-            ExecuteQueriesFromSqlite(sqls);
+            sqls.Add(SelectSql(GetWorkingHistoryInfoSql.UpdateCompanyInfoFromTmp(), GetWorkingHistoryInfoSql.UpdateCompanyInfoFromTmpForImportVersion2207()));
+            sqls.Add(SelectSql(GetWorkingHistoryInfoSql.InsertCompanyInfoFromTmp(), GetWorkingHistoryInfoSql.InsertCompanyInfoFromTmpForImportVersion2207()));
+            this._objDbControl.ExecuteQueries(sqls);
         }
 
         /// <summary>
@@ -695,46 +478,17 @@ namespace RensaRix.Model
         /// </summary>
         private void UpdateConstructionTree()
         {
-            DataTable tmpTree = this._objDbControl.QuerySelect(ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.SelectTmpConstructiontreeForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.SelectTmpConstructiontree()[0]);
-            string updateSql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.UpdateConstructiontreeFromTmpForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.UpdateConstructiontreeFromTmp()[0];
+            DataTable tmpTree = this._objDbControl.QuerySelect(SelectSql(GetWorkingHistoryInfoSql.SelectTmpConstructiontree(), GetWorkingHistoryInfoSql.SelectTmpConstructiontreeForImportVersion2207()));
+            string updateSql = SelectSql(GetWorkingHistoryInfoSql.UpdateConstructiontreeFromTmp(), GetWorkingHistoryInfoSql.UpdateConstructiontreeFromTmpForImportVersion2207());
             foreach (DataRow row in tmpTree.Rows)
             {
-                SQLiteParameter[] sqlParam = new SQLiteParameter[] {
-                    new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"]),
-                    new SQLiteParameter("@branchCode", row["branch_code"]),
-                    new SQLiteParameter("@constructionCode", row["construction_code"]),
-                    new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"]),
-                    new SQLiteParameter("@firstBranchCode", row["first_branch_code"]),
-                    new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"]),
-                    new SQLiteParameter("@upperBranchCode", row["upper_branch_code"]),
-                    new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"]),
-                    new SQLiteParameter("@ownBranchCode", row["own_branch_code"]),
-                    new SQLiteParameter("@firstKyosaiKeiyakuName", row["first_kyosai_keiyaku_name"]),
-                    new SQLiteParameter("@upperKyosaiKeiyakuName", row["upper_kyosai_keiyaku_name"]),
-                    new SQLiteParameter("@ownKyosaiKeiyakuName", row["own_kyosai_keiyaku_name"]),
-                    new SQLiteParameter("@remarksToReceptor", row["remarks_to_receptor"]),
-                    new SQLiteParameter("@referenceNumber01", row["reference_number_01"]),
-                    new SQLiteParameter("@referenceNumber02", row["reference_number_02"]),
-                    new SQLiteParameter("@referenceNumber03", row["reference_number_03"]),
-                    new SQLiteParameter("@additionalText01", row["additional_text_01"]),
-                    new SQLiteParameter("@additionalText02", row["additional_text_02"]),
-                    new SQLiteParameter("@additionalText03", row["additional_text_03"]),
-                    new SQLiteParameter("@createdKyosaiKeiyakuCode", row["created_kyosai_keiyaku_code"]),
-                    new SQLiteParameter("@createdBranchCode", row["created_branch_code"]),
-                    new SQLiteParameter("@createdEnvironment", row["created_environment"]),
-                    new SQLiteParameter("@importedAt", row["imported_at"]),
-                    new SQLiteParameter("@updatedAt", row["updated_at"]),
-                    new SQLiteParameter("@updatedUser", this._objCurrentCond.UserName),
-                };
+                List<SQLiteParameter> sqlParam = GetRowParams(row, KeyColumns.Take(9).Concat(new[] { "first_kyosai_keiyaku_name", "upper_kyosai_keiyaku_name",
+                    "own_kyosai_keiyaku_name", "remarks_to_receptor", "reference_number_01", "reference_number_02", "reference_number_03" }).Concat(AdditionalTextColumns)
+                    .Concat(new[] { "created_kyosai_keiyaku_code", "created_branch_code", "created_environment", "imported_at", "updated_at" }));
+                sqlParam.Add(new SQLiteParameter("@updatedUser", this._objCurrentCond.UserName));
                 this._objDbControl.ExecuteQueryOne(updateSql, sqlParam);
             }
-            ExecuteQueriesFromSqlite(new List<string> { ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.InsertConstructiontreeFromTmpForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.InsertConstructiontreeFromTmp()[0] });
+            this._objDbControl.ExecuteQueries(new List<string> { SelectSql(GetWorkingHistoryInfoSql.InsertConstructiontreeFromTmp(), GetWorkingHistoryInfoSql.InsertConstructiontreeFromTmpForImportVersion2207()) });
         }
 
         /// <summary>
@@ -748,47 +502,28 @@ namespace RensaRix.Model
             }
             List<int> dateList = Enumerable.Range(1, 31).ToList();
 
-            DataTable tmpRows = this._objDbControl.QuerySelect(ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryByWorkingYearMonthForImportVersion2207(dateList, false)[0]
-                : GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryByWorkingYearMonth(dateList, false)[0]);
-            string updateSql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.UpdateWorkingHistoryFromTmpByWorkingYearMonthForImportVersion2207(dateList)[0]
-                : GetWorkingHistoryInfoSql.UpdateWorkingHistoryFromTmpByWorkingYearMonth(dateList)[0];
+            DataTable tmpRows = this._objDbControl.QuerySelect(SelectSql(GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryByWorkingYearMonth(dateList, false),
+                GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryByWorkingYearMonthForImportVersion2207(dateList, false)));
+            string updateSql = SelectSql(GetWorkingHistoryInfoSql.UpdateWorkingHistoryFromTmpByWorkingYearMonth(dateList),
+                GetWorkingHistoryInfoSql.UpdateWorkingHistoryFromTmpByWorkingYearMonthForImportVersion2207(dateList));
             foreach (DataRow row in tmpRows.Rows)
             {
-                List<SQLiteParameter> sqlParam = GetKeyParams(row);
-                sqlParam.Add(new SQLiteParameter("@workingYearMonth", row["working_year_month"]));
-                sqlParam.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"]));
-                sqlParam.Add(new SQLiteParameter("@technicianId", row["technician_id"]));
-                sqlParam.Add(new SQLiteParameter("@lastName", row["last_name"]));
-                sqlParam.Add(new SQLiteParameter("@firstName", row["first_name"]));
-                foreach (int i in dateList)
-                {
-                    // 取込んだ日の入力区分は追加時と同じ '6'
-                    sqlParam.Add(new SQLiteParameter(string.Format("@date{0:D2}InputType", i), "6"));
-                    sqlParam.Add(new SQLiteParameter(string.Format("@date{0:D2}", i), row[string.Format("date_{0:D2}", i)]));
-                }
-                sqlParam.Add(new SQLiteParameter("@additionalText01", row["additional_text_01"]));
-                sqlParam.Add(new SQLiteParameter("@additionalText02", row["additional_text_02"]));
-                sqlParam.Add(new SQLiteParameter("@additionalText03", row["additional_text_03"]));
+                List<SQLiteParameter> sqlParam = GetRowParams(row, KeyColumns.Concat(new[] { "working_year_month" }).Concat(WorkerColumns).Concat(DateColumns).Concat(AdditionalTextColumns));
+                // 取込んだ日の入力区分は追加時と同じ '6'
+                sqlParam.AddRange(dateList.Select(i => new SQLiteParameter(string.Format("@date{0:D2}InputType", i), "6")));
                 this._objDbControl.ExecuteQueryOne(updateSql, sqlParam);
             }
 
             // 既存にない行を、現在の最大行番号の後ろに追加する
-            DataTable maxRow = this._objDbControl.QuerySelect(ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistoryForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistory()[0]);
+            DataTable maxRow = this._objDbControl.QuerySelect(SelectSql(GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistory(),
+                GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistoryForImportVersion2207()));
             long maxRowNumber = 0;
             if (0 < maxRow.Rows.Count)
             {
                 long.TryParse(maxRow.Rows[0][0].ToString(), out maxRowNumber);
             }
-            this._objDbControl.ExecuteQueryOne(ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.UpdateTmpWorkingHistoryRowNumberForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.UpdateTmpWorkingHistoryRowNumber()[0]);
-            this._objDbControl.ExecuteQueryOne(ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.InsertWorkingHistoryFromTmpForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.InsertWorkingHistoryFromTmp()[0],
+            this._objDbControl.ExecuteQueryOne(SelectSql(GetWorkingHistoryInfoSql.UpdateTmpWorkingHistoryRowNumber(), GetWorkingHistoryInfoSql.UpdateTmpWorkingHistoryRowNumberForImportVersion2207()));
+            this._objDbControl.ExecuteQueryOne(SelectSql(GetWorkingHistoryInfoSql.InsertWorkingHistoryFromTmp(), GetWorkingHistoryInfoSql.InsertWorkingHistoryFromTmpForImportVersion2207()),
                 new SQLiteParameter[] { new SQLiteParameter("@maxRowNumber", maxRowNumber) });
         }
 
@@ -797,40 +532,17 @@ namespace RensaRix.Model
         /// </summary>
         private void UpdateWorkingHistoryMonthly()
         {
-            DataTable tmpRows = this._objDbControl.QuerySelect(ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryMonthForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryMonth()[0]);
-            string updateSql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.UpdateWorkingHistoryMonthlyFromTmpForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.UpdateWorkingHistoryMonthlyFromTmp()[0];
-            string maxRowSql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistoryMonthlyForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistoryMonthly()[0];
-            string insertSql = ImportVersionDifferent
-                ? GetWorkingHistoryInfoSql.InsertWorkingHistoryMonthlyFromTmpForImportVersion2207()[0]
-                : GetWorkingHistoryInfoSql.InsertWorkingHistoryMonthlyFromTmp()[0];
+            DataTable tmpRows = this._objDbControl.QuerySelect(SelectSql(GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryMonth(), GetWorkingHistoryInfoSql.SelectTmpWorkingHistoryMonthForImportVersion2207()));
+            string updateSql = SelectSql(GetWorkingHistoryInfoSql.UpdateWorkingHistoryMonthlyFromTmp(), GetWorkingHistoryInfoSql.UpdateWorkingHistoryMonthlyFromTmpForImportVersion2207());
+            string maxRowSql = SelectSql(GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistoryMonthly(), GetWorkingHistoryInfoSql.SelectMaxRowNumberFromWorkingHistoryMonthlyForImportVersion2207());
+            string insertSql = SelectSql(GetWorkingHistoryInfoSql.InsertWorkingHistoryMonthlyFromTmp(), GetWorkingHistoryInfoSql.InsertWorkingHistoryMonthlyFromTmpForImportVersion2207());
             string now = DateTime.Now.ToString("yyyyMMddHHmmss");
 
             foreach (DataRow row in tmpRows.Rows)
             {
-                List<SQLiteParameter> sqlParam = GetKeyParams(row);
-                sqlParam.Add(new SQLiteParameter("@workingYearMonthCutoffDate", row["working_year_month_cutoff_date"]));
-                sqlParam.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"]));
-                sqlParam.Add(new SQLiteParameter("@technicianId", row["technician_id"]));
-                sqlParam.Add(new SQLiteParameter("@lastName", row["last_name"]));
-                sqlParam.Add(new SQLiteParameter("@firstName", row["first_name"]));
-                sqlParam.Add(new SQLiteParameter("@positionCode", row["position_code"]));
-                sqlParam.Add(new SQLiteParameter("@inputType", row["input_type"]));
-                sqlParam.Add(new SQLiteParameter("@totalStamps", row["total_stamps"]));
-                sqlParam.Add(new SQLiteParameter("@adjustmentDays", row["adjustment_days"]));
-                sqlParam.Add(new SQLiteParameter("@memo", row["memo"]));
-                sqlParam.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", row["ccus_working_history_import_flg"]));
-                sqlParam.Add(new SQLiteParameter("@apiSystemItem01", row["api_system_item_01"]));
-                sqlParam.Add(new SQLiteParameter("@apiSystemItem02", row["api_system_item_02"]));
-                sqlParam.Add(new SQLiteParameter("@additionalText01", row["additional_text_01"]));
-                sqlParam.Add(new SQLiteParameter("@additionalText02", row["additional_text_02"]));
-                sqlParam.Add(new SQLiteParameter("@additionalText03", row["additional_text_03"]));
-                sqlParam.Add(new SQLiteParameter("@updatedAt", row["updated_at"]));
+                List<SQLiteParameter> sqlParam = GetRowParams(row, KeyColumns.Concat(new[] { "working_year_month_cutoff_date" }).Concat(WorkerColumns)
+                    .Concat(new[] { "position_code", "input_type", "total_stamps", "adjustment_days", "memo", "ccus_working_history_import_flg", "api_system_item_01", "api_system_item_02" })
+                    .Concat(AdditionalTextColumns).Concat(new[] { "updated_at" }));
                 sqlParam.Add(new SQLiteParameter("@updatedUser", this._objCurrentCond.UserName));
 
                 if (0 < this._objDbControl.ExecuteQueryOne(updateSql, sqlParam))
@@ -853,45 +565,24 @@ namespace RensaRix.Model
         }
 
         /// <summary>
-        /// 施工体系・報告先・報告元のキーのパラメータ
+        /// 一時テーブルの行の列を、反映SQLのパラメータ（@列名をキャメルケースにしたもの。kyosai_keiyaku_code なら @kyosaiKeiyakuCode）にする
         /// </summary>
-        private List<SQLiteParameter> GetKeyParams(DataRow row)
+        private static List<SQLiteParameter> GetRowParams(DataRow row, IEnumerable<string> columns)
         {
-            return new List<SQLiteParameter> {
-                new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"]),
-                new SQLiteParameter("@branchCode", row["branch_code"]),
-                new SQLiteParameter("@constructionCode", row["construction_code"]),
-                new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"]),
-                new SQLiteParameter("@firstBranchCode", row["first_branch_code"]),
-                new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"]),
-                new SQLiteParameter("@upperBranchCode", row["upper_branch_code"]),
-                new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"]),
-                new SQLiteParameter("@ownBranchCode", row["own_branch_code"]),
-                new SQLiteParameter("@receiverKyosaiKeiyakuCode", row["receiver_kyosai_keiyaku_code"]),
-                new SQLiteParameter("@receiverBranchCode", row["receiver_branch_code"]),
-                new SQLiteParameter("@reporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"]),
-                new SQLiteParameter("@reporterBranchCode", row["reporter_branch_code"]),
-            };
+            return columns.Select(column => new SQLiteParameter("@" + string.Concat(column.Split('_').Select((word, i) => i == 0 ? word : char.ToUpper(word[0]) + word.Substring(1))),
+                row[column])).ToList();
+        }
+
+        /// <summary>
+        /// 取込ファイルの形式（ver2207形式かどうか）のSQL
+        /// </summary>
+        private string SelectSql(List<string> sql, List<string> sqlForImportVersion2207)
+        {
+            return ImportVersionDifferent ? sqlForImportVersion2207[0] : sql[0];
         }
         #endregion
 
         #region 共通
-        /// <summary>
-        /// 全文実行を行う
-        /// </summary>
-        private List<int> ExecuteQueriesFromSqlite(List<string> lstSql)
-        {
-            try
-            {
-                return this._objDbControl.ExecuteQueries(lstSql);
-            }
-            catch (Exception err)
-            {
-                NLogger.Error(err);
-                throw;
-            }
-        }
-
         /// <summary>
         /// 取込対象のCSVファイル（会社情報・就労実績月別情報）の存在確認を行う
         /// </summary>
@@ -904,7 +595,7 @@ namespace RensaRix.Model
         /// <summary>
         /// 数字のみ返す
         /// </summary>
-        private string GetNumberString(string stTarget)
+        private static string GetNumberString(string stTarget)
         {
             System.Text.RegularExpressions.Regex objRegex_Num = new System.Text.RegularExpressions.Regex("[^0-9]");
             return objRegex_Num.Replace(stTarget ?? string.Empty, "");
