@@ -85,8 +85,6 @@ namespace RensaRix.Define.Ver2207
         public bool IsYRoute { get; set; }
         /// <summary>Y-routeの一次会社として選択されているか</summary>
         public bool IsSelectedFirstOfYRoute { get; set; }
-        /// <summary>会社全体（作番でなく会社単位）の行か：登録対象から外す</summary>
-        public bool CompanyWhole { get; set; }
 
         /// <summary>DB用の当初契約会社の共通企業コードを取得する</summary>
         /// <returns>法人の場合は法人用、基幹の場合は基幹用の共通企業（作番）ID</returns>

@@ -169,14 +169,6 @@ namespace RensaRix.Define.Ver2207
         public string AdjustmentDays { get; set; }
         /// <summary>遡りデータか</summary>
         public bool IsTraceBackData { get; set; }
-        /// <summary>同じ技能者の行のうち、作業員として登録する親の行か</summary>
-        public bool IsParentWorker { get; set; }
-        /// <summary>報告区分（遡り集計で同じ区分の行をまとめる）</summary>
-        public string ReportMode { get; set; }
-        /// <summary>遡り集計で作ったダミー行か</summary>
-        public bool IsDummyData { get; set; }
-        /// <summary>会社全体（作番でなく会社単位）の行か：登録対象から外す</summary>
-        public bool CompanyWhole { get; set; }
         /// <summary>チェックデジットが正しいか</summary>
         public bool IsCheckDigitTrue { get; set; }
         /// <summary>作番共通企業ID（企業名）</summary>

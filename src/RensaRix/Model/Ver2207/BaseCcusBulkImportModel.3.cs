@@ -217,9 +217,9 @@ namespace RensaRix.Model.Ver2207
                 {
                     foreach (CcusConstructionTreeCsvData tree in constructionAndtree.TreeList)
                     {
-                        // Only parent workers are saved; other rows for the same technician are
-                        // skipped.
-                        foreach (CcusWorkingHistoryCsvData working in tree.WorkingList.Where(a => a.IsParentWorker))
+                        // Only rows selected for technician import are saved; other rows for the
+                        // same technician are skipped.
+                        foreach (CcusWorkingHistoryCsvData working in tree.WorkingList.Where(a => a.TechnicianImportSelectFlag))
                         {
                             List<SQLiteParameter> parameters2 = new List<SQLiteParameter>();
                             parameters2.Add(new SQLiteParameter("@reporterKyosaiKeiyakuCode", complexData.ReporterKyosaiKeiyakuCode));

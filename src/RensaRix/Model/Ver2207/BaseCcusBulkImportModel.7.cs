@@ -211,7 +211,7 @@ namespace RensaRix.Model.Ver2207
 							nameFromCsv = working.KyosaiWorkerKanji,
 							workingYearMonth = working.WorkingYearMonth,
 							workingYearMonthCutoffDate = working.WorkingYearMonthCutoffDate,
-							reportMode = working.ReportMode,
+							reportMode = working.TraceBackType,
 							postScope = working.PositionCode
 
 						}).Distinct().ToList();
@@ -226,7 +226,7 @@ namespace RensaRix.Model.Ver2207
 								&& working.KyosaiWorkerKanji == traceBackDistinct.nameFromCsv
 								&& working.WorkingYearMonth == traceBackDistinct.workingYearMonth
 								&& working.WorkingYearMonthCutoffDate == traceBackDistinct.workingYearMonthCutoffDate
-								&& working.ReportMode == traceBackDistinct.reportMode
+								&& working.TraceBackType == traceBackDistinct.reportMode
 								&& working.PositionCode == traceBackDistinct.postScope).ToList();
 
 						// 仕様上の上限値として、IsTraceBackDataが含まれていないので
@@ -296,7 +296,7 @@ namespace RensaRix.Model.Ver2207
 								// 対象行の中で最も下に計上されている行を取り出して、ダミー行を作成
 								// 制限以内の場合は値の設定は行う
 								dummyWorking =
-									sameDailys.OrderByDescending(working => working.ReportMode)
+									sameDailys.OrderByDescending(working => working.TraceBackType)
 									.First();
 
 								// 制限以内のとき
@@ -319,7 +319,7 @@ namespace RensaRix.Model.Ver2207
 									dummyWorking.WorkingYearMonthCutoffDate = ymStrGetDaysOfMonth;
 
 									// ダミー以外のものをNE4100（自動生成なので上限突破の場合も突破とは判定しない）
-									foreach (var working in sameDailys.Where(working => working.IsTraceBackData == false && working.IsDummyData == false))
+									foreach (var working in sameDailys.Where(working => working.IsTraceBackData == false && working != dummyWorking))
 									{
 
 										working.IsNeedImport = false;

@@ -109,10 +109,10 @@ namespace RensaRix.Model.Ver2207
             // One try covers the whole batch. The first failure ends every loop.
             try
             {
-                // Tree entries flagged CompanyWhole are skipped completely, so their WorkingList
-                // is never read either. An empty list, or one where every entry has the flag,
+                // Tree entries not flagged IsNeedImport are skipped completely, so their WorkingList
+                // is never read either. An empty list, or one where no entry has the flag,
                 // inserts nothing.
-                foreach (var treeCsvData in treeList.Where(x => !x.CompanyWhole))
+                foreach (var treeCsvData in treeList.Where(x => x.IsNeedImport))
                 {
                     //INSERT文の作成
                     List<SQLiteParameter> paramList = new List<SQLiteParameter>
@@ -158,7 +158,7 @@ namespace RensaRix.Model.Ver2207
                     // monthly rows the same number. For example, three workers under one tree get
                     // 1, 2 and 3, and the next tree starts again at 1. A row that is skipped by
                     // the filter does not use up a number.
-                    foreach (var workingHistoryCsvData in treeCsvData.WorkingList.Where(x => !x.CompanyWhole))
+                    foreach (var workingHistoryCsvData in treeCsvData.WorkingList.Where(x => x.IsNeedImport))
                     {
                         // Each statement gets a new parameter list, so no parameter from the tree
                         // or daily insert is carried into the next statement.

@@ -73,6 +73,8 @@ namespace RensaRix.Model.Ver2207
 
                     info.LineNo = idx + 1;
                     info.OriginalLine = obj.origin_data;
+                    // レコード区分と各項目も引き継ぐ
+                    foreach (var property in typeof(ManipulateCSV.DataMapper.DokujiCoordinationCsv).GetProperties()) property.SetValue(info, property.GetValue(obj));
                     return info;
                 });
                 // The lazy Select is materialised here once, so the LineNo values stay fixed while
@@ -84,8 +86,8 @@ namespace RensaRix.Model.Ver2207
                 BulkAllData = new DokujiBulkAllData();
 
                 // ファイル情報取得
-                var fileInfoRecord = resultList.Where(w => w.record_type == "02").ToList().FirstOrDefault();
-                // Only the first "02" row is used; a file with no "02" row leaves the file header
+                var fileInfoRecord = resultList.Where(w => w.record_type == RecordTypeFileInfoData).ToList().FirstOrDefault();
+                // Only the first "01" row is used; a file with no "01" row leaves the file header
                 // fields unset without raising an error.
                 if (fileInfoRecord != null) {
                     BulkAllData.FileType = fileInfoRecord.col02;
@@ -94,8 +96,8 @@ namespace RensaRix.Model.Ver2207
                     BulkAllData.FileDiscription = fileInfoRecord.col05;
                 }
 
-                // Record types are processed in a fixed order, 11 then 12, 13 and 14, because each
-                // later type looks up rows of the earlier ones in BulkAllData. Reordering these
+                // Record types are processed in a fixed order, 11 then 21, trees from 41 and 41,
+                // because each later type looks up rows of the earlier ones in BulkAllData. Reordering these
                 // loops would make every lookup fail.
                 foreach (var item in resultList.Where(w => w.record_type == "11").ToList()) {
                     // 取引先情報
@@ -223,7 +225,7 @@ namespace RensaRix.Model.Ver2207
                 }
 
                 // 工事情報
-                foreach (var item in resultList.Where(w => w.record_type == "12").ToList()) {
+                foreach (var item in resultList.Where(w => w.record_type == RecordTypeConstructionInfoData).ToList()) {
                     // 工事情報
                     var data = new { construction = new DokujiConstructionCsvData() {
                         LineNo = item.LineNo,
@@ -369,7 +371,7 @@ namespace RensaRix.Model.Ver2207
                 }
 
                 // 工事ツリー情報
-                var noDuplTreeRecord = resultList.Where(w => w.record_type == "13").Select(s => {
+                var noDuplTreeRecord = resultList.Where(w => w.record_type == RecordTypeWorkingInfoData).Select(s => {
                     return new { ContractorKyosaiKeiyakuCode = s.col02, ContractorBranchCode = s.col03, ConstructionCode = s.col04, FirstKyosaiKeiyakuCodeCsv = s.col05, FirstBranchCode = s.col06, FirstCorporateNumber = s.col07, UpperKyosaiKeiyakuCodeCsv = s.col08, UpperBranchCode = s.col09, UpperCorporateNumber = s.col10, OwnKyosaiKeiyakuCode = s.col11, OwnBranchCode = s.col12 };
                 }).Distinct().ToList();
                 foreach (var item in noDuplTreeRecord.Select(s => new DokujiConstructionTreeCsvData {
@@ -485,7 +487,7 @@ namespace RensaRix.Model.Ver2207
                 }
 
                 // 作業員稼働報告
-                foreach (var item in resultList.Where(w => w.record_type == "14").ToList()) {
+                foreach (var item in resultList.Where(w => w.record_type == RecordTypeWorkingInfoData).ToList()) {
                     // 作業員稼働報告情報
                     var data = new { working = new DokujiWorkingHistoryCsvData() {
                         IsNeedImport = true,
