@@ -409,8 +409,8 @@ namespace RensaRix.Model.Ver2207
 			else
 			{
 
-				// Any count other than one is read as exactly four IDs; two or three throw on the
-				// missing index.
+				// The first two IDs are the contractor and the first tier; the last is the own company
+				// and the one before it its upper company (for two IDs, the contractor).
 				CcusCompanyCsvData companyT = BulkAllData.CompanyCsvDataList
 					.Where(c => c.CcusCompanyId == ccusCompanyIds[0])
 					.FirstOrDefault();
@@ -422,12 +422,12 @@ namespace RensaRix.Model.Ver2207
 				list.Add(companyT1);
 
 				CcusCompanyCsvData companyT2 = BulkAllData.CompanyCsvDataList
-					.Where(c => c.CcusCompanyId == ccusCompanyIds[2])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[ccusCompanyIds.Count - 2])
 					.FirstOrDefault();
 				list.Add(companyT2);
 
 				CcusCompanyCsvData companyT3 = BulkAllData.CompanyCsvDataList
-					.Where(c => c.CcusCompanyId == ccusCompanyIds[3])
+					.Where(c => c.CcusCompanyId == ccusCompanyIds[ccusCompanyIds.Count - 1])
 					.FirstOrDefault();
 				list.Add(companyT3);
 			}
