@@ -115,5 +115,38 @@ namespace Tests
             var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_" + site + ".sqlite3", SearchOption.AllDirectories)), "");
             Assert.Equal(new[] { "010000003 3", "020000006 3" }, Select(constructionDb, "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
+
+        [Fact]
+        public void DokujiCsvImportsItsWorkersAndWorkingHistory()
+        {
+            var c = NewReporter("0011111", "000", "0011111", "0022222");
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "INSERT INTO tm_branch_business (kyosai_keiyaku_code, branch_business_code, branch_business_name, validity_status) VALUES ('0011111', '0000001', '本店', '1')");
+            var days = Enumerable.Range(1, 31).Select(d => d <= 3 ? "1" : "0");
+            var lines = new List<string>
+            {
+                "レコード区分," + string.Join(",", Enumerable.Range(2, 54).Select(i => "列" + i.ToString("00"))),
+                Line(55, "01", "EXT->TOOL", "1.1", "20261201120000", "テスト"),
+                Line(55, "11", "0011111", "000", "", "", "元請建設", "", "1000001", "東京都", "千代田区", "1-1"),
+                Line(55, "11", "0022222", "000", "", "", "一次工業", "", "1000001", "東京都", "千代田区", "1-2"),
+                Line(55, "21", "0011111", "000", "K001", "0000001", "", "本社ビル新築", "", "20260401", "", "0", "202604", "202703", "1", "99"),
+            };
+            // 報告会社（元請）自身の作業員2人（11月に3日ずつ）
+            foreach (var worker in new[] { new[] { "010000003", "ヤマダ", "タロウ" }, new[] { "020000006", "スズキ", "ジロウ" } })
+            {
+                lines.Add(Line(55, new[] { "41", "0011111", "000", "K001", "0011111", "000", "", "0011111", "000", "", "0011111", "000", "202611", worker[0], "", worker[1], worker[2], "", "", "3", "" }.Concat(days).ToArray()));
+            }
+            string csv = Path.Combine(c.TemporaryDirectoryPath, "dokuji.csv");
+            File.WriteAllLines(csv, lines, Encoding.GetEncoding("shift_jis"));
+
+            var vm = new DokujiBulkImportFormViewModel { FileFullPath = csv };
+            int confirmed = Run(vm, () => vm.EventConfirm(true), BaseCcusBulkImportViewModel.EventConfirmDoneAndImport, BaseCcusBulkImportViewModel.EventConfirmFileError,
+                BaseCcusBulkImportViewModel.EventConfirmErrorToDirectory, BaseCcusBulkImportViewModel.EventConfirmErrorToDesktop, BaseCcusBulkImportViewModel.EventConfirmFailure);
+            Assert.True(confirmed == BaseCcusBulkImportViewModel.EventConfirmDoneAndImport, confirmed + string.Join("\n", Directory.GetFiles(c.TemporaryDirectoryPath, "*.txt").Select(File.ReadAllText)));
+            Assert.Equal(BaseCcusBulkImportViewModel.EventImportDone, Run(vm, vm.EventImport, BaseCcusBulkImportViewModel.EventImportDone, BaseCcusBulkImportViewModel.EventImportFailure));
+
+            Assert.Equal(new[] { "ヤマダ", "スズキ" }, Select(c.CurrentDbControl, "SELECT last_name FROM tm_worker WHERE kyosai_keiyaku_code = '0011111' ORDER BY kyosai_worker_code"));
+            var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_K001.sqlite3", SearchOption.AllDirectories)), "");
+            Assert.Equal(new[] { "010000003 3", "020000006 3" }, Select(constructionDb, "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
+        }
     }
 }

@@ -386,6 +386,8 @@ namespace RensaRix.Model.Ver2207
                     UpperCorporateNumber = s.UpperCorporateNumber,
                     OwnKyosaiKeiyakuCode = s.OwnKyosaiKeiyakuCode,
                     OwnBranchCode = s.OwnBranchCode,
+                    IsNeedImport = true,
+                    WorkingList = new List<DokujiWorkingHistoryCsvData>(),
                 }).ToList()) {
                     // Flags set below only exclude this tree from import; none of them adds to
                     // LogicalErrorList, so they never block the file as a whole.
