@@ -96,9 +96,9 @@ namespace RensaRix.Model.Ver2207
                     BulkAllData.FileDiscription = fileInfoRecord.col05;
                 }
 
-                // Record types are processed in a fixed order, 11 then 21, trees from 41 and 41,
-                // because each later type looks up rows of the earlier ones in BulkAllData. Reordering these
-                // loops would make every lookup fail.
+                // Record types are processed in a fixed order, 11 then 21, the trees taken from 41,
+                // and 41, because each later pass looks up rows of the earlier ones in BulkAllData.
+                // Reordering these loops would make every lookup fail.
                 foreach (var item in resultList.Where(w => w.record_type == "11").ToList()) {
                     // 取引先情報
                     var data = new { company = new DokujiCompanyCsvData() {
