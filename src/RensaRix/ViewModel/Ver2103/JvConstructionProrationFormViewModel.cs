@@ -1116,7 +1116,7 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
 
-        private void AttachDbCompany(string kyosaiKeiyakuCode, string branchCode)
+        protected void AttachDbCompany(string kyosaiKeiyakuCode, string branchCode)
         {
             // Positional arguments. The company code and branch are repeated in the owner,
             // reporter and receiver slots, and the construction-specific slots are left empty.
@@ -1124,7 +1124,7 @@ namespace RensaRix.ViewModel.Ver2103
             CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
         }
 
-        private void AttachDbCompanyAndConstruction(JvDestinationConstructionInfo constInfo)
+        protected void AttachDbCompanyAndConstruction(JvDestinationConstructionInfo constInfo)
         {
             CurrentCondition.SetConstructionAllInformation(constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, constInfo.ProrateDestinationConstructionCode, constInfo.ProrateDestinationKyosaiKeiyakuName, "", constInfo.ProrateDestinationConstructionName, "", constInfo.ConstructionStartingDate, constInfo.ConstructionCompletionDate, constInfo.CutoffDate, "", constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "", "", constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "", "", constInfo.ElectronicApplicationStatus, "", constInfo.ProrateDestinationApplicationConstructionCode, constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "");
             CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
@@ -1135,7 +1135,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// Every map-filling step writes into the one shared Map. Destination keys are written only
         /// when an argument is given, so without one the last values set stay in place.
         /// </summary>
-        private void SetValuesToMap(JvDestinationConstructionInfo selectedDestinationConstructionInfo = null)
+        protected void SetValuesToMap(JvDestinationConstructionInfo selectedDestinationConstructionInfo = null)
         {
             Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
             Map.Put("prorate_origination_branch_code", CurrentCondition.SelectedContractorBranchCode);
@@ -2057,7 +2057,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// Uses the shared Map, so keys from earlier steps stay in it. ccus_import_flg is "1" only
         /// when input_type is "2".
         /// </summary>
-        private void InsertToOriginationKyosaiWorkerStamps(DataRow dRowMonthly, int seqNumber)
+        protected void InsertToOriginationKyosaiWorkerStamps(DataRow dRowMonthly, int seqNumber)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("first_kyosai_keiyaku_code", dRowMonthly["first_kyosai_keiyaku_code"].ToString());
@@ -2094,7 +2094,7 @@ namespace RensaRix.ViewModel.Ver2103
             _model.InsertOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl, Map);
         }
 
-        private void InsertToOriginationKyosaiWorkerStampsWk2(DataRow dRowMonthly, int seqNumber, DenshiFileExportFormModel denshiModel)
+        protected void InsertToOriginationKyosaiWorkerStampsWk2(DataRow dRowMonthly, int seqNumber, DenshiFileExportFormModel denshiModel)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("first_kyosai_keiyaku_code", dRowMonthly["first_kyosai_keiyaku_code"].ToString());
@@ -2349,7 +2349,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// <param name="dRowWorkerStamps"></param>
         /// <param name="prorateResultStamps"></param>
         /// <param name="seqNumber"></param>
-        private void InsertProrateResult(JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
+        protected void InsertProrateResult(JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
@@ -2395,7 +2395,7 @@ namespace RensaRix.ViewModel.Ver2103
             _model.InsertProrateResult(CurrentCondition.CurrentDbControl, Map);
         }
 
-        private void InsertProrateResultWk2(DenshiFileExportFormModel denshiModel, JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
+        protected void InsertProrateResultWk2(DenshiFileExportFormModel denshiModel, JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
@@ -2650,7 +2650,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// 按分結果連携ファイルのCSVファイルを出力するメソッド。
         /// </summary>
         /// <param name="targetDir"></param>
-        private string GenerateCsvWorkingHistory(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate)
+        protected string GenerateCsvWorkingHistory(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate)
         {
             string err = string.Empty;
 
@@ -2713,7 +2713,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// 按分結果連携ファイルのCSVファイルを出力するメソッド。
         /// </summary>
         /// <param name="targetDir"></param>
-        private string GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate, DateTime cutoffDt, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel)
+        protected string GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate, DateTime cutoffDt, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel)
         {
             string err = string.Empty;
 

@@ -1,6 +1,5 @@
 using RensaRix.Common;
 using RensaRix.Define;
-using RensaRix.Model;
 using RensaRix.Model.Ver2010;
 using RensaRix.Model.Ver2103;
 using RensaRix.ViewModel.Ver2010;
@@ -18,68 +17,14 @@ namespace RensaRix.ViewModel.Ver2103
 {
     /// <summary>
     /// 一現場複数工事按分画面　ViewModelクラス。
+    /// JV工事按分画面のViewModelと同じ分割情報一時データ・按分作業テーブルを使うため、それを継承する。
+    /// 継承元のまま使うもの：プロパティ、イベント定数、GetTotalDaysFromWhMonthly(AllSpan)、RestoreFromTemporarySaving、
+    /// UpdateRow、DeleteRowAll、InsertRow、按分作業・按分結果の登録、按分結果CSVの出力。
+    /// ここに書くもの：按分先の型（DestinationConstructionInfo）とこの画面のモデルを使う処理、按分の割り当て方、
+    /// 出力フォルダー名、按分種別（"1"）とファイル履歴種別（"38"）。
     /// </summary>
-    public class MultipleConstructionProrationFormViewModel : BaseViewModel
+    public class MultipleConstructionProrationFormViewModel : JvConstructionProrationFormViewModel
     {
-        // ここから　BackgroundWorkerにより定数のタスクスレッド
-        /// <summary>
-        /// イベント：分割情報一時データが存在する場合のプログレスバー表示。
-        /// </summary>
-        public const int EventShowProgressBarOnSearchTemp = 5000;
-
-        /// <summary>
-        /// イベント：分割情報
-        /// tw_destination_construction_temp（分割情報一時データ）
-        /// 取得処理完了。
-        /// </summary>
-        public const int EventSearchTempComplete = 0;
-
-        /// <summary>
-        /// イベント：按分処理開始し、プログレスバー表示。
-        /// </summary>
-        public const int EventShowProgressBarOnProration = 5001;
-
-        /// <summary>
-        /// イベント：按分処理完了。
-        /// </summary>
-        public const int EventProrationDone = 2;
-
-        /// <summary>
-        /// イベント：按分処理完了（特定の場合：10/1分割）。
-        /// </summary>
-        public const int EventProrationSpecialZipSplitDone = 3;
-
-        /// <summary>
-        /// エラー：按分処理
-        /// </summary>
-        public const int ErrorProration = 20;
-
-        /// <summary>
-        /// イベント：按分結果情報からZIP作成処理開始し、プログレスバー表示。
-        /// </summary>
-        public const int EventShowProgressBarOnCreateZip = 101;
-
-        /// <summary>
-        /// イベント：按分結果情報からZIP作成処理完了。
-        /// </summary>
-        public const int EventCreateZipDone = 10;
-
-        /// <summary>
-        /// イベント：按分結果情報からZIP作成処理完了（特定の場合：10/1分割）。
-        /// </summary>
-        public const int EventCreateZipSpecialZipSplitDone = 12;
-
-        /// <summary>
-        /// エラー：按分結果情報からZIP作成処理
-        /// </summary>
-        public const int ErrorCreateZip = 102;
-
-        /// <summary>
-        /// エラー：その他
-        /// </summary>
-        public const int iErrorOther = 9999;
-        // ここまで　BackgroundWorkerにより定数のタスクスレッド
-
         /// <summary>
         /// ZIPファイルの拡張子。
         /// </summary>
@@ -111,93 +56,19 @@ namespace RensaRix.ViewModel.Ver2103
         private List<DestinationConstructionInfo> _targetConstInfoNowListWk2;
 
         /// <summary>
-        /// ハッシュマップ。
-        /// </summary>
-        public HashMap Map { get; set; }
-
-        /// <summary>
-        /// 保存されている分割元工事情報データテーブル。
-        /// </summary>
-        public DataTable DtOriginationConstructionSave { get; set; }
-
-        /// <summary>
-        /// 分割先工事情報一時データデータテーブル。
-        /// </summary>
-        public DataTable DtTwDestinationConstructionTemp { get; set; }
-
-        /// <summary>
-        /// 画面IDプロパティ。
-        /// </summary>
-        public string SiteId { get; set; }
-
-        /// <summary>
-        /// 合計日数。
-        /// </summary>
-        public int TotalDays { get; set; }
-
-        /// <summary>
-        /// 締切年月日。
-        /// </summary>
-        public string WorkingYearMonthCutoffDate { get; set; }
-
-        /// <summary>
-        /// 按分スタンプ数。
-        /// </summary>
-        public Int64 InputProrateStampsSum { get; set; }
-
-        /// <summary>
-        /// 10/1分割判定フラグ。
-        /// </summary>
-        public bool IsSpecialZipSplit { get; internal set; }
-
-        /// <summary>
-        /// 一度目のZIPファイル情報リスト。
-        /// </summary>
-        private List<FileInfo> ZipFileListMonthFirstHalf { get; set; }
-
-        /// <summary>
-        /// 二度目のZIPファイル情報リスト。
-        /// </summary>
-        private List<FileInfo> ZipFileListMonthSecondHalf { get; set; }
-
-        /// <summary>
-        /// 月の上半分・下半分指定。
-        /// </summary>
-        private enum MonthHalfEnum
-        {
-            /// <summary>
-            /// 月の上半分。
-            /// </summary>
-            MonthFirstHalf,
-            /// <summary>
-            /// 月の下半分。
-            /// </summary>
-            MonthSecondHalf
-        }
-
-        /// <summary>
         /// コンストラクタ。
         /// </summary>
         public MultipleConstructionProrationFormViewModel()
         {
-            Map = new HashMap();
             _model = new MultipleConstructionProrationFormModel();
-            DtOriginationConstructionSave = new DataTable();
-            DtTwDestinationConstructionTemp = new DataTable();
-            ZipFileListMonthFirstHalf = new List<FileInfo>();
-            ZipFileListMonthSecondHalf = new List<FileInfo>();
         }
 
         /// <summary>
         /// 仮保存データを検索。
         /// </summary>
-        public void EventSearchTwDestinationConstructionTemp()
+        public new void EventSearchTwDestinationConstructionTemp()
         {
-            _Thread = new Thread(GetDtTwDestinationConstructionTemp)
-            {
-                IsBackground = true
-            };
-            _Thread.Start();
+            StartThread(GetDtTwDestinationConstructionTemp);
         }
 
         /// <summary>
@@ -208,14 +79,7 @@ namespace RensaRix.ViewModel.Ver2103
             // The list is deep-copied into _targetConstInfoNowList, but the background run works
             // on the caller's original list. The export later uses the copy.
             _targetConstInfoNowList = BrisaTra.Util.DeepClone(targetConstInfoNowList);
-            _Thread = new Thread(() =>
-            {
-                ExecuteProration(targetConstInfoNowList);
-            })
-            {
-                IsBackground = true
-            };
-            _Thread.Start();
+            StartThread(() => ExecuteProration(targetConstInfoNowList));
         }
 
         /// <summary>
@@ -226,14 +90,7 @@ namespace RensaRix.ViewModel.Ver2103
             // No copy is made here, so the second-part step changes InputProrateStamps on the
             // caller's own objects.
             _targetConstInfoNowList = targetConstInfoNowList;
-            _Thread = new Thread(() =>
-            {
-                ExecuteProrationForSpecialFileSplit(targetConstInfoNowList);
-            })
-            {
-                IsBackground = true
-            };
-            _Thread.Start();
+            StartThread(() => ExecuteProrationForSpecialFileSplit(targetConstInfoNowList));
         }
 
         /// <summary>
@@ -243,18 +100,11 @@ namespace RensaRix.ViewModel.Ver2103
         /// <param name="sendStartDate">送信開始日。</param>
         /// <param name="sendEndDate">送信終了日。</param>
         /// <param name="stPassWord">ファイル作成パスワード。</param>
-        public void EventExportZip(string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
+        public new void EventExportZip(string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
         {
-            _Thread = new Thread(() =>
-            {
-                // The export reads _targetConstInfoNowList when the thread starts, so a proration
-                // must have been run first.
-                ExecuteExportZip(_targetConstInfoNowList, outputFolder, sendStartDate, sendEndDate, stPassWord);
-            })
-            {
-                IsBackground = true
-            };
-            _Thread.Start();
+            // The export reads _targetConstInfoNowList when the thread starts, so a proration
+            // must have been run first.
+            StartThread(() => ExecuteExportZip(_targetConstInfoNowList, outputFolder, sendStartDate, sendEndDate, stPassWord));
         }
 
         /// <summary>
@@ -264,196 +114,26 @@ namespace RensaRix.ViewModel.Ver2103
         /// <param name="sendStartDate">送信開始日。</param>
         /// <param name="sendEndDate">送信終了日。</param>
         /// <param name="stPassWord">ファイル作成パスワード。</param>
-        public void EventExportZipForSpecialZipSplit(string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
+        public new void EventExportZipForSpecialZipSplit(string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
         {
-            _Thread = new Thread(() =>
-            {
-                ExecuteExportZipForSpecialZipSplit(_targetConstInfoNowList, outputFolder, sendStartDate, sendEndDate, stPassWord);
-            })
-            {
-                IsBackground = true
-            };
-            _Thread.Start();
-        }
-
-        /// <summary>
-        /// WH月例データから、提案した締切年月日の合計日数を取得する。
-        /// </summary>
-        public int GetTotalDaysFromWhMonthly()
-        {
-            int totalDays;
-            try
-            {
-                SetValuesToMap();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                totalDays = _model.GetTotalDaysFromWhMonthly(CurrentCondition.CurrentDbControl, Map);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-            return totalDays;
-        }
-
-        /// <summary>
-        /// WH月例データから、提案した締切年月日の期間全体の合計日数を取得する。
-        /// </summary>
-        public int GetTotalDaysFromWhMonthlyAllSpan()
-        {
-            int totalDays;
-            try
-            {
-                SetValuesToMap();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                totalDays = _model.GetTotalDaysFromWhMonthlyAllSpan(CurrentCondition.CurrentDbControl, Map);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-            return totalDays;
+            StartThread(() => ExecuteExportZipForSpecialZipSplit(_targetConstInfoNowList, outputFolder, sendStartDate, sendEndDate, stPassWord));
         }
 
         /// <summary>
         /// 分割元工事情報を取得。
         /// </summary>
-        public void GetDtOriginationConstructionSave()
+        public new void GetDtOriginationConstructionSave()
         {
-            try
-            {
-                SetValuesToMap();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                DtOriginationConstructionSave = _model.GetDtOriginationConstructionSave(CurrentCondition.CurrentDbControl, Map);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
+            SetValuesToMap();
+            RunOnCurrentDb(false, () => DtOriginationConstructionSave = _model.GetDtOriginationConstructionSave(CurrentCondition.CurrentDbControl, Map));
         }
 
         /// <summary>
         /// テンポラリーテーブルを削除。
         /// </summary>
-        public void DeleteTemps()
+        public new void DeleteTemps()
         {
-            try
-            {
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
-                _model.DeleteTemps(CurrentCondition.CurrentDbControl);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-        }
-
-        /// <summary>
-        /// 仮保存データを画面に反映するため、分割情報一時データテーブルから分割情報テーブルのデータを復元する。
-        /// </summary>
-        public void RestoreFromTemporarySaving()
-        {
-            try
-            {
-                SetValuesToMap();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
-                _model.RestoreFromTemporarySaving(CurrentCondition.CurrentDbControl, Map);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-        }
-
-        /// <summary>
-        /// 按分率・按分スタンプ等更新。
-        /// </summary>
-        public void UpdateRow(DataGridViewRow dataGridViewRow)
-        {
-            try
-            {
-                SetValuesToMap();
-
-                Map.Put("prorate_destination_kyosai_keiyaku_code", dataGridViewRow.Cells["prorate_destination_kyosai_keiyaku_code"].Value.ToString());
-                Map.Put("prorate_destination_branch_code", dataGridViewRow.Cells["prorate_destination_branch_code"].Value.ToString());
-                Map.Put("prorate_destination_construction_code", dataGridViewRow.Cells["prorate_destination_construction_code"].Value.ToString());
-                Map.Put("prorate_ratio", dataGridViewRow.Cells["prorate_ratio"].Value.ToString());
-                Map.Put("input_prorate_stamps", dataGridViewRow.Cells["input_prorate_stamps"].Value.ToString());
-                Map.Put("display_order", dataGridViewRow.Cells["display_order"].Value.ToString());
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
-                _model.UpdateRow(CurrentCondition.CurrentDbControl, Map);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
+            RunOnCurrentDb(true, () => _model.DeleteTemps(CurrentCondition.CurrentDbControl));
         }
 
         /// <summary>
@@ -461,80 +141,33 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         public void InsertRow(DestinationConstructionInfo selectedDestinationConstructionInfo)
         {
-            try
-            {
-                SetValuesToMap(selectedDestinationConstructionInfo);
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
-                _model.InsertRow(CurrentCondition.CurrentDbControl, Map);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
+            InsertRow(ToJvDestinationConstructionInfo(selectedDestinationConstructionInfo));
         }
 
         /// <summary>
         /// 一時保存する。
         /// </summary>
-        public void TemporarySaving(DataView dataView)
+        public new void TemporarySaving(DataView dataView)
         {
-            try
+            SetValuesToMap();
+            RunOnCurrentDb(true, () =>
             {
-                SetValuesToMap();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
                 _model.TemporarySavingOriginationConstructionSave(CurrentCondition.CurrentDbControl, Map);
 
                 // The grid contents are passed to the model through Map under this key.
                 Map.Put("DataTableObject1", dataView);
                 _model.TemporarySavingTrDestinationConstructionSaveFromGrid(CurrentCondition.CurrentDbControl, Map);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
+            });
         }
 
         /// <summary>
         /// 分割情報テーブルから指定された工事を削除する。
         /// </summary>
-        public void DeleteRows(List<DataGridViewRow> checkedRowList)
+        public new void DeleteRows(List<DataGridViewRow> checkedRowList)
         {
-            try
+            SetValuesToMap();
+            RunOnCurrentDb(true, () =>
             {
-                SetValuesToMap();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
                 foreach (DataGridViewRow dataGridViewRow in checkedRowList)
                 {
                     Map.Put("prorate_destination_kyosai_keiyaku_code", dataGridViewRow.Cells["prorate_destination_kyosai_keiyaku_code"].Value);
@@ -542,72 +175,16 @@ namespace RensaRix.ViewModel.Ver2103
                     Map.Put("prorate_destination_construction_code", dataGridViewRow.Cells["prorate_destination_construction_code"].Value);
                     _model.DeleteRow(CurrentCondition.CurrentDbControl, Map);
                 }
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-        }
-
-        /// <summary>
-        /// 分割情報テーブルから全工事行を削除する。
-        /// </summary>
-        public void DeleteRowAll()
-        {
-            try
-            {
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-
-                _model.DeleteRowAll(CurrentCondition.CurrentDbControl);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
+            });
         }
 
         /// <summary>
         /// 現在の工事情報を返す。
         /// </summary>
-        public DestinationConstructionInfo GetConstructionInfoNow(string kyosaiKeiyakuCode, string branchCode, string constructionCode)
+        public new DestinationConstructionInfo GetConstructionInfoNow(string kyosaiKeiyakuCode, string branchCode, string constructionCode)
         {
-            try
+            return RunOnCompanyDb(kyosaiKeiyakuCode, branchCode, constructionCode, hashMap =>
             {
-                // The current selection is saved because AttachDbCompany switches CurrentCondition
-                // to another company's database. finally restores it on every path, including the
-                // early null return.
-                CurrentCondition.SaveInstance();
-
-                AttachDbCompany(kyosaiKeiyakuCode, branchCode);
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                HashMap hashMap = new HashMap();
-                hashMap.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
-                hashMap.Put("branch_code", branchCode);
-                hashMap.Put("construction_code", constructionCode);
                 DataTable dtConstructionDataOne = _model.GetConstructionDataOneForMultipleConstructionProration(CurrentCondition.CurrentDbControl, hashMap);
                 if (dtConstructionDataOne.Rows.Count == 0)
                 {
@@ -619,9 +196,151 @@ namespace RensaRix.ViewModel.Ver2103
                 DestinationConstructionInfo destinationConstructionInfo = new DestinationConstructionInfo(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString(), dataRow["kyosai_keiyaku_name"].ToString(), dataRow["construction_code"].ToString(), dataRow["construction_name"].ToString(), dataRow["construction_starting_date"].ToString(), dataRow["construction_completion_date"].ToString(), dataRow["cutoff_date"].ToString(), dataRow["electronic_application_status"].ToString(), dataRow["site_id"].ToString(), Util.DbNullToZero(dataRow["site_id_sub_number"]), dataRow["jv_status"].ToString(), dataRow["branch_business_code"].ToString(), dataRow["multiple_construction_aggregation_status"].ToString(), dataRow["application_construction_code"].ToString());
                 destinationConstructionInfo.CcusCompanyId = GetCcusCompanyId();
                 destinationConstructionInfo.ProrateDestinationCcusCompanyId = GetCcusCompanyId(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString());
-                AttachDbCompanyAndConstruction(destinationConstructionInfo);
+                AttachDbCompanyAndConstruction(ToJvDestinationConstructionInfo(destinationConstructionInfo));
                 destinationConstructionInfo.IsPrimeConstruction = IsPrimeConstruction(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString(), dataRow["construction_code"].ToString());
                 return destinationConstructionInfo;
+            });
+        }
+
+        /// <summary>
+        /// 工事名を更新する。
+        /// </summary>
+        /// <param name="dataView">工事情報表示フレームのデータビュー。</param>
+        public new void RefreshConstructionName(DataView dataView)
+        {
+            // Each row switches the database to the destination company and back, so this costs
+            // one attach per row.
+            foreach (DataRow dataRow in dataView.Table.Rows)
+            {
+                DestinationConstructionInfo constInfo = GetConstructionInfoNow(dataRow["prorate_destination_kyosai_keiyaku_code"].ToString(), dataRow["prorate_destination_branch_code"].ToString(), dataRow["prorate_destination_construction_code"].ToString());
+                if (constInfo != null && dataRow["prorate_destination_construction_name"].ToString() != constInfo.ProrateDestinationConstructionName)
+                {
+                    dataRow["prorate_destination_construction_name"] = constInfo.ProrateDestinationConstructionName;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 按分処理履歴を取得する。
+        /// </summary>
+        public new DataTable GetDtProrateHistory(string savedCutoffDate = null)
+        {
+            DataTable dt = null;
+            SetValuesToMap();
+            // 指定された場合は、指定された締切年月日に置き換える。
+            if (!string.IsNullOrEmpty(savedCutoffDate))
+            {
+                Map.Put("working_year_month_cutoff_date", savedCutoffDate);
+            }
+            RunOnCurrentDb(false, () => dt = _model.GetDtProrateHistory(CurrentCondition.CurrentDbControl, Map));
+            return dt;
+        }
+
+        /// <summary>
+        /// 按分先工事に就労実績（作業員月別）があるか。
+        /// </summary>
+        /// <param name="destinationConstructionInfo">按分先工事</param>
+        /// <returns>あればtrue</returns>
+        public bool CheckHasWorkingHistory(DestinationConstructionInfo destinationConstructionInfo)
+        {
+            return RunOnCompanyDb(destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode, destinationConstructionInfo.ProrateDestinationBranchCode, destinationConstructionInfo.ProrateDestinationConstructionCode,
+                hashMap => 0 < _model.GetTrWorkingHistoryMonthly(CurrentCondition.CurrentDbControl, hashMap).Rows.Count);
+        }
+
+        /// <summary>
+        /// 按分先工事に按分元の現場IDと枝番（按分先の並び順に1から）を設定し、各工事に登録する。
+        /// </summary>
+        /// <param name="destinationConstructionInfoList">按分先工事</param>
+        public void SetSiteIdSubNumberToDestinationConstruction(List<DestinationConstructionInfo> destinationConstructionInfoList)
+        {
+            int siteIdSubNumber = 0;
+            foreach (DestinationConstructionInfo destinationConstructionInfo in destinationConstructionInfoList)
+            {
+                siteIdSubNumber++;
+                destinationConstructionInfo.SiteId = SiteId;
+                destinationConstructionInfo.SiteIdSubNumber = siteIdSubNumber;
+                RunOnCompanyDb(destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode, destinationConstructionInfo.ProrateDestinationBranchCode, destinationConstructionInfo.ProrateDestinationConstructionCode, hashMap =>
+                {
+                    hashMap.Put("site_id", SiteId);
+                    hashMap.Put("site_id_sub_number", destinationConstructionInfo.SiteIdSubNumber.ToString());
+                    hashMap.Put("updated_user", CurrentCondition.UserName);
+                    _model.UpdateTmConstruction(CurrentCondition.CurrentDbControl, hashMap);
+                    return true;
+                });
+            }
+        }
+
+        /// <summary>
+        /// このビューモデルのタスクをバックグランドで開始する。
+        /// </summary>
+        private void StartThread(ThreadStart start)
+        {
+            _Thread = new Thread(start)
+            {
+                IsBackground = true
+            };
+            _Thread.Start();
+        }
+
+        /// <summary>
+        /// 現在のDBを開いて処理を行い、閉じる。withTransactionがtrueならトランザクション内で行い、
+        /// 例外時はロールバックする。例外はログに書いて呼び出し元へ投げ直す。
+        /// </summary>
+        private void RunOnCurrentDb(bool withTransaction, Action action)
+        {
+            try
+            {
+                CurrentCondition.CurrentDbControl.OpenDb();
+                if (withTransaction)
+                {
+                    CurrentCondition.CurrentDbControl.BeginTransaction();
+                }
+
+                action();
+
+                if (withTransaction)
+                {
+                    CurrentCondition.CurrentDbControl.CommitTransaction();
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+                NLogger.Error(ex.Message);
+                NLogger.Error(ex.StackTrace);
+                if (withTransaction)
+                {
+                    CurrentCondition.CurrentDbControl.RollbackTransaction();
+                }
+                throw;
+            }
+            finally
+            {
+                CurrentCondition.CurrentDbControl.CloseDb();
+            }
+        }
+
+        /// <summary>
+        /// 指定された会社のDBへ切り替えて開き、その会社・工事のキーを入れたマップで処理を行う。
+        /// 終わったら（例外時も）DBを閉じ、選択中の工事とDBへ戻す。
+        /// </summary>
+        private T RunOnCompanyDb<T>(string kyosaiKeiyakuCode, string branchCode, string constructionCode, Func<HashMap, T> action)
+        {
+            try
+            {
+                // The current selection is saved because AttachDbCompany switches CurrentCondition
+                // to another company's database. finally restores it on every path.
+                CurrentCondition.SaveInstance();
+
+                AttachDbCompany(kyosaiKeiyakuCode, branchCode);
+
+                CurrentCondition.CurrentDbControl.OpenDb();
+
+                HashMap hashMap = new HashMap();
+                hashMap.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
+                hashMap.Put("branch_code", branchCode);
+                hashMap.Put("construction_code", constructionCode);
+                return action(hashMap);
             }
             catch (Exception ex)
             {
@@ -640,133 +359,66 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
-        /// 工事名を更新する。
+        /// 按分先工事情報を、継承元の処理へ渡すためJV受注者工事情報に写す。
         /// </summary>
-        /// <param name="dataView">工事情報表示フレームのデータビュー。</param>
-        public void RefreshConstructionName(DataView dataView)
+        private static JvDestinationConstructionInfo ToJvDestinationConstructionInfo(DestinationConstructionInfo info)
         {
-            // Each row switches the database to the destination company and back, so this costs
-            // one attach per row.
-            foreach (DataRow dataRow in dataView.Table.Rows)
+            return new JvDestinationConstructionInfo(info.ProrateDestinationKyosaiKeiyakuCode, info.ProrateDestinationBranchCode, info.ProrateDestinationKyosaiKeiyakuName, info.ProrateDestinationConstructionCode,
+                info.ProrateDestinationConstructionName, info.ConstructionStartingDate, info.ConstructionCompletionDate, info.CutoffDate, info.ElectronicApplicationStatus, info.SiteId,
+                info.SiteIdSubNumber.ToString(), info.JvStatus, info.BranchBusinessCode, string.Empty,
+                info.MultipleConstructionAggregationStatus, info.ProrateDestinationApplicationConstructionCode)
             {
-                DestinationConstructionInfo constInfo = GetConstructionInfoNow(dataRow["prorate_destination_kyosai_keiyaku_code"].ToString(), dataRow["prorate_destination_branch_code"].ToString(), dataRow["prorate_destination_construction_code"].ToString());
-                if (constInfo != null)
-                {
-                    if (dataRow["prorate_destination_construction_name"].ToString() != constInfo.ProrateDestinationConstructionName)
-                    {
-                        dataRow["prorate_destination_construction_name"] = constInfo.ProrateDestinationConstructionName;
-                    }
-                }
-            }
+                ProrateDestinationCcusCompanyId = info.ProrateDestinationCcusCompanyId,
+                InputProrateStamps = info.InputProrateStamps,
+                CcusCompanyId = info.CcusCompanyId,
+                IsPrimeConstruction = info.IsPrimeConstruction
+            };
         }
 
         /// <summary>
-        /// 自社元請か。
+        /// バックグランド処理の共通の流れ。開始イベント（プログレスバー表示）を通知して処理を行い、
+        /// 例外時はログに書いて（rollbackOnErrorなら）ロールバックし、エラーイベントを通知する。
+        /// 最後にDBを閉じ、プログレスバーが1秒は見えるよう待ってから完了を通知する。
         /// </summary>
-        /// <param name="kyosaiKeiyakuCode"></param>
-        /// <param name="branchCode"></param>
-        /// <param name="constructionCode"></param>
-        /// <returns></returns>
-        private bool IsPrimeConstruction(string kyosaiKeiyakuCode, string branchCode, string constructionCode)
+        private void RunWithProgressBar(int startEvent, Action work, int errorEvent, bool rollbackOnError, Action notifyDone)
         {
-            BaseModel model = new BaseModel();
-            HashMap hashMap = new HashMap();
-            hashMap.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
-            hashMap.Put("branch_code", branchCode);
-            hashMap.Put("construction_code", constructionCode);
-            hashMap.Put("own_kyosai_keiyaku_code", kyosaiKeiyakuCode);
-            hashMap.Put("own_branch_code", branchCode);
+            DateTime clockStart = DateTime.Now;
             try
             {
-                CurrentCondition.CurrentDbControl.OpenDb();
+                //メッセージ処理
+                //メッセージキューの先頭に積み上げる
+                EventDelegation(startEvent);
 
-                // A construction counts as prime when at least one tree row has the company itself
-                // as owner of that construction.
-                int dt = model.GetConstructionTreeCount(CurrentCondition.CurrentDbControl, hashMap);
-                return 0 < dt;
+                work();
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
-                // Any database error is treated as "not prime", not rethrown.
-                return false;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-        }
-
-        /// <summary>
-        /// 按分処理履歴を取得する。
-        /// </summary>
-        public DataTable GetDtProrateHistory(string savedCutoffDate = null)
-        {
-            DataTable dt;
-            try
-            {
-                SetValuesToMap();
-                // 指定された場合は、指定された締切年月日に置き換える。
-                if (!string.IsNullOrEmpty(savedCutoffDate))
+                if (rollbackOnError)
                 {
-                    Map.Put("working_year_month_cutoff_date", savedCutoffDate);
+                    CurrentCondition.CurrentDbControl.RollbackTransaction();
                 }
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                dt = _model.GetDtProrateHistory(CurrentCondition.CurrentDbControl, Map);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                throw;
+                // An error still falls through to the completion event in finally, so the form
+                // receives both events.
+                EventDelegation(errorEvent);
             }
             finally
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
-            }
-            return dt;
-        }
 
-        private void AttachDbCompany(string kyosaiKeiyakuCode, string branchCode)
-        {
-            // Positional arguments. The company code and branch are repeated in the owner,
-            // reporter and receiver slots, and the construction-specific slots are left empty.
-            CurrentCondition.SetConstructionAllInformation(kyosaiKeiyakuCode, branchCode, "", "", "", "", "", "", "", "", "", kyosaiKeiyakuCode, branchCode, "", "", kyosaiKeiyakuCode, branchCode, "", "", "", "", "", kyosaiKeiyakuCode, branchCode, "");
-            CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
-        }
+                // プログレスバー見せるために1秒間待機させる
+                // DB処理が１秒で終わってしまった場合、プログレスバーが表示されないことを防止するため
+                int ws = 1000 - (int)DateTime.Now.Subtract(clockStart).TotalMilliseconds;
+                if (0 < ws)
+                {
+                    Thread.Sleep(ws);
+                }
 
-        private void AttachDbCompanyAndConstruction(DestinationConstructionInfo constInfo)
-        {
-            CurrentCondition.SetConstructionAllInformation(constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, constInfo.ProrateDestinationConstructionCode, constInfo.ProrateDestinationKyosaiKeiyakuName, "", constInfo.ProrateDestinationConstructionName, "", constInfo.ConstructionStartingDate, constInfo.ConstructionCompletionDate, constInfo.CutoffDate, "", constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "", "", constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "", "", constInfo.ElectronicApplicationStatus, "", constInfo.ProrateDestinationApplicationConstructionCode, constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "");
-            CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
-        }
-
-        /// <summary>
-        /// Every map-filling step writes into the one shared Map. Destination keys are written only
-        /// when an argument is given, so without one the last values set stay in place.
-        /// </summary>
-        private void SetValuesToMap(DestinationConstructionInfo selectedDestinationConstructionInfo = null)
-        {
-            Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            Map.Put("prorate_origination_branch_code", CurrentCondition.SelectedContractorBranchCode);
-            Map.Put("prorate_origination_construction_code", CurrentCondition.SelectedConstructionCode);
-            Map.Put("working_year_month_cutoff_date", WorkingYearMonthCutoffDate);
-            Map.Put("prorate_origination_application_construction_code", CurrentCondition.SelectedApplicationConstructionCode);
-
-            if (selectedDestinationConstructionInfo != null)
-            {
-                Map.Put("prorate_destination_kyosai_keiyaku_code", selectedDestinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode);
-                Map.Put("prorate_destination_branch_code", selectedDestinationConstructionInfo.ProrateDestinationBranchCode);
-                Map.Put("prorate_destination_kyosai_keiyaku_name", selectedDestinationConstructionInfo.ProrateDestinationKyosaiKeiyakuName);
-                Map.Put("prorate_destination_construction_code", selectedDestinationConstructionInfo.ProrateDestinationConstructionCode);
-                Map.Put("prorate_destination_construction_name", selectedDestinationConstructionInfo.ProrateDestinationConstructionName);
-                Map.Put("construction_starting_date", selectedDestinationConstructionInfo.ConstructionStartingDate);
-                Map.Put("construction_completion_date", selectedDestinationConstructionInfo.ConstructionCompletionDate);
-                Map.Put("prorate_destination_application_construction_code", selectedDestinationConstructionInfo.ProrateDestinationApplicationConstructionCode);
+                //メッセージ処理
+                //メッセージキューの最終行に積む
+                notifyDone();
             }
         }
 
@@ -775,89 +427,22 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         private void GetDtTwDestinationConstructionTemp()
         {
-            DateTime dt = DateTime.Now;
-
-            try
+            RunWithProgressBar(EventShowProgressBarOnSearchTemp, () =>
             {
-                //メッセージ処理
-                //メッセージキューの先頭に積み上げる
-                EventDelegation(EventShowProgressBarOnSearchTemp);
-
                 CurrentCondition.CurrentDbControl.OpenDb();
 
                 DtTwDestinationConstructionTemp = _model.GetDtTwDestinationConstructionTemp(CurrentCondition.CurrentDbControl);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                // An error still falls through to the completion event in finally, so the form
-                // receives both events.
-                EventDelegation(iErrorOther);
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-
-                // プログレスバー見せるために1秒間待機させる
-                // DB処理が１秒で終わってしまった場合、プログレスバーが表示されないことを防止するため
-                int waitms = 1000;
-                DateTime dt2 = DateTime.Now;
-                TimeSpan sWork = dt2.Subtract(dt);
-                int ws = (waitms - (int)sWork.TotalMilliseconds);
-                if (0 < ws)
-                {
-                    Thread.Sleep(ws);
-                }
-
-                //メッセージ処理
-                //メッセージキューの最終行に積む
-                EventDelegation(EventSearchTempComplete);
-            }
+            }, iErrorOther, false, () => EventDelegation(EventSearchTempComplete));
         }
 
         /// <summary>
-        /// 特殊ZIP分割対象かつ今回モードで按分処理実行（バックグランド）。
+        /// 按分処理を1トランザクションで実行する（バックグランド）。共通会社IDを取得してDBを開き、
+        /// 直近の前回分の按分作業テーブルをクリアしてから、prorate（引数は共通会社ID）を行う。
         /// </summary>
-        private void ExecuteProrationForSpecialFileSplit(List<DestinationConstructionInfo> targetConstInfoNowList)
+        private void RunProration(Action<string> prorate, int doneEvent)
         {
-            DateTime clockStart = DateTime.Now;
-
-            try
+            RunWithProgressBar(EventShowProgressBarOnProration, () =>
             {
-                // メッセージ処理
-                // メッセージキューの先頭に積み上げる
-                EventDelegation(EventShowProgressBarOnProration);
-
-                // Date plan for a month that crosses the split date. The first part runs from the
-                // cutoff period start to the end of that calendar month. The second part runs from
-                // the following day to the cutoff date. Example: cutoff date 2020/10/20 with
-                // cutoff day 20 gives a first part of 09/21–09/30 and a second part of
-                // 10/01–10/20, assuming GetCutoffDate returns 09/21 as the start.
-                DateTime? dateTimeOrNullProrateTemp = BrisaTra.Util.FormatDateTimeFromString(WorkingYearMonthCutoffDate);
-                // .Value throws if WorkingYearMonthCutoffDate does not parse as a date. The
-                // exception escapes before the try block, on the worker thread.
-                DateTime dateProrateTemp = dateTimeOrNullProrateTemp.Value;
-                int cutoffDayOfConstruction = int.Parse(CurrentCondition.SelectedConstructionCutoffDay);
-                DateTime tmpCutoffFrom, tmpCutoffTo;
-                BrisaTra.Util.GetCutoffDate(dateProrateTemp, cutoffDayOfConstruction, out tmpCutoffFrom, out tmpCutoffTo);
-                string reportStartDate = tmpCutoffFrom.ToString("yyyy/MM/dd");
-                DateTime endOfMonth = BrisaTra.Util.GetEndOfMonth(tmpCutoffFrom);
-                string cutoffEndOfMonth = endOfMonth.ToString("yyyy/MM/dd");
-                dateTimeOrNullProrateTemp = BrisaTra.Util.FormatDateTimeFromString(cutoffEndOfMonth);
-                endOfMonth = dateTimeOrNullProrateTemp.Value;
-                endOfMonth = endOfMonth.AddDays(1);
-                string afterReportStartDate = endOfMonth.ToString("yyyy/MM/dd");
-                string afterReportEndDate = dateProrateTemp.ToString("yyyy/MM/dd");
-                List<int> targetDayColumnList = new List<int>();
-                dateTimeOrNullProrateTemp = BrisaTra.Util.FormatDateTimeFromString(reportStartDate);
-                endOfMonth = dateTimeOrNullProrateTemp.Value;
-                // dayTo is the day-of-month on which the cutoff period starts, for example 21.
-                // Days from dayTo to 31 belong to the start month, and days 1 up to dayTo−1 belong
-                // to the following month.
-                int dayTo = endOfMonth.Day;
-
                 string ccusCompanyId = GetCcusCompanyId();
 
                 CurrentCondition.CurrentDbControl.OpenDb();
@@ -866,6 +451,40 @@ namespace RensaRix.ViewModel.Ver2103
                 // 直近の前回分の按分作業テーブルをクリアする。
                 _model.DeleteAllOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl);
                 _model.DeleteAllProrateResult(CurrentCondition.CurrentDbControl);
+
+                prorate(ccusCompanyId);
+
+                CurrentCondition.CurrentDbControl.CommitTransaction();
+            }, ErrorProration, true, () => EventDelegation(doneEvent));
+        }
+
+        /// <summary>
+        /// 10/1分割の期間を求める。前半は締切期間の開始日（cutoffFrom）からその月末（endOfMonth）まで、
+        /// 後半は月末の翌日から締切年月日（cutoffDate）まで。例：締切年月日 2020/10/20、締日 20 なら
+        /// 前半 09/21～09/30、後半 10/01～10/20。
+        /// </summary>
+        private void GetSpecialZipSplitSpan(out DateTime cutoffDate, out DateTime cutoffFrom, out DateTime endOfMonth)
+        {
+            // .Value throws if WorkingYearMonthCutoffDate does not parse as a date.
+            cutoffDate = BrisaTra.Util.FormatDateTimeFromString(WorkingYearMonthCutoffDate).Value;
+            DateTime tmpCutoffTo;
+            BrisaTra.Util.GetCutoffDate(cutoffDate, int.Parse(CurrentCondition.SelectedConstructionCutoffDay), out cutoffFrom, out tmpCutoffTo);
+            endOfMonth = BrisaTra.Util.GetEndOfMonth(cutoffFrom).Date;
+        }
+
+        /// <summary>
+        /// 特殊ZIP分割対象かつ今回モードで按分処理実行（バックグランド）。
+        /// </summary>
+        private void ExecuteProrationForSpecialFileSplit(List<DestinationConstructionInfo> targetConstInfoNowList)
+        {
+            RunProration(ccusCompanyId =>
+            {
+                DateTime cutoffDate, cutoffFrom, endOfMonth;
+                GetSpecialZipSplitSpan(out cutoffDate, out cutoffFrom, out endOfMonth);
+                // dayTo is the day-of-month on which the cutoff period starts, for example 21.
+                // Days from dayTo to 31 belong to the start month, and days 1 up to dayTo−1 belong
+                // to the following month.
+                int dayTo = cutoffFrom.Day;
 
                 // タスクスレッド時の前年度按分作業WK2クリア
                 DenshiFileExportFormModel modelDenshi = new DenshiFileExportFormModel(CurrentCondition);
@@ -881,16 +500,11 @@ namespace RensaRix.ViewModel.Ver2103
                 SetValuesToMap();
 
                 // 月度按分データを月下半分対象として按分する。
-                for (int i = dayTo; i <= 31; i++)
-                {
-                    targetDayColumnList.Add(i);
-                }
-                string formattedSendStartDate = reportStartDate.Replace("/", "");
-                string formattedSendEndDate = cutoffEndOfMonth.Replace("/", "");
                 // The first part writes to the normal result tables and records the stamps used
                 // per destination in the WK2 destination table. The second part's quotas are read
                 // back from there.
-                ExecuteProrationForSpecialFileSplitSubMonthFirstHalf(targetConstInfoNowList, targetDayColumnList, ccusCompanyId, formattedSendStartDate, formattedSendEndDate);
+                DataTable dtWhDaily = _model.GetDtWhDaily(CurrentCondition.CurrentDbControl, Map, Enumerable.Range(dayTo, 32 - dayTo).ToList(), endOfMonth.ToString("yyyyMM"));
+                ProrateMonthHalf(targetConstInfoNowList, dtWhDaily, ccusCompanyId, modelDenshi, MonthHalfEnum.MonthFirstHalf);
 
                 _targetConstInfoNowListWk2 = new List<DestinationConstructionInfo>();
                 DataTable dtTwDestinationConstructionTempWk2 = modelDenshi.GetDtTwDestinationConstructionTempWk2(CurrentCondition.CurrentDbControl, CurrentCondition);
@@ -907,7 +521,7 @@ namespace RensaRix.ViewModel.Ver2103
                         DestinationConstructionInfo infoWk2ForProrate = _targetConstInfoNowList.Where(x => x.ProrateDestinationKyosaiKeiyakuCode == dRow["prorate_destination_kyosai_keiyaku_code"].ToString()
                         && x.ProrateDestinationBranchCode == dRow["prorate_destination_branch_code"].ToString()
                         && x.ProrateDestinationConstructionCode == dRow["prorate_destination_construction_code"].ToString()).FirstOrDefault();
-                        infoWk2ForProrate.InputProrateStamps = (dRow["input_prorate_stamps"] != (object)DBNull.Value ? int.Parse(dRow["input_prorate_stamps"].ToString()) : 0);
+                        infoWk2ForProrate.InputProrateStamps = int.Parse(dRow["input_prorate_stamps"].ToString());
                         _targetConstInfoNowListWk2.Add(infoWk2ForProrate);
                     }
                 }
@@ -919,43 +533,22 @@ namespace RensaRix.ViewModel.Ver2103
                 // files.
                 if (0 < _targetConstInfoNowListWk2.Count)
                 {
-                    targetDayColumnList.Clear();
-                    for (int i = 1; i < dayTo; i++)
+                    dtWhDaily = _model.GetDtWhDaily(CurrentCondition.CurrentDbControl, Map, Enumerable.Range(1, dayTo - 1).ToList(), cutoffDate.ToString("yyyyMM"));
+                    // 調整日数は後半に加える
+                    DataTable dtWhMonthlyAdjustmentDays = _model.GetDtWhMonthlyAdjustmentDays(CurrentCondition.CurrentDbControl, Map);
+                    string[] keys = { "first_kyosai_keiyaku_code", "first_branch_code", "upper_kyosai_keiyaku_code", "upper_branch_code", "own_kyosai_keiyaku_code", "own_branch_code",
+                        "receiver_kyosai_keiyaku_code", "receiver_branch_code", "reporter_kyosai_keiyaku_code", "reporter_branch_code", "kyosai_worker_code" };
+                    foreach (DataRow dRowMonthly in dtWhMonthlyAdjustmentDays.Rows)
                     {
-                        targetDayColumnList.Add(i);
+                        DataRow dRowDaily = dtWhDaily.AsEnumerable().FirstOrDefault(x => keys.All(k => x[k].ToString() == dRowMonthly[k].ToString()));
+                        if (dRowDaily != null)
+                        {
+                            dRowDaily["total_stamps"] = int.Parse(dRowDaily["total_stamps"].ToString()) + int.Parse(dRowMonthly["adjustment_days"].ToString());
+                        }
                     }
-                    formattedSendStartDate = afterReportStartDate.Replace("/", "");
-                    formattedSendEndDate = afterReportEndDate.Replace("/", "");
-                    ExecuteProrationForSpecialFileSplitSubMonthSecondHalf(_targetConstInfoNowListWk2, targetDayColumnList, ccusCompanyId, formattedSendStartDate, formattedSendEndDate);
+                    ProrateMonthHalf(_targetConstInfoNowListWk2, dtWhDaily, ccusCompanyId, modelDenshi, MonthHalfEnum.MonthSecondHalf);
                 }
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(ErrorProration);
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-
-                // プログレスバー見せるために1秒間待機させる
-                // DB処理が１秒で終わってしまった場合、プログレスバーが表示されないことを防止するため
-                int waitms = 1000;
-                DateTime clock2 = DateTime.Now;
-                TimeSpan sWork = clock2.Subtract(clockStart);
-                int ws = (waitms - (int)sWork.TotalMilliseconds);
-                if (0 < ws)
-                {
-                    Thread.Sleep(ws);
-                }
-
-                EventDelegation(EventProrationSpecialZipSplitDone);
-            }
+            }, EventProrationSpecialZipSplitDone);
         }
 
         /// <summary>
@@ -963,22 +556,8 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         private void ExecuteProration(List<DestinationConstructionInfo> targetConstInfoNowList)
         {
-            DateTime dt = DateTime.Now;
-            try
+            RunProration(ccusCompanyId =>
             {
-                //メッセージ処理
-                //メッセージキューの先頭に積み上げる
-                EventDelegation(EventShowProgressBarOnProration);
-
-                string ccusCompanyId = GetCcusCompanyId();
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-                // 直近の前回分の按分作業テーブルをクリアする。
-                _model.DeleteAllOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl);
-                _model.DeleteAllProrateResult(CurrentCondition.CurrentDbControl);
-
                 // 按分元工事の締切年月日の作業員ごとの日数を按分作業テーブルへ格納する。
                 SetValuesToMap();
                 DataTable dtWhMonthly = _model.GetDtWhMonthly(CurrentCondition.CurrentDbControl, Map);
@@ -990,49 +569,28 @@ namespace RensaRix.ViewModel.Ver2103
                 }
 
                 ProrateWorkerStamps(targetConstInfoNowList, _model.GetDtOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl), ccusCompanyId, null);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(ErrorProration);
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-
-                // プログレスバー見せるために1秒間待機させる
-                int waitms = 1000;
-                DateTime dt2 = DateTime.Now;
-                TimeSpan sWork = dt2.Subtract(dt);
-                int ws = (waitms - (int)sWork.TotalMilliseconds);
-                if (0 < ws)
-                {
-                    Thread.Sleep(ws);
-                }
-
-                EventDelegation(EventProrationDone);
-            }
+            }, EventProrationDone);
         }
 
         /// <summary>
-        /// 特殊ZIP分割：締切期間の前半（開始月）の日数を按分する。按分した日数はWK2の按分先から差し引く。
+        /// 特殊ZIP分割：片方の期間の作業員ごとの日数（0日の作業員は除く）を按分作業テーブルへ格納して按分する。
+        /// 前半は通常の按分結果に書き、按分した日数をWK2の按分先から差し引く。後半は前半で残った按分先の日数へ按分し、WK2に書く。
         /// </summary>
-        private void ExecuteProrationForSpecialFileSplitSubMonthFirstHalf(List<DestinationConstructionInfo> targetConstInfoNowList, List<int> targetDayColumnList, string ccusCompanyId, string reportStartDate, string reportEndDate)
+        private void ProrateMonthHalf(List<DestinationConstructionInfo> targetConstInfoNowList, DataTable dtWhDaily, string ccusCompanyId, DenshiFileExportFormModel modelDenshi, MonthHalfEnum monthHalf)
         {
-            DenshiFileExportFormModel modelDenshi = new DenshiFileExportFormModel(CurrentCondition);
-            string targetYearMonth = reportEndDate.Substring(0, 6);
-            DataTable dtWhDaily = _model.GetDtWhDaily(CurrentCondition.CurrentDbControl, Map, targetDayColumnList, targetYearMonth);
             int seqNumber = 1;
             foreach (DataRow dRowDaily in dtWhDaily.Rows)
             {
                 if (int.Parse(dRowDaily["total_stamps"].ToString()) != 0)
                 {
-                    InsertToOriginationKyosaiWorkerStamps(dRowDaily, seqNumber);
+                    if (monthHalf == MonthHalfEnum.MonthFirstHalf)
+                    {
+                        InsertToOriginationKyosaiWorkerStamps(dRowDaily, seqNumber);
+                    }
+                    else
+                    {
+                        InsertToOriginationKyosaiWorkerStampsWk2(dRowDaily, seqNumber, modelDenshi);
+                    }
                     seqNumber++;
                 }
             }
@@ -1041,49 +599,15 @@ namespace RensaRix.ViewModel.Ver2103
                 return;
             }
 
-            ProrateWorkerStamps(targetConstInfoNowList, _model.GetDtOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl), ccusCompanyId, null,
-                (targetConstInfoNow, stamps) => modelDenshi.UpdateTwProrateDestinationConstructionWk2(CurrentCondition.CurrentDbControl, CurrentCondition, targetConstInfoNow, stamps));
-        }
-
-        /// <summary>
-        /// 特殊ZIP分割：締切期間の後半（締切月）の日数と調整日数を、前半で残った按分先の日数へ按分する（WK2）。
-        /// </summary>
-        private void ExecuteProrationForSpecialFileSplitSubMonthSecondHalf(List<DestinationConstructionInfo> targetConstInfoNowList, List<int> targetDayColumnList, string ccusCompanyId, string reportStartDate, string reportEndDate)
-        {
-            DenshiFileExportFormModel modelDenshi = new DenshiFileExportFormModel(CurrentCondition);
-            string targetYearMonth = reportEndDate.Substring(0, 6);
-            DataTable dtWhDaily = _model.GetDtWhDaily(CurrentCondition.CurrentDbControl, Map, targetDayColumnList, targetYearMonth);
-            if (dtWhDaily.Rows.Count == 0)
+            if (monthHalf == MonthHalfEnum.MonthFirstHalf)
             {
-                return;
+                ProrateWorkerStamps(targetConstInfoNowList, _model.GetDtOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl), ccusCompanyId, null,
+                    (targetConstInfoNow, stamps) => modelDenshi.UpdateTwProrateDestinationConstructionWk2(CurrentCondition.CurrentDbControl, CurrentCondition, targetConstInfoNow, stamps));
             }
-            // 調整日数は後半に加える
-            DataTable dtWhMonthlyAdjustmentDays = _model.GetDtWhMonthlyAdjustmentDays(CurrentCondition.CurrentDbControl, Map);
-            string[] keys = { "first_kyosai_keiyaku_code", "first_branch_code", "upper_kyosai_keiyaku_code", "upper_branch_code", "own_kyosai_keiyaku_code", "own_branch_code",
-                "receiver_kyosai_keiyaku_code", "receiver_branch_code", "reporter_kyosai_keiyaku_code", "reporter_branch_code", "kyosai_worker_code" };
-            foreach (DataRow dRowMonthly in dtWhMonthlyAdjustmentDays.Rows)
+            else
             {
-                DataRow dRowDaily = dtWhDaily.AsEnumerable().FirstOrDefault(x => keys.All(k => x[k].ToString() == dRowMonthly[k].ToString()));
-                if (dRowDaily != null)
-                {
-                    dRowDaily["total_stamps"] = int.Parse(dRowDaily["total_stamps"].ToString()) + int.Parse(dRowMonthly["adjustment_days"].ToString());
-                }
+                ProrateWorkerStamps(targetConstInfoNowList, _model.GetDtOriginationKyosaiWorkerStampsWk2(CurrentCondition.CurrentDbControl), ccusCompanyId, modelDenshi);
             }
-            int seqNumber = 1;
-            foreach (DataRow dRowDaily in dtWhDaily.Rows)
-            {
-                if (int.Parse(dRowDaily["total_stamps"].ToString()) != 0)
-                {
-                    InsertToOriginationKyosaiWorkerStampsWk2(dRowDaily, seqNumber, modelDenshi);
-                    seqNumber++;
-                }
-            }
-            if (seqNumber == 1)
-            {
-                return;
-            }
-
-            ProrateWorkerStamps(targetConstInfoNowList, _model.GetDtOriginationKyosaiWorkerStampsWk2(CurrentCondition.CurrentDbControl), ccusCompanyId, modelDenshi);
         }
 
         /// <summary>
@@ -1117,11 +641,11 @@ namespace RensaRix.ViewModel.Ver2103
                     nSeqNumberWkProDest++;
                     if (denshiModel == null)
                     {
-                        InsertProrateResult(targetConstInfoNow, dRowWorkerStamps, stamps, ccusCompanyId, nSeqNumberWkProDest);
+                        InsertProrateResult(ToJvDestinationConstructionInfo(targetConstInfoNow), dRowWorkerStamps, stamps, ccusCompanyId, nSeqNumberWkProDest);
                     }
                     else
                     {
-                        InsertProrateResultWk2(denshiModel, targetConstInfoNow, dRowWorkerStamps, stamps, ccusCompanyId, nSeqNumberWkProDest);
+                        InsertProrateResultWk2(denshiModel, ToJvDestinationConstructionInfo(targetConstInfoNow), dRowWorkerStamps, stamps, ccusCompanyId, nSeqNumberWkProDest);
                     }
                     onProrated?.Invoke(targetConstInfoNow, stamps);
                     constZansu -= stamps;
@@ -1131,168 +655,16 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
-        /// 按分先工事に就労実績（作業員月別）があるか。
+        /// ZIP作成・出力処理を実行し（バックグランド）、成功したら按分履歴（按分種別"1"）と操作履歴を記録する。
+        /// 最後に、エラーならエラーイベントを、成功なら完了イベント（doneArgumentがあればその値を添えて）を通知する。
         /// </summary>
-        /// <param name="destinationConstructionInfo">按分先工事</param>
-        /// <returns>あればtrue</returns>
-        public bool CheckHasWorkingHistory(DestinationConstructionInfo destinationConstructionInfo)
-        {
-            try
-            {
-                CurrentCondition.SaveInstance();
-
-                AttachDbCompany(destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode, destinationConstructionInfo.ProrateDestinationBranchCode);
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                HashMap hashMap = new HashMap();
-                hashMap.Put("kyosai_keiyaku_code", destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode);
-                hashMap.Put("branch_code", destinationConstructionInfo.ProrateDestinationBranchCode);
-                hashMap.Put("construction_code", destinationConstructionInfo.ProrateDestinationConstructionCode);
-                return 0 < _model.GetTrWorkingHistoryMonthly(CurrentCondition.CurrentDbControl, hashMap).Rows.Count;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-
-                CurrentCondition.LoadInstance();
-                ChangeAttachFileAndSaveToXml();
-            }
-        }
-
-        /// <summary>
-        /// 按分先工事に按分元の現場IDと枝番（按分先の並び順に1から）を設定し、各工事に登録する。
-        /// </summary>
-        /// <param name="destinationConstructionInfoList">按分先工事</param>
-        public void SetSiteIdSubNumberToDestinationConstruction(List<DestinationConstructionInfo> destinationConstructionInfoList)
-        {
-            int siteIdSubNumber = 0;
-            foreach (DestinationConstructionInfo destinationConstructionInfo in destinationConstructionInfoList)
-            {
-                siteIdSubNumber++;
-                destinationConstructionInfo.SiteId = SiteId;
-                destinationConstructionInfo.SiteIdSubNumber = siteIdSubNumber;
-                try
-                {
-                    CurrentCondition.SaveInstance();
-
-                    AttachDbCompany(destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode, destinationConstructionInfo.ProrateDestinationBranchCode);
-
-                    CurrentCondition.CurrentDbControl.OpenDb();
-
-                    HashMap hashMap = new HashMap();
-                    hashMap.Put("kyosai_keiyaku_code", destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode);
-                    hashMap.Put("branch_code", destinationConstructionInfo.ProrateDestinationBranchCode);
-                    hashMap.Put("construction_code", destinationConstructionInfo.ProrateDestinationConstructionCode);
-                    hashMap.Put("site_id", SiteId);
-                    hashMap.Put("site_id_sub_number", siteIdSubNumber.ToString());
-                    hashMap.Put("updated_user", CurrentCondition.UserName);
-                    _model.UpdateTmConstruction(CurrentCondition.CurrentDbControl, hashMap);
-                }
-                finally
-                {
-                    CurrentCondition.CurrentDbControl.CloseDb();
-
-                    CurrentCondition.LoadInstance();
-                    ChangeAttachFileAndSaveToXml();
-                }
-            }
-        }
-
-        /// <summary>
-        /// Uses the shared Map, so keys from earlier steps stay in it. ccus_import_flg is "1" only
-        /// when input_type is "2".
-        /// </summary>
-        private void InsertToOriginationKyosaiWorkerStamps(DataRow dRowMonthly, int seqNumber)
-        {
-            Map.Put("seq_number", seqNumber.ToString());
-            Map.Put("first_kyosai_keiyaku_code", dRowMonthly["first_kyosai_keiyaku_code"].ToString());
-            Map.Put("first_branch_code", dRowMonthly["first_branch_code"].ToString());
-            Map.Put("upper_kyosai_keiyaku_code", dRowMonthly["upper_kyosai_keiyaku_code"].ToString());
-            Map.Put("upper_branch_code", dRowMonthly["upper_branch_code"].ToString());
-            Map.Put("own_kyosai_keiyaku_code", dRowMonthly["own_kyosai_keiyaku_code"].ToString());
-            Map.Put("own_branch_code", dRowMonthly["own_branch_code"].ToString());
-            Map.Put("receiver_kyosai_keiyaku_code", dRowMonthly["receiver_kyosai_keiyaku_code"].ToString());
-            Map.Put("receiver_branch_code", dRowMonthly["receiver_branch_code"].ToString());
-            Map.Put("reporter_kyosai_keiyaku_code", dRowMonthly["reporter_kyosai_keiyaku_code"].ToString());
-            Map.Put("reporter_branch_code", dRowMonthly["reporter_branch_code"].ToString());
-            Map.Put("row_number", dRowMonthly["row_number"].ToString());
-            Map.Put("kyosai_worker_code", dRowMonthly["kyosai_worker_code"].ToString());
-            Map.Put("prorate_destination_kyosai_keiyaku_code", dRowMonthly["prorate_destination_kyosai_keiyaku_code"].ToString());
-            Map.Put("prorate_destination_branch_code", dRowMonthly["prorate_destination_branch_code"].ToString());
-            Map.Put("prorate_destination_construction_code", dRowMonthly["prorate_destination_construction_code"].ToString());
-            Map.Put("technician_id", dRowMonthly["technician_id"].ToString());
-            Map.Put("last_name", dRowMonthly["last_name"].ToString());
-            Map.Put("first_name", dRowMonthly["first_name"].ToString());
-            Map.Put("first_ccus_company_id", dRowMonthly["first_ccus_company_id"].ToString());
-            Map.Put("own_ccus_company_id", dRowMonthly["own_ccus_company_id"].ToString());
-            Map.Put("business_consign_flg", string.Empty);
-            if (dRowMonthly["input_type"].ToString() == "2")
-            {
-                Map.Put("ccus_import_flg", "1");
-            }
-            else
-            {
-                Map.Put("ccus_import_flg", "0");
-            }
-            Map.Put("total_stamps", dRowMonthly["total_stamps"].ToString());
-            Map.Put("input_type_monthly", dRowMonthly["input_type"].ToString());
-            _model.InsertOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl, Map);
-        }
-
-        private void InsertToOriginationKyosaiWorkerStampsWk2(DataRow dRowMonthly, int seqNumber, DenshiFileExportFormModel denshiModel)
-        {
-            Map.Put("seq_number", seqNumber.ToString());
-            Map.Put("first_kyosai_keiyaku_code", dRowMonthly["first_kyosai_keiyaku_code"].ToString());
-            Map.Put("first_branch_code", dRowMonthly["first_branch_code"].ToString());
-            Map.Put("upper_kyosai_keiyaku_code", dRowMonthly["upper_kyosai_keiyaku_code"].ToString());
-            Map.Put("upper_branch_code", dRowMonthly["upper_branch_code"].ToString());
-            Map.Put("own_kyosai_keiyaku_code", dRowMonthly["own_kyosai_keiyaku_code"].ToString());
-            Map.Put("own_branch_code", dRowMonthly["own_branch_code"].ToString());
-            Map.Put("receiver_kyosai_keiyaku_code", dRowMonthly["receiver_kyosai_keiyaku_code"].ToString());
-            Map.Put("receiver_branch_code", dRowMonthly["receiver_branch_code"].ToString());
-            Map.Put("reporter_kyosai_keiyaku_code", dRowMonthly["reporter_kyosai_keiyaku_code"].ToString());
-            Map.Put("reporter_branch_code", dRowMonthly["reporter_branch_code"].ToString());
-            Map.Put("row_number", dRowMonthly["row_number"].ToString());
-            Map.Put("kyosai_worker_code", dRowMonthly["kyosai_worker_code"].ToString());
-            Map.Put("prorate_destination_kyosai_keiyaku_code", dRowMonthly["prorate_destination_kyosai_keiyaku_code"].ToString());
-            Map.Put("prorate_destination_branch_code", dRowMonthly["prorate_destination_branch_code"].ToString());
-            Map.Put("prorate_destination_construction_code", dRowMonthly["prorate_destination_construction_code"].ToString());
-            Map.Put("technician_id", dRowMonthly["technician_id"].ToString());
-            Map.Put("last_name", dRowMonthly["last_name"].ToString());
-            Map.Put("first_name", dRowMonthly["first_name"].ToString());
-            Map.Put("first_ccus_company_id", dRowMonthly["first_ccus_company_id"].ToString());
-            Map.Put("own_ccus_company_id", dRowMonthly["own_ccus_company_id"].ToString());
-            Map.Put("business_consign_flg", string.Empty);
-            if (dRowMonthly["input_type"].ToString() == "2")
-            {
-                Map.Put("ccus_import_flg", "1");
-            }
-            else
-            {
-                Map.Put("ccus_import_flg", "0");
-            }
-            Map.Put("total_stamps", dRowMonthly["total_stamps"].ToString());
-            Map.Put("input_type_monthly", dRowMonthly["input_type"].ToString());
-            denshiModel.InsertOriginationKyosaiWorkerStampsWk2(CurrentCondition.CurrentDbControl, Map);
-        }
-
-        /// <summary>
-        /// ZIP作成・出力処理実行（バックグランド）。
-        /// </summary>
-        private void ExecuteExportZip(List<DestinationConstructionInfo> targetConstInfoNowList, string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
+        /// <param name="generate">ZIP作成処理（エラー時はメッセージIDを返す）</param>
+        private void RunExportZip(string sendEndDate, Func<string> generate, int doneEvent, Func<string> doneArgument)
         {
             string err = string.Empty;
-            //テンポ保証用
-            DateTime dt = DateTime.Now;
-
-            try
+            RunWithProgressBar(EventShowProgressBarOnCreateZip, () =>
             {
-                //メッセージ処理
-                //メッセージキューの先頭に積み上げる
-                EventDelegation(EventShowProgressBarOnCreateZip);
-
-                err = GenerateZip(outputFolder, targetConstInfoNowList, sendStartDate, sendEndDate, stPassWord);
+                err = generate();
                 if (string.IsNullOrEmpty(err))
                 {
                     CurrentCondition.CurrentDbControl.OpenDb();
@@ -1311,41 +683,29 @@ namespace RensaRix.ViewModel.Ver2103
 
                     CurrentCondition.CurrentDbControl.CommitTransaction();
                 }
-            }
-            catch (Exception ex)
+            }, iErrorOther, true, () =>
             {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(iErrorOther);
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-
-                // プログレスバー見せるために1秒間待機させる
-                // DB処理が１秒で終わってしまった場合、プログレスバーが表示されないことを防止するため
-                int waitms = 1000;
-                DateTime dt2 = DateTime.Now;
-                TimeSpan sWork = dt2.Subtract(dt);
-                int ws = (waitms - (int)sWork.TotalMilliseconds);
-                if (0 < ws)
-                {
-                    Thread.Sleep(ws);
-                }
-
-                //メッセージ処理
-                //メッセージキューの最終行に積む
-                if (string.IsNullOrEmpty(err))
-                {
-                    EventDelegation(EventCreateZipDone);
-                }
-                else
+                if (!string.IsNullOrEmpty(err))
                 {
                     EventDelegation(ErrorCreateZip, err);
                 }
-            }
+                else if (doneArgument == null)
+                {
+                    EventDelegation(doneEvent);
+                }
+                else
+                {
+                    EventDelegation(doneEvent, doneArgument());
+                }
+            });
+        }
+
+        /// <summary>
+        /// ZIP作成・出力処理実行（バックグランド）。
+        /// </summary>
+        private void ExecuteExportZip(List<DestinationConstructionInfo> targetConstInfoNowList, string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
+        {
+            RunExportZip(sendEndDate, () => GenerateZip(outputFolder, targetConstInfoNowList, sendStartDate, sendEndDate, stPassWord), EventCreateZipDone, null);
         }
 
         /// <summary>
@@ -1353,32 +713,13 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         private void ExecuteExportZipForSpecialZipSplit(List<DestinationConstructionInfo> targetConstInfoNowList, string outputFolder, string sendStartDate, string sendEndDate, string stPassWord)
         {
-            string err = string.Empty;
-            //テンポ保証用
-            DateTime dt = DateTime.Now;
-            // These dates are the same first-part and second-part boundaries used for proration,
-            // but formatted as yyyyMMdd for file generation. Parsing happens outside the try
-            // block.
-            DateTime? dateOrNullProrateTemp = BrisaTra.Util.FormatDateTimeFromString(WorkingYearMonthCutoffDate);
-            DateTime dateProrateTemp = dateOrNullProrateTemp.Value;
-            int cutoffDayOfConstruction = int.Parse(CurrentCondition.SelectedConstructionCutoffDay);
-            DateTime tmpCutoffFrom, tmpCutoffTo;
-            BrisaTra.Util.GetCutoffDate(dateProrateTemp, cutoffDayOfConstruction, out tmpCutoffFrom, out tmpCutoffTo);
-            string cutoffFrom = tmpCutoffFrom.ToString("yyyyMMdd");
-            DateTime endOfMonth = BrisaTra.Util.GetEndOfMonth(tmpCutoffFrom);
-            string cutoffEndOfMonth = endOfMonth.ToString("yyyyMMdd");
-            dateOrNullProrateTemp = BrisaTra.Util.FormatDateTimeFromString(cutoffEndOfMonth);
-            endOfMonth = dateOrNullProrateTemp.Value;
-            endOfMonth = endOfMonth.AddDays(1);
-            string afterStartDate = endOfMonth.ToString("yyyyMMdd");
-            string afterEndDate = dateProrateTemp.ToString("yyyyMMdd");
+            // The same first-part and second-part boundaries used for proration, formatted as
+            // yyyyMMdd for file generation. Parsing happens before the background run's try.
+            DateTime cutoffDate, cutoffFrom, endOfMonth;
+            GetSpecialZipSplitSpan(out cutoffDate, out cutoffFrom, out endOfMonth);
             DenshiFileExportFormViewModel.SpecialZipSplitTypeEnum splitTypeActually = DenshiFileExportFormViewModel.SpecialZipSplitTypeEnum.None;
-            try
+            RunExportZip(sendEndDate, () =>
             {
-                //メッセージ処理
-                //メッセージキューの先頭に積み上げる
-                EventDelegation(EventShowProgressBarOnCreateZip);
-
                 // The temp workspace is cleared before the two subfolders are created. Each part's
                 // files are gathered in its own subfolder.
                 _model.ClearWorkSpace(CurrentCondition, true);
@@ -1394,215 +735,56 @@ namespace RensaRix.ViewModel.Ver2103
 
                 ZipFileListMonthFirstHalf = new List<FileInfo>();
                 ZipFileListMonthSecondHalf = new List<FileInfo>();
-                string nowDateYmdhms = ApplicationCommon.GetNowYmdhmsShort();
                 // Both sets of ZIP files go into one timestamped folder, so repeated exports do
                 // not overwrite each other.
-                string outputFolderForSpecialCase = Path.Combine(outputFolder, string.Format("{0}_一現場複数工事按分", nowDateYmdhms));
+                string outputFolderForSpecialCase = Path.Combine(outputFolder, string.Format("{0}_一現場複数工事按分", ApplicationCommon.GetNowYmdhmsShort()));
                 Directory.CreateDirectory(outputFolderForSpecialCase);
-                err = GenerateZipForSpecialZipSplitMonthHalf(targetConstInfoNowList, cutoffFrom, cutoffEndOfMonth, dateProrateTemp, stPassWord, MonthHalfEnum.MonthFirstHalf, modelDenshi, outputFolderForSpecialCase);
-                // Returning from inside try still runs finally, which reports ErrorCreateZip with
-                // the code and skips the history insert.
-                if (!string.IsNullOrEmpty(err))
-                {
-                    return;
-                }
+                string err = GenerateZipForSpecialZipSplitMonthHalf(targetConstInfoNowList, cutoffFrom.ToString("yyyyMMdd"), endOfMonth.ToString("yyyyMMdd"), cutoffDate, stPassWord, MonthHalfEnum.MonthFirstHalf, modelDenshi, outputFolderForSpecialCase);
                 // This depends on _targetConstInfoNowListWk2 set by the special proration run.
                 // Calling this export without that run would hit a null list.
-                if (0 < _targetConstInfoNowListWk2.Count)
+                if (string.IsNullOrEmpty(err) && 0 < _targetConstInfoNowListWk2.Count)
                 {
-                    err = GenerateZipForSpecialZipSplitMonthHalf(_targetConstInfoNowListWk2, afterStartDate, afterEndDate, dateProrateTemp, stPassWord, MonthHalfEnum.MonthSecondHalf, modelDenshi, outputFolderForSpecialCase);
-                    if (!string.IsNullOrEmpty(err))
-                    {
-                        return;
-                    }
+                    err = GenerateZipForSpecialZipSplitMonthHalf(_targetConstInfoNowListWk2, endOfMonth.AddDays(1).ToString("yyyyMMdd"), cutoffDate.ToString("yyyyMMdd"), cutoffDate, stPassWord, MonthHalfEnum.MonthSecondHalf, modelDenshi, outputFolderForSpecialCase);
                 }
 
                 // Reports which parts actually produced ZIP files. The form receives the enum's
                 // numeric value as a string.
-                if (ZipFileListMonthFirstHalf.Count == 0 && ZipFileListMonthSecondHalf.Count == 0)
-                {
-                    splitTypeActually = DenshiFileExportFormViewModel.SpecialZipSplitTypeEnum.None;
-                }
-                else if (0 < ZipFileListMonthFirstHalf.Count && 0 < ZipFileListMonthSecondHalf.Count)
+                if (0 < ZipFileListMonthFirstHalf.Count && 0 < ZipFileListMonthSecondHalf.Count)
                 {
                     splitTypeActually = DenshiFileExportFormViewModel.SpecialZipSplitTypeEnum.Both;
                 }
-                else if (ZipFileListMonthFirstHalf.Count == 0)
+                else if (0 < ZipFileListMonthSecondHalf.Count)
                 {
                     splitTypeActually = DenshiFileExportFormViewModel.SpecialZipSplitTypeEnum.AfterOnly;
                 }
-                else if (ZipFileListMonthSecondHalf.Count == 0)
+                else if (0 < ZipFileListMonthFirstHalf.Count)
                 {
                     splitTypeActually = DenshiFileExportFormViewModel.SpecialZipSplitTypeEnum.BeforeOnly;
                 }
-
-                CurrentCondition.CurrentDbControl.OpenDb();
-                CurrentCondition.CurrentDbControl.BeginTransaction();
-                HashMap addHis = new HashMap();
-                addHis.Put("kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-                addHis.Put("branch_code", CurrentCondition.SelectedContractorBranchCode);
-                addHis.Put("construction_code", CurrentCondition.SelectedConstructionCode);
-                addHis.Put("working_year_month_cutoff_date", sendEndDate);
-                addHis.Put("prorate_type", "1");
-                addHis.Put("number_of_times", "1");
-                addHis.Put("registered_user", CurrentCondition.UserName);
-                _model.InsertProrateHistory(CurrentCondition.CurrentDbControl, addHis);
-
-                AddActionMultipleConstructionProration(CurrentCondition.SelectedConstructionCode, CurrentCondition.CurrentDbControl);
-
-                CurrentCondition.CurrentDbControl.CommitTransaction();
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(iErrorOther);
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-
-                // プログレスバー見せるために1秒間待機させる
-                // DB処理が１秒で終わってしまった場合、プログレスバーが表示されないことを防止するため
-                int waitms = 1000;
-                DateTime dt2 = DateTime.Now;
-                TimeSpan sWork = dt2.Subtract(dt);
-                int ws = (waitms - (int)sWork.TotalMilliseconds);
-                if (0 < ws)
-                {
-                    Thread.Sleep(ws);
-                }
-
-                //メッセージ処理
-                //メッセージキューの最終行に積む
-                if (string.IsNullOrEmpty(err))
-                {
-                    EventDelegation(EventCreateZipSpecialZipSplitDone, ((int)splitTypeActually).ToString());
-                }
-                else
-                {
-                    EventDelegation(ErrorCreateZip, err);
-                }
-            }
+                // On an error code the history insert is skipped and the form gets ErrorCreateZip.
+                return err;
+            }, EventCreateZipSpecialZipSplitDone, () => ((int)splitTypeActually).ToString());
         }
 
         /// <summary>
-        /// 按分結果情報Insert。
+        /// 按分先工事ごとに、その会社・工事のDBへ切り替えて開き、ファイルを作る。
+        /// 最初にエラーになった按分先で止める（それまでに作ったZIPは残る）。
         /// </summary>
-        /// <param name="targetConstInfoNow"></param>
-        /// <param name="dRowWorkerStamps"></param>
-        /// <param name="prorateResultStamps"></param>
-        /// <param name="seqNumber"></param>
-        private void InsertProrateResult(DestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
-        {
-            Map.Put("seq_number", seqNumber.ToString());
-            Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            Map.Put("prorate_origination_branch_code", CurrentCondition.SelectedContractorBranchCode);
-            Map.Put("prorate_origination_construction_code", CurrentCondition.SelectedConstructionCode);
-
-            Map.Put("first_kyosai_keiyaku_code", dRowWorkerStamps["first_kyosai_keiyaku_code"].ToString());
-            Map.Put("first_branch_code", dRowWorkerStamps["first_branch_code"].ToString());
-            Map.Put("upper_kyosai_keiyaku_code", dRowWorkerStamps["upper_kyosai_keiyaku_code"].ToString());
-            Map.Put("upper_branch_code", dRowWorkerStamps["upper_branch_code"].ToString());
-            Map.Put("own_kyosai_keiyaku_code", dRowWorkerStamps["own_kyosai_keiyaku_code"].ToString());
-            Map.Put("own_branch_code", dRowWorkerStamps["own_branch_code"].ToString());
-            Map.Put("receiver_kyosai_keiyaku_code", dRowWorkerStamps["receiver_kyosai_keiyaku_code"].ToString());
-            Map.Put("receiver_branch_code", dRowWorkerStamps["receiver_branch_code"].ToString());
-            Map.Put("reporter_kyosai_keiyaku_code", dRowWorkerStamps["reporter_kyosai_keiyaku_code"].ToString());
-            Map.Put("reporter_branch_code", dRowWorkerStamps["reporter_branch_code"].ToString());
-            Map.Put("working_year_month_cutoff_date", WorkingYearMonthCutoffDate);
-            Map.Put("row_number", dRowWorkerStamps["row_number"].ToString());
-            Map.Put("kyosai_worker_code", dRowWorkerStamps["kyosai_worker_code"].ToString());
-
-            Map.Put("prorate_destination_kyosai_keiyaku_code", targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode);
-            Map.Put("prorate_destination_branch_code", targetConstInfoNow.ProrateDestinationBranchCode);
-            Map.Put("prorate_destination_construction_code", targetConstInfoNow.ProrateDestinationConstructionCode);
-            Map.Put("technician_id", dRowWorkerStamps["technician_id"].ToString());
-            Map.Put("last_name", dRowWorkerStamps["last_name"].ToString());
-            Map.Put("first_name", dRowWorkerStamps["first_name"].ToString());
-            Map.Put("first_ccus_company_id", dRowWorkerStamps["first_ccus_company_id"]);
-            Map.Put("own_ccus_company_id", dRowWorkerStamps["own_ccus_company_id"]);
-            // business_consign_flg is "1" when the destination company differs from the worker's
-            // own company, and "0" otherwise.
-            if (targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode != dRowWorkerStamps["own_kyosai_keiyaku_code"].ToString() ||
-                    targetConstInfoNow.ProrateDestinationBranchCode != dRowWorkerStamps["own_branch_code"].ToString())
-            {
-                Map.Put("business_consign_flg", "1");
-            }
-            else
-            {
-                Map.Put("business_consign_flg", "0");
-            }
-            Map.Put("ccus_import_flg", dRowWorkerStamps["ccus_import_flg"].ToString());
-            Map.Put("prorate_result_stamps", prorateResultStamps.ToString());
-            Map.Put("input_type_monthly", dRowWorkerStamps["input_type_monthly"].ToString());
-            _model.InsertProrateResult(CurrentCondition.CurrentDbControl, Map);
-        }
-
-        private void InsertProrateResultWk2(DenshiFileExportFormModel denshiModel, DestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
-        {
-            Map.Put("seq_number", seqNumber.ToString());
-            Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            Map.Put("prorate_origination_branch_code", CurrentCondition.SelectedContractorBranchCode);
-            Map.Put("prorate_origination_construction_code", CurrentCondition.SelectedConstructionCode);
-
-            Map.Put("first_kyosai_keiyaku_code", dRowWorkerStamps["first_kyosai_keiyaku_code"].ToString());
-            Map.Put("first_branch_code", dRowWorkerStamps["first_branch_code"].ToString());
-            Map.Put("upper_kyosai_keiyaku_code", dRowWorkerStamps["upper_kyosai_keiyaku_code"].ToString());
-            Map.Put("upper_branch_code", dRowWorkerStamps["upper_branch_code"].ToString());
-            Map.Put("own_kyosai_keiyaku_code", dRowWorkerStamps["own_kyosai_keiyaku_code"].ToString());
-            Map.Put("own_branch_code", dRowWorkerStamps["own_branch_code"].ToString());
-            Map.Put("receiver_kyosai_keiyaku_code", dRowWorkerStamps["receiver_kyosai_keiyaku_code"].ToString());
-            Map.Put("receiver_branch_code", dRowWorkerStamps["receiver_branch_code"].ToString());
-            Map.Put("reporter_kyosai_keiyaku_code", dRowWorkerStamps["reporter_kyosai_keiyaku_code"].ToString());
-            Map.Put("reporter_branch_code", dRowWorkerStamps["reporter_branch_code"].ToString());
-            Map.Put("working_year_month_cutoff_date", WorkingYearMonthCutoffDate);
-            Map.Put("row_number", dRowWorkerStamps["row_number"].ToString());
-            Map.Put("kyosai_worker_code", dRowWorkerStamps["kyosai_worker_code"].ToString());
-
-            Map.Put("prorate_destination_kyosai_keiyaku_code", targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode);
-            Map.Put("prorate_destination_branch_code", targetConstInfoNow.ProrateDestinationBranchCode);
-            Map.Put("prorate_destination_construction_code", targetConstInfoNow.ProrateDestinationConstructionCode);
-            Map.Put("technician_id", dRowWorkerStamps["technician_id"].ToString());
-            Map.Put("last_name", dRowWorkerStamps["last_name"].ToString());
-            Map.Put("first_name", dRowWorkerStamps["first_name"].ToString());
-            Map.Put("first_ccus_company_id", dRowWorkerStamps["first_ccus_company_id"]);
-            Map.Put("own_ccus_company_id", dRowWorkerStamps["own_ccus_company_id"]);
-            if (targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode != dRowWorkerStamps["own_kyosai_keiyaku_code"].ToString() ||
-                    targetConstInfoNow.ProrateDestinationBranchCode != dRowWorkerStamps["own_branch_code"].ToString())
-            {
-                Map.Put("business_consign_flg", "1");
-            }
-            else
-            {
-                Map.Put("business_consign_flg", "0");
-            }
-            Map.Put("ccus_import_flg", dRowWorkerStamps["ccus_import_flg"].ToString());
-            Map.Put("prorate_result_stamps", prorateResultStamps.ToString());
-            Map.Put("input_type_monthly", dRowWorkerStamps["input_type_monthly"].ToString());
-            denshiModel.InsertProrateResultWk2(CurrentCondition.CurrentDbControl, Map);
-        }
-
-        /// <summary>
-        /// ZIP作成。
-        /// </summary>
-        private string GenerateZip(string outputFolder, List<DestinationConstructionInfo> targetConstInfoNowList, string sendStartDate, string sendEndDate, string stPassWord)
+        /// <param name="generateOne">按分先1件分の作成処理（エラー時はメッセージIDを返す）</param>
+        /// <returns>エラー時はメッセージID、正常時は空文字。</returns>
+        private string GenerateForEachDestination(List<DestinationConstructionInfo> targetConstInfoNowList, Func<DestinationConstructionInfo, string> generateOne, bool clearWorkSpaceFirst)
         {
             string err = string.Empty;
-
-            string nowDateYmdhms = ApplicationCommon.GetNowYmdhmsShort();
-            string outputFolderForEverything = Path.Combine(outputFolder, string.Format("{0}_一現場複数工事按分", nowDateYmdhms));
-            Directory.CreateDirectory(outputFolderForEverything);
-
             try
             {
                 //アプリケーションコモンメンバの一時退避
                 CurrentCondition.SaveInstance();
 
-                // 作業場所の確保。
-                _model.ClearWorkSpace(CurrentCondition, true);
+                if (clearWorkSpaceFirst)
+                {
+                    // 作業場所の確保。
+                    _model.ClearWorkSpace(CurrentCondition, true);
+                }
 
                 // Each destination switches CurrentCondition and its database to that company.
                 // SaveInstance/LoadInstance around the loop restore the selected construction
@@ -1611,23 +793,14 @@ namespace RensaRix.ViewModel.Ver2103
                 {
                     try
                     {
-                        AttachDbCompanyAndConstruction(targetConstInfoNow);
+                        AttachDbCompanyAndConstruction(ToJvDestinationConstructionInfo(targetConstInfoNow));
                         CurrentCondition.CurrentDbControl.OpenDb();
 
-                        err = GenerateCsvWorkingHistory(outputFolderForEverything, targetConstInfoNow, sendStartDate, sendEndDate);
-                        if (!string.IsNullOrEmpty(err))
-                        {
-                            // The first failing destination ends the loop. ZIP files already
-                            // written for earlier destinations stay in the output folder.
-                            return err;
-                        }
-                        err = GenerateZipWorkingHistory(outputFolderForEverything, targetConstInfoNow, nowDateYmdhms, stPassWord);
+                        err = generateOne(targetConstInfoNow);
                         if (!string.IsNullOrEmpty(err))
                         {
                             return err;
                         }
-                        // 作業場所の再確保。
-                        _model.ClearWorkSpace(CurrentCondition, true);
                     }
                     finally
                     {
@@ -1654,263 +827,83 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
+        /// ZIP作成。
+        /// </summary>
+        private string GenerateZip(string outputFolder, List<DestinationConstructionInfo> targetConstInfoNowList, string sendStartDate, string sendEndDate, string stPassWord)
+        {
+            string nowDateYmdhms = ApplicationCommon.GetNowYmdhmsShort();
+            string outputFolderForEverything = Path.Combine(outputFolder, string.Format("{0}_一現場複数工事按分", nowDateYmdhms));
+            Directory.CreateDirectory(outputFolderForEverything);
+
+            return GenerateForEachDestination(targetConstInfoNowList, targetConstInfoNow =>
+            {
+                string err = GenerateCsvWorkingHistory(outputFolderForEverything, ToJvDestinationConstructionInfo(targetConstInfoNow), sendStartDate, sendEndDate);
+                if (string.IsNullOrEmpty(err))
+                {
+                    err = GenerateZipWorkingHistory(outputFolderForEverything, targetConstInfoNow, nowDateYmdhms, stPassWord);
+                }
+                if (string.IsNullOrEmpty(err))
+                {
+                    // 作業場所の再確保。
+                    _model.ClearWorkSpace(CurrentCondition, true);
+                }
+                return err;
+            }, true);
+        }
+
+        /// <summary>
         /// 10/1分割、ZIP作成。
         /// </summary>
         private string GenerateZipForSpecialZipSplitMonthHalf(List<DestinationConstructionInfo> targetConstInfoNowList, string sendStartDate, string sendEndDate, DateTime cutoffDt, string stPassWord, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel, string targetDir)
         {
-            string err = string.Empty;
-
             string nowDateYmdhms = ApplicationCommon.GetNowYmdhmsShort();
 
-            try
+            return GenerateForEachDestination(targetConstInfoNowList, targetConstInfoNow =>
             {
-                //アプリケーションコモンメンバの一時退避
-                CurrentCondition.SaveInstance();
-
-                foreach (DestinationConstructionInfo targetConstInfoNow in targetConstInfoNowList)
+                string tmpDir = monthHalf == MonthHalfEnum.MonthFirstHalf ? denshiModel.TempFolderOfBeforeAmendmentDate : denshiModel.TempFolderOfAfterAmendmentDate;
+                string err = GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(targetDir, ToJvDestinationConstructionInfo(targetConstInfoNow), sendStartDate, sendEndDate, cutoffDt, monthHalf, denshiModel);
+                // A destination with no CSV files for this part gets no ZIP and no history
+                // entry, which keeps it out of the file lists.
+                if (string.IsNullOrEmpty(err) && 0 < new DirectoryInfo(tmpDir).GetFiles().Length)
                 {
-                    try
-                    {
-                        AttachDbCompanyAndConstruction(targetConstInfoNow);
-                        CurrentCondition.CurrentDbControl.OpenDb();
-
-                        err = GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(targetDir, targetConstInfoNow, sendStartDate, sendEndDate, cutoffDt, monthHalf, denshiModel);
-                        if (!string.IsNullOrEmpty(err))
-                        {
-                            return err;
-                        }
-                        string tmpDir;
-                        if (monthHalf == MonthHalfEnum.MonthFirstHalf)
-                        {
-                            tmpDir = denshiModel.TempFolderOfBeforeAmendmentDate;
-                        }
-                        else
-                        {
-                            tmpDir = denshiModel.TempFolderOfAfterAmendmentDate;
-                        }
-                        DirectoryInfo tmpDirInfo = new DirectoryInfo(tmpDir);
-                        // A destination with no CSV files for this part gets no ZIP and no history
-                        // entry, which keeps it out of the file lists.
-                        if (0 < tmpDirInfo.GetFiles().Length)
-                        {
-                            err = GenerateZipWorkingHistoryForSpecialZipSplit(targetDir, targetConstInfoNow, nowDateYmdhms, stPassWord, monthHalf, denshiModel);
-                            if (!string.IsNullOrEmpty(err))
-                            {
-                                return err;
-                            }
-                        }
-                        string tmpDir2;
-                        if (monthHalf != MonthHalfEnum.MonthFirstHalf)
-                        {
-                            tmpDir2 = denshiModel.TempFolderOfAfterAmendmentDate;
-                        }
-                        else
-                        {
-                            tmpDir2 = denshiModel.TempFolderOfBeforeAmendmentDate;
-                        }
-                        // The subfolder for the current part is emptied after each destination.
-                        denshiModel.ClearWorkDirectory(tmpDir2);
-                    }
-                    finally
-                    {
-                        CurrentCondition.CurrentDbControl.CloseDb();
-                    }
+                    err = GenerateZipWorkingHistory(targetDir, targetConstInfoNow, nowDateYmdhms, stPassWord, monthHalf, denshiModel);
                 }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                return "W0143";
-            }
-            finally
-            {
-                CurrentCondition.LoadInstance();
-                ChangeAttachFileAndSaveToXml();
-            }
-
-            return err;
-
+                if (string.IsNullOrEmpty(err))
+                {
+                    // The subfolder for the current part is emptied after each destination.
+                    denshiModel.ClearWorkDirectory(tmpDir);
+                }
+                return err;
+            }, false);
         }
 
         /// <summary>
-        /// 按分結果連携ファイルのCSVファイルを出力するメソッド。
+        /// 按分結果連携ファイルのZIPファイルを出力し、ファイル履歴（種別"38"）に記録するメソッド。
+        /// monthHalfを指定した場合（10/1分割）は、その期間の作業フォルダーを圧縮し、ファイル名に期間を付け、その期間のZIPリストへ加える。
         /// </summary>
-        /// <param name="targetDir"></param>
-        private string GenerateCsvWorkingHistory(string targetDir, DestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate)
+        private string GenerateZipWorkingHistory(string targetDir, DestinationConstructionInfo targetConstInfoNow, string stDateNow, string stPassWord, MonthHalfEnum? monthHalf = null, DenshiFileExportFormModel denshiModel = null)
         {
-            string err = string.Empty;
-
-            HashMap map = new HashMap();
-            map.Put("ExportPath", CurrentCondition.TemporaryDirectoryPath);
-            map.Put("OutputOperationType", "workingReport");
-            map.Put("own_kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
-            map.Put("own_branch_code", CurrentCondition.ReportingCompanyBranchCode);
-            map.Put("own_kyosai_keiyaku_name", CurrentCondition.ReportingCompanyKyosaiKeiyakuName);
-            map.Put("construction_code", CurrentCondition.SelectedConstructionCode);
-            map.Put("construction_name", CurrentCondition.SelectedConstructionName);
-            map.Put("PRIME_CONTRACTOR_COMPANY_CODE", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            map.Put("PRIME_CONTRACTOR_COMPANY_BRANCH_CODE", CurrentCondition.SelectedContractorBranchCode);
-            map.Put("PRIME_CONTRACTOR_COMPANY_NAME", CurrentCondition.SelectedContractorKyosaiKeiyakuName);
-            map.Put("construction_starting_date", CurrentCondition.SelectedConstructionStartingDate);
-            map.Put("construction_completion_date", CurrentCondition.SelectedConstructionCompletionDate);
-            map.Put("first_kyosai_keiyaku_code", CurrentCondition.SelectedFirstKyosaiKeiyakuCode);
-            map.Put("first_branch_code", CurrentCondition.SelectedFirstBranchCode);
-            map.Put("first_kyosai_keiyaku_name", CurrentCondition.SelectedFirstKyosaiKeiyakuName);
-            map.Put("upper_kyosai_keiyaku_code", CurrentCondition.SelectedUpperKyosaiKeiyakuCode);
-            map.Put("upper_branch_code", CurrentCondition.SelectedUpperBranchCode);
-            map.Put("upper_kyosai_keiyaku_name", CurrentCondition.SelectedUpperKyosaiKeiyakuName);
-            map.Put("cutoff_date", CurrentCondition.SelectedConstructionCutoffDay);
-            map.Put("report_type", CurrentCondition.SelectedConstructionReportType);
-            map.Put("password", string.Empty);
-            map.Put("FOLDER_NAME", CurrentCondition.OutputDirPath);
-            map.Put("kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            map.Put("branch_code", CurrentCondition.SelectedContractorBranchCode);
-            map.Put("construction_code", CurrentCondition.SelectedConstructionCode);
-            map.Put("electronic_application_status", CurrentCondition.SelectedConstructionElectronicApplicationStatus);
-            map.Put("SendStartDate", sendStartDate);
-            map.Put("SendEndDate", sendEndDate);
-            map.Put("reporting_date", DateTime.Now.ToString("yyyyMMdd"));
-            map.Put("CREATED_AT", ApplicationCommon.GetNowYmdhmsShort());
-            map.Put("prorate_destination_kyosai_keiyaku_code", targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode);
-            map.Put("prorate_destination_branch_code", targetConstInfoNow.ProrateDestinationBranchCode);
-            map.Put("prorate_destination_construction_code", targetConstInfoNow.ProrateDestinationConstructionCode);
-            map.Put("application_construction_code", CurrentCondition.SelectedApplicationConstructionCode);
-
-            DenshiFileExportFormModel model = new DenshiFileExportFormModel(CurrentCondition);
-            if (IsSpecialZipSplit)
-            {
-                model.TempFolderOfBeforeAmendmentDate = Path.Combine(CurrentCondition.TemporaryDirectoryPath, "9月30日まで");
-                Directory.CreateDirectory(model.TempFolderOfBeforeAmendmentDate);
-                model.TempFolderOfAfterAmendmentDate = Path.Combine(CurrentCondition.TemporaryDirectoryPath, "10月1日以降");
-                Directory.CreateDirectory(model.TempFolderOfAfterAmendmentDate);
-            }
-            model.IsProrateResult = true;
-
-            // A nonzero result from GenerateFile counts as failure.
-            if (0 != model.GenerateFile(CurrentCondition.CurrentDbControl, map, false))
-            {
-                return "W0143";
-            }
-            return err;
-        }
-
-        /// <summary>
-        /// 按分結果連携ファイルのCSVファイルを出力するメソッド。
-        /// </summary>
-        /// <param name="targetDir"></param>
-        private string GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(string targetDir, DestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate, DateTime cutoffDt, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel)
-        {
-            string err = string.Empty;
-
-            HashMap map = new HashMap();
-            map.Put("ExportPath", CurrentCondition.TemporaryDirectoryPath);
-            map.Put("OutputOperationType", "workingReport");
-            map.Put("own_kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
-            map.Put("own_branch_code", CurrentCondition.ReportingCompanyBranchCode);
-            map.Put("own_kyosai_keiyaku_name", CurrentCondition.ReportingCompanyKyosaiKeiyakuName);
-            map.Put("construction_code", CurrentCondition.SelectedConstructionCode);
-            map.Put("construction_name", CurrentCondition.SelectedConstructionName);
-            map.Put("PRIME_CONTRACTOR_COMPANY_CODE", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            map.Put("PRIME_CONTRACTOR_COMPANY_BRANCH_CODE", CurrentCondition.SelectedContractorBranchCode);
-            map.Put("PRIME_CONTRACTOR_COMPANY_NAME", CurrentCondition.SelectedContractorKyosaiKeiyakuName);
-            map.Put("construction_starting_date", CurrentCondition.SelectedConstructionStartingDate);
-            map.Put("construction_completion_date", CurrentCondition.SelectedConstructionCompletionDate);
-            map.Put("first_kyosai_keiyaku_code", CurrentCondition.SelectedFirstKyosaiKeiyakuCode);
-            map.Put("first_branch_code", CurrentCondition.SelectedFirstBranchCode);
-            map.Put("first_kyosai_keiyaku_name", CurrentCondition.SelectedFirstKyosaiKeiyakuName);
-            map.Put("upper_kyosai_keiyaku_code", CurrentCondition.SelectedUpperKyosaiKeiyakuCode);
-            map.Put("upper_branch_code", CurrentCondition.SelectedUpperBranchCode);
-            map.Put("upper_kyosai_keiyaku_name", CurrentCondition.SelectedUpperKyosaiKeiyakuName);
-            map.Put("cutoff_date", CurrentCondition.SelectedConstructionCutoffDay);
-            map.Put("report_type", CurrentCondition.SelectedConstructionReportType);
-            map.Put("password", string.Empty);
-            map.Put("FOLDER_NAME", CurrentCondition.OutputDirPath);
-            map.Put("kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            map.Put("branch_code", CurrentCondition.SelectedContractorBranchCode);
-            map.Put("construction_code", CurrentCondition.SelectedConstructionCode);
-            map.Put("electronic_application_status", CurrentCondition.SelectedConstructionElectronicApplicationStatus);
-            map.Put("SendStartDate", sendStartDate);
-            map.Put("SendEndDate", sendEndDate);
-            map.Put("reporting_date", DateTime.Now.ToString("yyyyMMdd"));
-            map.Put("CREATED_AT", ApplicationCommon.GetNowYmdhmsShort());
-            map.Put("prorate_destination_kyosai_keiyaku_code", targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode);
-            map.Put("prorate_destination_branch_code", targetConstInfoNow.ProrateDestinationBranchCode);
-            map.Put("prorate_destination_construction_code", targetConstInfoNow.ProrateDestinationConstructionCode);
-
-            denshiModel.IsProrateResult = true;
-
-            if (0 != denshiModel.GenerateFileMonthHalfProrate(CurrentCondition.CurrentDbControl, map, sendStartDate, sendEndDate, cutoffDt, monthHalf == MonthHalfEnum.MonthFirstHalf))
-            {
-                return "W0143";
-            }
-            return err;
-        }
-
-        /// <summary>
-        /// 按分結果連携ファイルのZIPファイルを出力するメソッド。
-        /// </summary>
-        /// <param name="outputZipPath"></param>
-        private string GenerateZipWorkingHistory(string targetDir, DestinationConstructionInfo targetConstInfoNow, string stDateNow, string stPassWord)
-        {
-            string err = string.Empty;
-
-            ZipFileArchiver.ZipFileArchive fileArchive = new ZipFileArchiver.ZipFileArchive(CurrentCondition.TemporaryDirectoryPath);
-
-            int zipCount = 0;
-
-            //ZIPを保存するファイルパスを作る
-            string zipPath = Path.Combine(targetDir, string.Format("就労実績情報電子申請用_{0}_{1}", BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(targetConstInfoNow.ProrateDestinationKyosaiKeiyakuName), BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(stDateNow) + stExtensionZip));
-
-            // A result above zero counts as a failed compress. The ZIP file name is made from the
-            // destination name and a timestamp, with characters that are not allowed in paths
-            // removed.
-            int chesult = fileArchive.ExecuteCompress(zipPath, stPassWord, "shift_jis");
-            if (zipCount < chesult)
-            {
-                return "W0143";
-            }
-
-            IoFileHistoryFormViewModel ioFileHistoryFormVM = new IoFileHistoryFormViewModel();
-            ioFileHistoryFormVM.Map.Put("password", string.Empty);
-            ioFileHistoryFormVM.Map.Put("primary_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
-            ioFileHistoryFormVM.Map.Put("primary_branch_code", CurrentCondition.SelectedContractorBranchCode);
-            ioFileHistoryFormVM.Map.Put("primary_kyosai_keiyaku_name", CurrentCondition.SelectedContractorKyosaiKeiyakuName);
-            // Every successful ZIP is recorded in the file history as type "38".
-            ioFileHistoryFormVM.ExportFileHistory("38", new string[] { zipPath });
-            return err;
-        }
-
-        /// <summary>
-        /// 按分結果連携ファイルのZIPファイルを出力するメソッド。
-        /// </summary>
-        /// <param name="outputZipPath"></param>
-        private string GenerateZipWorkingHistoryForSpecialZipSplit(string targetDir, DestinationConstructionInfo targetConstInfoNow, string stDateNow, string stPassWord, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel)
-        {
-            string err = string.Empty;
-
             ZipFileArchiver.ZipFileArchive fileArchive = new ZipFileArchiver.ZipFileArchive(CurrentCondition.TemporaryDirectoryPath);
 
             string monthStr = string.Empty;
             if (monthHalf == MonthHalfEnum.MonthFirstHalf)
             {
                 fileArchive.TargetFolderPath = denshiModel.TempFolderOfBeforeAmendmentDate;
-                monthStr = "9月30日まで";
+                monthStr = " 9月30日まで";
             }
-            else
+            else if (monthHalf == MonthHalfEnum.MonthSecondHalf)
             {
                 fileArchive.TargetFolderPath = denshiModel.TempFolderOfAfterAmendmentDate;
-                monthStr = "10月1日以降";
+                monthStr = " 10月1日以降";
             }
 
-            int zipCount = 0;
-
             //ZIPを保存するファイルパスを作る
-            string zipPath = Path.Combine(targetDir, string.Format("就労実績情報電子申請用_{0}_{1}", BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(targetConstInfoNow.ProrateDestinationKyosaiKeiyakuName), BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(stDateNow) + " " + monthStr + stExtensionZip));
+            string zipPath = Path.Combine(targetDir, string.Format("就労実績情報電子申請用_{0}_{1}", BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(targetConstInfoNow.ProrateDestinationKyosaiKeiyakuName), BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(stDateNow) + monthStr + stExtensionZip));
 
-            int chesult = fileArchive.ExecuteCompress(zipPath, stPassWord, "shift_jis");
-            if (zipCount < chesult)
+            // A result above zero counts as a failed compress. The ZIP file name is made from the
+            // destination name and a timestamp, with characters that are not allowed in paths
+            // removed.
+            if (0 < fileArchive.ExecuteCompress(zipPath, stPassWord, "shift_jis"))
             {
                 return "W0143";
             }
@@ -1920,7 +913,7 @@ namespace RensaRix.ViewModel.Ver2103
             {
                 ZipFileListMonthFirstHalf.Add(new FileInfo(zipPath));
             }
-            else
+            else if (monthHalf == MonthHalfEnum.MonthSecondHalf)
             {
                 ZipFileListMonthSecondHalf.Add(new FileInfo(zipPath));
             }
@@ -1930,43 +923,9 @@ namespace RensaRix.ViewModel.Ver2103
             ioFileHistoryFormVM.Map.Put("primary_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
             ioFileHistoryFormVM.Map.Put("primary_branch_code", CurrentCondition.SelectedContractorBranchCode);
             ioFileHistoryFormVM.Map.Put("primary_kyosai_keiyaku_name", CurrentCondition.SelectedContractorKyosaiKeiyakuName);
+            // Every successful ZIP is recorded in the file history as type "38".
             ioFileHistoryFormVM.ExportFileHistory("38", new string[] { zipPath });
-            return err;
+            return string.Empty;
         }
-
-        /// <summary>
-        /// 指定された企業の「共通会社ID」を検索する。
-        /// </summary>
-        private string GetCcusCompanyId(string kyosaiKeiyakuCode, string branchCode)
-        {
-            string ccusCompanyId = "";
-            try
-            {
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                BaseModel model = new BaseModel();
-                HashMap map = new HashMap();
-                map.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
-                map.Put("branch_code", branchCode);
-                DataTable dt = model.GetCcusCompanyId(CurrentCondition.CurrentDbControl, map);
-                if (dt.Rows.Count > 0)
-                {
-                    ccusCompanyId = BrisaTra.Util.DbNullToStringEmpty(dt.Rows[0][0]);
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-
-            return ccusCompanyId;
-        }
-
     }
 }
