@@ -1,5 +1,3 @@
-using CsvHelper.Configuration;
-
 namespace ManipulateCSV.DataMapper
 {
     /// <summary>
@@ -18,16 +16,7 @@ namespace ManipulateCSV.DataMapper
     /// <summary>
     /// BranchBusinessInfoCsv の列の並び
     /// </summary>
-    public class BranchBusinessMapper : CsvClassMap<BranchBusinessInfoCsv>
+    public class BranchBusinessMapper : ColumnOrderMapper<BranchBusinessInfoCsv>
     {
-        public BranchBusinessMapper()
-        {
-            Map(m => m.kyosai_keiyaku_code).Index(0);
-            Map(m => m.branch_business_code).Index(1);
-            Map(m => m.branch_business_name).Index(2);
-            Map(m => m.validity_status).Index(3);
-            Map(m => m.registered_at).Index(4);
-            Map(m => m.updated_at).Index(5);
-        }
     }
 }

@@ -1,11 +1,9 @@
-using CsvHelper.Configuration;
-
 namespace ManipulateCSV.DataMapper
 {
     /// <summary>
-    /// CCUS連携CSVの1行: レコード区分と項目02～50 (レコード区分ごとに項目数が違う)
+    /// 連携CSV (CCUS連携・独自連携) の1行の共通の列: レコード区分と項目02～50 (レコード区分ごとに項目数が違う)
     /// </summary>
-    public class CcusCoordinationCsv : ICsvOriginalLine
+    public abstract class CoordinationCsv
     {
         public string record_type { get; set; }
         public string col02 { get; set; }
@@ -57,7 +55,13 @@ namespace ManipulateCSV.DataMapper
         public string col48 { get; set; }
         public string col49 { get; set; }
         public string col50 { get; set; }
+    }
 
+    /// <summary>
+    /// CCUS連携CSVの1行: レコード区分と項目02～50
+    /// </summary>
+    public class CcusCoordinationCsv : CoordinationCsv, ICsvOriginalLine
+    {
         /// <summary>行番号 (ファイル上のレコード番号、1から)</summary>
         public int LineNo { get; set; }
 
@@ -72,62 +76,12 @@ namespace ManipulateCSV.DataMapper
     }
 
     /// <summary>
-    /// CcusCoordinationCsv の列の並び
+    /// CcusCoordinationCsv の列の並び (列は50、行番号とオリジナルの行は列ではない)
     /// </summary>
-    public class CcusCoordinationMapper : CsvClassMap<CcusCoordinationCsv>
+    public class CcusCoordinationMapper : ColumnOrderMapper<CcusCoordinationCsv>
     {
-        public CcusCoordinationMapper()
+        public CcusCoordinationMapper() : base(50)
         {
-            Map(m => m.record_type).Index(0);
-            Map(m => m.col02).Index(1);
-            Map(m => m.col03).Index(2);
-            Map(m => m.col04).Index(3);
-            Map(m => m.col05).Index(4);
-            Map(m => m.col06).Index(5);
-            Map(m => m.col07).Index(6);
-            Map(m => m.col08).Index(7);
-            Map(m => m.col09).Index(8);
-            Map(m => m.col10).Index(9);
-            Map(m => m.col11).Index(10);
-            Map(m => m.col12).Index(11);
-            Map(m => m.col13).Index(12);
-            Map(m => m.col14).Index(13);
-            Map(m => m.col15).Index(14);
-            Map(m => m.col16).Index(15);
-            Map(m => m.col17).Index(16);
-            Map(m => m.col18).Index(17);
-            Map(m => m.col19).Index(18);
-            Map(m => m.col20).Index(19);
-            Map(m => m.col21).Index(20);
-            Map(m => m.col22).Index(21);
-            Map(m => m.col23).Index(22);
-            Map(m => m.col24).Index(23);
-            Map(m => m.col25).Index(24);
-            Map(m => m.col26).Index(25);
-            Map(m => m.col27).Index(26);
-            Map(m => m.col28).Index(27);
-            Map(m => m.col29).Index(28);
-            Map(m => m.col30).Index(29);
-            Map(m => m.col31).Index(30);
-            Map(m => m.col32).Index(31);
-            Map(m => m.col33).Index(32);
-            Map(m => m.col34).Index(33);
-            Map(m => m.col35).Index(34);
-            Map(m => m.col36).Index(35);
-            Map(m => m.col37).Index(36);
-            Map(m => m.col38).Index(37);
-            Map(m => m.col39).Index(38);
-            Map(m => m.col40).Index(39);
-            Map(m => m.col41).Index(40);
-            Map(m => m.col42).Index(41);
-            Map(m => m.col43).Index(42);
-            Map(m => m.col44).Index(43);
-            Map(m => m.col45).Index(44);
-            Map(m => m.col46).Index(45);
-            Map(m => m.col47).Index(46);
-            Map(m => m.col48).Index(47);
-            Map(m => m.col49).Index(48);
-            Map(m => m.col50).Index(49);
         }
     }
 }

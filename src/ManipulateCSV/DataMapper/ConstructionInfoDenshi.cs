@@ -1,5 +1,3 @@
-using CsvHelper.Configuration;
-
 namespace ManipulateCSV.DataMapper
 {
     /// <summary>
@@ -38,36 +36,7 @@ namespace ManipulateCSV.DataMapper
     /// <summary>
     /// ConstructionInfoDenshiCsv の列の並び
     /// </summary>
-    public class ConstructionInfoDenshiMapper : CsvClassMap<ConstructionInfoDenshiCsv>
+    public class ConstructionInfoDenshiMapper : ColumnOrderMapper<ConstructionInfoDenshiCsv>
     {
-        public ConstructionInfoDenshiMapper()
-        {
-            Map(m => m.kyosai_keiyaku_code).Index(0);
-            Map(m => m.branch_business_code).Index(1);
-            Map(m => m.construction_code).Index(2);
-            Map(m => m.kyosai_keiyaku_name).Index(3);
-            Map(m => m.construction_name).Index(4);
-            Map(m => m.data_type).Index(5);
-            Map(m => m.report_type).Index(6);
-            Map(m => m.business_code).Index(7);
-            Map(m => m.owner_name).Index(8);
-            Map(m => m.contractor_name).Index(9);
-            Map(m => m.contractor_type).Index(10);
-            Map(m => m.construction_starting_date).Index(11);
-            Map(m => m.construction_completion_date).Index(12);
-            Map(m => m.cutoff_date).Index(13);
-            Map(m => m.cutoff_date_month_type).Index(14);
-            Map(m => m.construction_name_alias).Index(15);
-            Map(m => m.company_name_alias).Index(16);
-            Map(m => m.post_code).Index(17);
-            Map(m => m.prefecture).Index(18);
-            Map(m => m.address_1).Index(19);
-            Map(m => m.address_2).Index(20);
-            Map(m => m.address_3).Index(21);
-            Map(m => m.tel).Index(22);
-            Map(m => m.site_id).Index(23);
-            Map(m => m.jv_name).Index(24);
-            Map(m => m.construction_status).Index(25);
-        }
     }
 }
