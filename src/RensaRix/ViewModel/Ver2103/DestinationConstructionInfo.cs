@@ -6,6 +6,7 @@ namespace RensaRix.ViewModel.Ver2103
     /// <summary>
     /// 合計額案分作品情報クラス
     /// </summary>
+    [Serializable]
     public class DestinationConstructionInfo
     {
         /// <summary>

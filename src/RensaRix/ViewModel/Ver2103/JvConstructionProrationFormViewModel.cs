@@ -2057,7 +2057,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// Uses the shared Map, so keys from earlier steps stay in it. ccus_import_flg is "1" only
         /// when input_type is "2".
         /// </summary>
-        protected void InsertToOriginationKyosaiWorkerStamps(DataRow dRowMonthly, int seqNumber)
+        private void InsertToOriginationKyosaiWorkerStamps(DataRow dRowMonthly, int seqNumber)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("first_kyosai_keiyaku_code", dRowMonthly["first_kyosai_keiyaku_code"].ToString());
@@ -2094,7 +2094,7 @@ namespace RensaRix.ViewModel.Ver2103
             _model.InsertOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl, Map);
         }
 
-        protected void InsertToOriginationKyosaiWorkerStampsWk2(DataRow dRowMonthly, int seqNumber, DenshiFileExportFormModel denshiModel)
+        private void InsertToOriginationKyosaiWorkerStampsWk2(DataRow dRowMonthly, int seqNumber, DenshiFileExportFormModel denshiModel)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("first_kyosai_keiyaku_code", dRowMonthly["first_kyosai_keiyaku_code"].ToString());

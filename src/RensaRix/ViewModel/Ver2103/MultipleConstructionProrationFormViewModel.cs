@@ -19,8 +19,8 @@ namespace RensaRix.ViewModel.Ver2103
     /// 一現場複数工事按分画面　ViewModelクラス。
     /// JV工事按分画面のViewModelと同じ分割情報一時データ・按分作業テーブルを使うため、それを継承する。
     /// 継承元のまま使うもの：プロパティ、イベント定数、GetTotalDaysFromWhMonthly(AllSpan)、RestoreFromTemporarySaving、
-    /// UpdateRow、DeleteRowAll、InsertRow、按分作業・按分結果の登録、按分結果CSVの出力。
-    /// ここに書くもの：按分先の型（DestinationConstructionInfo）とこの画面のモデルを使う処理、按分の割り当て方、
+    /// UpdateRow、DeleteRowAll、InsertRow、按分結果の登録、按分結果CSVの出力。
+    /// ここに書くもの：按分先の型（DestinationConstructionInfo）とこの画面のモデルを使う処理（按分作業の登録を含む）、按分の割り当て方、
     /// 出力フォルダー名、按分種別（"1"）とファイル履歴種別（"38"）。
     /// </summary>
     public class MultipleConstructionProrationFormViewModel : JvConstructionProrationFormViewModel
@@ -573,6 +573,34 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
+        /// 按分元の作業員ごとの日数を按分作業テーブル（denshiModelを渡せばWK2）へ格納する。
+        /// この画面の月報・日報の検索結果には按分先とCCUS事業者IDの列がないため、それらは空で登録する。
+        /// </summary>
+        private void InsertToOriginationKyosaiWorkerStamps(DataRow dRowMonthly, int seqNumber, DenshiFileExportFormModel denshiModel = null)
+        {
+            Map.Put("seq_number", seqNumber.ToString());
+            foreach (string column in new[] { "first_kyosai_keiyaku_code", "first_branch_code", "upper_kyosai_keiyaku_code", "upper_branch_code", "own_kyosai_keiyaku_code", "own_branch_code",
+                "receiver_kyosai_keiyaku_code", "receiver_branch_code", "reporter_kyosai_keiyaku_code", "reporter_branch_code", "row_number", "kyosai_worker_code", "technician_id", "last_name", "first_name", "total_stamps" })
+            {
+                Map.Put(column, dRowMonthly[column].ToString());
+            }
+            foreach (string column in new[] { "prorate_destination_kyosai_keiyaku_code", "prorate_destination_branch_code", "prorate_destination_construction_code", "first_ccus_company_id", "own_ccus_company_id", "business_consign_flg" })
+            {
+                Map.Put(column, string.Empty);
+            }
+            Map.Put("ccus_import_flg", dRowMonthly["input_type"].ToString() == "2" ? "1" : "0");
+            Map.Put("input_type_monthly", dRowMonthly["input_type"].ToString());
+            if (denshiModel == null)
+            {
+                _model.InsertOriginationKyosaiWorkerStamps(CurrentCondition.CurrentDbControl, Map);
+            }
+            else
+            {
+                denshiModel.InsertOriginationKyosaiWorkerStampsWk2(CurrentCondition.CurrentDbControl, Map);
+            }
+        }
+
+        /// <summary>
         /// 特殊ZIP分割：片方の期間の作業員ごとの日数（0日の作業員は除く）を按分作業テーブルへ格納して按分する。
         /// 前半は通常の按分結果に書き、按分した日数をWK2の按分先から差し引く。後半は前半で残った按分先の日数へ按分し、WK2に書く。
         /// </summary>
@@ -583,14 +611,7 @@ namespace RensaRix.ViewModel.Ver2103
             {
                 if (int.Parse(dRowDaily["total_stamps"].ToString()) != 0)
                 {
-                    if (monthHalf == MonthHalfEnum.MonthFirstHalf)
-                    {
-                        InsertToOriginationKyosaiWorkerStamps(dRowDaily, seqNumber);
-                    }
-                    else
-                    {
-                        InsertToOriginationKyosaiWorkerStampsWk2(dRowDaily, seqNumber, modelDenshi);
-                    }
+                    InsertToOriginationKyosaiWorkerStamps(dRowDaily, seqNumber, monthHalf == MonthHalfEnum.MonthFirstHalf ? null : modelDenshi);
                     seqNumber++;
                 }
             }

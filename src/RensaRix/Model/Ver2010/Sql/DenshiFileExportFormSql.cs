@@ -803,13 +803,25 @@ namespace RensaRix.Model.Ver2010.Sql {
         /// <returns></returns>
         public static string GetSqlInsertTwProrateDestinationConstructionWk2FromOriginal()
         {
-            // SELECT * into the wk2 table requires both tables to have identical columns in the
-            // same order. Adding a column to only one breaks the insert.
             StringBuilder strSQL = new StringBuilder();
             strSQL.Append(" INSERT ");
             strSQL.Append(" INTO tw_prorate_destination_construction_wk2 ");
             strSQL.Append(" SELECT ");
-            strSQL.Append("    * ");
+            // ワークには申請用工事コードの列がないため、ワークの列だけを選ぶ
+            strSQL.Append("    row_number ");
+            strSQL.Append("    , prorate_origination_kyosai_keiyaku_code ");
+            strSQL.Append("    , prorate_origination_branch_code ");
+            strSQL.Append("    , prorate_origination_construction_code ");
+            strSQL.Append("    , prorate_destination_kyosai_keiyaku_code ");
+            strSQL.Append("    , prorate_destination_branch_code ");
+            strSQL.Append("    , prorate_destination_kyosai_keiyaku_name ");
+            strSQL.Append("    , prorate_destination_construction_code ");
+            strSQL.Append("    , prorate_destination_construction_name ");
+            strSQL.Append("    , construction_starting_date ");
+            strSQL.Append("    , construction_completion_date ");
+            strSQL.Append("    , prorate_ratio ");
+            strSQL.Append("    , input_prorate_stamps ");
+            strSQL.Append("    , display_order ");
             strSQL.Append(" FROM ");
             strSQL.Append("    tw_prorate_destination_construction ");
             strSQL.Append(" WHERE ");

@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using RensaRix.Common;
+using RensaRix.ViewModel;
+using RensaRix.ViewModel.Ver2103;
+using Xunit;
+
+namespace Tests
+{
+    // 共通の CurrentCondition を切り替えるので、ほかのテストと並行して動かさない
+    [Collection("Start")]
+    public class ProrationTests
+    {
+        private const string Code = "00000000000000000001";
+
+        /// <summary>
+        /// 画面と同じくスレッドを起動し、待つ通知番号のどれかが来たらそれまでの通知番号を返す
+        /// </summary>
+        private static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
+        {
+            var numbers = new List<int>();
+            var done = new ManualResetEvent(false);
+            BaseViewModel.MyEventHandler handler = e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
+            vm.DelegatedEvent += handler;
+            start();
+            Assert.True(done.WaitOne(60000));
+            vm.DelegatedEvent -= handler;
+            lock (numbers) return new List<int>(numbers);
+        }
+
+        private static string ReadZippedCsv(string zip)
+        {
+            using (var file = Ionic.Zip.ZipFile.Read(zip))
+            using (var reader = new StreamReader(file[0].OpenReader(), Encoding.GetEncoding("shift_jis")))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        private static string[] Select(CurrentCondition c, string sql)
+        {
+            c.CurrentDbControl.OpenDb();
+            DataTable table = c.CurrentDbControl.QuerySelect(sql);
+            c.CurrentDbControl.CloseDb();
+            return table.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray();
+        }
+
+        /// <summary>
+        /// 元請（0011111）の工事（月末締め・電子申請対象）を選び、その11月の就労実績（月別）に一次下請の作業員2人（2日と3日）を入れる。
+        /// 按分先候補として別の会社（0033333）の工事も作る
+        /// </summary>
+        private static CurrentCondition NewSite(BaseViewModel vm)
+        {
+            var c = BaseViewModelTests.NewEnvironment();
+            Directory.CreateDirectory(c.TemporaryDirectoryPath);
+            foreach (var company in new[] { "0011111,001,元請建設,10000000000001", "0033333,003,別元請建設,10000000000003" })
+            {
+                string[] f = company.Split(',');
+                BaseViewModelTests.AddCompany(c, f[0], f[1], f[2], f[2], f[2] + "の工事");
+                BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = @p0 WHERE kyosai_keiyaku_code = @p1", f[3], f[0]);
+                BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", f[0] + "_" + f[1] + ".sqlite3"), "UPDATE tm_construction SET construction_starting_date = '2026/04/01', construction_completion_date = '2027/03/31', cutoff_date = '99', report_type = '1', electronic_application_status = 'Y', jv_status = '0'");
+            }
+            BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "下請の工事");
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
+            c.RegisteredCompanyBranchCode = "001";
+            vm.ChangeCompanyConnection("0011111", "001", "", "元請建設", "元請建設", "");
+            vm.ChangeConstructionConnection("0011111", "001", Code);
+            const string keys = "kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code";
+            string values = "'0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '0011111', '001', '0022222', '002'";
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '元請建設', '元請建設', '元請建設'), ('0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '下請工業', '元請建設', '下請工業')", Code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history_monthly (" + keys + ", working_year_month_cutoff_date, row_number, kyosai_worker_code, last_name, first_name, input_type, total_stamps, adjustment_days) VALUES (" + values + ", '20261130', 1, '010000003', '山田', '太郎', '1', 2, 0), (" + values + ", '20261130', 2, '020000006', '鈴木', '次郎', '1', 3, 0)", Code);
+            c.SetConstructionMainInformation("0011111", "001", Code, "元請建設", "元請建設", "元請建設の工事", "", "2026/04/01", "2027/03/31", "99", "1", "Y", vm.GetSelectedConstructionIcon("0011111", "001", Code), "");
+            vm.ChangeAttachFileAndSaveToXml();
+            return c;
+        }
+
+        [Fact]
+        public void MultipleConstructionProrationSplitsTheWorkersDaysOverTheConstructionsAndWritesTheirZips()
+        {
+            var vm = new MultipleConstructionProrationFormViewModel();
+            var c = NewSite(vm);
+            vm.WorkingYearMonthCutoffDate = "20261130";
+            vm.DeleteTemps();
+            Assert.Equal(5, vm.GetTotalDaysFromWhMonthly());
+
+            // 按分日数は元請自身の工事に4日、別の会社の工事に1日
+            var own = vm.GetConstructionInfoNow("0011111", "001", Code);
+            var other = vm.GetConstructionInfoNow("0033333", "003", Code);
+            own.InputProrateStamps = 4;
+            other.InputProrateStamps = 1;
+            var destinations = new List<DestinationConstructionInfo> { own, other };
+            vm.SetSiteIdSubNumberToDestinationConstruction(destinations);
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
+            Assert.Equal(new[] { "0011111 010000003 2", "0011111 020000006 2", "0033333 020000006 1" },
+                Select(c, "SELECT prorate_destination_kyosai_keiyaku_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result ORDER BY seq_number"));
+
+            string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
+            Directory.CreateDirectory(output);
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorCreateZip, Run(vm, () => vm.EventExportZip(output, "2026/11/01", "2026/11/30", ""), JvConstructionProrationFormViewModel.EventCreateZipDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
+            // 按分先ごとのZIP（就労実績のCSV）には、その按分先へ按分した日数が載る
+            Assert.Equal(2, Directory.GetFiles(output, "*.zip", SearchOption.AllDirectories).Length);
+            Assert.Contains(",0022222,020000006,鈴木,次郎,1,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*別元請建設*.zip", SearchOption.AllDirectories))));
+        }
+    }
+}
