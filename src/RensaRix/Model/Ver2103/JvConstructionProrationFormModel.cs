@@ -845,8 +845,9 @@ namespace RensaRix.Model.Ver2103
                                          dRowDestConst.Field<string>("prorate_destination_branch_code")
                                    select x;
                     // CopyToDataTable throws on an empty source, so a destination with no selected
-                    // companies is skipped before the copy.
-                    if ( dataRows.AsDataView().Count <= 0)
+                    // companies is skipped before the copy. (Any() rather than AsDataView().Count:
+                    // Mono does not implement AsDataView on a LINQ query and throws.)
+                    if (!dataRows.Any())
                         continue;
                     var enumerator2 = dataRows.CopyToDataTable().Rows.GetEnumerator();
                     try
