@@ -144,23 +144,24 @@ namespace Tests
             vm.DeleteTemps();
             Assert.Equal(5, vm.GetTotalDaysFromWhMonthly());
 
-            // 按分日数は元請自身の工事に4日、別の会社の工事に1日
+            // 按分日数は元請自身の工事に4日、同じ現場の元請の二期工事に1日
+            BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "INSERT INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status, construction_starting_date, construction_completion_date, cutoff_date, report_type, electronic_application_status, jv_status) VALUES ('0011111', '001', '00000000000000000002', '元請建設', '二期工事', 'Y', '2020/04/01', '2027/03/31', '99', '1', 'Y', '0')");
             var own = vm.GetConstructionInfoNow("0011111", "001", Code);
-            var other = vm.GetConstructionInfoNow("0033333", "003", Code);
+            var other = vm.GetConstructionInfoNow("0011111", "001", "00000000000000000002");
             own.InputProrateStamps = 4;
             other.InputProrateStamps = 1;
             var destinations = new List<DestinationConstructionInfo> { own, other };
             vm.SetSiteIdSubNumberToDestinationConstruction(destinations);
             Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
-            Assert.Equal(new[] { "0011111 010000003 2", "0011111 020000006 2", "0033333 020000006 1" },
-                Select(c, "SELECT prorate_destination_kyosai_keiyaku_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result ORDER BY seq_number"));
+            Assert.Equal(new[] { Code + " 010000003 2", Code + " 020000006 2", "00000000000000000002 020000006 1" },
+                Select(c, "SELECT prorate_destination_construction_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result ORDER BY seq_number"));
 
             string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
             Directory.CreateDirectory(output);
             Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorCreateZip, Run(vm, () => vm.EventExportZip(output, "2026/11/01", "2026/11/30", ""), JvConstructionProrationFormViewModel.EventCreateZipDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
-            // 按分先ごとのZIP（就労実績のCSV）には、その按分先へ按分した日数が載る
+            // 按分先の工事ごとのZIP（就労実績のCSV）には、その工事へ按分した日数が載る
             Assert.Equal(2, Directory.GetFiles(output, "*.zip", SearchOption.AllDirectories).Length);
-            Assert.Contains(",0022222,020000006,鈴木,次郎,1,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*別元請建設*.zip", SearchOption.AllDirectories))));
+            Assert.Contains(",0022222,020000006,鈴木,次郎,1,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*_00000000000000000002_*.zip", SearchOption.AllDirectories))));
         }
 
         [Fact]

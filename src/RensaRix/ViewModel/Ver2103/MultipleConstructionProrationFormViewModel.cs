@@ -918,11 +918,11 @@ namespace RensaRix.ViewModel.Ver2103
                 monthStr = " 10月1日以降";
             }
 
-            //ZIPを保存するファイルパスを作る
-            string zipPath = Path.Combine(targetDir, string.Format("就労実績情報電子申請用_{0}_{1}", BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(targetConstInfoNow.ProrateDestinationKyosaiKeiyakuName), BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(stDateNow) + monthStr + stExtensionZip));
+            //ZIPを保存するファイルパスを作る（同じ会社の工事が複数あっても別のファイルになるよう工事コードを付ける）
+            string zipPath = Path.Combine(targetDir, string.Format("就労実績情報電子申請用_{0}_{1}_{2}", BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(targetConstInfoNow.ProrateDestinationKyosaiKeiyakuName), targetConstInfoNow.ProrateDestinationConstructionCode, BrisaTra.Util.RemoveProhibitFilePathCharSupportingSqlite(stDateNow) + monthStr + stExtensionZip));
 
             // A result above zero counts as a failed compress. The ZIP file name is made from the
-            // destination name and a timestamp, with characters that are not allowed in paths
+            // destination name, its construction code and a timestamp, with characters that are not allowed in paths
             // removed.
             if (0 < fileArchive.ExecuteCompress(zipPath, stPassWord, "shift_jis"))
             {
