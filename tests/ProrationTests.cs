@@ -146,8 +146,12 @@ namespace Tests
 
             // 按分日数は元請自身の工事に4日、同じ現場の元請の二期工事に1日
             BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "INSERT INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status, construction_starting_date, construction_completion_date, cutoff_date, report_type, electronic_application_status, jv_status) VALUES ('0011111', '001', '00000000000000000002', '元請建設', '二期工事', 'Y', '2020/04/01', '2027/03/31', '99', '1', 'Y', '0')");
+            Assert.True(vm.CreateConstructionDbFile("0011111", "001", "0011111", "001", "00000000000000000002"));
             var own = vm.GetConstructionInfoNow("0011111", "001", Code);
             var other = vm.GetConstructionInfoNow("0011111", "001", "00000000000000000002");
+            // 按分先に選べるのは就労実績のない工事（画面は按分元以外でこれを確かめる）
+            Assert.False(vm.CheckHasWorkingHistory(other));
+            Assert.True(vm.CheckHasWorkingHistory(own));
             own.InputProrateStamps = 4;
             other.InputProrateStamps = 1;
             var destinations = new List<DestinationConstructionInfo> { own, other };

@@ -244,7 +244,7 @@ namespace RensaRix.ViewModel.Ver2103
         public bool CheckHasWorkingHistory(DestinationConstructionInfo destinationConstructionInfo)
         {
             return RunOnCompanyDb(destinationConstructionInfo.ProrateDestinationKyosaiKeiyakuCode, destinationConstructionInfo.ProrateDestinationBranchCode, destinationConstructionInfo.ProrateDestinationConstructionCode,
-                hashMap => 0 < _model.GetTrWorkingHistoryMonthly(CurrentCondition.CurrentDbControl, hashMap).Rows.Count);
+                hashMap => 0 < _model.GetTrWorkingHistoryMonthly(CurrentCondition.CurrentDbControl, hashMap).Rows.Count, destinationConstructionInfo);
         }
 
         /// <summary>
@@ -321,10 +321,10 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
-        /// 指定された会社のDBへ切り替えて開き、その会社・工事のキーを入れたマップで処理を行う。
+        /// 指定された会社のDB（constructionInfoを渡せばその工事DBも）へ切り替えて開き、その会社・工事のキーを入れたマップで処理を行う。
         /// 終わったら（例外時も）DBを閉じ、選択中の工事とDBへ戻す。
         /// </summary>
-        private T RunOnCompanyDb<T>(string kyosaiKeiyakuCode, string branchCode, string constructionCode, Func<HashMap, T> action)
+        private T RunOnCompanyDb<T>(string kyosaiKeiyakuCode, string branchCode, string constructionCode, Func<HashMap, T> action, DestinationConstructionInfo constructionInfo = null)
         {
             try
             {
@@ -332,7 +332,14 @@ namespace RensaRix.ViewModel.Ver2103
                 // to another company's database. finally restores it on every path.
                 CurrentCondition.SaveInstance();
 
-                AttachDbCompany(kyosaiKeiyakuCode, branchCode);
+                if (constructionInfo == null)
+                {
+                    AttachDbCompany(kyosaiKeiyakuCode, branchCode);
+                }
+                else
+                {
+                    AttachDbCompanyAndConstruction(ToJvDestinationConstructionInfo(constructionInfo));
+                }
 
                 CurrentCondition.CurrentDbControl.OpenDb();
 
