@@ -77,6 +77,7 @@ namespace Tests
                 string[] f = company.Split(',');
                 BaseViewModelTests.AddCompany(c, f[0], f[1], f[2], f[2], f[2] + "の工事");
                 BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = @p0 WHERE kyosai_keiyaku_code = @p1", f[3], f[0]);
+                Assert.True(vm.CreateConstructionDbFile(f[0], f[1], f[0], f[1], Code));
                 BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", f[0] + "_" + f[1] + ".sqlite3"), "UPDATE tm_construction SET construction_starting_date = '2020/04/01', construction_completion_date = '2027/03/31', cutoff_date = @p0, report_type = '1', electronic_application_status = 'Y', jv_status = '0'", cutoffDay);
             }
             BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "下請の工事");
@@ -149,9 +150,9 @@ namespace Tests
             Assert.True(vm.CreateConstructionDbFile("0011111", "001", "0011111", "001", "00000000000000000002"));
             var own = vm.GetConstructionInfoNow("0011111", "001", Code);
             var other = vm.GetConstructionInfoNow("0011111", "001", "00000000000000000002");
-            // 按分先に選べるのは就労実績のない工事（画面は按分元以外でこれを確かめる）
-            Assert.False(vm.CheckHasWorkingHistory(other));
-            Assert.True(vm.CheckHasWorkingHistory(own));
+            // 按分先に選べるのは就労実績のない工事（画面は按分元以外で、選ぶときと按分するときにこれを確かめる）
+            Assert.False(vm.CheckHasWorkingHistory(other) || other.HasWorkingHistory);
+            Assert.True(vm.CheckHasWorkingHistory(own) && own.HasWorkingHistory);
             own.InputProrateStamps = 4;
             other.InputProrateStamps = 1;
             var destinations = new List<DestinationConstructionInfo> { own, other };

@@ -198,6 +198,9 @@ namespace RensaRix.ViewModel.Ver2103
                 destinationConstructionInfo.ProrateDestinationCcusCompanyId = GetCcusCompanyId(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString());
                 AttachDbCompanyAndConstruction(ToJvDestinationConstructionInfo(destinationConstructionInfo));
                 destinationConstructionInfo.IsPrimeConstruction = IsPrimeConstruction(dataRow["kyosai_keiyaku_code"].ToString(), dataRow["branch_code"].ToString(), dataRow["construction_code"].ToString());
+                // 画面は按分時にこれで按分先工事の就労実績を確かめる
+                CurrentCondition.CurrentDbControl.OpenDb();
+                destinationConstructionInfo.HasWorkingHistory = 0 < _model.GetTrWorkingHistoryMonthly(CurrentCondition.CurrentDbControl, hashMap).Rows.Count;
                 return destinationConstructionInfo;
             });
         }
