@@ -94,16 +94,13 @@ namespace Tests
             return c;
         }
 
-        [Fact]
-        public void JvConstructionProrationGivesThePartnersFirstCompanyToItAndTheRestToTheSponsor()
+        /// <summary>
+        /// 画面と同じくJV工事の按分先を入れる：幹事会社（元請）自身の工事に2日、構成員（0033333）の工事に3日。一次下請（0022222）は構成員に割り当てる
+        /// </summary>
+        private static List<JvDestinationConstructionInfo> EnterJvDestinations(JvConstructionProrationFormViewModel vm)
         {
-            var vm = new JvConstructionProrationFormViewModel();
-            var c = NewSite(vm);
-            vm.WorkingYearMonthCutoffDate = "20261130";
             vm.DeleteTemps();
             Assert.Equal(5, vm.GetTotalDaysFromWhMonthly());
-
-            // 按分先：幹事会社（元請）自身の工事に2日、構成員（0033333）の工事に3日。一次下請（0022222）は構成員に割り当てる
             var sponsor = vm.GetConstructionInfoNow("0011111", "001", Code);
             var partner = vm.GetConstructionInfoNow("0033333", "003", Code);
             vm.InsertRow(sponsor);
@@ -120,10 +117,29 @@ namespace Tests
             vm.GetDtRight();
             vm.GetDtLeft();
             Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
-
             sponsor.InputProrateStamps = 2;
             partner.InputProrateStamps = 3;
-            var destinations = new List<JvDestinationConstructionInfo> { sponsor, partner };
+            return new List<JvDestinationConstructionInfo> { sponsor, partner };
+        }
+
+        /// <summary>
+        /// 20日締めの 2020/09/21～2020/10/20（10/1 で分割する月）の日報：山田 9/25・10/5、鈴木 9/26・10/6・10/7
+        /// </summary>
+        private static void AddDailyAcrossOctoberFirst(CurrentCondition c)
+        {
+            const string keys = "kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month, row_number, kyosai_worker_code, last_name, first_name";
+            string values = "'0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '0011111', '001', '0022222', '002'";
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history (" + keys + ", date_25, date_26) VALUES (" + values + ", '202009', 1, '010000003', '山田', '太郎', 1, 0), (" + values + ", '202009', 2, '020000006', '鈴木', '次郎', 0, 1)", Code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history (" + keys + ", date_05, date_06, date_07) VALUES (" + values + ", '202010', 1, '010000003', '山田', '太郎', 1, 0, 0), (" + values + ", '202010', 2, '020000006', '鈴木', '次郎', 0, 1, 1)", Code);
+        }
+
+        [Fact]
+        public void JvConstructionProrationGivesThePartnersFirstCompanyToItAndTheRestToTheSponsor()
+        {
+            var vm = new JvConstructionProrationFormViewModel();
+            var c = NewSite(vm);
+            vm.WorkingYearMonthCutoffDate = "20261130";
+            var destinations = EnterJvDestinations(vm);
             Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
             // 構成員は割り当てた一次下請の作業員から3日を取り、残りの2日は幹事会社へ
             Assert.Equal(new[] { "0033333 010000003 2", "0033333 020000006 1", "0011111 020000006 2" },
@@ -172,13 +188,9 @@ namespace Tests
         [Fact]
         public void MultipleConstructionProrationOverTheOctoberFirstSplitProratesEachHalf()
         {
-            // 20日締めの 2020/09/21～2020/10/20（10/1 で分割する月）。作業員の日報：山田 9/25・10/5、鈴木 9/26・10/6・10/7
             var vm = new MultipleConstructionProrationFormViewModel();
             var c = NewSite(vm, "20", "20201020");
-            const string keys = "kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month, row_number, kyosai_worker_code";
-            string values = "'0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '0011111', '001', '0022222', '002'";
-            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history (" + keys + ", date_25, date_26) VALUES (" + values + ", '202009', 1, '010000003', 1, 0), (" + values + ", '202009', 2, '020000006', 0, 1)", Code);
-            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history (" + keys + ", date_05, date_06, date_07) VALUES (" + values + ", '202010', 1, '010000003', 1, 0, 0), (" + values + ", '202010', 2, '020000006', 0, 1, 1)", Code);
+            AddDailyAcrossOctoberFirst(c);
             vm.WorkingYearMonthCutoffDate = "20201020";
             vm.DeleteTemps();
 
@@ -204,6 +216,29 @@ namespace Tests
                 Select(c, "SELECT prorate_destination_kyosai_keiyaku_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result ORDER BY seq_number"));
             Assert.Equal(new[] { "0011111 010000003 1", "0011111 020000006 1", "0033333 020000006 1" },
                 Select(c, "SELECT prorate_destination_kyosai_keiyaku_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result_wk2 ORDER BY seq_number"));
+        }
+
+        [Fact]
+        public void JvConstructionProrationOverTheOctoberFirstSplitWritesEachDestinationsOwnHalves()
+        {
+            var vm = new JvConstructionProrationFormViewModel();
+            var c = NewSite(vm, "20", "20201020");
+            AddDailyAcrossOctoberFirst(c);
+            vm.WorkingYearMonthCutoffDate = "20201020";
+            var destinations = EnterJvDestinations(vm);
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProrationForSpecialZipSplit(destinations), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorProration));
+
+            // 画面は按分対象の期間が 10/1 をまたぐときにこれを立てる
+            typeof(JvConstructionProrationFormViewModel).GetProperty("IsSpecialZipSplit").SetValue(vm, true);
+            string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
+            Directory.CreateDirectory(output);
+            Assert.Contains(JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone, Run(vm, () => vm.EventExportZipForSpecialZipSplit(output, "20200921", "20201020", ""), JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
+            // 構成員は 9/30 までに一次下請の2人の1日ずつと 10/1 以降に山田の1日、幹事会社は 10/1 以降に鈴木の2日
+            string partnerBefore = ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*別元請建設* 9月30日まで.zip", SearchOption.AllDirectories)));
+            Assert.Contains(",0022222,010000003,山田,太郎,1,", partnerBefore);
+            Assert.Contains(",0022222,020000006,鈴木,次郎,1,", partnerBefore);
+            Assert.Contains(",0022222,010000003,山田,太郎,1,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*別元請建設* 10月1日以降.zip", SearchOption.AllDirectories))));
+            Assert.Contains(",0022222,020000006,鈴木,次郎,2,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*_元請建設* 10月1日以降.zip", SearchOption.AllDirectories))));
         }
     }
 }

@@ -1780,6 +1780,8 @@ namespace RensaRix.ViewModel.Ver2103
                     continue;
                 }
                 int constNokori = int.Parse(dRowProrateDest2["input_prorate_stamps"].ToString());
+                // 按分先一覧の要素を書き換えないよう（ZIP作成はその一覧で按分先を開く）、別のインスタンスに按分先を入れる
+                targetConstInfoNow = new JvDestinationConstructionInfo();
                 targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode = dRowProrateDest2["prorate_destination_kyosai_keiyaku_code"].ToString();
                 targetConstInfoNow.ProrateDestinationBranchCode = dRowProrateDest2["prorate_destination_branch_code"].ToString();
                 targetConstInfoNow.ProrateDestinationConstructionCode = dRowProrateDest2["prorate_destination_construction_code"].ToString();
@@ -2009,6 +2011,8 @@ namespace RensaRix.ViewModel.Ver2103
                     continue;
                 }
                 int constNokori = int.Parse(dRowProrateDest2["input_prorate_stamps"].ToString());
+                // 按分先一覧の要素を書き換えないよう（ZIP作成はその一覧で按分先を開く）、別のインスタンスに按分先を入れる
+                targetConstInfoNow = new JvDestinationConstructionInfo();
                 targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode = dRowProrateDest2["prorate_destination_kyosai_keiyaku_code"].ToString();
                 targetConstInfoNow.ProrateDestinationBranchCode = dRowProrateDest2["prorate_destination_branch_code"].ToString();
                 targetConstInfoNow.ProrateDestinationConstructionCode = dRowProrateDest2["prorate_destination_construction_code"].ToString();
