@@ -15,10 +15,6 @@ using RensaRix.ViewModel;
 using SqliteController;
 using Xunit;
 
-// CurrentCondition is one instance per process: the test classes that set it up must not run at
-// the same time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>
@@ -85,18 +81,48 @@ namespace Tests
         }
 
         /// <summary>
+        /// 最後に待機ダイアログかメッセージボックスが開いていた時刻（ダイアログの中でも進むタイマーが記す）
+        /// </summary>
+        private static DateTime _lastBusy;
+
+        /// <summary>
         /// 画面の読込スレッドが終わるまで、利用者が待つように画面のメッセージを処理する
-        /// （待機ダイアログが開いて閉じ、0.5秒開かないままになるまで）
+        /// （待機ダイアログやメッセージが 0.5秒開かないままになるまで）
         /// </summary>
         internal static void Settle()
         {
             var end = DateTime.Now.AddSeconds(20);
-            var quiet = DateTime.Now.AddMilliseconds(500);
-            while (DateTime.Now < quiet && DateTime.Now < end)
+            _lastBusy = DateTime.Now;
+            Answering(() =>
             {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-                if (Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "WaitDialogForm")) quiet = DateTime.Now.AddMilliseconds(500);
+                while (DateTime.Now < _lastBusy.AddMilliseconds(500) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            });
+        }
+
+        /// <summary>
+        /// 処理の間に出たメッセージボックスに利用者のように答える（問い合わせには「いいえ」、知らせには OK）
+        /// </summary>
+        internal static void Answering(Action action)
+        {
+            // Idle ではなくタイマー：DoEvents 中に開いたダイアログでは Mono は Idle を出さない
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var forms = Application.OpenForms.Cast<Form>().ToList();
+                    if (forms.Any(f => f.GetType().Name == "WaitDialogForm" || f.GetType().Name == "MessageBoxForm")) _lastBusy = DateTime.Now;
+                    foreach (var box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible))
+                    {
+                        var buttons = box.Controls.OfType<Button>().ToList();
+                        (buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First()).PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
             }
         }
 
@@ -121,7 +147,7 @@ namespace Tests
             Assert.IsType(expected, form);
             Assert.True(form.Visible);
             check?.Invoke(form);
-            form.Close();
+            Answering(form.Close);
             Assert.True(form.IsDisposed);
             Assert.True(opener.Visible);
         }

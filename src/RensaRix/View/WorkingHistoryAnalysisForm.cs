@@ -306,7 +306,8 @@ namespace RensaRix.View
             {
                 return;
             }
-            Invoke(action);
+            // 待つ間に閉じられていれば実行しない
+            Invoke(new MethodInvoker(() => { if (!IsDisposed) action(); }));
         }
     }
 }

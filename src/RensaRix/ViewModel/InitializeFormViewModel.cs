@@ -126,6 +126,9 @@ namespace RensaRix.ViewModel
                 var runModeSelectForm = new RunModeSelectForm();
                 runModeSelectForm.StartPosition = FormStartPosition.CenterScreen;
                 runModeSelectForm.ShowDialog(ViewForm);
+                // 閉じたら破棄する（破棄されずに残ると、Mono ではファイナライザーが親子関係を外すときに落ちる）。
+                // 画面の FormClosed で破棄すると、待機ダイアログの中で閉じたとき ShowDialog が戻らない
+                runModeSelectForm.Dispose();
 
                 var form = new CompanyForm();
                 form.Map.Put("InitialStarting", "Y");
@@ -705,10 +708,11 @@ namespace RensaRix.ViewModel
                 Thread.Sleep(100);
                 if (CheckSystemEnvironment())
                 {
-                    EventEndOfInitialThread();
-
                     // 初期化OK
+                    // （起動中画面を閉じると ShowDialog の後でこれを読むので、閉じる前に立てる）
                     _systemEnvironmentStatus = true;
+
+                    EventEndOfInitialThread();
                 }
             }
             catch (Exception e)

@@ -178,7 +178,8 @@ namespace RensaRix.View.Ver2010
             {
                 return;
             }
-            Invoke(action);
+            // 待つ間に閉じられていれば実行しない
+            Invoke(new MethodInvoker(() => { if (!IsDisposed) action(); }));
         }
     }
 }

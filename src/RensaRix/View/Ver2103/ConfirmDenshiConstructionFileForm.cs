@@ -140,7 +140,8 @@ namespace RensaRix.View.Ver2103
             {
                 return;
             }
-            Invoke(action);
+            // 待つ間に閉じられていれば実行しない
+            Invoke(new MethodInvoker(() => { if (!IsDisposed) action(); }));
         }
     }
 }

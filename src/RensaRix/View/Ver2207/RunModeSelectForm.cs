@@ -98,8 +98,6 @@ namespace RensaRix.View.Ver2207
         private void RunModeSelectForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             _viewModel.DelegatedEvent -= CallBackDelegatedEvent;
-            // 閉じたら破棄する（破棄されずに残ると、Mono ではファイナライザーが親子関係を外すときに落ちる）
-            BeginInvoke((MethodInvoker)Dispose);
         }
     }
 }
