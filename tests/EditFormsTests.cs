@@ -1,6 +1,8 @@
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel;
@@ -21,47 +23,67 @@ namespace Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        private static string[] Select(CurrentCondition c, string sql)
+        {
+            c.CurrentDbControl.OpenDb();
+            DataTable table = c.CurrentDbControl.QuerySelect(sql);
+            c.CurrentDbControl.CloseDb();
+            return table.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray();
+        }
+
+        /// <summary>
+        /// 支店事業一覧と同じく Map に支店事業コード（新規は空）と HashMapForCondition を入れて開く
+        /// </summary>
+        private static BranchBusinessForm OpenBranchBusiness(string code, HashMap condition)
+        {
+            var form = new BranchBusinessForm { ShowInTaskbar = false };
+            form.Map.Put("branch_business_code", code);
+            form.Map.Put("HashMapForCondition", condition);
+            form.Show();
+            return form;
+        }
+
+        /// <summary>
+        /// 保存（閉じるときの確認に「はい」と答えたときと同じく、上書き確認なし）。メッセージには OK で答える
+        /// </summary>
+        private static void SaveBranchBusiness(BranchBusinessForm form)
+        {
+            var save = typeof(BranchBusinessForm).GetMethod("SaveRecord", BindingFlags.NonPublic | BindingFlags.Instance);
+            FormsMissingTests.Answering(() => save.Invoke(form, new object[] { true }));
+        }
+
         [Fact]
         public void BranchBusinessIsRegisteredAsDefaultAndEditedAndReadBack()
         {
-            var c = BaseViewModelTests.NewEnvironment();
-            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
-            var vm = new BranchBusinessFormViewModel();
-            vm.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            // 報告会社 0011111 001（既定の支店事業 001 本店）
+            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var condition = new HashMap();
+            var form = OpenBranchBusiness("", condition);
 
-            // 新規（コードなしで開いた画面）：コード未入力は W0146、入力すれば登録して既定の選択にする
-            var input = new HashMap();
-            input.Put("branch_business_code", "");
-            input.Put("branch_business_name", "サイタマ");
-            input.Put("validity_status", "1");
-            input.Put("default_select", "1");
-            input.Put("EditMode", "2");
-            Assert.Equal("W0146", vm.ValidateInputData(input));
-            input.Put("branch_business_code", "1234567");
-            Assert.Equal("", vm.ValidateInputData(input));
-            Assert.True(vm.SaveRecord(input));
-            // 同じコードの二重登録は保存失敗（画面は E0012）
-            Assert.False(new BranchBusinessFormViewModel().SaveRecord(input));
+            // コード未入力は W0146 で保存しない
+            Control<TextBox>(form, "uiTextBranchBusinessName").Text = "チバ";
+            SaveBranchBusiness(form);
+            Assert.Equal("", condition.Get("IsUpdateRecord"));
 
-            // 一覧から開き直す：画面の Map にコードがあれば読み込む（画面はこのとき EditMode を 0 のまま渡す）
-            var edit = new BranchBusinessFormViewModel();
-            var load = new HashMap();
-            load.Put("branch_business_code", "1234567");
-            edit.LoadData(load);
-            Assert.Equal(new[] { "1234567", "サイタマ", "1", "1" }, new[] { "branch_business_code", "branch_business_name", "validity_status", "default_select" }.Select(edit.Map.Get));
-            input.Put("branch_business_name", "サイタマ北");
-            input.Put("validity_status", "0");
-            input.Put("EditMode", "0");
-            Assert.True(edit.SaveRecord(input));
+            // 新規登録（初期表示○）：保存すると空の新規画面に戻る
+            Control<TextBox>(form, "uiTextBranchBusinessCode").Text = "7654321";
+            Control<ComboBox>(form, "uiComboDefaultSelect").SelectedIndex = 1;
+            SaveBranchBusiness(form);
+            Assert.Equal("saved", condition.Get("IsUpdateRecord"));
+            Assert.Equal("", Control<TextBox>(form, "uiTextBranchBusinessCode").Text);
+            FormsMissingTests.Answering(form.Close);
+            Assert.Equal(new[] { "7654321" }, Select(c, "SELECT branch_business_code FROM tm_company WHERE kyosai_keiyaku_code = '0011111'"));
 
-            var again = new BranchBusinessFormViewModel();
-            again.LoadData(load);
-            Assert.Equal("サイタマ北", again.Map.Get("branch_business_name"));
-            Assert.Equal("0", again.Map.Get("validity_status"));
-            c.CurrentDbControl.OpenDb();
-            DataTable company = c.CurrentDbControl.QuerySelect("SELECT branch_business_code FROM tm_company WHERE kyosai_keiyaku_code = '0011111'");
-            c.CurrentDbControl.CloseDb();
-            Assert.Equal("1234567", company.Rows[0][0].ToString());
+            // 一覧から開き直すと保存した値が出て、名称と有効区分を変えて保存すると閉じる
+            form = OpenBranchBusiness("7654321", new HashMap());
+            Assert.Equal("チバ", Control<TextBox>(form, "uiTextBranchBusinessName").Text);
+            Assert.Equal("有効", Control<ComboBox>(form, "uiComboValidityStatus").Text);
+            Assert.Equal("○", Control<ComboBox>(form, "uiComboDefaultSelect").Text);
+            Control<TextBox>(form, "uiTextBranchBusinessName").Text = "チバ北";
+            Control<ComboBox>(form, "uiComboValidityStatus").SelectedIndex = 0;
+            SaveBranchBusiness(form);
+            Assert.True(form.IsDisposed);
+            Assert.Equal(new[] { "001 本店 1", "7654321 チバ北 0" }, Select(c, "SELECT branch_business_code, branch_business_name, validity_status FROM tm_branch_business ORDER BY branch_business_code"));
         }
 
         [Fact]

@@ -128,6 +128,11 @@ namespace RensaRix.View.Helper
             {
                 helper.Add(info.ClassCode, info.ClassName);
             }
+            // 作り直した後は先頭行を選択しておく（一致するキーがなければ SetSelectedRow はこのまま残す）
+            if (comboBox.Items.Count > 0)
+            {
+                comboBox.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
