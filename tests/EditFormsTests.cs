@@ -5,14 +5,13 @@ using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.View.Ver2207;
-using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2207;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// 支店事業情報登録・編集、自社工事の工事開始日入力、就労実績のメモ編集：画面が呼ぶ順に、入力した値が保存され、開き直すと読める
+    /// 支店事業情報登録・編集（保存して開き直すと読める）、自社工事の工事開始日入力と就労実績のメモ編集（入力を呼出し元の HashMapForCondition に返す）を画面の操作どおりに
     /// </summary>
     // 共通の CurrentCondition を切り替えるので、ほかのテストと並行して動かさない
     [Collection("Start")]
