@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Threading;
+using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.Model.Ver2103;
 using NLog;
@@ -100,6 +101,11 @@ namespace RensaRix.ViewModel.Ver2103
                 // 解凍・書式チェック（メッセージIDが返ったら警告を表示して終わる）
                 string messageId = _model.ExecuteReadZipFileConfirm(Map.Get("file_path"), Map.Get("password"),
                     version, CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
+                if (messageId == ConfirmDenshiWorkingHistoryFileFormModel.iErrorOther.ToString())
+                {
+                    EventDelegation(ConfirmDenshiWorkingHistoryFileFormModel.iErrorOther);
+                    return;
+                }
                 if (!string.IsNullOrEmpty(messageId))
                 {
                     EventDelegation(ConfirmDenshiWorkingHistoryFileFormModel.ErrorConfirm, messageId);
@@ -138,7 +144,14 @@ namespace RensaRix.ViewModel.Ver2103
                     Map.Put("report_date", header.Rows[0]["report_date"].ToString());
                     Map.Put("create_date", header.Rows[0]["create_date"].ToString());
                 }
-                DtTempDetail = _model.GetDetailDt(CurrentCondition.CurrentDbControl);
+                DataTable detail = _model.GetDetailDt(CurrentCondition.CurrentDbControl);
+                // 画面は共済契約者番号をハイフン付きの表示列（KyosaiKeiyakuCodeDisplay）で出す
+                detail.Columns.Add("KyosaiKeiyakuCodeDisplay");
+                foreach (DataRow row in detail.Rows)
+                {
+                    row["KyosaiKeiyakuCodeDisplay"] = ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphen(row["kyosai_keiyaku_code"].ToString());
+                }
+                DtTempDetail = detail;
 
                 EventDelegation(ConfirmDenshiWorkingHistoryFileFormModel.SearchTempComplete);
             }
