@@ -24,37 +24,49 @@ namespace Tests
         }
 
         /// <summary>
+        /// Runs the action while a timer answers No to (closes) each dialog that opens; a timer, since Mono raises no
+        /// Application.Idle in a dialog opened while DoEvents runs. Returns the first dialog.
+        /// </summary>
+        private static Form Dismissing(Action action)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Form dialog = null;
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible && f.GetType().Name != "WaitDialogForm").ToList())
+                {
+                    dialog = dialog ?? f;
+                    f.DialogResult = DialogResult.No;
+                }
+            };
+            closer.Start();
+            try
+            {
+                action();
+                FormsMissingTests.Settle();
+            }
+            finally
+            {
+                closer.Dispose();
+            }
+            return dialog;
+        }
+
+        /// <summary>
         /// Calls the opener's handler and returns the form it opened (a dialog is closed as soon as it shows).
         /// </summary>
         private static Form Open(Form opener, string method)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
-            Form dialog = null;
-            EventHandler closer = (s, e) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible && f.GetType().Name != "WaitDialogForm").ToList())
-                {
-                    dialog = dialog ?? f;
-                    f.Close();
-                }
-            };
-            Application.Idle += closer;
-            try
-            {
-                var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-                handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, EventArgs.Empty } : new object[0]);
-                FormsMissingTests.Settle();
-            }
-            finally
-            {
-                Application.Idle -= closer;
-            }
+            var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
+            var dialog = Dismissing(() => handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, EventArgs.Empty } : new object[0]));
             return Application.OpenForms.Cast<Form>().Except(before).SingleOrDefault() ?? dialog;
         }
 
         private static void Close(Form form)
         {
-            form.Close();
+            Dismissing(form.Close);
             Assert.True(form.IsDisposed);
         }
 
@@ -72,9 +84,6 @@ namespace Tests
                 Assert.Equal(tab, tabs.SelectedIndex);
                 foreach (Control button in tabs.TabPages[tab].Controls)
                 {
-                    // The two stamp reports' loads do not settle under Mono (the run hangs): left out here;
-                    // FormsMissingTests opens the receipt-payment report from this menu.
-                    if (button.Name.StartsWith("uiButtonCertificateStamp")) continue;
                     var form = Open(sub, "U" + button.Name.Substring(1) + "_Click");
                     Assert.StartsWith(button.Name.Substring("uiButton".Length), form.GetType().Name);
                     Close(form);

@@ -60,7 +60,11 @@ namespace RensaRix.View.Ver2103
             uiTextConstruction.Text = GetConstructionCode() + " " + (string.IsNullOrEmpty(cc.SelectedConstructionNameAlias) ? cc.SelectedConstructionName : cc.SelectedConstructionNameAlias);
             uiTextOwnerName.Text = _viewModel.GetOwnerName();
             uiTextOutputFolder.Text = Directory.Exists(cc.OutputDirPath) ? cc.OutputDirPath : "";
-            _viewModel.EventFilteringCertificateStampReportData();
+            // 保存済みの受払簿（ヘッダ・明細）を読み、なければ就労実績から作る
+            _viewModel.GetDtHeaderFooter();
+            _viewModel.GetDtDetail();
+            _loadedFromMonthly = _viewModel.DtHeaderFooter.Rows.Count == 0;
+            if (_loadedFromMonthly) _viewModel.EventFilteringCertificateStampReportDataFromMonthly(); else _viewModel.EventFilteringCertificateStampReportData();
         }
 
         private void CertificateStampReceiptPaymentReportForEachConstructionForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -311,7 +315,8 @@ namespace RensaRix.View.Ver2103
             {
                 return;
             }
-            Invoke(action);
+            // 待つ間に閉じられていれば実行しない
+            Invoke(new MethodInvoker(() => { if (!IsDisposed) action(); }));
         }
     }
 }
