@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using RensaRix.Common;
+using RensaRix.View;
 using RensaRix.View.Ver2010;
 using RensaRix.View.Ver2103;
 using RensaRix.View.Ver2108;
@@ -18,16 +20,21 @@ namespace Tests
         /// <summary>
         /// Work folders and databases with a reporting company and a construction chosen (the set-up of FormsMissingTests).
         /// </summary>
-        private static void NewEnvironment()
+        private static CurrentCondition NewEnvironment()
         {
-            typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            return (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        private static void Execute(string dbFilePath, string sql)
+        {
+            typeof(FormsMissingTests).GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dbFilePath, sql, new string[0] });
         }
 
         /// <summary>
-        /// Runs the action while a timer answers No to (closes) each dialog that opens; a timer, since Mono raises no
+        /// Runs the action while a timer answers (closes) each dialog that opens; a timer, since Mono raises no
         /// Application.Idle in a dialog opened while DoEvents runs. Returns the first dialog.
         /// </summary>
-        private static Form Dismissing(Action action)
+        private static Form Dismissing(Action action, DialogResult answer = DialogResult.No)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form dialog = null;
@@ -37,7 +44,7 @@ namespace Tests
                 foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible && f.GetType().Name != "WaitDialogForm").ToList())
                 {
                     dialog = dialog ?? f;
-                    f.DialogResult = DialogResult.No;
+                    f.DialogResult = answer;
                 }
             };
             closer.Start();
@@ -54,13 +61,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// Calls the opener's handler and returns the form it opened (a dialog is closed as soon as it shows).
+        /// Calls the opener's handler (with the event's arguments) and returns the form it opened (a dialog is closed
+        /// as soon as it shows, answered with the given result).
         /// </summary>
-        private static Form Open(Form opener, string method)
+        private static Form Open(Form opener, string method, EventArgs args = null, DialogResult answer = DialogResult.No)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-            var dialog = Dismissing(() => handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, EventArgs.Empty } : new object[0]));
+            var dialog = Dismissing(() => handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, args ?? EventArgs.Empty } : new object[0]), answer);
             return Application.OpenForms.Cast<Form>().Except(before).SingleOrDefault() ?? dialog;
         }
 
@@ -91,6 +99,52 @@ namespace Tests
                 }
                 Close(sub);
             }
+            main.Dispose();
+        }
+
+        [Fact]
+        public void MainMenuOpensTheExportAndJvFormsAndJvOpensTheCompanySelection()
+        {
+            var c = NewEnvironment();
+            var main = new MainMenu2108Form { ShowInTaskbar = false };
+            main.Show();
+            Close(Assert.IsType<DenshiFileExportForm>(Open(main, "UiButtonCreateFile_Click")));
+            Close(Assert.IsType<DenshiFileExportForm>(Open(main, "UiButtonCreateFile2_Click")));
+
+            // A JV construction of the reporting company, applied for electronically, with CCUS ids.
+            c.SelectedConstructionElectronicApplicationStatus = "Y";
+            Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = '12345678901234'");
+            Execute(System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET jv_status = '1', site_id = '1'");
+            var jv = Assert.IsType<JvConstructionProrationForm>(Open(main, "UiButtonJvProrate_Click"));
+            Assert.IsType<CompanySelectForProrateForm>(Open(jv, "UiButtonBranchSelection_Click"));
+            Close(jv);
+            main.Dispose();
+        }
+
+        /// <summary>
+        /// 工事の就労実績に、報告会社の下請（0022222）の就労者1人の今月分を1行入れる
+        /// </summary>
+        private static void AddWorkingHistory(CurrentCondition c)
+        {
+            var file = System.IO.Directory.GetFiles(c.ConstructionsDirectoryPath, "*.sqlite3", System.IO.SearchOption.AllDirectories)
+                .Single(f => System.IO.Path.GetFileName(f) != System.IO.Path.GetFileName(c.DefaultConstructionDbFilePath));
+            Execute(file, "INSERT INTO tr_working_history (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month, kyosai_worker_code, last_name, first_name, date_01_input_type, date_01) " +
+                "VALUES ('0011111', '001', '00000000000000000001', '0022222', '001', '0011111', '001', '0022222', '001', '0011111', '001', '0011111', '001', '" + DateTime.Today.ToString("yyyyMM") + "', '00000001', '下請', '太郎', '1', 1)");
+        }
+
+        [Fact]
+        public void AnalysisOpensTheCalendarForTheWorkerShown()
+        {
+            var c = NewEnvironment();
+            Execute(System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET report_type = '1'");
+            AddWorkingHistory(c);
+            var main = new MainMenu2108Form { ShowInTaskbar = false };
+            main.Show();
+            var analysis = Assert.IsType<WorkingHistoryAnalysisForm>(Open(main, "UiButtonWorkingHistoryAnalysys_Click"));
+            Open(analysis, "UiButtonSearch_Click");
+            Open(analysis, "UiGridWorkingHistoryHeader_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.IsType<WorkingHistoryCalendarForm>(Open(analysis, "UiButtonCalendar_Click"));
+            Close(analysis);
             main.Dispose();
         }
     }

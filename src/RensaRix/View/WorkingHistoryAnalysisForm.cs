@@ -144,7 +144,7 @@ namespace RensaRix.View
         {
             NLogger.Info("-> WorkingHistoryAnalysisForm.UiButtonCalendar_Click ");
 
-            if (uiGridWorkingHistoryDetailDaily.DataSource == null || uiGridWorkingHistoryDetailDaily.CurrentRow == null)
+            if (uiGridWorkingHistoryDetailDaily.DataSource == null || uiGridWorkingHistoryHeader.CurrentRow == null)
             {
                 ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0015");
                 return;
@@ -156,7 +156,7 @@ namespace RensaRix.View
             {
                 FirstDate = firstDate,
                 LastDate = lastDate,
-                SelectedWorkerRow = uiGridWorkingHistoryDetailDaily.CurrentRow,
+                SelectedWorkerRow = uiGridWorkingHistoryHeader.CurrentRow,
                 GridWorkingHistoryDetailDaily = uiGridWorkingHistoryDetailDaily
             })
             {
