@@ -34,7 +34,7 @@ namespace Tests
         /// Runs the action while a timer answers (closes) each dialog that opens; a timer, since Mono raises no
         /// Application.Idle in a dialog opened while DoEvents runs. Returns the first dialog.
         /// </summary>
-        private static Form Dismissing(Action action, DialogResult answer = DialogResult.No)
+        private static Form Dismissing(Action action, DialogResult answer = DialogResult.No, Type awaited = null)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form dialog = null;
@@ -43,7 +43,8 @@ namespace Tests
             {
                 foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible && f.GetType().Name != "WaitDialogForm").ToList())
                 {
-                    dialog = dialog ?? f;
+                    // The form opened, not a message box asking or telling something.
+                    if (f.GetType().Namespace != "System.Windows.Forms") dialog = dialog ?? f;
                     f.DialogResult = answer;
                 }
             };
@@ -52,6 +53,9 @@ namespace Tests
             {
                 action();
                 FormsMissingTests.Settle();
+                // A form opened later (after a save, say) is waited for until it has shown and been closed.
+                for (var end = DateTime.Now.AddSeconds(20); awaited != null && dialog?.GetType() != awaited && DateTime.Now < end; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                if (awaited != null) FormsMissingTests.Settle();
             }
             finally
             {
@@ -64,11 +68,11 @@ namespace Tests
         /// Calls the opener's handler (with the event's arguments) and returns the form it opened (a dialog is closed
         /// as soon as it shows, answered with the given result).
         /// </summary>
-        private static Form Open(Form opener, string method, EventArgs args = null, DialogResult answer = DialogResult.No)
+        private static Form Open(Form opener, string method, EventArgs args = null, DialogResult answer = DialogResult.No, Type awaited = null)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-            var dialog = Dismissing(() => handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, args ?? EventArgs.Empty } : new object[0]), answer);
+            var dialog = Dismissing(() => handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, args ?? EventArgs.Empty } : new object[0]), answer, awaited);
             return Application.OpenForms.Cast<Form>().Except(before).SingleOrDefault() ?? dialog;
         }
 
@@ -122,14 +126,19 @@ namespace Tests
         }
 
         /// <summary>
-        /// 工事の就労実績に、報告会社の下請（0022222）の就労者1人の今月分を1行入れる
+        /// The construction's company tree (the reporting company alone) and this month's working history of one worker of 0022222 under it.
         /// </summary>
         private static void AddWorkingHistory(CurrentCondition c)
         {
             var file = System.IO.Directory.GetFiles(c.ConstructionsDirectoryPath, "*.sqlite3", System.IO.SearchOption.AllDirectories)
                 .Single(f => System.IO.Path.GetFileName(f) != System.IO.Path.GetFileName(c.DefaultConstructionDbFilePath));
+            Execute(file, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) " +
+                "VALUES ('0011111', '001', '00000000000000000001', '0011111', '001', '0011111', '001', '0011111', '001', '元請建設', '元請建設', '元請建設')");
             Execute(file, "INSERT INTO tr_working_history (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month, kyosai_worker_code, last_name, first_name, date_01_input_type, date_01) " +
-                "VALUES ('0011111', '001', '00000000000000000001', '0022222', '001', '0011111', '001', '0022222', '001', '0011111', '001', '0011111', '001', '" + DateTime.Today.ToString("yyyyMM") + "', '00000001', '下請', '太郎', '1', 1)");
+                "VALUES ('0011111', '001', '00000000000000000001', '0011111', '001', '0011111', '001', '0022222', '001', '0011111', '001', '0011111', '001', '" + DateTime.Today.ToString("yyyyMM") + "', '00000001', '下請', '太郎', '1', 1)");
+            var cutoff = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1).ToString("yyyyMMdd");
+            Execute(file, "INSERT INTO tr_working_history_monthly (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month_cutoff_date, row_number, kyosai_worker_code, last_name, first_name, total_stamps) " +
+                "VALUES ('0011111', '001', '00000000000000000001', '0011111', '001', '0011111', '001', '0022222', '001', '0011111', '001', '0011111', '001', '" + cutoff + "', 1, '00000001', '下請', '太郎', 1)");
         }
 
         [Fact]
@@ -146,6 +155,39 @@ namespace Tests
             Assert.IsType<WorkingHistoryCalendarForm>(Open(analysis, "UiButtonCalendar_Click"));
             Close(analysis);
             main.Dispose();
+        }
+
+        /// <summary>
+        /// Selects and clicks a cell of the first row; returns the form that opened.
+        /// </summary>
+        private static Form ClickCell(Form form, DataGridView grid, int column)
+        {
+            grid.CurrentCell = grid[column, 0];
+            return Open(form, "UiGridWorkingHistory_CellClick", new DataGridViewCellEventArgs(column, 0));
+        }
+
+        [Fact]
+        public void WorkingHistoryOpensTheNameEditAndTheReportingDayForTheDifferenceFile()
+        {
+            var c = NewEnvironment();
+            c.SelectedConstructionElectronicApplicationStatus = "Y";
+            AddWorkingHistory(c);
+            var easy = new EasyMenu2108Form { ShowInTaskbar = false };
+            easy.Show();
+            var history = Assert.IsType<WorkingHistoryForm>(Open(easy, "ShowEditWorkingHistory"));
+            var grid = (DataGridView)history.Controls.Find("uiGridWorkingHistory", true).Single();
+            Assert.Equal(1, grid.RowCount);
+            Dismissing(() => ((CheckBox)history.Controls.Find("uiCheckBoxCanUpdateLower", true).Single()).Checked = true);
+            // With lower companies editable, a click on the subcontractor worker's name opens the name edit; a ticked
+            // difference, saved, asks for the reporting day (closed, the export stops).
+            Assert.IsType<WorkerNameEditForm>(ClickCell(history, grid, 2));
+            var difference = grid.Columns.Cast<DataGridViewColumn>().Single(col => col.HeaderText == "差分").Index;
+            grid[difference, 0].Value = "1";
+            ClickCell(history, grid, difference);
+            // The export goes on after the save, whose notice comes without a wait dialog.
+            Assert.IsType<ReportingDayInputForm>(Open(history, "UiButtonSabunCsv_Click", null, DialogResult.Yes, typeof(ReportingDayInputForm)));
+            Close(history);
+            easy.Dispose();
         }
     }
 }
