@@ -38,11 +38,14 @@ namespace Tests
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form dialog = null;
+            var shown = new System.Collections.Generic.HashSet<Form>();
             var closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
-                foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible && f.GetType().Name != "WaitDialogForm").ToList())
+                foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible).ToList())
                 {
+                    if (f.GetType().Name == "WaitDialogForm") continue;
+                    shown.Add(f);
                     // The form opened, not a message box asking or telling something.
                     if (f.GetType().Namespace != "System.Windows.Forms") dialog = dialog ?? f;
                     f.DialogResult = answer;
@@ -60,6 +63,8 @@ namespace Tests
             finally
             {
                 closer.Dispose();
+                // Closed dialogs are not disposed; left to the finalizer they lay out their owner after GDI+ has shut down.
+                foreach (var f in shown.Where(f => !f.Visible)) f.Dispose();
             }
             return dialog;
         }
