@@ -1116,7 +1116,7 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
 
-        private void AttachDbCompany(string kyosaiKeiyakuCode, string branchCode)
+        protected void AttachDbCompany(string kyosaiKeiyakuCode, string branchCode)
         {
             // Positional arguments. The company code and branch are repeated in the owner,
             // reporter and receiver slots, and the construction-specific slots are left empty.
@@ -1124,7 +1124,7 @@ namespace RensaRix.ViewModel.Ver2103
             CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
         }
 
-        private void AttachDbCompanyAndConstruction(JvDestinationConstructionInfo constInfo)
+        protected void AttachDbCompanyAndConstruction(JvDestinationConstructionInfo constInfo)
         {
             CurrentCondition.SetConstructionAllInformation(constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, constInfo.ProrateDestinationConstructionCode, constInfo.ProrateDestinationKyosaiKeiyakuName, "", constInfo.ProrateDestinationConstructionName, "", constInfo.ConstructionStartingDate, constInfo.ConstructionCompletionDate, constInfo.CutoffDate, "", constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "", "", constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "", "", constInfo.ElectronicApplicationStatus, "", constInfo.ProrateDestinationApplicationConstructionCode, constInfo.ProrateDestinationKyosaiKeiyakuCode, constInfo.ProrateDestinationBranchCode, "");
             CurrentCondition.CurrentDbControl = AttachDbControl(CurrentCondition.CurrentDbControl, CurrentCondition.CurrentDbFilePath, CurrentCondition.CurrentDbPassword);
@@ -1135,7 +1135,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// Every map-filling step writes into the one shared Map. Destination keys are written only
         /// when an argument is given, so without one the last values set stay in place.
         /// </summary>
-        private void SetValuesToMap(JvDestinationConstructionInfo selectedDestinationConstructionInfo = null)
+        protected void SetValuesToMap(JvDestinationConstructionInfo selectedDestinationConstructionInfo = null)
         {
             Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
             Map.Put("prorate_origination_branch_code", CurrentCondition.SelectedContractorBranchCode);
@@ -1780,6 +1780,8 @@ namespace RensaRix.ViewModel.Ver2103
                     continue;
                 }
                 int constNokori = int.Parse(dRowProrateDest2["input_prorate_stamps"].ToString());
+                // 按分先一覧の要素を書き換えないよう（ZIP作成はその一覧で按分先を開く）、別のインスタンスに按分先を入れる
+                targetConstInfoNow = new JvDestinationConstructionInfo();
                 targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode = dRowProrateDest2["prorate_destination_kyosai_keiyaku_code"].ToString();
                 targetConstInfoNow.ProrateDestinationBranchCode = dRowProrateDest2["prorate_destination_branch_code"].ToString();
                 targetConstInfoNow.ProrateDestinationConstructionCode = dRowProrateDest2["prorate_destination_construction_code"].ToString();
@@ -2009,6 +2011,8 @@ namespace RensaRix.ViewModel.Ver2103
                     continue;
                 }
                 int constNokori = int.Parse(dRowProrateDest2["input_prorate_stamps"].ToString());
+                // 按分先一覧の要素を書き換えないよう（ZIP作成はその一覧で按分先を開く）、別のインスタンスに按分先を入れる
+                targetConstInfoNow = new JvDestinationConstructionInfo();
                 targetConstInfoNow.ProrateDestinationKyosaiKeiyakuCode = dRowProrateDest2["prorate_destination_kyosai_keiyaku_code"].ToString();
                 targetConstInfoNow.ProrateDestinationBranchCode = dRowProrateDest2["prorate_destination_branch_code"].ToString();
                 targetConstInfoNow.ProrateDestinationConstructionCode = dRowProrateDest2["prorate_destination_construction_code"].ToString();
@@ -2349,7 +2353,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// <param name="dRowWorkerStamps"></param>
         /// <param name="prorateResultStamps"></param>
         /// <param name="seqNumber"></param>
-        private void InsertProrateResult(JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
+        protected void InsertProrateResult(JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
@@ -2395,7 +2399,7 @@ namespace RensaRix.ViewModel.Ver2103
             _model.InsertProrateResult(CurrentCondition.CurrentDbControl, Map);
         }
 
-        private void InsertProrateResultWk2(DenshiFileExportFormModel denshiModel, JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
+        protected void InsertProrateResultWk2(DenshiFileExportFormModel denshiModel, JvDestinationConstructionInfo targetConstInfoNow, DataRow dRowWorkerStamps, int prorateResultStamps, string ccusCompanyId, int seqNumber)
         {
             Map.Put("seq_number", seqNumber.ToString());
             Map.Put("prorate_origination_kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);
@@ -2650,7 +2654,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// 按分結果連携ファイルのCSVファイルを出力するメソッド。
         /// </summary>
         /// <param name="targetDir"></param>
-        private string GenerateCsvWorkingHistory(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate)
+        protected string GenerateCsvWorkingHistory(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate)
         {
             string err = string.Empty;
 
@@ -2713,7 +2717,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// 按分結果連携ファイルのCSVファイルを出力するメソッド。
         /// </summary>
         /// <param name="targetDir"></param>
-        private string GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate, DateTime cutoffDt, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel)
+        protected string GenerateCsvWorkingHistoryForSpecialZipSplitMonthHalf(string targetDir, JvDestinationConstructionInfo targetConstInfoNow, string sendStartDate, string sendEndDate, DateTime cutoffDt, MonthHalfEnum monthHalf, DenshiFileExportFormModel denshiModel)
         {
             string err = string.Empty;
 
