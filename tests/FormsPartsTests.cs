@@ -31,19 +31,22 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers (closes) each dialog that opens; a timer, since Mono raises no
-        /// Application.Idle in a dialog opened while DoEvents runs. Returns the first dialog.
+        /// Runs the action, then handles the program's messages as a waiting user would until no wait dialog or dialog has
+        /// been open for 0.5 s (and the awaited form has shown), while a timer answers (closes) each dialog that opens;
+        /// a timer, since Mono raises no Application.Idle in a dialog opened while DoEvents runs. Returns the first dialog.
         /// </summary>
         private static Form Dismissing(Action action, DialogResult answer = DialogResult.No, Type awaited = null)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form dialog = null;
             var shown = new System.Collections.Generic.HashSet<Form>();
+            var quiet = DateTime.Now.AddMilliseconds(500);
             var closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
                 foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible).ToList())
                 {
+                    quiet = DateTime.Now.AddMilliseconds(500);
                     if (f.GetType().Name == "WaitDialogForm") continue;
                     shown.Add(f);
                     // The form opened, not a message box asking or telling something.
@@ -55,10 +58,10 @@ namespace Tests
             try
             {
                 action();
-                FormsMissingTests.Settle();
-                // A form opened later (after a save, say) is waited for until it has shown and been closed.
-                for (var end = DateTime.Now.AddSeconds(20); awaited != null && dialog?.GetType() != awaited && DateTime.Now < end; System.Threading.Thread.Sleep(20)) Application.DoEvents();
-                if (awaited != null) FormsMissingTests.Settle();
+                for (var end = DateTime.Now.AddSeconds(20); (DateTime.Now < quiet || awaited != null && dialog?.GetType() != awaited) && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                }
             }
             finally
             {
