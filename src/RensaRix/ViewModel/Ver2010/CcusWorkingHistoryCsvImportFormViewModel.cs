@@ -305,11 +305,16 @@ namespace RensaRix.ViewModel.Ver2010
                 }
                 DataTable dt = _model.GetDetailDt(CurrentCondition.CurrentDbControl, importDate);
 
-                // 画面で直せる被共済者番号の列（3列目）
+                // 画面で直せる被共済者番号の列（3列目、ハイフン付き）と、その並べ替え用の列
                 dt.Columns.Add("KyosaiWorkerCodeDisplay", typeof(string)).SetOrdinal(2);
+                dt.Columns.Add("KyosaiWorkerCodeSort", typeof(string));
                 foreach (DataRow row in dt.Rows)
                 {
-                    row["KyosaiWorkerCodeDisplay"] = row["kyosai_worker_code"];
+                    row["KyosaiWorkerCodeDisplay"] = ApplicationCommon.GetKyosaiWorkerCodeWithHyphen(row["kyosai_worker_code"].ToString());
+                    // ハイフン付き形式が10桁の場合が存在するのでそちらを指定する桁数に変更
+                    row["KyosaiWorkerCodeSort"] = row["kyosai_worker_code"].ToString().Length == 9
+                        ? row["KyosaiWorkerCodeDisplay"].ToString().Substring(0, 3) + " " + row["KyosaiWorkerCodeDisplay"].ToString().Substring(3)
+                        : row["KyosaiWorkerCodeDisplay"];
                 }
                 DtTempDetail = dt;
 
@@ -441,7 +446,7 @@ namespace RensaRix.ViewModel.Ver2010
         }
 
         /// <summary>
-        /// グリッドで入力した被共済者番号を明細に写す
+        /// グリッドで入力した被共済者番号を明細に写す（画面と同じくハイフンを除く）
         /// </summary>
         private void CopyDisplayedWorkerCode()
         {
@@ -451,7 +456,7 @@ namespace RensaRix.ViewModel.Ver2010
             }
             foreach (DataRow row in DtTempDetail.Rows)
             {
-                row["kyosai_worker_code"] = row["KyosaiWorkerCodeDisplay"].ToString().Trim();
+                row["kyosai_worker_code"] = row["KyosaiWorkerCodeDisplay"].ToString().Trim().Replace("-", "");
             }
         }
 

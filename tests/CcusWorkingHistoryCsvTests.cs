@@ -1,0 +1,180 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using RensaRix.Model.Ver2010;
+using RensaRix.ViewModel;
+using RensaRix.ViewModel.Ver2010;
+using RensaRix.ViewModel.Ver2201;
+using Xunit;
+
+namespace Tests
+{
+    // 共通の CurrentCondition を切り替えるので、ほかのテストと並行して動かさない
+    [Collection("Start")]
+    public class CcusWorkingHistoryCsvTests
+    {
+        private const string Code = "00000000000000000001";
+
+        /// <summary>
+        /// 画面と同じくスレッドを起動し、待つ通知番号のどれかが来るまで画面のメッセージを回す。それまでの通知番号を返す
+        /// </summary>
+        private static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
+        {
+            var numbers = new List<int>();
+            var done = new ManualResetEvent(false);
+            BaseViewModel.MyEventHandler handler = e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
+            vm.DelegatedEvent += handler;
+            start();
+            for (int i = 0; i < 1200 && !done.WaitOne(50); i++)
+            {
+                Application.DoEvents();
+            }
+            vm.DelegatedEvent -= handler;
+            lock (numbers) return new List<int>(numbers);
+        }
+
+        private static string[] Select(RensaRix.Common.CurrentCondition c, string sql)
+        {
+            c.CurrentDbControl.OpenDb();
+            DataTable table = c.CurrentDbControl.QuerySelect(sql);
+            c.CurrentDbControl.CloseDb();
+            return table.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray();
+        }
+
+        /// <summary>
+        /// 元請（0011111、事業者ID 10000000000001）が自社の工事（現場ID 30000000000001、月末締め）を選ぶ。施工体系は自社工事の行
+        /// </summary>
+        private static RensaRix.Common.CurrentCondition NewSite(BaseViewModel vm)
+        {
+            var c = BaseViewModelTests.NewEnvironment();
+            Directory.CreateDirectory(c.TemporaryDirectoryPath);
+            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = '10000000000001'");
+            Assert.True(vm.CreateConstructionDbFile("0011111", "001", "0011111", "001", Code));
+            BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET site_id = '30000000000001', construction_starting_date = '2026/04/01', construction_completion_date = '2027/03/31', cutoff_date = '99', report_type = '1', electronic_application_status = 'Y', jv_status = '0'");
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
+            c.RegisteredCompanyBranchCode = "001";
+            vm.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            vm.ChangeConstructionConnection("0011111", "001", Code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '元請建設', '元請建設', '元請建設')", Code);
+            c.SetConstructionMainInformation("0011111", "001", Code, "元請建設", "モトウケ", "本社ビル新築", "", "2026/04/01", "2027/03/31", "99", "1", "Y", vm.GetSelectedConstructionIcon("0011111", "001", Code), "");
+            vm.ChangeAttachFileAndSaveToXml();
+            return c;
+        }
+
+        [Fact]
+        public void ExportWritesOneRFormatCsvPerMonthFromTheWorkingHistory()
+        {
+            var vm = new CcusWorkingHistoryCsvExportFormViewModel();
+            var c = NewSite(vm);
+            const string keys = "kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code";
+            string values = "'0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '0011111', '001', '0011111', '001'";
+            // 11月：山田 2日・3日、鈴木 5日。山田はCCUSから取り込んだ技能者（入力区分 2）
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history (" + keys + ", working_year_month, row_number, kyosai_worker_code, last_name, first_name, date_02, date_03, date_05) VALUES (" + values + ", '202611', 1, '010000003', 'ヤマダ', 'タロウ', 1, 1, 0), (" + values + ", '202611', 2, '020000006', 'スズキ', 'ジロウ', 0, 0, 1)", Code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history_monthly (" + keys + ", working_year_month_cutoff_date, row_number, kyosai_worker_code, last_name, first_name, input_type, technician_id, position_code, total_stamps, adjustment_days) VALUES (" + values + ", '20261130', 1, '010000003', 'ヤマダ', 'タロウ', '2', '90000000000001', '1', 2, 0)", Code);
+
+            // 画面の表示時：就労年月ごとの集計
+            vm.MakeWorkingHistorySummaryInfoList();
+            var summary = Assert.Single(vm.WorkingHistorySummaryInfoList);
+            Assert.Equal(new[] { 202611, 3, 2 }, new[] { summary.YearMonth, summary.TotalStamps, summary.TotalWorkers });
+
+            // 作成ボタン：出力先を確かめて記憶し、範囲の月を出力する
+            string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
+            Directory.CreateDirectory(output);
+            Assert.True(vm.HasWritePermission(output));
+            vm.UpdateOutputDirPath(output);
+            Assert.Contains(CcusWorkingHistoryCsvExportFormViewModel.EventFileGenerationDone, Run(vm, () => vm.EventOutputFileCcusWorkingHistoryCsv(vm.WorkingHistorySummaryInfoList),
+                CcusWorkingHistoryCsvExportFormViewModel.EventFileGenerationDone, CcusWorkingHistoryCsvExportFormViewModel.ErrorGenerateFile));
+
+            string csv = File.ReadAllText(Path.Combine(vm.OutputSubFolderYmdhmsShort, "30000000000001_202611.csv"), new UTF8Encoding(false));
+            Assert.DoesNotContain("\r", csv);
+            Assert.Contains("\n01,TOOL->CCUS:R,1.1,", csv.Replace("\"", ""));
+            string[] rows = csv.Split('\n').Where(l => l.Trim('"').StartsWith("41")).Select(l => l.Replace("\"", "")).ToArray();
+            Assert.Equal(2, rows.Length);
+            Assert.StartsWith("41,10000000000001,30000000000001,202611,10000000000001,90000000000001,1,010000003,ヤマダ タロウ,ヤマダ,,タロウ,1,0,2,0,1,1,0,0,", rows[0]);
+            Assert.StartsWith("41,10000000000001,30000000000001,202611,10000000000001,,1,020000006,スズキ ジロウ,スズキ,,ジロウ,,0,1,0,0,0,0,1,", rows[1]);
+        }
+
+        /// <summary>
+        /// CCUSの就業履歴一覧（帳票 2-4）：見出し2行・明細の項目名の行・明細（90項目）
+        /// </summary>
+        private static string CcusListCsv(string yearMonth, params string[][] details)
+        {
+            var days = Enumerable.Range(1, 31).Select(d => d + "日");
+            var counts = new[] { "就業履歴数_計上・非計上", "就業履歴数_現場登録済（計上）", "就業履歴数_現場_登録済_現場未承認（非計上）", "就業履歴数_現場未登録_（非計上）" };
+            var titles = new[] { "所属事業者ＩＤ", "所属事業者名", "所属事業者_技能者の所属事業者と異なる場合", "所属事業者_建設業退職金共済制度共済契約者番号", "所属事業者_法人・個人区分", "技能者ＩＤ", "技能者名", "技能者名フリガナ", "技能者_建設業退職金共済制度被共済者番号", "元請事業者_事業者ID", "元請事業者_事業者名", "現場ID", "現場名", "工事名・工事内容", "工事種類名", "有害物の取り扱いの有無" }
+                .Concat(counts).Concat(days).Concat(counts).Concat(days)
+                .Concat(new[] { "就業内容_職種", "就業内容_立場", "就業内容_作業内容", "就業内容_有害物質の取り扱い、有害業務への従事有無" });
+            var lines = new List<IEnumerable<string>>
+            {
+                new[] { "帳票№", "帳票名", "対象期間", "出力日時", "出力者ID", "出力者名", "出力者立場" },
+                new[] { "2-4", "就業履歴一覧", yearMonth, "2026/12/01 10:00", "10000000000001", "元請建設", "元請" },
+                titles,
+            };
+            lines.AddRange(details);
+            return string.Join("\r\n", lines.Select(l => string.Join(",", l.Select(f => "\"" + f + "\"")))) + "\r\n";
+        }
+
+        /// <summary>
+        /// 明細1行：技能者（技能者ID・被共済者番号）、計上の就業履歴数、出勤した日
+        /// </summary>
+        private static string[] CcusDetail(string technicianId, string kyosaiWorkerCode, params int[] workedDays)
+        {
+            var f = Enumerable.Repeat("", 90).ToArray();
+            f[0] = "10000000000001"; f[1] = "元請建設"; f[3] = "0011111"; f[5] = technicianId; f[6] = "山田 太郎"; f[7] = "ヤマダ タロウ"; f[8] = kyosaiWorkerCode;
+            f[9] = "10000000000001"; f[10] = "元請建設"; f[11] = "30000000000001"; f[12] = "本社ビル新築"; f[17] = workedDays.Length.ToString();
+            foreach (int d in workedDays)
+            {
+                f[19 + d] = "1";
+            }
+            return f;
+        }
+
+        [Fact]
+        public void ImportLandsTheImportableRowsOfACcusListInTheWorkingHistory()
+        {
+            var vm = new CcusWorkingHistoryCsvImportFormViewModel();
+            var c = NewSite(vm);
+            // 自社の作業員（山田は工事に登録済み、鈴木は未登録）
+            BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book) VALUES ('0011111', '010000003', '', 'ヤマダ', 'タロウ', '1', '20200401', '20200401'), ('0011111', '020000006', '', 'スズキ', 'ジロウ', '1', '20200401', '20200401')");
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_and_worker (kyosai_keiyaku_code, branch_code, construction_code, own_kyosai_keiyaku_code, own_branch_code, kyosai_worker_code) VALUES ('0011111', '001', @p0, '0011111', '001', '010000003')", Code);
+            string file = Path.Combine(c.TemporaryDirectoryPath, "..", "就業履歴一覧.csv");
+            File.WriteAllText(file, CcusListCsv("2026-11", CcusDetail("90000000000001", "010000003", 2, 3), CcusDetail("90000000000002", "020000006", 5)), Encoding.GetEncoding("shift_jis"));
+
+            using (var form = new Form())
+            {
+                // 画面の表示時：施工体系と現場ID、一時データの有無
+                Assert.NotEqual(System.IntPtr.Zero, form.Handle);
+                vm.GetConstructionTreeTable();
+                Assert.Equal("30000000000001", vm.GetSiteId());
+                vm.GetDtHeader(false);
+                Assert.Empty(vm.DtTempHeader.Rows.Cast<DataRow>());
+
+                // 内容確認：一時テーブルに入れ、一覧を取り出して取込可否を表示する
+                vm.DeleteTempTables();
+                Assert.Contains(CcusWorkingHistoryCsvImportFormModel.InfoConfirmedOk, Run(vm, () => vm.EventReadCSVFileConfirmAndInsertTemp(file), CcusWorkingHistoryCsvImportFormModel.InfoConfirmedOk, CcusWorkingHistoryCsvImportFormModel.ErrorConfirm, CcusWorkingHistoryCsvImportFormModel.iErrorOther));
+                Assert.Contains(CcusWorkingHistoryCsvImportFormModel.SearchTempComplete, Run(vm, vm.EventSearchTemp, CcusWorkingHistoryCsvImportFormModel.SearchTempComplete, CcusWorkingHistoryCsvImportFormModel.iErrorOther));
+                Assert.Equal("2026-11", vm.WorkingYearMonth);
+                // 被共済者番号の列はハイフン付きで、見出しを押すと画面は並べ替え用の列で並べ直した表を持たせる
+                var view = vm.DtTempDetail.DefaultView;
+                view.Sort = "KyosaiWorkerCodeSort DESC, seq_no";
+                vm.DtTempDetail = view.ToTable();
+                Assert.Equal(new[] { "02-0000006", "01-0000003" }, vm.DtTempDetail.Rows.Cast<DataRow>().Select(r => r["KyosaiWorkerCodeDisplay"]).ToArray());
+                Assert.Contains(CcusWorkingHistoryCsvImportFormModel.RedisplayCompleteToImport, Run(vm, () => vm.EventCanImportDisplay(true, form), CcusWorkingHistoryCsvImportFormModel.RedisplayCompleteToImport, CcusWorkingHistoryCsvImportFormModel.iErrorOther));
+                Assert.Equal(new[] { "1 4．被共済者が工事に登録されていません", "0 1．取込可" }, vm.DtTempDetail.Rows.Cast<DataRow>().Select(r => r["import_whether"] + " " + r["message"]).ToArray());
+
+                // 取込実行：取込可の行だけが日別と月別の就労実績に入る
+                Assert.Contains(CcusWorkingHistoryCsvImportFormModel.InfoImportDone, Run(vm, vm.EventImportTempToWorkingHistory, CcusWorkingHistoryCsvImportFormModel.InfoImportDone, CcusWorkingHistoryCsvImportFormModel.ErrorImport));
+                vm.CreateImportFileHistory();
+                vm.DeleteTempTables();
+            }
+            Assert.Equal(new[] { "202611 010000003 90000000000001 0 1 1 0" }, Select(c, "SELECT working_year_month, kyosai_worker_code, technician_id, date_01, date_02, date_03, date_05 FROM tr_working_history"));
+            Assert.Equal(new[] { "20261130 010000003 2 1A" }, Select(c, "SELECT working_year_month_cutoff_date, kyosai_worker_code, total_stamps, ccus_working_history_import_flg FROM tr_working_history_monthly"));
+            Assert.Equal(new[] { "90000000000001" }, Select(c, "SELECT technician_id FROM tm_worker WHERE kyosai_worker_code = '010000003'"));
+        }
+    }
+}
