@@ -46,21 +46,25 @@ namespace Tests
         }
 
         /// <summary>
-        /// 元請（0011111、事業者ID 10000000000001）が自社の工事（現場ID 30000000000001、月末締め）を選ぶ。施工体系は自社工事の行
+        /// 報告会社（元請 0011111 か一次下請 0022222、事業者IDは 1000000000000 + 3桁目）が元請の工事（現場ID 30000000000001、月末締め）を選ぶ。施工体系は報告会社の行
         /// </summary>
-        private static RensaRix.Common.CurrentCondition NewSite(BaseViewModel vm)
+        private static RensaRix.Common.CurrentCondition NewSite(BaseViewModel vm, string own, string ownBranch, string ownName)
         {
             var c = BaseViewModelTests.NewEnvironment();
             Directory.CreateDirectory(c.TemporaryDirectoryPath);
             BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
-            BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = '10000000000001'");
-            Assert.True(vm.CreateConstructionDbFile("0011111", "001", "0011111", "001", Code));
-            BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET site_id = '30000000000001', construction_starting_date = '2026/04/01', construction_completion_date = '2027/03/31', cutoff_date = '99', report_type = '1', electronic_application_status = 'Y', jv_status = '0'");
-            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
-            c.RegisteredCompanyBranchCode = "001";
-            vm.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            if (own != "0011111")
+            {
+                BaseViewModelTests.AddCompany(c, own, ownBranch, ownName, ownName, "自社の工事");
+            }
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = '1000000000000' || substr(kyosai_keiyaku_code, 3, 1)");
+            BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", own + "_" + ownBranch + ".sqlite3"), "INSERT OR REPLACE INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status, site_id, construction_starting_date, construction_completion_date, cutoff_date, report_type, electronic_application_status, jv_status) VALUES ('0011111', '001', @p0, '元請建設', '本社ビル新築', 'Y', '30000000000001', '2026/04/01', '2027/03/31', '99', '1', 'Y', '0')", Code);
+            Assert.True(vm.CreateConstructionDbFile(own, ownBranch, "0011111", "001", Code));
+            c.RegisteredCompanyKyosaiKeiyakuCode = own;
+            c.RegisteredCompanyBranchCode = ownBranch;
+            vm.ChangeCompanyConnection(own, ownBranch, "", ownName, ownName, "");
             vm.ChangeConstructionConnection("0011111", "001", Code);
-            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '元請建設', '元請建設', '元請建設')", Code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, @p1, @p2, '0011111', '001', @p1, @p2, @p3, '元請建設', @p3)", Code, own, ownBranch, ownName);
             c.SetConstructionMainInformation("0011111", "001", Code, "元請建設", "モトウケ", "本社ビル新築", "", "2026/04/01", "2027/03/31", "99", "1", "Y", vm.GetSelectedConstructionIcon("0011111", "001", Code), "");
             vm.ChangeAttachFileAndSaveToXml();
             return c;
@@ -70,7 +74,7 @@ namespace Tests
         public void ExportWritesOneRFormatCsvPerMonthFromTheWorkingHistory()
         {
             var vm = new CcusWorkingHistoryCsvExportFormViewModel();
-            var c = NewSite(vm);
+            var c = NewSite(vm, "0011111", "001", "元請建設");
             const string keys = "kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code";
             string values = "'0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '0011111', '001', '0011111', '001'";
             // 11月：山田 2日・3日、鈴木 5日。山田はCCUSから取り込んだ技能者（入力区分 2）
@@ -125,7 +129,7 @@ namespace Tests
         private static string[] CcusDetail(string technicianId, string kyosaiWorkerCode, params int[] workedDays)
         {
             var f = Enumerable.Repeat("", 90).ToArray();
-            f[0] = "10000000000001"; f[1] = "元請建設"; f[3] = "0011111"; f[5] = technicianId; f[6] = "山田 太郎"; f[7] = "ヤマダ タロウ"; f[8] = kyosaiWorkerCode;
+            f[0] = "10000000000002"; f[1] = "下請工業"; f[3] = "0022222"; f[5] = technicianId; f[6] = "山田 太郎"; f[7] = "ヤマダ タロウ"; f[8] = kyosaiWorkerCode;
             f[9] = "10000000000001"; f[10] = "元請建設"; f[11] = "30000000000001"; f[12] = "本社ビル新築"; f[17] = workedDays.Length.ToString();
             foreach (int d in workedDays)
             {
@@ -138,10 +142,10 @@ namespace Tests
         public void ImportLandsTheImportableRowsOfACcusListInTheWorkingHistory()
         {
             var vm = new CcusWorkingHistoryCsvImportFormViewModel();
-            var c = NewSite(vm);
-            // 自社の作業員（山田は工事に登録済み、鈴木は未登録）
-            BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book) VALUES ('0011111', '010000003', '', 'ヤマダ', 'タロウ', '1', '20200401', '20200401'), ('0011111', '020000006', '', 'スズキ', 'ジロウ', '1', '20200401', '20200401')");
-            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_and_worker (kyosai_keiyaku_code, branch_code, construction_code, own_kyosai_keiyaku_code, own_branch_code, kyosai_worker_code) VALUES ('0011111', '001', @p0, '0011111', '001', '010000003')", Code);
+            var c = NewSite(vm, "0022222", "002", "下請工業");
+            // 一次下請の作業員（山田は工事に登録済み、鈴木は未登録）
+            BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book) VALUES ('0022222', '010000003', '', 'ヤマダ', 'タロウ', '1', '20200401', '20200401'), ('0022222', '020000006', '', 'スズキ', 'ジロウ', '1', '20200401', '20200401')");
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_and_worker (kyosai_keiyaku_code, branch_code, construction_code, own_kyosai_keiyaku_code, own_branch_code, kyosai_worker_code) VALUES ('0011111', '001', @p0, '0022222', '002', '010000003')", Code);
             string file = Path.Combine(c.TemporaryDirectoryPath, "..", "就業履歴一覧.csv");
             File.WriteAllText(file, CcusListCsv("2026-11", CcusDetail("90000000000001", "010000003", 2, 3), CcusDetail("90000000000002", "020000006", 5)), Encoding.GetEncoding("shift_jis"));
 
@@ -172,8 +176,9 @@ namespace Tests
                 vm.CreateImportFileHistory();
                 vm.DeleteTempTables();
             }
-            Assert.Equal(new[] { "202611 010000003 90000000000001 0 1 1 0" }, Select(c, "SELECT working_year_month, kyosai_worker_code, technician_id, date_01, date_02, date_03, date_05 FROM tr_working_history"));
-            Assert.Equal(new[] { "20261130 010000003 2 1A" }, Select(c, "SELECT working_year_month_cutoff_date, kyosai_worker_code, total_stamps, ccus_working_history_import_flg FROM tr_working_history_monthly"));
+            // 一次下請が元請あてに報告する行として入り、CCUSの技能者IDは一次下請の作業員に記録される
+            Assert.Equal(new[] { "0022222 0011111 0022222 0011111 0022222 202611 010000003 90000000000001 0 1 1 0" }, Select(c, "SELECT first_kyosai_keiyaku_code, upper_kyosai_keiyaku_code, own_kyosai_keiyaku_code, receiver_kyosai_keiyaku_code, reporter_kyosai_keiyaku_code, working_year_month, kyosai_worker_code, technician_id, date_01, date_02, date_03, date_05 FROM tr_working_history"));
+            Assert.Equal(new[] { "0022222 20261130 010000003 2 1A" }, Select(c, "SELECT own_kyosai_keiyaku_code, working_year_month_cutoff_date, kyosai_worker_code, total_stamps, ccus_working_history_import_flg FROM tr_working_history_monthly"));
             Assert.Equal(new[] { "90000000000001" }, Select(c, "SELECT technician_id FROM tm_worker WHERE kyosai_worker_code = '010000003'"));
         }
     }

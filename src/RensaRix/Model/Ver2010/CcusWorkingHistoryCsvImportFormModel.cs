@@ -776,7 +776,7 @@ namespace RensaRix.Model.Ver2010
         {
             var param = new List<SQLiteParameter>
             {
-                new SQLiteParameter("@kyosaiKeiyakuCode", map.Get("kyosai_keiyaku_code")),
+                new SQLiteParameter("@kyosaiKeiyakuCode", map.Get("own_kyosai_keiyaku_code")),
                 new SQLiteParameter("@kyosaiWorkerCode", workerInfo.Kyosai_worker_code),
                 new SQLiteParameter("@technician_id", DataRowExtensions.Field<string>(dRowGrid, "technician_id")),
                 new SQLiteParameter("@updateduser", map.Get("updated_user"))
