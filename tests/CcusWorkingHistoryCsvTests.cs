@@ -178,7 +178,7 @@ namespace Tests
             }
             // 一次下請が元請あてに報告する行として入り、CCUSの技能者IDは一次下請の作業員に記録される
             Assert.Equal(new[] { "0022222 0011111 0022222 0011111 0022222 202611 010000003 90000000000001 0 1 1 0" }, Select(c, "SELECT first_kyosai_keiyaku_code, upper_kyosai_keiyaku_code, own_kyosai_keiyaku_code, receiver_kyosai_keiyaku_code, reporter_kyosai_keiyaku_code, working_year_month, kyosai_worker_code, technician_id, date_01, date_02, date_03, date_05 FROM tr_working_history"));
-            Assert.Equal(new[] { "0022222 20261130 010000003 2 1A" }, Select(c, "SELECT own_kyosai_keiyaku_code, working_year_month_cutoff_date, kyosai_worker_code, total_stamps, ccus_working_history_import_flg FROM tr_working_history_monthly"));
+            Assert.Equal(new[] { "0022222 20261130 010000003 2 2 1A" }, Select(c, "SELECT own_kyosai_keiyaku_code, working_year_month_cutoff_date, kyosai_worker_code, input_type, total_stamps, ccus_working_history_import_flg FROM tr_working_history_monthly"));
             Assert.Equal(new[] { "90000000000001" }, Select(c, "SELECT technician_id FROM tm_worker WHERE kyosai_worker_code = '010000003'"));
         }
     }
