@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using RensaRix.Common;
+using RensaRix.View;
 using RensaRix.View.Ver2010;
 using RensaRix.View.Ver2103;
 using RensaRix.View.Ver2108;
@@ -18,43 +20,73 @@ namespace Tests
         /// <summary>
         /// Work folders and databases with a reporting company and a construction chosen (the set-up of FormsMissingTests).
         /// </summary>
-        private static void NewEnvironment()
+        private static CurrentCondition NewEnvironment()
         {
-            typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            return (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        private static void Execute(string dbFilePath, string sql)
+        {
+            typeof(FormsMissingTests).GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dbFilePath, sql, new string[0] });
         }
 
         /// <summary>
-        /// Calls the opener's handler and returns the form it opened (a dialog is closed as soon as it shows).
+        /// Runs the action, then handles the program's messages as a waiting user would until no wait dialog or dialog has
+        /// been open for 0.5 s (and the awaited form has shown), while a timer answers (closes) each dialog that opens;
+        /// a timer, since Mono raises no Application.Idle in a dialog opened while DoEvents runs. Returns the first dialog.
         /// </summary>
-        private static Form Open(Form opener, string method)
+        private static Form Dismissing(Action action, DialogResult answer = DialogResult.No, Type awaited = null)
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form dialog = null;
-            EventHandler closer = (s, e) =>
+            var shown = new System.Collections.Generic.HashSet<Form>();
+            var quiet = DateTime.Now.AddMilliseconds(500);
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
             {
-                foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible && f.GetType().Name != "WaitDialogForm").ToList())
+                foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible).ToList())
                 {
-                    dialog = dialog ?? f;
-                    f.Close();
+                    quiet = DateTime.Now.AddMilliseconds(500);
+                    if (f.GetType().Name == "WaitDialogForm") continue;
+                    shown.Add(f);
+                    // The form opened, not a message box asking or telling something.
+                    if (f.GetType().Namespace != "System.Windows.Forms") dialog = dialog ?? f;
+                    f.DialogResult = answer;
                 }
             };
-            Application.Idle += closer;
+            closer.Start();
             try
             {
-                var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
-                handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, EventArgs.Empty } : new object[0]);
-                FormsMissingTests.Settle();
+                action();
+                for (var end = DateTime.Now.AddSeconds(20); (DateTime.Now < quiet || awaited != null && dialog?.GetType() != awaited) && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                }
             }
             finally
             {
-                Application.Idle -= closer;
+                closer.Dispose();
+                // Closed dialogs are not disposed; left to the finalizer they lay out their owner after GDI+ has shut down.
+                foreach (var f in shown.Where(f => !f.Visible)) f.Dispose();
             }
+            return dialog;
+        }
+
+        /// <summary>
+        /// Calls the opener's handler (with the event's arguments) and returns the form it opened (a dialog is closed
+        /// as soon as it shows, answered with the given result).
+        /// </summary>
+        private static Form Open(Form opener, string method, EventArgs args = null, DialogResult answer = DialogResult.No, Type awaited = null)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var handler = opener.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
+            var dialog = Dismissing(() => handler.Invoke(opener, handler.GetParameters().Length == 2 ? new object[] { opener, args ?? EventArgs.Empty } : new object[0]), answer, awaited);
             return Application.OpenForms.Cast<Form>().Except(before).SingleOrDefault() ?? dialog;
         }
 
         private static void Close(Form form)
         {
-            form.Close();
+            Dismissing(form.Close);
             Assert.True(form.IsDisposed);
         }
 
@@ -72,9 +104,6 @@ namespace Tests
                 Assert.Equal(tab, tabs.SelectedIndex);
                 foreach (Control button in tabs.TabPages[tab].Controls)
                 {
-                    // The two stamp reports' loads do not settle under Mono (the run hangs): left out here;
-                    // FormsMissingTests opens the receipt-payment report from this menu.
-                    if (button.Name.StartsWith("uiButtonCertificateStamp")) continue;
                     var form = Open(sub, "U" + button.Name.Substring(1) + "_Click");
                     Assert.StartsWith(button.Name.Substring("uiButton".Length), form.GetType().Name);
                     Close(form);
@@ -83,6 +112,90 @@ namespace Tests
                 Close(sub);
             }
             main.Dispose();
+        }
+
+        [Fact]
+        public void MainMenuOpensTheExportAndJvFormsAndJvOpensTheCompanySelection()
+        {
+            var c = NewEnvironment();
+            var main = new MainMenu2108Form { ShowInTaskbar = false };
+            main.Show();
+            Close(Assert.IsType<DenshiFileExportForm>(Open(main, "UiButtonCreateFile_Click")));
+            Close(Assert.IsType<DenshiFileExportForm>(Open(main, "UiButtonCreateFile2_Click")));
+
+            // A JV construction of the reporting company, applied for electronically, with CCUS ids.
+            c.SelectedConstructionElectronicApplicationStatus = "Y";
+            Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = '12345678901234'");
+            Execute(System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET jv_status = '1', site_id = '1'");
+            var jv = Assert.IsType<JvConstructionProrationForm>(Open(main, "UiButtonJvProrate_Click"));
+            Assert.IsType<CompanySelectForProrateForm>(Open(jv, "UiButtonBranchSelection_Click"));
+            Close(jv);
+            main.Dispose();
+        }
+
+        /// <summary>
+        /// The construction's company tree (the reporting company alone) and this month's working history of one worker of 0022222 under it.
+        /// </summary>
+        private static void AddWorkingHistory(CurrentCondition c)
+        {
+            var file = System.IO.Directory.GetFiles(c.ConstructionsDirectoryPath, "*.sqlite3", System.IO.SearchOption.AllDirectories)
+                .Single(f => System.IO.Path.GetFileName(f) != System.IO.Path.GetFileName(c.DefaultConstructionDbFilePath));
+            Execute(file, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) " +
+                "VALUES ('0011111', '001', '00000000000000000001', '0011111', '001', '0011111', '001', '0011111', '001', '元請建設', '元請建設', '元請建設')");
+            Execute(file, "INSERT INTO tr_working_history (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month, kyosai_worker_code, last_name, first_name, date_01_input_type, date_01) " +
+                "VALUES ('0011111', '001', '00000000000000000001', '0011111', '001', '0011111', '001', '0022222', '001', '0011111', '001', '0011111', '001', '" + DateTime.Today.ToString("yyyyMM") + "', '00000001', '下請', '太郎', '1', 1)");
+            var cutoff = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1).ToString("yyyyMMdd");
+            Execute(file, "INSERT INTO tr_working_history_monthly (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month_cutoff_date, row_number, kyosai_worker_code, last_name, first_name, total_stamps) " +
+                "VALUES ('0011111', '001', '00000000000000000001', '0011111', '001', '0011111', '001', '0022222', '001', '0011111', '001', '0011111', '001', '" + cutoff + "', 1, '00000001', '下請', '太郎', 1)");
+        }
+
+        [Fact]
+        public void AnalysisOpensTheCalendarForTheWorkerShown()
+        {
+            var c = NewEnvironment();
+            Execute(System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET report_type = '1'");
+            AddWorkingHistory(c);
+            var main = new MainMenu2108Form { ShowInTaskbar = false };
+            main.Show();
+            var analysis = Assert.IsType<WorkingHistoryAnalysisForm>(Open(main, "UiButtonWorkingHistoryAnalysys_Click"));
+            Open(analysis, "UiButtonSearch_Click");
+            Open(analysis, "UiGridWorkingHistoryHeader_CellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.IsType<WorkingHistoryCalendarForm>(Open(analysis, "UiButtonCalendar_Click"));
+            Close(analysis);
+            main.Dispose();
+        }
+
+        /// <summary>
+        /// Selects and clicks a cell of the first row; returns the form that opened.
+        /// </summary>
+        private static Form ClickCell(Form form, DataGridView grid, int column)
+        {
+            grid.CurrentCell = grid[column, 0];
+            return Open(form, "UiGridWorkingHistory_CellClick", new DataGridViewCellEventArgs(column, 0));
+        }
+
+        [Fact]
+        public void WorkingHistoryOpensTheNameEditAndTheReportingDayForTheDifferenceFile()
+        {
+            var c = NewEnvironment();
+            c.SelectedConstructionElectronicApplicationStatus = "Y";
+            AddWorkingHistory(c);
+            var easy = new EasyMenu2108Form { ShowInTaskbar = false };
+            easy.Show();
+            var history = Assert.IsType<WorkingHistoryForm>(Open(easy, "ShowEditWorkingHistory"));
+            var grid = (DataGridView)history.Controls.Find("uiGridWorkingHistory", true).Single();
+            Assert.Equal(1, grid.RowCount);
+            Dismissing(() => ((CheckBox)history.Controls.Find("uiCheckBoxCanUpdateLower", true).Single()).Checked = true);
+            // With lower companies editable, a click on the subcontractor worker's name opens the name edit; a ticked
+            // difference, saved, asks for the reporting day (closed, the export stops).
+            Assert.IsType<WorkerNameEditForm>(ClickCell(history, grid, 2));
+            var difference = grid.Columns.Cast<DataGridViewColumn>().Single(col => col.HeaderText == "差分").Index;
+            grid[difference, 0].Value = "1";
+            ClickCell(history, grid, difference);
+            // The export goes on after the save, whose notice comes without a wait dialog.
+            Assert.IsType<ReportingDayInputForm>(Open(history, "UiButtonSabunCsv_Click", null, DialogResult.Yes, typeof(ReportingDayInputForm)));
+            Close(history);
+            easy.Dispose();
         }
     }
 }
