@@ -39,18 +39,24 @@ namespace Tests
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
             Form dialog = null;
-            var shown = new System.Collections.Generic.HashSet<Form>();
+            var shown = new System.Collections.Generic.Dictionary<Form, DateTime>();
             var quiet = DateTime.Now.AddMilliseconds(500);
+            var waited = DateTime.MinValue;
             var closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
                 foreach (var f in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal && f.Visible).ToList())
                 {
                     quiet = DateTime.Now.AddMilliseconds(500);
-                    if (f.GetType().Name == "WaitDialogForm") continue;
-                    shown.Add(f);
-                    // The form opened, not a message box asking or telling something.
-                    if (f.GetType().Namespace != "System.Windows.Forms") dialog = dialog ?? f;
+                    if (f.GetType().Name == "WaitDialogForm") { waited = DateTime.Now; continue; }
+                    if (!shown.ContainsKey(f)) shown[f] = DateTime.Now;
+                    // The form opened, not a message box asking or telling something: closed once its own load has
+                    // settled (shown 1.5 s, no wait dialog for 0.5 s), as a notice from its load thread needs its window.
+                    if (f.GetType().Namespace != "System.Windows.Forms")
+                    {
+                        dialog = dialog ?? f;
+                        if (DateTime.Now < shown[f].AddMilliseconds(1500) || DateTime.Now < waited.AddMilliseconds(500)) continue;
+                    }
                     f.DialogResult = answer;
                 }
             };
@@ -67,7 +73,7 @@ namespace Tests
             {
                 closer.Dispose();
                 // Closed dialogs are not disposed; left to the finalizer they lay out their owner after GDI+ has shut down.
-                foreach (var f in shown.Where(f => !f.Visible)) f.Dispose();
+                foreach (var f in shown.Keys.Where(f => !f.Visible)) f.Dispose();
             }
             return dialog;
         }
