@@ -64,6 +64,8 @@ namespace Tests
 
             // 支店事業所名を空にした保存では画面が自分の警告（W0003）を出した
             Assert.Contains("事業所名称を入力してください", (string)domain.GetData("warning"));
+            // 自社工事は開始日設定画面で開始日を入力してから作る
+            Assert.Contains("OwnConstructionStartingDateEditForm", (string)domain.GetData("log"));
             // メインメニューに登録した会社が出る
             Assert.Equal(RensaRix.Common.ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphen("5512345"), domain.GetData("menuCode"));
             Assert.Equal("テスト建設株式会社", domain.GetData("menuName"));
@@ -142,6 +144,10 @@ namespace Tests
                     Fill(form, "uiTextKyosaiKeiyakuName", _companySaves == 0 ? "" : "テスト建設株式会社");
                     _companySaves++;
                     Click(form, "uiButtonSave");
+                    break;
+                case "OwnConstructionStartingDateEditForm":
+                    // 自社工事の開始日は初期値（今日）のまま
+                    Click(form, "uiButtonOK");
                     break;
                 case "MenuTypeSelectForm":
                     Click(form, "uiButtonNormalMenu");

@@ -167,9 +167,9 @@ namespace RensaRix.View
             branchBusiness.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
             _viewModel.SaveBranchBusiness(branchBusiness);
 
-            // 初回起動時は作った自社工事をそのまま選択中にする
+            // 自社工事は開始日を入力してから作る。初回起動時は作った自社工事をそのまま選択中にする
             if (!_viewModel.IsExistOwnConstruction()
-                && !_viewModel.CreateOwnConstruction(IsInitialStarting ? 1 : 0))
+                && !_viewModel.CreateOwnConstruction(IsInitialStarting ? 1 : 0, InputOwnConstructionStartingDate()))
             {
                 return false;
             }
@@ -180,6 +180,20 @@ namespace RensaRix.View
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// 自社工事開始日設定画面で開始日を入力する（未入力なら空）
+        /// </summary>
+        private string InputOwnConstructionStartingDate()
+        {
+            var condition = new HashMap();
+            using (var form = new Ver2207.OwnConstructionStartingDateEditForm())
+            {
+                form.Map.Put("HashMapForCondition", condition);
+                form.ShowDialog(this);
+            }
+            return condition.Get("construction_starting_date");
         }
 
         private void SetValuesToFormControl()

@@ -35,7 +35,6 @@ namespace RensaRix.View.Ver2103
             this.uiTabPageCompany = new System.Windows.Forms.TabPage();
             this.uiButtonBranchBusinessList = new System.Windows.Forms.Button();
             this.uiButtonBranchBusinessAndConstruction = new System.Windows.Forms.Button();
-            this.uiButtonOwnConstructionStartingDateEdit = new System.Windows.Forms.Button();
             this.uiTabPageConstruction = new System.Windows.Forms.TabPage();
             this.uiButtonConstructionList = new System.Windows.Forms.Button();
             this.uiButtonConstructionAndCompany = new System.Windows.Forms.Button();
@@ -109,7 +108,6 @@ namespace RensaRix.View.Ver2103
             this.uiTabPageCompany.BackColor = System.Drawing.Color.White;
             this.uiTabPageCompany.Controls.Add(this.uiButtonBranchBusinessList);
             this.uiTabPageCompany.Controls.Add(this.uiButtonBranchBusinessAndConstruction);
-            this.uiTabPageCompany.Controls.Add(this.uiButtonOwnConstructionStartingDateEdit);
             this.uiTabPageCompany.Location = new System.Drawing.Point(4, 26);
             this.uiTabPageCompany.Name = "uiTabPageCompany";
             this.uiTabPageCompany.Size = new System.Drawing.Size(722, 350);
@@ -142,18 +140,6 @@ namespace RensaRix.View.Ver2103
             this.uiButtonBranchBusinessAndConstruction.Text = "支店事業情報別工事情報一覧";
             this.uiButtonBranchBusinessAndConstruction.Click += new System.EventHandler(this.UiButtonBranchBusinessAndConstruction_Click);
             // 
-            // uiButtonOwnConstructionStartingDateEdit
-            // 
-            this.uiButtonOwnConstructionStartingDateEdit.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.uiButtonOwnConstructionStartingDateEdit.BackColor = System.Drawing.Color.Gainsboro;
-            this.uiButtonOwnConstructionStartingDateEdit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.uiButtonOwnConstructionStartingDateEdit.UseVisualStyleBackColor = false;
-            this.uiButtonOwnConstructionStartingDateEdit.Location = new System.Drawing.Point(15, 105);
-            this.uiButtonOwnConstructionStartingDateEdit.Name = "uiButtonOwnConstructionStartingDateEdit";
-            this.uiButtonOwnConstructionStartingDateEdit.Size = new System.Drawing.Size(340, 36);
-            this.uiButtonOwnConstructionStartingDateEdit.TabIndex = 7;
-            this.uiButtonOwnConstructionStartingDateEdit.Text = "自社工事開始日設定";
-            this.uiButtonOwnConstructionStartingDateEdit.Click += new System.EventHandler(this.UiButtonOwnConstructionStartingDateEdit_Click);
             // 
             // uiTabPageConstruction
             // 
@@ -434,7 +420,6 @@ namespace RensaRix.View.Ver2103
         private System.Windows.Forms.TabPage uiTabPageCompany;
         private System.Windows.Forms.Button uiButtonBranchBusinessList;
         private System.Windows.Forms.Button uiButtonBranchBusinessAndConstruction;
-        private System.Windows.Forms.Button uiButtonOwnConstructionStartingDateEdit;
         private System.Windows.Forms.TabPage uiTabPageConstruction;
         private System.Windows.Forms.Button uiButtonConstructionList;
         private System.Windows.Forms.Button uiButtonConstructionAndCompany;

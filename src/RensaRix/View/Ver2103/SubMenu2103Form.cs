@@ -84,12 +84,6 @@ namespace RensaRix.View.Ver2103
             ShowForm(new RensaRix.View.Ver2207.BranchBusinessAndConstructionForm());
         }
 
-        private void UiButtonOwnConstructionStartingDateEdit_Click(object sender, EventArgs e)
-        {
-            NLogger.Info("-> SubMenu2103Form.UiButtonOwnConstructionStartingDateEdit_Click ");
-            ShowForm(new RensaRix.View.Ver2207.OwnConstructionStartingDateEditForm());
-        }
-
         // 現場情報タブ
         private void UiButtonConstructionList_Click(object sender, EventArgs e)
         {
