@@ -22,21 +22,6 @@ namespace Tests
         private const string Code = "00000000000000000001";
 
         /// <summary>
-        /// 画面と同じくスレッドを起動し、待つ通知番号のどれかが来たらそれまでの通知番号を返す
-        /// </summary>
-        private static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
-        {
-            var numbers = new List<int>();
-            var done = new ManualResetEvent(false);
-            BaseViewModel.MyEventHandler handler = e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
-            vm.DelegatedEvent += handler;
-            start();
-            Assert.True(done.WaitOne(60000));
-            vm.DelegatedEvent -= handler;
-            lock (numbers) return new List<int>(numbers);
-        }
-
-        /// <summary>
         /// 元請（0011111、CCUS事業者ID 10000000000001）の電子申請対象の工事を選び、11月の就労実績（月別）に一次下請の作業員2人（2日と3日）を入れる
         /// </summary>
         private static CurrentCondition NewSite(BaseViewModel vm)
@@ -108,7 +93,7 @@ namespace Tests
             // 画面と同じく、ファイルとパスワードを渡して読み込む
             vm.Map.Put("file_path", zip);
             vm.Map.Put("password", "");
-            Assert.Contains(ConfirmDenshiConstructionFileFormViewModel.ReadComplete, Run(vm, vm.EventReadZipFileConfirm,
+            Assert.Contains(ConfirmDenshiConstructionFileFormViewModel.ReadComplete, ModelsTests.Run(vm, vm.EventReadZipFileConfirm,
                 ConfirmDenshiConstructionFileFormViewModel.ReadComplete, ConfirmDenshiConstructionFileFormViewModel.ErrorConfirm, ConfirmDenshiConstructionFileFormViewModel.ErrorOther));
             DataRow row = Assert.Single(vm.DtDetail.Rows.Cast<DataRow>());
             Assert.Equal("0011111", row["kyosai_keiyaku_code"]);
@@ -126,8 +111,8 @@ namespace Tests
             vm.DeleteTempTables();
             vm.Map.Put("password", "");
             vm.Map.Put("file_path", zip);
-            Assert.Contains(1, Run(vm, vm.EventReadZipFileConfirmAndInsertTemp, 1, 10, 9999));
-            Assert.Contains(0, Run(vm, vm.EventSearchTemp, 0, 9999));
+            Assert.Contains(1, ModelsTests.Run(vm, vm.EventReadZipFileConfirmAndInsertTemp, 1, 10, 9999));
+            Assert.Contains(0, ModelsTests.Run(vm, vm.EventSearchTemp, 0, 9999));
             Assert.Equal("20261210", vm.Map.Get("report_date"));
             DataRow row = Assert.Single(vm.DtTempDetail.Rows.Cast<DataRow>());
             Assert.Equal("2", row["Ninzu"].ToString());
@@ -154,11 +139,11 @@ namespace Tests
             File.WriteAllText(input, "帳票№,帳票名,対象期間,出力日時,出力者ID,出力者名,出力者立場\r\n\"2-4\",\"就業履歴一覧\",\"2026-11\",\"2026/12/01 10:00\",\"u1\",\"元請\",\"所属\"\r\n" + titles + "\r\n" + detail + "\r\n", Encoding.GetEncoding("shift_jis"));
 
             // 画面と同じ順：確認して一時テーブルへ → 通知を受けて一覧 → 変換 → 出力先へ移す
-            Assert.Contains((int)BaseViewModel.DelegateNumber.SearchTemp, Run(vm, () => vm.EventReadCSVFileConfirmAndInsertTemp(input),
+            Assert.Contains((int)BaseViewModel.DelegateNumber.SearchTemp, ModelsTests.Run(vm, () => vm.EventReadCSVFileConfirmAndInsertTemp(input),
                 (int)BaseViewModel.DelegateNumber.SearchTemp, (int)BaseViewModel.DelegateNumber.ShowDataGrid, (int)BaseViewModel.DelegateNumber.ShowOutputMessage, (int)BaseViewModel.DelegateNumber.KnDialogDisplay));
-            Assert.Contains((int)BaseViewModel.DelegateNumber.ShowDataGrid, Run(vm, vm.EventSearchTemp, (int)BaseViewModel.DelegateNumber.ShowDataGrid, (int)BaseViewModel.DelegateNumber.KnDialogDisplay));
+            Assert.Contains((int)BaseViewModel.DelegateNumber.ShowDataGrid, ModelsTests.Run(vm, vm.EventSearchTemp, (int)BaseViewModel.DelegateNumber.ShowDataGrid, (int)BaseViewModel.DelegateNumber.KnDialogDisplay));
             Assert.Equal("2．変換できます（被共済者を登録します）", Assert.Single(vm.DtTempDetail.Rows.Cast<DataRow>())["ConvertPossibility"]);
-            Assert.Contains((int)BaseViewModel.DelegateNumber.AddOperationReportLog, Run(vm, vm.EventExecuteConvert, (int)BaseViewModel.DelegateNumber.AddOperationReportLog, (int)BaseViewModel.DelegateNumber.KnDialogDisplay));
+            Assert.Contains((int)BaseViewModel.DelegateNumber.AddOperationReportLog, ModelsTests.Run(vm, vm.EventExecuteConvert, (int)BaseViewModel.DelegateNumber.AddOperationReportLog, (int)BaseViewModel.DelegateNumber.KnDialogDisplay));
             string output = Path.Combine(c.ExportDirectoryPath, "excel5");
             Directory.CreateDirectory(output);
             vm.MoveOutputFile(output);

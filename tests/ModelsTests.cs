@@ -38,15 +38,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// 画面のスレッドを起動し、待つ通知番号が来るまでの通知番号を返す
+        /// 画面と同じくスレッドを起動し、待つ通知番号のどれかが来たらそれまでの通知番号を返す
         /// </summary>
-        private static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
+        internal static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
         {
             var numbers = new List<int>();
             var done = new ManualResetEvent(false);
-            vm.DelegatedEvent += e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
+            BaseViewModel.MyEventHandler handler = e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
+            vm.DelegatedEvent += handler;
             start();
-            done.WaitOne(60000);
+            Assert.True(done.WaitOne(60000));
+            vm.DelegatedEvent -= handler;
             lock (numbers) return new List<int>(numbers);
         }
 

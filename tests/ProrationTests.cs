@@ -18,21 +18,6 @@ namespace Tests
     {
         private const string Code = "00000000000000000001";
 
-        /// <summary>
-        /// 画面と同じくスレッドを起動し、待つ通知番号のどれかが来たらそれまでの通知番号を返す
-        /// </summary>
-        private static List<int> Run(BaseViewModel vm, System.Action start, params int[] expected)
-        {
-            var numbers = new List<int>();
-            var done = new ManualResetEvent(false);
-            BaseViewModel.MyEventHandler handler = e => { lock (numbers) numbers.Add(e.DelegateNumber); if (expected.Contains(e.DelegateNumber)) done.Set(); };
-            vm.DelegatedEvent += handler;
-            start();
-            Assert.True(done.WaitOne(60000));
-            vm.DelegatedEvent -= handler;
-            lock (numbers) return new List<int>(numbers);
-        }
-
         private static string ReadZippedCsv(string zip)
         {
             using (var file = Ionic.Zip.ZipFile.Read(zip))
@@ -105,7 +90,7 @@ namespace Tests
             var partner = vm.GetConstructionInfoNow("0033333", "003", Code);
             vm.InsertRow(sponsor);
             vm.InsertRow(partner);
-            Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
+            ModelsTests.Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
             foreach (DataRow row in vm.DtTwDestinationConstructionTemp.Rows)
             {
                 row["input_prorate_stamps"] = row["prorate_destination_kyosai_keiyaku_code"].ToString() == "0011111" ? 2 : 3;
@@ -116,7 +101,7 @@ namespace Tests
             vm.AddRight(GridRow(vm.DtLeft, "first_kyosai_keiyaku_code", "0022222"), GridRow(vm.DtTwDestinationConstructionTemp, "prorate_destination_kyosai_keiyaku_code", "0033333"));
             vm.GetDtRight();
             vm.GetDtLeft();
-            Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
+            ModelsTests.Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
             sponsor.InputProrateStamps = 2;
             partner.InputProrateStamps = 3;
             return new List<JvDestinationConstructionInfo> { sponsor, partner };
@@ -140,14 +125,14 @@ namespace Tests
             var c = NewSite(vm);
             vm.WorkingYearMonthCutoffDate = "20261130";
             var destinations = EnterJvDestinations(vm);
-            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, ModelsTests.Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
             // 構成員は割り当てた一次下請の作業員から3日を取り、残りの2日は幹事会社へ
             Assert.Equal(new[] { "0033333 010000003 2", "0033333 020000006 1", "0011111 020000006 2" },
                 Select(c, "SELECT prorate_destination_kyosai_keiyaku_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result ORDER BY seq_number"));
 
             string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
             Directory.CreateDirectory(output);
-            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorCreateZip, Run(vm, () => vm.EventExportZip(output, "20261101", "20261130", ""), JvConstructionProrationFormViewModel.EventCreateZipDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorCreateZip, ModelsTests.Run(vm, () => vm.EventExportZip(output, "20261101", "20261130", ""), JvConstructionProrationFormViewModel.EventCreateZipDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
             Assert.Equal(2, Directory.GetFiles(output, "*.zip", SearchOption.AllDirectories).Length);
             Assert.Contains(",0022222,020000006,鈴木,次郎,2,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*_元請建設*.zip", SearchOption.AllDirectories))));
         }
@@ -173,13 +158,13 @@ namespace Tests
             other.InputProrateStamps = 1;
             var destinations = new List<DestinationConstructionInfo> { own, other };
             vm.SetSiteIdSubNumberToDestinationConstruction(destinations);
-            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, ModelsTests.Run(vm, () => vm.EventProration(destinations), JvConstructionProrationFormViewModel.EventProrationDone, JvConstructionProrationFormViewModel.ErrorProration));
             Assert.Equal(new[] { Code + " 010000003 2", Code + " 020000006 2", "00000000000000000002 020000006 1" },
                 Select(c, "SELECT prorate_destination_construction_code, kyosai_worker_code, prorate_result_stamps FROM tw_prorate_result ORDER BY seq_number"));
 
             string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
             Directory.CreateDirectory(output);
-            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorCreateZip, Run(vm, () => vm.EventExportZip(output, "2026/11/01", "2026/11/30", ""), JvConstructionProrationFormViewModel.EventCreateZipDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorCreateZip, ModelsTests.Run(vm, () => vm.EventExportZip(output, "2026/11/01", "2026/11/30", ""), JvConstructionProrationFormViewModel.EventCreateZipDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
             // 按分先の工事ごとのZIP（就労実績のCSV）には、その工事へ按分した日数が載る
             Assert.Equal(2, Directory.GetFiles(output, "*.zip", SearchOption.AllDirectories).Length);
             Assert.Contains(",0022222,020000006,鈴木,次郎,1,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*_00000000000000000002_*.zip", SearchOption.AllDirectories))));
@@ -199,7 +184,7 @@ namespace Tests
             var other = vm.GetConstructionInfoNow("0033333", "003", Code);
             vm.InsertRow(own);
             vm.InsertRow(other);
-            Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
+            ModelsTests.Run(vm, vm.EventSearchTwDestinationConstructionTemp, JvConstructionProrationFormViewModel.EventSearchTempComplete);
             foreach (DataRow row in vm.DtTwDestinationConstructionTemp.Rows)
             {
                 row["input_prorate_stamps"] = row["prorate_destination_kyosai_keiyaku_code"].ToString() == "0011111" ? 4 : 1;
@@ -209,7 +194,7 @@ namespace Tests
             other.InputProrateStamps = 1;
             var destinations = new List<DestinationConstructionInfo> { own, other };
             vm.SetSiteIdSubNumberToDestinationConstruction(destinations);
-            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProrationForSpecialZipSplit(destinations), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorProration));
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, ModelsTests.Run(vm, () => vm.EventProrationForSpecialZipSplit(destinations), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorProration));
 
             // 9/30 までの2日は元請の工事へ。10/1 以降の3日は元請の残り2日と別の会社の1日へ
             Assert.Equal(new[] { "0011111 010000003 1", "0011111 020000006 1" },
@@ -226,13 +211,13 @@ namespace Tests
             AddDailyAcrossOctoberFirst(c);
             vm.WorkingYearMonthCutoffDate = "20201020";
             var destinations = EnterJvDestinations(vm);
-            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, Run(vm, () => vm.EventProrationForSpecialZipSplit(destinations), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorProration));
+            Assert.DoesNotContain(JvConstructionProrationFormViewModel.ErrorProration, ModelsTests.Run(vm, () => vm.EventProrationForSpecialZipSplit(destinations), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorProration));
 
             // 画面は按分対象の期間が 10/1 をまたぐときにこれを立てる
             typeof(JvConstructionProrationFormViewModel).GetProperty("IsSpecialZipSplit").SetValue(vm, true);
             string output = Path.Combine(c.TemporaryDirectoryPath, "..", "out");
             Directory.CreateDirectory(output);
-            Assert.Contains(JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone, Run(vm, () => vm.EventExportZipForSpecialZipSplit(output, "20200921", "20201020", ""), JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
+            Assert.Contains(JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone, ModelsTests.Run(vm, () => vm.EventExportZipForSpecialZipSplit(output, "20200921", "20201020", ""), JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone, JvConstructionProrationFormViewModel.ErrorCreateZip));
             // 構成員は 9/30 までに一次下請の2人の1日ずつと 10/1 以降に山田の1日、幹事会社は 10/1 以降に鈴木の2日
             string partnerBefore = ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*別元請建設* 9月30日まで.zip", SearchOption.AllDirectories)));
             Assert.Contains(",0022222,010000003,山田,太郎,1,", partnerBefore);
