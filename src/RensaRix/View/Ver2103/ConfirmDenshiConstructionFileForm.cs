@@ -130,18 +130,5 @@ namespace RensaRix.View.Ver2103
                 }
             });
         }
-
-        /// <summary>
-        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
-        /// </summary>
-        private void InvokeOnForm(MethodInvoker action)
-        {
-            if (IsDisposed || !IsHandleCreated)
-            {
-                return;
-            }
-            // 待つ間に閉じられていれば実行しない
-            Invoke(new MethodInvoker(() => { if (!IsDisposed) action(); }));
-        }
     }
 }

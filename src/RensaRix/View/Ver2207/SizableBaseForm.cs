@@ -42,5 +42,18 @@ namespace RensaRix.View.Ver2207
             }
             base.SetVisibleCore(value);
         }
+
+        /// <summary>
+        /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
+        /// </summary>
+        protected void InvokeOnForm(MethodInvoker action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            // 待つ間に閉じられていれば実行しない
+            Invoke(new MethodInvoker(() => { if (!IsDisposed) action(); }));
+        }
     }
 }
