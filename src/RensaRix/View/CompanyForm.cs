@@ -88,14 +88,15 @@ namespace RensaRix.View
         }
 
         /// <summary>
-        /// 共済契約者番号の入力後、事業所名称を検索する
+        /// 共済契約者番号の入力後、事業所名称を検索する（入力し直したときだけ。閉じるときにもう一度検索しない）
         /// </summary>
         private void UiTextKyosaiKeiyakuCode_Validated(object sender, EventArgs e)
         {
-            if (uiTextKyosaiKeiyakuCode.ReadOnly)
+            if (uiTextKyosaiKeiyakuCode.ReadOnly || !uiTextKyosaiKeiyakuCode.Modified)
             {
                 return;
             }
+            uiTextKyosaiKeiyakuCode.Modified = false;
             _viewModel.SearchKyosaiKeiyakuNameByKyosaiKeiyakuCode(this, uiTextKyosaiKeiyakuCode.Text.Trim(), ref uiTextKyosaiKeiyakuName);
         }
 
@@ -167,16 +168,17 @@ namespace RensaRix.View
             branchBusiness.Put("kyosai_keiyaku_code", kyosaiKeiyakuCode);
             _viewModel.SaveBranchBusiness(branchBusiness);
 
+            // 登録した自社を先に設定へ入れる（入れる前は会社DBが雛形のままで、自社工事がそこへ書かれる）
+            if (IsInitialStarting || _viewModel.IsThisCompanyReporter(kyosaiKeiyakuCode, branchCode))
+            {
+                _viewModel.SaveCurrentConditionAndXml();
+            }
+
             // 自社工事は開始日を入力してから作る。初回起動時は作った自社工事をそのまま選択中にする
             if (!_viewModel.IsExistOwnConstruction()
                 && !_viewModel.CreateOwnConstruction(IsInitialStarting ? 1 : 0, InputOwnConstructionStartingDate()))
             {
                 return false;
-            }
-
-            if (IsInitialStarting || _viewModel.IsThisCompanyReporter(kyosaiKeiyakuCode, branchCode))
-            {
-                _viewModel.SaveCurrentConditionAndXml();
             }
 
             return true;
