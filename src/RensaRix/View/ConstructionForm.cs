@@ -72,6 +72,13 @@ namespace RensaRix.View
 
             // 修正時は工事コードを変えられない（変えると別の工事として登録されるため）
             uiTextConstructionCode.ReadOnly = !_isNewRecord;
+            // 新規は表示（一覧・選択に出る）、非JV工事、複数工事集約の対象外で始める
+            if (_isNewRecord)
+            {
+                Map.Put("record_status", "Y");
+                Map.Put("jv_status", "0");
+                Map.Put("multiple_construction_aggregation_status", "0");
+            }
             MapToView();
             _loadedViewState = GetViewState();
         }
@@ -200,6 +207,15 @@ namespace RensaRix.View
             Map.Put("additional_text_01", uiTextAdditionalText01.Text);
             Map.Put("additional_text_02", uiTextAdditionalText02.Text);
             Map.Put("additional_text_03", uiTextAdditionalText03.Text);
+            // この画面で書いた工事はデータ区分「手動」（取込は「自動取込」を書く）。施工体系の行は自社工事
+            // （CompanyFormViewModel.CreateOwnConstruction）と同じく、一次・上位・自社とも工事の会社
+            Map.Put("data_type", "2");
+            foreach (var level in new[] { "first_", "upper_", "own_" })
+            {
+                Map.Put(level + "kyosai_keiyaku_code", Map.Get("kyosai_keiyaku_code"));
+                Map.Put(level + "branch_code", Map.Get("branch_code"));
+                Map.Put(level + "kyosai_keiyaku_name", Map.Get("kyosai_keiyaku_name"));
+            }
         }
 
         /// <summary>
