@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
+using RensaRix.View;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel.Ver2207;
 using Xunit;
@@ -83,6 +84,26 @@ namespace Tests
             SaveBranchBusiness(form);
             Assert.True(form.IsDisposed);
             Assert.Equal(new[] { "001 本店 1", "7654321 チバ北 0" }, Select(c, "SELECT branch_business_code, branch_business_name, validity_status FROM tm_branch_business ORDER BY branch_business_code"));
+        }
+
+        [Fact]
+        public void NewConstructionIsSavedShownNotJvAndWithTheCompanyInItsTree()
+        {
+            // 工事情報一覧の新規作成と同じく、共済契約者番号を空にして開く（報告会社 0011111 001）
+            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var form = new ConstructionForm { ShowInTaskbar = false };
+            form.Map.Put("kyosai_keiyaku_code", "");
+            form.Map.Put("HashMapForCondition", new HashMap());
+            form.Show();
+            Control<TextBox>(form, "uiTextConstructionCode").Text = "00000000000000000002";
+            Control<TextBox>(form, "uiTextConstructionName").Text = "倉庫新築";
+            Control<TextBox>(form, "uiTextConstructionStartingDate").Text = "2026/05/01";
+            FormsMissingTests.Answering(Control<Button>(form, "uiButtonSave").PerformClick);
+            Assert.True(form.IsDisposed);
+
+            // 一覧・選択に出る（Y）、手動（2）、非JV（0）、集約の対象外（0）。施工体系は一次・上位・自社とも報告会社
+            Assert.Equal(new[] { "Y 2 0 0" }, Select(c, "SELECT record_status, data_type, jv_status, multiple_construction_aggregation_status FROM tm_construction WHERE construction_code = '00000000000000000002'"));
+            Assert.Equal(new[] { "0011111 001 0011111 001 0011111 001 元請建設" }, Select(c, "SELECT first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, own_kyosai_keiyaku_name FROM tr_construction_tree WHERE construction_code = '00000000000000000002'"));
         }
 
         [Fact]

@@ -77,6 +77,13 @@ namespace Tests
                 Assert.Equal("5512345/000/テスト建設株式会社/1", command.ExecuteScalar());
             }
 
+            // 自社工事（入力した開始日）は登録した会社のDBにあり、会社DBの雛形には書かれない
+            Assert.Equal("20260401", Scalar(Path.Combine(top, "appdata", "companies", DateTime.Today.Year.ToString(), "5512345_000.sqlite3"),
+                "SELECT construction_starting_date FROM tm_construction WHERE construction_code = '00000000000000000000'"));
+            Assert.Equal(0L, Scalar(Path.Combine(top, "appdata", "companies", "_defaultCompany.sqlite3"), "SELECT COUNT(*) FROM tm_construction"));
+            // 共済契約者番号の検索（該当なしの警告）は入力したときだけで、保存して閉じるときには出ない
+            Assert.Equal(1, ((string)domain.GetData("messages")).Split('|').Count(m => m.StartsWith("共済契約者番号に該当する会社が見つかりません")));
+
             var setting = XDocument.Load(Path.Combine(top, "appdata", "setting", "setting.xml")).Root;
             Assert.Equal("5512345", setting.Element("RegisteredCompanyKyosaiKeiyakuCode")?.Value);
             Assert.Equal("000", setting.Element("RegisteredCompanyBranchCode")?.Value);
@@ -86,6 +93,15 @@ namespace Tests
             // メニューを閉じるとプロセスごと終わる（Environment.Exit）ので、閉じずに AppDomain ごと止める
             AppDomain.Unload(domain);
         }
+
+        private static object Scalar(string database, string sql)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + database))
+            {
+                connection.Open();
+                return new SQLiteCommand(sql, connection).ExecuteScalar();
+            }
+        }
     }
 
     /// <summary>
@@ -94,6 +110,8 @@ namespace Tests
     public static class StartDriver
     {
         private static int _companySaves;
+
+        private static bool _codeTyped;
 
         private static System.Windows.Forms.Timer _timer;
 
@@ -123,6 +141,7 @@ namespace Tests
                     {
                         domain.SetData("warning", text);
                     }
+                    domain.SetData("messages", domain.GetData("messages") + "|" + text);
                     var buttons = form.Controls.OfType<Button>().ToList();
                     Click(form, buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First());
                     break;
@@ -133,6 +152,17 @@ namespace Tests
                     Click(form, "uiButtonNormalMode");
                     break;
                 case "CompanyForm":
+                    if (!_codeTyped)
+                    {
+                        // 共済契約者番号を利用者のように打ち込んで（変更あり）次の欄へ移る：該当する会社がない警告が出る
+                        _codeTyped = true;
+                        var code = (TextBox)form.Controls.Find("uiTextKyosaiKeiyakuCode", true).First();
+                        code.Focus();
+                        code.Text = "5512345";
+                        code.Modified = true;
+                        form.BeginInvoke((MethodInvoker)(() => form.Controls.Find("uiTextBranchCode", true).First().Focus()));
+                        break;
+                    }
                     Fill(form, "uiTextKyosaiKeiyakuCode", "5512345");
                     Fill(form, "uiTextBranchCode", "000");
                     Fill(form, "uiTextPostCode1", "100");
@@ -146,7 +176,7 @@ namespace Tests
                     Click(form, "uiButtonSave");
                     break;
                 case "OwnConstructionStartingDateEditForm":
-                    // 自社工事の開始日は初期値（今日）のまま
+                    Fill(form, "uiTextConstructionStartingDate", "2026/04/01");
                     Click(form, "uiButtonOK");
                     break;
                 case "MenuTypeSelectForm":
