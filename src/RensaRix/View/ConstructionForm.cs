@@ -208,7 +208,8 @@ namespace RensaRix.View
             Map.Put("additional_text_02", uiTextAdditionalText02.Text);
             Map.Put("additional_text_03", uiTextAdditionalText03.Text);
             // この画面で書いた工事はデータ区分「手動」（取込は「自動取込」を書く）。施工体系の行は自社工事
-            // （CompanyFormViewModel.CreateOwnConstruction）と同じく、一次・上位・自社とも工事の会社
+            // （CompanyFormViewModel.CreateOwnConstruction）と同じく、一次・上位・自社とも工事の会社。
+            // 施工体系は新規のときだけ作る（修正で取込の施工体系を書き換えない）
             Map.Put("data_type", "2");
             foreach (var level in new[] { "first_", "upper_", "own_" })
             {
@@ -272,7 +273,7 @@ namespace RensaRix.View
                 }
             }
 
-            var status = _viewModel.SaveConstructionRecord(mode, _isNewRecord, true);
+            var status = _viewModel.SaveConstructionRecord(mode, _isNewRecord, _isNewRecord);
             if (status != ConstructionFormViewModel.SAVE_CONSTRUCTION_STATUS_SUCCESS)
             {
                 ApplicationCommon.MessageBoxErrorWithMessageId(this, "E0001");
