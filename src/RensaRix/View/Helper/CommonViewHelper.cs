@@ -31,13 +31,15 @@ namespace RensaRix.View.Helper
 
         /// <summary>
         /// DataGridViewのフォントを日本語対応字体に設定します（見出し12pt、明細15.75pt）。
+        /// 明細15.75ptは高さ28以上の行に合わせた大きさで、それより低い行（デザイナーの24や21）に
+        /// 入れるとセルが何も描かれないため、その一覧の明細は見出しと同じ12ptにします。
         /// </summary>
         /// <param name="gridView">対象のDataGridView</param>
         public static void FormatDataGridViewFont(DataGridView gridView)
         {
             const string fontName = "MS UI Gothic";
             gridView.Font = new Font(fontName, 12F);
-            gridView.DefaultCellStyle.Font = new Font(fontName, 15.75F);
+            gridView.DefaultCellStyle.Font = new Font(fontName, gridView.RowTemplate.Height < 28 ? 12F : 15.75F);
         }
     }
 }
