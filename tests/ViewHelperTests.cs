@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -117,6 +118,37 @@ namespace Tests
             Assert.False(helper.SetSelectedRow("9"));
             Assert.Equal(1, combo.SelectedIndex);
             Assert.Equal("0", helper.GetKey(0));
+        }
+
+        [Fact]
+        public void ListWithRowsOf24DrawsItsCodesInTheFontItsScreenSets()
+        {
+            // The CCUS CSV → Excel5 list (rows of 24 in its designer) with the fonts its SetGridDataFormat sets.
+            var screen = new RensaRix.View.Ver2201.ConvertCcusWorkingHistoryIntoExcel5Form();
+            var grid = (DataGridView)screen.Controls.Find("uiGridWorkingHistoryDetailDaily", true).Single();
+            var form = new Form { ShowInTaskbar = false, ClientSize = grid.Size };
+            grid.Location = Point.Empty;
+            form.Controls.Add(grid);
+            grid.Columns.Add("worker_code", "被共済者番号");
+            grid.Rows.Add("12-34567890");
+            CommonViewHelper.FormatDataGridViewFont(grid);
+            try
+            {
+                form.Show();
+                grid.ClearSelection();
+                Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
+                using (var image = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(image, new Rectangle(Point.Empty, grid.Size));
+                    Assert.Contains(Enumerable.Range(cell.Left, cell.Width), x =>
+                        Enumerable.Range(cell.Top, cell.Height).Any(y => image.GetPixel(x, y).R < 100));
+                }
+            }
+            finally
+            {
+                form.Dispose();
+                screen.Dispose();
+            }
         }
     }
 }
