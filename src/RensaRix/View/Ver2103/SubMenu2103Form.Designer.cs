@@ -35,6 +35,7 @@ namespace RensaRix.View.Ver2103
             this.uiTabPageCompany = new System.Windows.Forms.TabPage();
             this.uiButtonBranchBusinessList = new System.Windows.Forms.Button();
             this.uiButtonBranchBusinessAndConstruction = new System.Windows.Forms.Button();
+            this.uiButtonCompanyList = new System.Windows.Forms.Button();
             this.uiTabPageConstruction = new System.Windows.Forms.TabPage();
             this.uiButtonConstructionList = new System.Windows.Forms.Button();
             this.uiButtonConstructionAndCompany = new System.Windows.Forms.Button();
@@ -108,6 +109,7 @@ namespace RensaRix.View.Ver2103
             this.uiTabPageCompany.BackColor = System.Drawing.Color.White;
             this.uiTabPageCompany.Controls.Add(this.uiButtonBranchBusinessList);
             this.uiTabPageCompany.Controls.Add(this.uiButtonBranchBusinessAndConstruction);
+            this.uiTabPageCompany.Controls.Add(this.uiButtonCompanyList);
             this.uiTabPageCompany.Location = new System.Drawing.Point(4, 26);
             this.uiTabPageCompany.Name = "uiTabPageCompany";
             this.uiTabPageCompany.Size = new System.Drawing.Size(722, 350);
@@ -140,6 +142,18 @@ namespace RensaRix.View.Ver2103
             this.uiButtonBranchBusinessAndConstruction.Text = "支店事業情報別工事情報一覧";
             this.uiButtonBranchBusinessAndConstruction.Click += new System.EventHandler(this.UiButtonBranchBusinessAndConstruction_Click);
             // 
+            // uiButtonCompanyList
+            // 
+            this.uiButtonCompanyList.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.uiButtonCompanyList.BackColor = System.Drawing.Color.Gainsboro;
+            this.uiButtonCompanyList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.uiButtonCompanyList.UseVisualStyleBackColor = false;
+            this.uiButtonCompanyList.Location = new System.Drawing.Point(15, 105);
+            this.uiButtonCompanyList.Name = "uiButtonCompanyList";
+            this.uiButtonCompanyList.Size = new System.Drawing.Size(340, 36);
+            this.uiButtonCompanyList.TabIndex = 7;
+            this.uiButtonCompanyList.Text = "会社情報一覧";
+            this.uiButtonCompanyList.Click += new System.EventHandler(this.UiButtonCompanyList_Click);
             // 
             // uiTabPageConstruction
             // 
@@ -420,6 +434,7 @@ namespace RensaRix.View.Ver2103
         private System.Windows.Forms.TabPage uiTabPageCompany;
         private System.Windows.Forms.Button uiButtonBranchBusinessList;
         private System.Windows.Forms.Button uiButtonBranchBusinessAndConstruction;
+        private System.Windows.Forms.Button uiButtonCompanyList;
         private System.Windows.Forms.TabPage uiTabPageConstruction;
         private System.Windows.Forms.Button uiButtonConstructionList;
         private System.Windows.Forms.Button uiButtonConstructionAndCompany;

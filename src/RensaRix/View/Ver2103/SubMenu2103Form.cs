@@ -84,6 +84,12 @@ namespace RensaRix.View.Ver2103
             ShowForm(new RensaRix.View.Ver2207.BranchBusinessAndConstructionForm());
         }
 
+        private void UiButtonCompanyList_Click(object sender, EventArgs e)
+        {
+            NLogger.Info("-> SubMenu2103Form.UiButtonCompanyList_Click ");
+            ShowForm(new CompanyListForm());
+        }
+
         // 現場情報タブ
         private void UiButtonConstructionList_Click(object sender, EventArgs e)
         {
