@@ -100,93 +100,93 @@ namespace RensaRix.View.Ver2103
         private void UiButtonConstructionAndCompany_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonConstructionAndCompany_Click ");
-            ShowForm(new ConstructionAndCompanyForm());
+            ShowConstructionForm(() => new ConstructionAndCompanyForm());
         }
 
         private void UiButtonMultipleConstructionAggregation_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonMultipleConstructionAggregation_Click ");
-            ShowForm(new RensaRix.View.Ver2207.MultipleConstructionAggregationForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2207.MultipleConstructionAggregationForm());
         }
 
         // 就労実績タブ（取込）
         private void UiButtonCcusWorkingHistoryCsvImport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonCcusWorkingHistoryCsvImport_Click ");
-            ShowForm(new RensaRix.View.Ver2010.CcusWorkingHistoryCsvImportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2010.CcusWorkingHistoryCsvImportForm());
         }
 
         private void UiButtonExcel5FileImport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonExcel5FileImport_Click ");
-            ShowForm(new RensaRix.View.Ver2010.Excel5FileImportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2010.Excel5FileImportForm());
         }
 
         private void UiButtonExcel5FileImport2201_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonExcel5FileImport2201_Click ");
-            ShowForm(new RensaRix.View.Ver2201.Excel5FileImport2201Form());
+            ShowConstructionForm(() => new RensaRix.View.Ver2201.Excel5FileImport2201Form());
         }
 
         private void UiButtonOfficeAssociationExcelImport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonOfficeAssociationExcelImport_Click ");
-            ShowForm(new RensaRix.View.Ver2201.OfficeAssociationExcelImportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2201.OfficeAssociationExcelImportForm());
         }
 
         private void UiButtonIkkatsuExcelImport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonIkkatsuExcelImport_Click ");
-            ShowForm(new RensaRix.View.Ver2303.IkkatsuExcelImportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2303.IkkatsuExcelImportForm());
         }
 
         private void UiButtonDokujiBulkImport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonDokujiBulkImport_Click ");
-            ShowForm(new RensaRix.View.Ver2207.DokujiBulkImportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2207.DokujiBulkImportForm());
         }
 
         private void UiButtonCcusBulkImportPrimary_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonCcusBulkImportPrimary_Click ");
-            ShowForm(new RensaRix.View.Ver2207.CcusBulkImportPrimaryForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2207.CcusBulkImportPrimaryForm());
         }
 
         private void UiButtonCcusBulkImportFirst_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonCcusBulkImportFirst_Click ");
-            ShowForm(new RensaRix.View.Ver2207.CcusBulkImportFirstForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2207.CcusBulkImportFirstForm());
         }
 
         // 就労実績タブ（作成）
         private void UiButtonExcel5FileExport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonExcel5FileExport_Click ");
-            ShowForm(new RensaRix.View.Ver2010.Excel5FileExportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2010.Excel5FileExportForm());
         }
 
         private void UiButtonCcusWorkingHistoryCsvExport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonCcusWorkingHistoryCsvExport_Click ");
-            ShowForm(new RensaRix.View.Ver2201.CcusWorkingHistoryCsvExportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2201.CcusWorkingHistoryCsvExportForm());
         }
 
         private void UiButtonCertificateStampReport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonCertificateStampReport_Click ");
-            ShowForm(new RensaRix.View.Ver2010.CertificateStampReportForm());
+            ShowConstructionForm(() => new RensaRix.View.Ver2010.CertificateStampReportForm());
         }
 
         private void UiButtonCertificateStampReceiptPaymentReport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonCertificateStampReceiptPaymentReport_Click ");
-            ShowForm(new CertificateStampReceiptPaymentReportForEachConstructionForm());
+            ShowConstructionForm(() => new CertificateStampReceiptPaymentReportForEachConstructionForm());
         }
 
         private void UiButtonSummaryReportExport_Click(object sender, EventArgs e)
         {
             NLogger.Info("-> SubMenu2103Form.UiButtonSummaryReportExport_Click ");
-            ShowForm(new SummaryReportExportForm());
+            ShowConstructionForm(() => new SummaryReportExportForm());
         }
 
         #endregion
@@ -199,6 +199,18 @@ namespace RensaRix.View.Ver2103
         private void ShowForm(Form form)
         {
             FormHandling.GetInstance().ShowFormSwitch(this, form, true);
+        }
+
+        /// <summary>
+        /// 選択されている工事の画面を、メインメニューと同じく工事が選択されているか確かめてから開く
+        /// </summary>
+        private void ShowConstructionForm(Func<Form> newForm)
+        {
+            if (!RensaRix.View.Ver2108.MainMenu2108Form.IsConstructionSelected(this))
+            {
+                return;
+            }
+            ShowForm(newForm());
         }
 
         /// <summary>
