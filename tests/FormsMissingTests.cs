@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -105,8 +107,9 @@ namespace Tests
 
         /// <summary>
         /// 処理の間に出たメッセージボックスに利用者のように答える（問い合わせには「いいえ」、知らせには OK）
+        /// texts があれば、答えたメッセージの文言をそこに集める
         /// </summary>
-        internal static void Answering(Action action)
+        internal static void Answering(Action action, List<string> texts = null)
         {
             // Idle ではなくタイマー：DoEvents 中に開いたダイアログでは Mono は Idle を出さない
             using (var timer = new Timer { Interval = 100 })
@@ -117,6 +120,7 @@ namespace Tests
                     if (forms.Any(f => f.GetType().Name == "WaitDialogForm" || f.GetType().Name == "MessageBoxForm")) _lastBusy = DateTime.Now;
                     foreach (var box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible))
                     {
+                        texts?.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
                         var buttons = box.Controls.OfType<Button>().ToList();
                         (buttons.FirstOrDefault(b => b.Text == "No") ?? buttons.First()).PerformClick();
                     }
@@ -176,7 +180,42 @@ namespace Tests
             sub.Show();
             AssertOpensAndCloses(sub, "UiButtonCertificateStampReceiptPaymentReport_Click", typeof(CertificateStampReceiptPaymentReportForEachConstructionForm),
                 f => Assert.Equal("発注者", f.Controls["uiTextOwnerName"].Text));
+            AssertOpensAndCloses(sub, "UiButtonCompanyList_Click", typeof(CompanyListForm));
             sub.Dispose();
+        }
+
+        [Fact]
+        public void SubMenuWarnsAsTheMainMenuWithoutASelectedConstruction()
+        {
+            NewEnvironment().InitializeConstructionInformation();
+            var sub = new SubMenu2103Form { ShowInTaskbar = false };
+            sub.Show();
+            var texts = new List<string>();
+            var before = Application.OpenForms.Count;
+            var handler = typeof(SubMenu2103Form).GetMethod("UiButtonMultipleConstructionAggregation_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            Answering(() => handler.Invoke(sub, new object[] { sub, EventArgs.Empty }), texts);
+            Assert.Equal(before, Application.OpenForms.Count);
+            Assert.Contains(ApplicationCommon.GetMessageString("W0030"), texts);
+            sub.Dispose();
+        }
+
+        [Fact]
+        public void EasyMenuPosterAreaOpensItsPanel()
+        {
+            NewEnvironment();
+            var easy = new EasyMenu2108Form { ShowInTaskbar = false };
+            easy.Show();
+            Settle();
+            // 一次下請（工事情報）の枠の、設計時の大きさ（97x78）の真ん中にマウスを入れてクリックする
+            var poster = easy.Controls["uiPictureBoxPoster02a"];
+            var middle = new Point(poster.Left + 97 / 2, poster.Top + 78 / 2);
+            Assert.Same(poster, easy.GetChildAtPoint(middle, GetChildAtPointSkip.Invisible));
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(poster, new object[] { EventArgs.Empty });
+            var hover = easy.GetChildAtPoint(middle, GetChildAtPointSkip.Invisible);
+            Assert.Equal("uiPictureBoxPoster02b", hover.Name);
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hover, new object[] { EventArgs.Empty });
+            Assert.True(easy.Controls["uiPanel01"].Visible);
+            easy.Dispose();
         }
 
         [Fact]
