@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NLog;
+using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.View.Helper;
 
@@ -206,8 +207,10 @@ namespace RensaRix.View.Ver2103
         /// </summary>
         private void ShowConstructionForm(Func<Form> newForm)
         {
-            if (!RensaRix.View.Ver2108.MainMenu2108Form.IsConstructionSelected(this))
+            // 現場が選択されていない場合
+            if (string.IsNullOrEmpty(CurrentCondition.GetInstance().SelectedConstructionCode))
             {
+                ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0030");
                 return;
             }
             ShowForm(newForm());

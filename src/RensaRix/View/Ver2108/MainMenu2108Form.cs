@@ -457,8 +457,9 @@ namespace RensaRix.View.Ver2108
             }
 
             // 現場が選択されていない場合
-            if (!IsConstructionSelected(this))
+            if (string.IsNullOrEmpty(_viewModel.CurrentCondition.SelectedConstructionCode))
             {
+                ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0030");
                 return;
             }
             //複数現場代表現場の場合
@@ -480,20 +481,6 @@ namespace RensaRix.View.Ver2108
         }
 
         /// <summary>
-        /// 現場が選択されているか判定する（選択されていなければ警告を出す）
-        /// サブメニューも、工事ごとの画面を開く前にこれを呼ぶ
-        /// </summary>
-        internal static bool IsConstructionSelected(Form owner)
-        {
-            if (string.IsNullOrEmpty(CurrentCondition.GetInstance().SelectedConstructionCode))
-            {
-                ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(owner, "W0030");
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// 工事内訳ボタン押下
         /// </summary>
         private void UiButtonConstructionTree_Click(object sender, EventArgs e)
@@ -501,8 +488,9 @@ namespace RensaRix.View.Ver2108
             NLogger.Info("-> MainMenu2108Form.UiButtonConstructionTree_Click ");
 
             // 現場が選択されていない場合
-            if (!IsConstructionSelected(this))
+            if (string.IsNullOrEmpty(_viewModel.CurrentCondition.SelectedConstructionCode))
             {
+                ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0030");
                 return;
             }
             // 自社工事の場合
@@ -539,8 +527,9 @@ namespace RensaRix.View.Ver2108
 
 
             // 現場が選択されていない場合
-            if (!IsConstructionSelected(this))
+            if (string.IsNullOrEmpty(_viewModel.CurrentCondition.SelectedConstructionCode))
             {
+                ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0030");
                 return;
             }
 
