@@ -77,19 +77,19 @@ namespace RensaRix.View.Helper
         }
 
         /// <summary>
-        /// 選択行のキーを取得します。未選択なら null。
+        /// 選択行のキーを取得します。未選択なら空文字。
         /// </summary>
         public string GetSelectedKey()
         {
-            return _comboBox.SelectedIndex < 0 ? null : GetKey(_comboBox.SelectedIndex);
+            return _comboBox.SelectedIndex < 0 ? "" : GetKey(_comboBox.SelectedIndex);
         }
 
         /// <summary>
-        /// 選択行の表示値を取得します。未選択なら null。
+        /// 選択行の表示値を取得します。未選択なら空文字。
         /// </summary>
         public string GetSelectedValue()
         {
-            return _comboBox.SelectedIndex < 0 ? null : GetValue(_comboBox.SelectedIndex);
+            return _comboBox.SelectedIndex < 0 ? "" : GetValue(_comboBox.SelectedIndex);
         }
 
         /// <summary>
