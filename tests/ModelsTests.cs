@@ -2,7 +2,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using RensaRix.Common;
+using RensaRix.View.Ver2108;
 using RensaRix.ViewModel;
 using Xunit;
 
@@ -137,6 +141,66 @@ namespace Tests
             c.CurrentDbControl.CloseDb();
             Assert.Equal("1", Assert.Single(daily.Rows.Cast<DataRow>())["date_02"].ToString());
             Assert.Equal("1", Assert.Single(monthly.Rows.Cast<DataRow>())["total_stamps"].ToString());
+        }
+
+        /// <summary>
+        /// 元請が施工体系のない工事を選んだ状態で、簡易メニューから画面を開いてボタンを押し、出たメッセージを返す
+        /// （メッセージには利用者のように最初のボタンで答える）
+        /// </summary>
+        private static List<string> PressWithoutConstructionTree(string opener, string button)
+        {
+            var c = BaseViewModelTests.NewEnvironment();
+            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
+            const string code = "00000000000000000001";
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
+            c.RegisteredCompanyBranchCode = "001";
+            var select = new ConstructionSelectFormViewModel();
+            select.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            select.ChangeConstructionConnection("0011111", "001", code);
+            c.SetConstructionMainInformation("0011111", "001", code, "元請建設", "モトウケ", "本社ビル新築", "", "2026/04/01", "2027/03/31", "99", "1", "N", "", "");
+            var easy = new EasyMenu2108Form { ShowInTaskbar = false };
+            easy.Show();
+            typeof(EasyMenu2108Form).GetMethod(opener, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(easy, null);
+            FormsMissingTests.Settle();
+            var form = Application.OpenForms.Cast<Form>().Last(f => f != easy && f.Visible);
+            var texts = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                        box.Controls.OfType<Button>().First().PerformClick();
+                    }
+                };
+                timer.Start();
+                form.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, System.EventArgs.Empty });
+            }
+            FormsMissingTests.Answering(form.Close);
+            easy.Dispose();
+            return texts;
+        }
+
+        [Fact]
+        public void ConstructionReportWithoutTreeWarnsInsteadOfThrowing()
+        {
+            // 工事情報作成：一次・提出先のコンボは空のまま、施工体系がないことを知らせて止まる
+            Assert.Equal(new[] { ApplicationCommon.GetMessageString("W0114") }, PressWithoutConstructionTree("ShowExportConstruction", "UiButtonGenerate_Click"));
+        }
+
+        [Fact]
+        public void ConstructionDeploymentWithoutTreeWarnsInsteadOfThrowing()
+        {
+            // 工事情報展開（元請の工事）：同じく施工体系がないことを知らせて止まる
+            Assert.Equal(new[] { ApplicationCommon.GetMessageString("W0114") }, PressWithoutConstructionTree("ShowConstructionDeployment", "ButtonExecute_click"));
+        }
+
+        [Fact]
+        public void WorkingHistoryDeploymentWithEmptyCombosWarnsInsteadOfThrowing()
+        {
+            // 就労実績情報展開：一次会社のコンボが空なら、一次会社が選ばれていないことを知らせて止まる
+            Assert.Equal(new[] { ApplicationCommon.GetMessageString("W0100") }, PressWithoutConstructionTree("ShowWorkingHistoryDeployment", "UiButtonExecute_Click"));
         }
     }
 }
