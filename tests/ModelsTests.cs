@@ -46,19 +46,29 @@ namespace Tests
             ((Thread)typeof(DataImportFormViewModel).GetField("_Thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(vm)).Join();
         }
 
+        /// <summary>
+        /// 元請（工事1件）を登録した作業フォルダを作り、元請を報告会社に選ぶ
+        /// </summary>
+        private static CurrentCondition SelectPrime(out ConstructionSelectFormViewModel select)
+        {
+            var c = BaseViewModelTests.NewEnvironment();
+            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
+            c.RegisteredCompanyBranchCode = "001";
+            select = new ConstructionSelectFormViewModel();
+            select.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
+            return c;
+        }
+
         [Fact]
         public void ConstructionZipFromTheExportIsReadByTheImport()
         {
-            var c = BaseViewModelTests.NewEnvironment();
+            ConstructionSelectFormViewModel select;
+            var c = SelectPrime(out select);
             Directory.CreateDirectory(c.TemporaryDirectoryPath);
             Directory.CreateDirectory(c.ExportDirectoryPath);
-            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
             BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "駅前改修");
             const string code = "00000000000000000001";
-            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
-            c.RegisteredCompanyBranchCode = "001";
-            var select = new ConstructionSelectFormViewModel();
-            select.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
             select.ChangeAttachFileAndSaveToXml();
             BaseViewModelTests.Execute(c.CompanyDbFilePath, "UPDATE tm_construction SET construction_starting_date = '2026/04/01', construction_completion_date = '2027/03/31', cutoff_date = '31', report_type = '1', electronic_application_status = 'N'");
             select.ChangeConstructionConnection("0011111", "001", code);
@@ -149,13 +159,9 @@ namespace Tests
         /// </summary>
         private static List<string> PressWithoutConstructionTree(string opener, string button)
         {
-            var c = BaseViewModelTests.NewEnvironment();
-            BaseViewModelTests.AddCompany(c, "0011111", "001", "元請建設", "モトウケ", "本社ビル新築");
+            ConstructionSelectFormViewModel select;
+            var c = SelectPrime(out select);
             const string code = "00000000000000000001";
-            c.RegisteredCompanyKyosaiKeiyakuCode = "0011111";
-            c.RegisteredCompanyBranchCode = "001";
-            var select = new ConstructionSelectFormViewModel();
-            select.ChangeCompanyConnection("0011111", "001", "", "元請建設", "モトウケ", "");
             select.ChangeConstructionConnection("0011111", "001", code);
             c.SetConstructionMainInformation("0011111", "001", code, "元請建設", "モトウケ", "本社ビル新築", "", "2026/04/01", "2027/03/31", "99", "1", "N", "", "");
             var easy = new EasyMenu2108Form { ShowInTaskbar = false };
