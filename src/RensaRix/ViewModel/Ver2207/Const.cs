@@ -18,8 +18,8 @@ namespace RensaRix.ViewModel.Ver2207
             /// <summary>取込対象のファイルが存在しない</summary>
             DATA_CHECK_AFTER = CompanyNameFinderUpdateDefine.ErrorFileNotFound,
 
-            /// <summary>ファイルの構成（ヘッダー）が正しくない</summary>
-            DATA_CHECK_FILE_STRUCTURE_ERROR = CompanyNameFinderUpdateDefine.ErrorHeaderFormatError,
+            /// <summary>ファイル名が update.csv でない</summary>
+            DATA_CHECK_FILE_STRUCTURE_ERROR = CompanyNameFinderUpdateDefine.ErrorNotCorrectFileName,
 
             /// <summary>ツールのリリース日より古いファイル</summary>
             DATA_CHECK_OUTDATED_APP_RELEASE = CompanyNameFinderUpdateDefine.ErrorOldReleaseDate,
@@ -36,11 +36,15 @@ namespace RensaRix.ViewModel.Ver2207
             /// <summary>更新完了</summary>
             DATA_CHECK_UPDATE_OK = CompanyNameFinderUpdateDefine.EventUpdateSuccess,
 
-            // サーバーとの照合結果（このツールのビューモデルからは通知されない）
-            DATA_CHECK_SERVER_MISMATCH = -1,
-            DATA_CHECK_SERVER_CONNECTION_ERROR = -2,
-            DATA_CHECK_SERVER_TIMEOUT = -3,
-            DATA_CHECK_SERVER_RESPONSE_ERROR = -4
+            // ファイルの内容の誤り（画面は4つとも同じ警告を出す）
+            /// <summary>テキスト形式のファイルでない</summary>
+            DATA_CHECK_SERVER_MISMATCH = CompanyNameFinderUpdateDefine.ErrorNotCsv,
+            /// <summary>行が1つもない</summary>
+            DATA_CHECK_SERVER_CONNECTION_ERROR = CompanyNameFinderUpdateDefine.ErrorEmpty,
+            /// <summary>1行目（作成日の行）が正しくない</summary>
+            DATA_CHECK_SERVER_TIMEOUT = CompanyNameFinderUpdateDefine.ErrorHeaderFormatError,
+            /// <summary>会社の行が正しくない、または無い</summary>
+            DATA_CHECK_SERVER_RESPONSE_ERROR = CompanyNameFinderUpdateDefine.ErrorDetailRowFormatError
         }
     }
 }
