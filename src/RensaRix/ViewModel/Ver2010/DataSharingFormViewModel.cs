@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
-using System.Security.AccessControl;
 using System.IO;
-using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using RensaRix.Common;
@@ -1746,40 +1744,7 @@ namespace RensaRix.ViewModel.Ver2010
         /// <returns></returns>
         private bool HasWritePermissionOnDir(string path)
         {
-            bool writeAllow = false;
-            bool writeDeny = false;
-            DirectorySecurity accessControlList = Directory.GetAccessControl(path);
-            if (accessControlList == null)
-            {
-                return false;
-            }
-            var accessRules =
-                accessControlList.GetAccessRules(true, true, typeof(SecurityIdentifier));
-            if (accessRules == null)
-            {
-                return false;
-            }
-
-            foreach (FileSystemAccessRule rule in accessRules)
-            {
-                // Only rules granting the full Write right count. One Deny rule for Write blocks
-                // the folder even when an Allow rule exists. Rules for any account are considered,
-                // not just the current user.
-                if ((FileSystemRights.Write & rule.FileSystemRights) != FileSystemRights.Write)
-                {
-                    continue;
-                }
-
-                if (rule.AccessControlType == AccessControlType.Allow)
-                {
-                    writeAllow = true;
-                }
-                else if (rule.AccessControlType == AccessControlType.Deny)
-                {
-                    writeDeny = true;
-                }
-            }
-            return writeAllow && !writeDeny;
+            return CanWriteFile(path);
         }
 
         #endregion
