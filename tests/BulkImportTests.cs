@@ -6,7 +6,9 @@ using System.Text;
 using System.Threading;
 using RensaRix.Common;
 using RensaRix.ViewModel;
+using RensaRix.ViewModel.Ver2201;
 using RensaRix.ViewModel.Ver2207;
+using RensaRix.ViewModel.Ver2303;
 using Xunit;
 
 namespace Tests
@@ -78,6 +80,87 @@ namespace Tests
             DataTable table = db.QuerySelect(sql);
             db.CloseDb();
             return table.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// 報告会社（0011111 000）の工事（2026/04～2027/03、月末締め）に作業員2人を紐付けて選ぶ
+        /// </summary>
+        private static CurrentCondition NewConstructionWithWorkers()
+        {
+            var c = NewReporter("0011111", "000", "0011111");
+            const string code = "00000000000000000001";
+            var vm = new BaseViewModel();
+            vm.ChangeConstructionConnection("0011111", "000", code);
+            c.SetConstructionMainInformation("0011111", "000", code, "一次工業", "イチジ", "既存工事", "", "2026/04/01", "2027/03/31", "99", "1", "N", "", "");
+            vm.ChangeAttachFileAndSaveToXml();
+            foreach (var worker in new[] { "010000003", "020000006" })
+            {
+                BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book) VALUES ('0011111', @p0, '', 'ヤマダ', 'タロウ', '1', '20260401', '20260401')", worker);
+                BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_and_worker (kyosai_keiyaku_code, branch_code, construction_code, own_kyosai_keiyaku_code, own_branch_code, kyosai_worker_code) VALUES ('0011111', '000', @p0, '0011111', '000', @p1)", code, worker);
+            }
+            return c;
+        }
+
+        /// <summary>
+        /// 書き出したテンプレートに、利用者が書く値（"G4=2026" のようにセル番地と値）を入れる。表計算ソフトが
+        /// 計算するセル（報告期間の初日と、その下の日付の行）もここでは値で入れる（2026年11月、月末締め）
+        /// </summary>
+        private static void Fill(string book, string name, int kind, int dateRow, params string[] cells)
+        {
+            var excel = new ExcelCreateTools.ExcelCreate(Path.GetDirectoryName(book));
+            Assert.Equal(0, excel.Initialize(name, Path.GetDirectoryName(book), kind));
+            object sheet;
+            Assert.Equal(0, excel.StartTran(0, book, out sheet));
+            foreach (var cell in cells.Concat(new[] { "S" + dateRow + "=2026年11月1日" }))
+            {
+                string column = new string(cell.TakeWhile(char.IsLetter).ToArray()), row = new string(cell.Skip(column.Length).TakeWhile(char.IsDigit).ToArray());
+                int x = column.Aggregate(0, (n, ch) => n * 26 + ch - 'A' + 1) - 1;
+                excel.SetDataInCellHorisontalTr(0, x, int.Parse(row) - 1, new List<string> { cell.Substring(cell.IndexOf('=') + 1) }, sheet);
+            }
+            excel.SetDataInCellHorisontalTr(0, 7, dateRow, Enumerable.Range(1, 30).Select(d => d.ToString()).ToList(), sheet);
+            Assert.Equal(0, excel.EndTran(sheet));
+        }
+
+        [Fact]
+        public void IkkatsuExcelTemplateFilledWithDaysImports()
+        {
+            var c = NewConstructionWithWorkers();
+            var vm = new IkkatsuExcelImportFormViewModel();
+            Assert.Equal(0, vm.ExportTemplate());
+            // 利用者は書き出されたファイル（作業フォルダは確認のたびに空になるので別の場所に置く）に、
+            // 年・月・締日、元請会社、作業員の行（3日と2日）を書く
+            string book = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "一括入力.xlsx");
+            File.Copy(vm.TemplateFilePath, book);
+            Fill(book, "一括入力用Excel", 32, 10, "G4=2026", "G5=11", "G6=月末", "B8=0011111", "B9=000",
+                "B14=0011111", "C14=000", "E14=010000003", "F14=ヤマダ", "G14=タロウ", "H14=1", "I14=1", "J14=1", "AN14=3",
+                "B15=0011111", "C15=000", "E15=020000006", "F15=スズキ", "G15=ジロウ", "H15=1", "K15=1", "AN15=2");
+            // 画面は確認と取込の間、待機ダイアログ（進み具合の文言）を出している
+            BrisaTra.CommonTools.PrepareWaitDialog();
+            Assert.Equal(IkkatsuExcelImportFormViewModel.EventConfirmDone, Run(vm, () => vm.EventConfirmFile(book),
+                IkkatsuExcelImportFormViewModel.EventConfirmDone, IkkatsuExcelImportFormViewModel.EventConfirmFailed));
+            Assert.Equal(IkkatsuExcelImportFormViewModel.EventImportDone, Run(vm, vm.EventImportFile,
+                IkkatsuExcelImportFormViewModel.EventImportDone, IkkatsuExcelImportFormViewModel.EventImportFailed));
+            Assert.Equal(new[] { "010000003 3", "020000006 2" }, Select(new SqliteController.DbControl(c.ConstructionDbFilePath, ""), "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
+        }
+
+        [Fact]
+        public void OfficeAssociationTemplateFilledWithDaysImports()
+        {
+            var c = NewConstructionWithWorkers();
+            var vm = new OfficeAssociationExcelImportFormViewModel();
+            Assert.Equal(0, vm.ExportTemplate());
+            // 書き出されたテンプレートは共済契約者番号と工事コードも空なので、利用者がそれらも書く
+            string book = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "事務組合.xlsx");
+            File.Copy(vm.TemplateFilePath, book);
+            Fill(book, "事務組合専用就労実績入力様式", 31, 7, "B4=0011111", "B5=00000000000000000001", "G4=2026", "G5=11", "G6=月末",
+                "B11=0011111", "C11=000", "E11=010000003", "F11=ヤマダ", "G11=タロウ", "H11=1", "I11=1", "AN11=2");
+            BrisaTra.CommonTools.PrepareWaitDialog();
+            vm.FileNameFullPath = book;
+            Assert.Equal(OfficeAssociationExcelImportFormViewModel.EventConfirmDone, Run(vm, () => vm.EventConfirmFile(book, false),
+                OfficeAssociationExcelImportFormViewModel.EventConfirmDone, OfficeAssociationExcelImportFormViewModel.EventConfirmFailed));
+            Assert.Equal(OfficeAssociationExcelImportFormViewModel.EventImportDone, Run(vm, vm.EventImportFile,
+                OfficeAssociationExcelImportFormViewModel.EventImportDone, OfficeAssociationExcelImportFormViewModel.EventImportFailed));
+            Assert.Equal(new[] { "010000003 2" }, Select(new SqliteController.DbControl(c.ConstructionDbFilePath, ""), "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly"));
         }
 
         [Fact]
