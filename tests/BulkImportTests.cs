@@ -164,6 +164,37 @@ namespace Tests
         }
 
         [Fact]
+        public void DataSharingExportsAConstructionIntoTheChosenFolder()
+        {
+            var c = NewConstructionWithWorkers();
+            string folder = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "共有");
+            Directory.CreateDirectory(folder);
+            // 本支店データ共有のビューモデルは内部クラスなので、画面がするとおりに値を渡して作成を始める
+            var type = typeof(BaseViewModel).Assembly.GetType("RensaRix.ViewModel.Ver2010.DataSharingFormViewModel");
+            var vm = (BaseViewModel)System.Activator.CreateInstance(type, true);
+            foreach (var value in new[] { new[] { "OutputOperationType", "ShareConstruction" }, new[] { "ConstructionCode1", "00000000000000000001" }, new[] { "Password", "" }, new[] { "FolderName", folder } })
+            {
+                type.GetProperty(value[0]).SetValue(vm, value[1]);
+            }
+            int done = (int)type.GetField("EventFileGenerationDone").GetValue(null), failed = (int)type.GetField("ErrorOutputFile").GetValue(null);
+            Assert.Equal(done, Run(vm, () => type.GetMethod("EventOutputFile").Invoke(vm, null), done, failed));
+            Assert.Single(Directory.GetFiles(folder, "工事情報共有ファイル_0011111_000_*.zip"));
+        }
+
+        [Fact]
+        public void MemberOfficeUpdateReportsAMisnamedFileAsACaseOfItsForm()
+        {
+            var c = NewReporter("0011111", "000", "0011111");
+            // 内容は正しいが名前が update.csv でないファイル
+            string file = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "kanyu.csv");
+            File.WriteAllLines(file, new[] { "\"20261201\",\"\",\"\"", "\"0011111\",\"元請建設\",\"0\"" }, Encoding.GetEncoding("shift_jis"));
+            var vm = new CompanyNameFinderUpdateCsvImportFormViewModel();
+            int code = Run(vm, () => vm.EventCheckData(file), 1001, 1003, 1004, 1005, 2001, 2002, 2003, 3001, 3002, 9999, 10002);
+            // 画面は Const.CompanyNameFinderUpdateCsvCheck の各値に警告を出し、それ以外の番号ではプログラムを終える
+            Assert.True(System.Enum.IsDefined(typeof(Const.CompanyNameFinderUpdateCsvCheck), code), code.ToString());
+        }
+
+        [Fact]
         public void CcusFirstTierCsvImportsItsWorkersAndWorkingHistory()
         {
             var c = NewReporter("0022222", "000", "0011111", "0022222");
