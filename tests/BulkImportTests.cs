@@ -102,11 +102,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// 書き出したテンプレートに、利用者が書く値（"G4=2026" のようにセル番地と値）を入れる。表計算ソフトが
-        /// 計算するセル（報告期間の初日と、その下の日付の行）もここでは値で入れる（2026年11月、月末締め）
+        /// 書き出したテンプレートを利用者の置き場（作業フォルダは確認のたびに空になる）へ写し、利用者が書く値
+        /// （"G4=2026" のようにセル番地と値）を入れる。表計算ソフトが計算するセル（報告期間の初日と、その下の
+        /// 日付の行）もここでは値で入れる（2026年11月、月末締め）。画面は確認と取込の間、待機ダイアログを出している
         /// </summary>
-        private static void Fill(string book, string name, int kind, int dateRow, params string[] cells)
+        private static string Fill(CurrentCondition c, string template, string name, int kind, int dateRow, params string[] cells)
         {
+            string book = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), name + ".xlsx");
+            File.Copy(template, book);
             var excel = new ExcelCreateTools.ExcelCreate(Path.GetDirectoryName(book));
             Assert.Equal(0, excel.Initialize(name, Path.GetDirectoryName(book), kind));
             object sheet;
@@ -119,6 +122,20 @@ namespace Tests
             }
             excel.SetDataInCellHorisontalTr(0, 7, dateRow, Enumerable.Range(1, 30).Select(d => d.ToString()).ToList(), sheet);
             Assert.Equal(0, excel.EndTran(sheet));
+            BrisaTra.CommonTools.PrepareWaitDialog();
+            return book;
+        }
+
+        /// <summary>
+        /// 画面のとおり確認してから取り込み、工事の月別就労実績（被共済者番号と合計日数）を返す。二つの画面の
+        /// ビューモデルは同じ名前の通知番号（EventConfirmDone など）を持つ
+        /// </summary>
+        private static string[] ConfirmAndImport(CurrentCondition c, BaseViewModel vm, System.Action confirm, System.Action import)
+        {
+            System.Func<string, int> number = name => (int)vm.GetType().GetField(name).GetValue(null);
+            Assert.Equal(number("EventConfirmDone"), Run(vm, confirm, number("EventConfirmDone"), number("EventConfirmFailed")));
+            Assert.Equal(number("EventImportDone"), Run(vm, import, number("EventImportDone"), number("EventImportFailed")));
+            return Select(new SqliteController.DbControl(c.ConstructionDbFilePath, ""), "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code");
         }
 
         [Fact]
@@ -127,20 +144,11 @@ namespace Tests
             var c = NewConstructionWithWorkers();
             var vm = new IkkatsuExcelImportFormViewModel();
             Assert.Equal(0, vm.ExportTemplate());
-            // 利用者は書き出されたファイル（作業フォルダは確認のたびに空になるので別の場所に置く）に、
-            // 年・月・締日、元請会社、作業員の行（3日と2日）を書く
-            string book = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "一括入力.xlsx");
-            File.Copy(vm.TemplateFilePath, book);
-            Fill(book, "一括入力用Excel", 32, 10, "G4=2026", "G5=11", "G6=月末", "B8=0011111", "B9=000",
+            // 利用者は年・月・締日、元請会社、作業員の行（3日と2日）を書く
+            string book = Fill(c, vm.TemplateFilePath, "一括入力用Excel", 32, 10, "G4=2026", "G5=11", "G6=月末", "B8=0011111", "B9=000",
                 "B14=0011111", "C14=000", "E14=010000003", "F14=ヤマダ", "G14=タロウ", "H14=1", "I14=1", "J14=1", "AN14=3",
                 "B15=0011111", "C15=000", "E15=020000006", "F15=スズキ", "G15=ジロウ", "H15=1", "K15=1", "AN15=2");
-            // 画面は確認と取込の間、待機ダイアログ（進み具合の文言）を出している
-            BrisaTra.CommonTools.PrepareWaitDialog();
-            Assert.Equal(IkkatsuExcelImportFormViewModel.EventConfirmDone, Run(vm, () => vm.EventConfirmFile(book),
-                IkkatsuExcelImportFormViewModel.EventConfirmDone, IkkatsuExcelImportFormViewModel.EventConfirmFailed));
-            Assert.Equal(IkkatsuExcelImportFormViewModel.EventImportDone, Run(vm, vm.EventImportFile,
-                IkkatsuExcelImportFormViewModel.EventImportDone, IkkatsuExcelImportFormViewModel.EventImportFailed));
-            Assert.Equal(new[] { "010000003 3", "020000006 2" }, Select(new SqliteController.DbControl(c.ConstructionDbFilePath, ""), "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
+            Assert.Equal(new[] { "010000003 3", "020000006 2" }, ConfirmAndImport(c, vm, () => vm.EventConfirmFile(book), vm.EventImportFile));
         }
 
         [Fact]
@@ -150,17 +158,10 @@ namespace Tests
             var vm = new OfficeAssociationExcelImportFormViewModel();
             Assert.Equal(0, vm.ExportTemplate());
             // 書き出されたテンプレートは共済契約者番号と工事コードも空なので、利用者がそれらも書く
-            string book = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "事務組合.xlsx");
-            File.Copy(vm.TemplateFilePath, book);
-            Fill(book, "事務組合専用就労実績入力様式", 31, 7, "B4=0011111", "B5=00000000000000000001", "G4=2026", "G5=11", "G6=月末",
+            string book = Fill(c, vm.TemplateFilePath, "事務組合専用就労実績入力様式", 31, 7, "B4=0011111", "B5=00000000000000000001", "G4=2026", "G5=11", "G6=月末",
                 "B11=0011111", "C11=000", "E11=010000003", "F11=ヤマダ", "G11=タロウ", "H11=1", "I11=1", "AN11=2");
-            BrisaTra.CommonTools.PrepareWaitDialog();
             vm.FileNameFullPath = book;
-            Assert.Equal(OfficeAssociationExcelImportFormViewModel.EventConfirmDone, Run(vm, () => vm.EventConfirmFile(book, false),
-                OfficeAssociationExcelImportFormViewModel.EventConfirmDone, OfficeAssociationExcelImportFormViewModel.EventConfirmFailed));
-            Assert.Equal(OfficeAssociationExcelImportFormViewModel.EventImportDone, Run(vm, vm.EventImportFile,
-                OfficeAssociationExcelImportFormViewModel.EventImportDone, OfficeAssociationExcelImportFormViewModel.EventImportFailed));
-            Assert.Equal(new[] { "010000003 2" }, Select(new SqliteController.DbControl(c.ConstructionDbFilePath, ""), "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly"));
+            Assert.Equal(new[] { "010000003 2" }, ConfirmAndImport(c, vm, () => vm.EventConfirmFile(book, false), vm.EventImportFile));
         }
 
         [Fact]
