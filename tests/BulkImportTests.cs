@@ -6,7 +6,9 @@ using System.Text;
 using System.Threading;
 using RensaRix.Common;
 using RensaRix.ViewModel;
+using RensaRix.ViewModel.Ver2201;
 using RensaRix.ViewModel.Ver2207;
+using RensaRix.ViewModel.Ver2303;
 using Xunit;
 
 namespace Tests
@@ -78,6 +80,119 @@ namespace Tests
             DataTable table = db.QuerySelect(sql);
             db.CloseDb();
             return table.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// 報告会社（0011111 000）の工事（2026/04～2027/03、月末締め）に作業員2人を紐付けて選ぶ
+        /// </summary>
+        private static CurrentCondition NewConstructionWithWorkers()
+        {
+            var c = NewReporter("0011111", "000", "0011111");
+            const string code = "00000000000000000001";
+            var vm = new BaseViewModel();
+            vm.ChangeConstructionConnection("0011111", "000", code);
+            c.SetConstructionMainInformation("0011111", "000", code, "一次工業", "イチジ", "既存工事", "", "2026/04/01", "2027/03/31", "99", "1", "N", "", "");
+            vm.ChangeAttachFileAndSaveToXml();
+            foreach (var worker in new[] { "010000003", "020000006" })
+            {
+                BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book) VALUES ('0011111', @p0, '', 'ヤマダ', 'タロウ', '1', '20260401', '20260401')", worker);
+                BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_and_worker (kyosai_keiyaku_code, branch_code, construction_code, own_kyosai_keiyaku_code, own_branch_code, kyosai_worker_code) VALUES ('0011111', '000', @p0, '0011111', '000', @p1)", code, worker);
+            }
+            return c;
+        }
+
+        /// <summary>
+        /// 書き出したテンプレートを利用者の置き場（作業フォルダは確認のたびに空になる）へ写し、利用者が書く値
+        /// （"G4=2026" のようにセル番地と値）を入れる。表計算ソフトが計算するセル（報告期間の初日と、その下の
+        /// 日付の行）もここでは値で入れる（2026年11月、月末締め）。画面は確認と取込の間、待機ダイアログを出している
+        /// </summary>
+        private static string Fill(CurrentCondition c, string template, string name, int kind, int dateRow, params string[] cells)
+        {
+            string book = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), name + ".xlsx");
+            File.Copy(template, book);
+            var excel = new ExcelCreateTools.ExcelCreate(Path.GetDirectoryName(book));
+            Assert.Equal(0, excel.Initialize(name, Path.GetDirectoryName(book), kind));
+            object sheet;
+            Assert.Equal(0, excel.StartTran(0, book, out sheet));
+            foreach (var cell in cells.Concat(new[] { "S" + dateRow + "=2026年11月1日" }))
+            {
+                string column = new string(cell.TakeWhile(char.IsLetter).ToArray()), row = new string(cell.Skip(column.Length).TakeWhile(char.IsDigit).ToArray());
+                int x = column.Aggregate(0, (n, ch) => n * 26 + ch - 'A' + 1) - 1;
+                excel.SetDataInCellHorisontalTr(0, x, int.Parse(row) - 1, new List<string> { cell.Substring(cell.IndexOf('=') + 1) }, sheet);
+            }
+            excel.SetDataInCellHorisontalTr(0, 7, dateRow, Enumerable.Range(1, 30).Select(d => d.ToString()).ToList(), sheet);
+            Assert.Equal(0, excel.EndTran(sheet));
+            BrisaTra.CommonTools.PrepareWaitDialog();
+            return book;
+        }
+
+        /// <summary>
+        /// 画面のとおり確認してから取り込み、工事の月別就労実績（被共済者番号と合計日数）を返す。二つの画面の
+        /// ビューモデルは同じ名前の通知番号（EventConfirmDone など）を持つ
+        /// </summary>
+        private static string[] ConfirmAndImport(CurrentCondition c, BaseViewModel vm, System.Action confirm, System.Action import)
+        {
+            System.Func<string, int> number = name => (int)vm.GetType().GetField(name).GetValue(null);
+            Assert.Equal(number("EventConfirmDone"), Run(vm, confirm, number("EventConfirmDone"), number("EventConfirmFailed")));
+            Assert.Equal(number("EventImportDone"), Run(vm, import, number("EventImportDone"), number("EventImportFailed")));
+            return Select(new SqliteController.DbControl(c.ConstructionDbFilePath, ""), "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code");
+        }
+
+        [Fact]
+        public void IkkatsuExcelTemplateFilledWithDaysImports()
+        {
+            var c = NewConstructionWithWorkers();
+            var vm = new IkkatsuExcelImportFormViewModel();
+            Assert.Equal(0, vm.ExportTemplate());
+            // 利用者は年・月・締日、元請会社、作業員の行（3日と2日）を書く
+            string book = Fill(c, vm.TemplateFilePath, "一括入力用Excel", 32, 10, "G4=2026", "G5=11", "G6=月末", "B8=0011111", "B9=000",
+                "B14=0011111", "C14=000", "E14=010000003", "F14=ヤマダ", "G14=タロウ", "H14=1", "I14=1", "J14=1", "AN14=3",
+                "B15=0011111", "C15=000", "E15=020000006", "F15=スズキ", "G15=ジロウ", "H15=1", "K15=1", "AN15=2");
+            Assert.Equal(new[] { "010000003 3", "020000006 2" }, ConfirmAndImport(c, vm, () => vm.EventConfirmFile(book), vm.EventImportFile));
+        }
+
+        [Fact]
+        public void OfficeAssociationTemplateFilledWithDaysImports()
+        {
+            var c = NewConstructionWithWorkers();
+            var vm = new OfficeAssociationExcelImportFormViewModel();
+            Assert.Equal(0, vm.ExportTemplate());
+            // 書き出されたテンプレートは共済契約者番号と工事コードも空なので、利用者がそれらも書く
+            string book = Fill(c, vm.TemplateFilePath, "事務組合専用就労実績入力様式", 31, 7, "B4=0011111", "B5=00000000000000000001", "G4=2026", "G5=11", "G6=月末",
+                "B11=0011111", "C11=000", "E11=010000003", "F11=ヤマダ", "G11=タロウ", "H11=1", "I11=1", "AN11=2");
+            vm.FileNameFullPath = book;
+            Assert.Equal(new[] { "010000003 2" }, ConfirmAndImport(c, vm, () => vm.EventConfirmFile(book, false), vm.EventImportFile));
+        }
+
+        [Fact]
+        public void DataSharingExportsAConstructionIntoTheChosenFolder()
+        {
+            var c = NewConstructionWithWorkers();
+            string folder = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "共有");
+            Directory.CreateDirectory(folder);
+            // 本支店データ共有のビューモデルは内部クラスなので、画面がするとおりに値を渡して作成を始める
+            var type = typeof(BaseViewModel).Assembly.GetType("RensaRix.ViewModel.Ver2010.DataSharingFormViewModel");
+            var vm = (BaseViewModel)System.Activator.CreateInstance(type, true);
+            foreach (var value in new[] { new[] { "OutputOperationType", "ShareConstruction" }, new[] { "ConstructionCode1", "00000000000000000001" }, new[] { "Password", "" }, new[] { "FolderName", folder } })
+            {
+                type.GetProperty(value[0]).SetValue(vm, value[1]);
+            }
+            int done = (int)type.GetField("EventFileGenerationDone").GetValue(null), failed = (int)type.GetField("ErrorOutputFile").GetValue(null);
+            Assert.Equal(done, Run(vm, () => type.GetMethod("EventOutputFile").Invoke(vm, null), done, failed));
+            Assert.Single(Directory.GetFiles(folder, "工事情報共有ファイル_0011111_000_*.zip"));
+        }
+
+        [Fact]
+        public void MemberOfficeUpdateReportsAMisnamedFileAsACaseOfItsForm()
+        {
+            var c = NewReporter("0011111", "000", "0011111");
+            // 内容は正しいが名前が update.csv でないファイル
+            string file = Path.Combine(Path.GetDirectoryName(c.OfficeDirectoryPath), "kanyu.csv");
+            File.WriteAllLines(file, new[] { "\"20261201\",\"\",\"\"", "\"0011111\",\"元請建設\",\"0\"" }, Encoding.GetEncoding("shift_jis"));
+            var vm = new CompanyNameFinderUpdateCsvImportFormViewModel();
+            int code = Run(vm, () => vm.EventCheckData(file), 1001, 1003, 1004, 1005, 2001, 2002, 2003, 3001, 3002, 9999, 10002);
+            // 画面は Const.CompanyNameFinderUpdateCsvCheck の各値に警告を出し、それ以外の番号ではプログラムを終える
+            Assert.True(System.Enum.IsDefined(typeof(Const.CompanyNameFinderUpdateCsvCheck), code), code.ToString());
         }
 
         [Fact]
