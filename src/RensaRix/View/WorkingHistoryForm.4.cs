@@ -40,14 +40,9 @@ namespace RensaRix.View
             }
 
 
-            // 選択行は常に「１行」
-            int selectedColumnIndex = -1;
-            int selectedRowIndex = -1;
-            foreach (DataGridViewCell cell in uiGridWorkingHistory.SelectedCells)
-            {
-                selectedColumnIndex = cell.ColumnIndex;
-                selectedRowIndex = cell.RowIndex;
-            }
+            // 選択行は常に「１行」（クリックされたセル）
+            int selectedColumnIndex = e.ColumnIndex;
+            int selectedRowIndex = e.RowIndex;
 
             // The first three columns are listed only so that a click on them does nothing. Their
             // indexes are instance fields, so these pattern guards are used instead of constant
