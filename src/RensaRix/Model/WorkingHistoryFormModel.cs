@@ -601,8 +601,8 @@ namespace RensaRix.Model
 
             // 就労履歴差異情報画面の更新
             bool isDifferenceFlag = false;
-            // Only the exact string "1" counts as flagged.
-            if (row["difference_flg"].ToString() == "1")
+            // "1", or "True" as Mono commits a ticked check box cell into this string column, counts as flagged.
+            if (row["difference_flg"].ToString() == "1" || row["difference_flg"].ToString() == bool.TrueString)
             {
                 isDifferenceFlag = true;
             }

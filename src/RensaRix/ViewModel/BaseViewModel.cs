@@ -151,14 +151,14 @@ namespace RensaRix.ViewModel
         }
 
         /// <summary>
-        /// グリッドの"1"/"0"のチェックボックス列にチェック（"1"）が1つでもあるか
+        /// グリッドの"1"/"0"のチェックボックス列にチェック（"1"、Monoが確定するチェックは"True"）が1つでもあるか
         /// </summary>
         /// <param name="grid">グリッド</param>
         /// <param name="checkBoxColumnIndex">チェックボックス列</param>
         /// <returns>チェックがあればtrue</returns>
         public bool IsExistCheckBoxTrueZeroOrOne(DataGridView grid, int checkBoxColumnIndex)
         {
-            return grid.Rows.Cast<DataGridViewRow>().Any(row => Convert.ToString(row.Cells[checkBoxColumnIndex].Value) == "1");
+            return grid.Rows.Cast<DataGridViewRow>().Any(row => Convert.ToString(row.Cells[checkBoxColumnIndex].Value) == "1" || Convert.ToString(row.Cells[checkBoxColumnIndex].Value) == bool.TrueString);
         }
 
         /// <summary>
