@@ -123,7 +123,7 @@ namespace RensaRix.ViewModel.Ver2010
 
             // Keys are last days and values first days; both lists keep the same order, so index i
             // of each forms one period.
-            var tmpDic = ApplicationCommon.GetCutoffDateListForDropDownList(DateTime.Today, cutoffDay, constructionStartingDateStr, constructionCompletionDateStr);
+            var tmpDic = ApplicationCommon.GetCutoffDateListForDropDownList(DateTime.Today, cutoffDay, constructionStartingDateStr, constructionCompletionDateStr, isIsolation: true);
             foreach (var tmpPair in tmpDic)
             {
                 firstDaysList.Add(tmpPair.Value);
