@@ -338,12 +338,12 @@ namespace RensaRix.Model
             _objGetWorkingHistory.Clear();
             _objGetWorkingHistory = objNewDt;
 
-            // 出力行判定 - Output line judgment
+            // 出力行判定 - Output line judgment（様式5と同じく、就労者行 row_type "N" があればCCUS欄に○。office_change_flg はどのクエリも返さない）
             DataRow[] objTargetRows;
             if (!IsRepresentative)
             {
                 objTargetRows = (from objDataRow in _objGetWorkingHistory.AsEnumerable()
-                                 where objDataRow.Field<int>("office_change_flg") == 1
+                                 where objDataRow.Field<string>("row_type") == "N"
                                  select objDataRow).ToArray();
 
                 // CCUS - 欄の表示の有無
@@ -354,7 +354,7 @@ namespace RensaRix.Model
             }
             else
             {
-                if (_objGetWorkingHistory.AsEnumerable().Any(row => row.Field<int>("office_change_flg") == 1))
+                if (_objGetWorkingHistory.AsEnumerable().Any(row => row.Field<string>("row_type") == "N"))
                 {
                     _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo, iCcusColumnPosForm4, iCcusRowPosForm4, new List<string> { "○" }, _objExcelBook);
                 }
