@@ -179,5 +179,26 @@ namespace Tests
             Assert.True(vm.IsRunModeCcus(true));
             Assert.Equal(ApplicationConstants.RunMode.CcusMode, c.RunMode);
         }
+
+        // 差分CSV: Mono commits a ticked check box into the bound string column as "True", not as the column's TrueValue "1".
+        [Fact]
+        public void DifferenceTickCommittedByMonoCountsAsTicked()
+        {
+            var table = new DataTable();
+            table.Columns.Add("difference_flg");
+            table.Rows.Add("0");
+            using (var grid = new System.Windows.Forms.DataGridView { DataSource = table })
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(grid);
+                var column = new System.Windows.Forms.DataGridViewCheckBoxColumn { DataPropertyName = "difference_flg", TrueValue = "1", FalseValue = "0" };
+                grid.Columns.Add(column);
+                form.Show();
+                var vm = new BaseViewModel();
+                Assert.False(vm.IsExistCheckBoxTrueZeroOrOne(grid, column.Index));
+                grid[column.Index, 0].Value = true;
+                Assert.True(vm.IsExistCheckBoxTrueZeroOrOne(grid, column.Index));
+            }
+        }
     }
 }

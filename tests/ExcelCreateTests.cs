@@ -62,5 +62,16 @@ namespace Tests
             Assert.Equal(ExcelCreate.iErrorOpenBook, excel.StartTran(0, notBook, out objBook));
             excel.Dispose();
         }
+
+        // Excel5号様式作成 reads each period's first day with DateTime.Parse.
+        [Fact]
+        public void Excel5PeriodsAreSingleDates()
+        {
+            var vm = new RensaRix.ViewModel.Ver2010.Excel5FileExportFormViewModel();
+            List<string> firstDays, lastDays;
+            vm.CaluculateConstructionPeriod("20261101", "20261130", "99", out firstDays, out lastDays);
+            Assert.Contains("2026/11/01", firstDays);
+            Assert.Contains("2026/11/30", lastDays);
+        }
     }
 }
