@@ -79,7 +79,7 @@ namespace RensaRix.View
                     _viewModel.UpdateRowStatus(uiGridWorkingHistory, e.RowIndex);
 
                     // WPFなどでもAfterSelectイベント発生時に更新セルが選択状態になるよう下記処理を行っています。
-                    uiGridWorkingHistory.SelectedCells[0].Selected = false;
+                    uiGridWorkingHistory.ClearSelection();
                     // Selection is moved back to the clicked cell after the update so that later
                     // handlers see the edited cell as the current one.
                     uiGridWorkingHistory[selectedColumnIndex, selectedRowIndex].Selected = true;
@@ -220,7 +220,7 @@ namespace RensaRix.View
                                 // taken first, so undo returns to the value before the click.
                                 _viewModel.UpdateDayCell(uiGridWorkingHistory, selectedRowIndex, selectedColumnIndex, WorkingHistoryFormViewModel.ActionNoEnum.PlusOne);
 
-                                uiGridWorkingHistory.SelectedCells[0].Selected = false;
+                                uiGridWorkingHistory.ClearSelection();
                                 uiGridWorkingHistory[selectedColumnIndex, selectedRowIndex].Selected = true;
                                 break;
                             }
@@ -463,7 +463,7 @@ namespace RensaRix.View
                 _viewModel.UpdateRowStatus(uiGridWorkingHistory, _updateMemoRow.Index);
 
                 // WPFなどでもAfterSelectイベント発生時に更新セルが選択状態になるよう下記処理を行っています。
-                uiGridWorkingHistory.SelectedCells[0].Selected = false;
+                uiGridWorkingHistory.ClearSelection();
                 uiGridWorkingHistory[_memoColumnIndex, _updateMemoRow.Index].Selected = true;
             }
         }
