@@ -485,6 +485,8 @@ namespace RensaRix.View
             foreach (DataGridViewRow row in uiGridWorkingHistory.Rows)
             {
                 var lineNo = row.Cells[_lineNoColumnIndex].Value.ToString();
+                // 差分のチェックは、Monoでは行のデータに届かずセルに残るので、保存する行に渡す
+                ((DataRowView)row.DataBoundItem)["difference_flg"] = row.Cells[_differenceCheckColumnIndex].Value;
                 // summary_stamps must hold an integer on every row, because a blank or non-numeric
                 // value throws here. adjustment_days may be blank, which is treated as zero.
                 int summaryStamps = int.Parse(row.Cells["summary_stamps"].Value.ToString());
