@@ -68,7 +68,8 @@ namespace RensaRix.Model
                     // Excelファイル
                     File.Copy(_objExcelCreator.ActiveWorkBookName,
                         Path.Combine(OutputPath, stExportFileName + FileNameExtentionXlsx), true);
-                    ResultPath = Path.Combine(WorkSpacePath, stExportFileName + FileNameExtentionXlsx);
+                    // Excelは保存先にだけ書かれるので、結果はそのファイル
+                    ResultPath = Path.Combine(OutputPath, stExportFileName + FileNameExtentionXlsx);
                     var hmFileNameXls = new HashMap();
                     // 帳票番号
                     hmFileNameXls.Put("FormatNumber", SelectedFormType.ToString());
