@@ -76,5 +76,22 @@ namespace Tests
             foreach (string value in new[] { "現場A", "山田太郎", "1234", "次のページ", "追記" })
                 Assert.Contains(value, text);
         }
+
+        // 証紙貼付状況報告書 as PDF clears the page breaks of rows that have none before the book is saved and converted.
+        [Fact]
+        public void BookWithAClearedPageBreakIsSavedAsPdf()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            var excel = new ExcelCreate(work);
+            Assert.Equal(0, excel.Initialize("事務受託様式３号", work, 5));
+            object objBook;
+            Assert.Equal(0, excel.StartTran(0, excel.ActiveWorkBookNameForm3, out objBook));
+            Assert.Equal(0, excel.SetPageBreakOffTr(0, 20, objBook));
+            Assert.Equal(0, excel.EndTran(objBook));
+            Assert.Equal(0, excel.CreatePdfFromExcelFile(excel.ActiveWorkBookNameForm3, "stamp.pdf", 0));
+            excel.Dispose();
+            Assert.True(File.Exists(Path.Combine(work, "stamp.pdf")));
+        }
     }
 }

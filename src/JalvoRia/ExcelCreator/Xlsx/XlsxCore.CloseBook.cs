@@ -17,6 +17,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
         //*********************************************************
         void CloseBook(bool closeMode, XlsxBookInfo bookInfo)
         {
+            // ErrorNo は閉じる処理の結果だけを示す（改ページ解除などそれ以前の操作のエラーを持ち越さない）
+            SetError(ErrorNo.NoError);
             if (bookInfo == null || bookInfo.openMode == OpenMode.NotOpen || bookInfo.xlsxBookData == null)
             {
                 SetError(ErrorNo.NotOpen);
