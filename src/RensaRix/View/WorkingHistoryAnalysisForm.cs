@@ -118,8 +118,16 @@ namespace RensaRix.View
             }
             NLogger.Info("-> WorkingHistoryAnalysisForm.UiGridWorkingHistoryHeader_CellDoubleClick ");
 
+            LoadDetail(uiGridWorkingHistoryHeader.Rows[e.RowIndex]);
+        }
+
+        /// <summary>
+        /// 作業員の行の明細を読み込む
+        /// </summary>
+        private void LoadDetail(DataGridViewRow workerRow)
+        {
             var map = GetFilterMap();
-            map.Put("kyosai_worker_code", Convert.ToString(uiGridWorkingHistoryHeader.Rows[e.RowIndex].Cells["kyosai_worker_code"].Value));
+            map.Put("kyosai_worker_code", Convert.ToString(workerRow.Cells["kyosai_worker_code"].Value));
             uiButtonUndoGrid.SetUndoDataSource(null);
             _viewModel.EventFilteringWorkingHistoryDataDetail(map);
         }
@@ -227,8 +235,8 @@ namespace RensaRix.View
                         break;
                     case WorkingHistoryAnalysisFormViewModel.EventSaveDataSuccess:
                         ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0012");
-                        uiButtonUndoGrid.SetUndoDataSource(null);
-                        _viewModel.Dt2WorkingHistory?.AcceptChanges();
+                        // 保存した明細を読み直す（編集中の行の状態が残ると、戻るで再び保存を問う）
+                        LoadDetail(uiGridWorkingHistoryHeader.CurrentRow);
                         break;
                     case WorkingHistoryAnalysisFormViewModel.EventSaveAndExit:
                         CloseForm();
@@ -275,6 +283,13 @@ namespace RensaRix.View
 
         private void Save(WorkingHistoryAnalysisFormViewModel.SaveMode mode)
         {
+            // 就労日数の合計（調整日数込み）を確かめる。ここで求めた合計が月次の合計として保存される
+            var message = _viewModel.GetTotalStampsError((DataTable)uiGridWorkingHistoryDetailDaily.DataSource);
+            if (message != "")
+            {
+                ApplicationCommon.MessageBoxWarningOkOnly(this, message);
+                return;
+            }
             _viewModel.ForceSaveMode = mode;
             _viewModel.EventSaveRecords((DataTable)uiGridWorkingHistoryDetailDaily.DataSource);
         }
