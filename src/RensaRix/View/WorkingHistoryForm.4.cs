@@ -40,14 +40,9 @@ namespace RensaRix.View
             }
 
 
-            // 選択行は常に「１行」
-            int selectedColumnIndex = -1;
-            int selectedRowIndex = -1;
-            foreach (DataGridViewCell cell in uiGridWorkingHistory.SelectedCells)
-            {
-                selectedColumnIndex = cell.ColumnIndex;
-                selectedRowIndex = cell.RowIndex;
-            }
+            // 選択行は常に「１行」（クリックされたセル）
+            int selectedColumnIndex = e.ColumnIndex;
+            int selectedRowIndex = e.RowIndex;
 
             // The first three columns are listed only so that a click on them does nothing. Their
             // indexes are instance fields, so these pattern guards are used instead of constant
@@ -84,7 +79,7 @@ namespace RensaRix.View
                     _viewModel.UpdateRowStatus(uiGridWorkingHistory, e.RowIndex);
 
                     // WPFなどでもAfterSelectイベント発生時に更新セルが選択状態になるよう下記処理を行っています。
-                    uiGridWorkingHistory.SelectedCells[0].Selected = false;
+                    uiGridWorkingHistory.ClearSelection();
                     // Selection is moved back to the clicked cell after the update so that later
                     // handlers see the edited cell as the current one.
                     uiGridWorkingHistory[selectedColumnIndex, selectedRowIndex].Selected = true;
@@ -225,7 +220,7 @@ namespace RensaRix.View
                                 // taken first, so undo returns to the value before the click.
                                 _viewModel.UpdateDayCell(uiGridWorkingHistory, selectedRowIndex, selectedColumnIndex, WorkingHistoryFormViewModel.ActionNoEnum.PlusOne);
 
-                                uiGridWorkingHistory.SelectedCells[0].Selected = false;
+                                uiGridWorkingHistory.ClearSelection();
                                 uiGridWorkingHistory[selectedColumnIndex, selectedRowIndex].Selected = true;
                                 break;
                             }
@@ -468,7 +463,7 @@ namespace RensaRix.View
                 _viewModel.UpdateRowStatus(uiGridWorkingHistory, _updateMemoRow.Index);
 
                 // WPFなどでもAfterSelectイベント発生時に更新セルが選択状態になるよう下記処理を行っています。
-                uiGridWorkingHistory.SelectedCells[0].Selected = false;
+                uiGridWorkingHistory.ClearSelection();
                 uiGridWorkingHistory[_memoColumnIndex, _updateMemoRow.Index].Selected = true;
             }
         }
@@ -490,6 +485,8 @@ namespace RensaRix.View
             foreach (DataGridViewRow row in uiGridWorkingHistory.Rows)
             {
                 var lineNo = row.Cells[_lineNoColumnIndex].Value.ToString();
+                // 差分のチェックは、Monoでは行のデータに届かずセルに残るので、保存する行に渡す
+                ((DataRowView)row.DataBoundItem)["difference_flg"] = row.Cells[_differenceCheckColumnIndex].Value;
                 // summary_stamps must hold an integer on every row, because a blank or non-numeric
                 // value throws here. adjustment_days may be blank, which is treated as zero.
                 int summaryStamps = int.Parse(row.Cells["summary_stamps"].Value.ToString());
