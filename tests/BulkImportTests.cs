@@ -18,7 +18,7 @@ namespace Tests
         /// <summary>
         /// 画面と同じくスレッドを起動し、待つ通知番号のどれかが来たらその番号を返す
         /// </summary>
-        private static int Run(BaseViewModel vm, System.Action start, params int[] expected)
+        internal static int Run(BaseViewModel vm, System.Action start, params int[] expected)
         {
             int last = 0;
             var done = new ManualResetEvent(false);
@@ -33,7 +33,7 @@ namespace Tests
         /// <summary>
         /// レコード区分と項目を列数まで空で埋めた1行
         /// </summary>
-        private static string Line(int columns, params string[] items)
+        internal static string Line(int columns, params string[] items)
         {
             return string.Join(",", items.Concat(Enumerable.Repeat("", columns - items.Length)));
         }
@@ -55,7 +55,7 @@ namespace Tests
             System.AppDomain.CurrentDomain.ExecuteAssembly(_entry);
         }
 
-        private static CurrentCondition NewReporter(string code, string branch, params string[] officeCodes)
+        internal static CurrentCondition NewReporter(string code, string branch, params string[] officeCodes)
         {
             UseEntryAssembly();
             var c = BaseViewModelTests.NewEnvironment();
@@ -72,7 +72,7 @@ namespace Tests
             return c;
         }
 
-        private static string[] Select(SqliteController.DbControl db, string sql)
+        internal static string[] Select(SqliteController.DbControl db, string sql)
         {
             db.OpenDb();
             DataTable table = db.QuerySelect(sql);

@@ -9,6 +9,7 @@ using RensaRix.Model.Ver2010;
 using RensaRix.ViewModel;
 using RensaRix.ViewModel.Ver2010;
 using RensaRix.ViewModel.Ver2201;
+using RensaRix.ViewModel.Ver2207;
 using Xunit;
 
 namespace Tests
@@ -180,6 +181,42 @@ namespace Tests
             Assert.Equal(new[] { "0022222 0011111 0022222 0011111 0022222 202611 010000003 90000000000001 0 1 1 0" }, Select(c, "SELECT first_kyosai_keiyaku_code, upper_kyosai_keiyaku_code, own_kyosai_keiyaku_code, receiver_kyosai_keiyaku_code, reporter_kyosai_keiyaku_code, working_year_month, kyosai_worker_code, technician_id, date_01, date_02, date_03, date_05 FROM tr_working_history"));
             Assert.Equal(new[] { "0022222 20261130 010000003 2 2 1A" }, Select(c, "SELECT own_kyosai_keiyaku_code, working_year_month_cutoff_date, kyosai_worker_code, input_type, total_stamps, ccus_working_history_import_flg FROM tr_working_history_monthly"));
             Assert.Equal(new[] { "90000000000001" }, Select(c, "SELECT technician_id FROM tm_worker WHERE kyosai_worker_code = '010000003'"));
+        }
+
+        [Fact]
+        public void PrimeCcusBulkImportFilesThePrimesOwnWorkersUnderThePrime()
+        {
+            var c = BulkImportTests.NewReporter("0011111", "000", "0011111", "0022222");
+            const string prime = "10000000000001", first = "10000000000002", site = "20000000000001";
+            var days = Enumerable.Range(1, 31).Select(d => d <= 3 ? "1" : "0");
+            var lines = new List<string>
+            {
+                "レコード区分," + string.Join(",", Enumerable.Range(2, 49).Select(i => "列" + i.ToString("00"))),
+                BulkImportTests.Line(50, "01", "CCUS->TOOL(Primary)", "1.1", "20261201120000", "テスト"),
+                BulkImportTests.Line(50, "11", prime, "0011111", "元請建設", "1000001", "東京都", "千代田区", "1-1"),
+                BulkImportTests.Line(50, "11", first, "0022222", "一次工業", "1000001", "東京都", "千代田区", "1-2"),
+                BulkImportTests.Line(50, "21", prime, site, "本社ビル新築", "20260401", "", "2", "1"),
+                BulkImportTests.Line(50, "31", prime, site, prime + "+" + first, "1"),
+            };
+            // 元請自身の技能者2人と一次下請の技能者1人（11月に3日ずつ）
+            foreach (var worker in new[] { new[] { prime, "30000000000001", "010000003", "ヤマダ" }, new[] { prime, "30000000000002", "020000006", "スズキ" }, new[] { first, "30000000000003", "030000009", "サトウ" } })
+            {
+                lines.Add(BulkImportTests.Line(50, new[] { "41", prime, site, "202611", worker[0], worker[1], "1", worker[2], worker[3], worker[3], "", "タロウ", "10200", "0", "3" }.Concat(days).ToArray()));
+            }
+            string csv = Path.Combine(c.TemporaryDirectoryPath, "ccus.csv");
+            File.WriteAllLines(csv, lines, new UTF8Encoding(false));
+
+            var vm = new CcusBulkImportPrimaryFormViewModel { CsvFileFullPath = csv, ZipFileFullPath = csv };
+            Assert.Equal(BaseCcusBulkImportViewModel.EventConfirmDoneAndImport, BulkImportTests.Run(vm, () => vm.EventConfirm(true, null, null, false),
+                BaseCcusBulkImportViewModel.EventConfirmDoneAndImport, BaseCcusBulkImportViewModel.EventConfirmFileError, BaseCcusBulkImportViewModel.EventConfirmErrorToDirectory,
+                BaseCcusBulkImportViewModel.EventConfirmErrorToDesktop, BaseCcusBulkImportViewModel.EventConfirmFailure));
+            Assert.Equal(BaseCcusBulkImportViewModel.EventImportDone, BulkImportTests.Run(vm, vm.EventImport,
+                BaseCcusBulkImportViewModel.EventImportDone, BaseCcusBulkImportViewModel.EventImportFailure));
+
+            // 元請の技能者は元請の作業員になり、月別の就労実績も元請の行になる
+            Assert.Equal(new[] { "ヤマダ", "スズキ" }, BulkImportTests.Select(c.CurrentDbControl, "SELECT last_name FROM tm_worker WHERE kyosai_keiyaku_code = '0011111' ORDER BY kyosai_worker_code"));
+            var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_" + site + ".sqlite3", SearchOption.AllDirectories)), "");
+            Assert.Equal(new[] { "010000003 0011111 0011111", "020000006 0011111 0011111", "030000009 0022222 0022222" }, BulkImportTests.Select(constructionDb, "SELECT kyosai_worker_code || ' ' || own_kyosai_keiyaku_code || ' ' || first_kyosai_keiyaku_code FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
     }
 }

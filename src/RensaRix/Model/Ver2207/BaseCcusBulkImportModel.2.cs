@@ -560,7 +560,7 @@ namespace RensaRix.Model.Ver2207
                         LogicalErrorList.AddRange(checkedErr);
                     }
                     else if (tmpImportedConstructionTreeCsv.Any(x => x.ContractorCcusCompanyId == tree.ContractorCcusCompanyId
-                    && x.SiteId == tree.SiteId))
+                    && x.SiteId == tree.SiteId && x.ConstructionSystemRoute == tree.ConstructionSystemRoute))
                     {
                         tree.IsNeedImport = false;
                         tree.Status = "NE3005";
@@ -822,13 +822,12 @@ namespace RensaRix.Model.Ver2207
                         }
                         else
                         {
-                            // If no tree matched on a Y route, or the matched tree is not a Y
-                            // route, and the construction has more than one non-Y tree, the tree
-                            // flagged IsSelectedFirstOfYRoute is preferred. Because false sorts
-                            // after true, OrderByDescending puts that tree first. If none is
-                            // flagged, the first non-Y tree in list order replaces the matched
-                            // tree.
-                            List<CcusConstructionTreeCsvData> firstUpperTreeList = construction.TreeList.Where(x => !x.IsYRoute).ToList();
+                            // If the matched tree is not a Y route and the worker's own company
+                            // has more than one non-Y tree in the construction, the tree flagged
+                            // IsSelectedFirstOfYRoute is preferred. Because false sorts after
+                            // true, OrderByDescending puts that tree first. If none is flagged,
+                            // the first of those trees in list order replaces the matched tree.
+                            List<CcusConstructionTreeCsvData> firstUpperTreeList = construction.TreeList.Where(x => !x.IsYRoute && x.OwnCcusCompanyId == working.OwnCcusCompanyId).ToList();
                             if (1 < firstUpperTreeList.Count)
                             {
                                 List<CcusConstructionTreeCsvData> tmp = firstUpperTreeList;
