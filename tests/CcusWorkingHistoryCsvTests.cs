@@ -218,5 +218,38 @@ namespace Tests
             var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_" + site + ".sqlite3", SearchOption.AllDirectories)), "");
             Assert.Equal(new[] { "010000003 0011111 0011111", "020000006 0011111 0011111", "030000009 0022222 0022222" }, BulkImportTests.Select(constructionDb, "SELECT kyosai_worker_code || ' ' || own_kyosai_keiyaku_code || ' ' || first_kyosai_keiyaku_code FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
+
+        [Fact]
+        public void MikanyuConstructionStoredUnderThePrimesKeyPassesTheSiteIdCheck()
+        {
+            var c = BaseViewModelTests.NewEnvironment();
+            var vm = new MikanyuContractorDenshiFileExportFormViewModel();
+            BaseViewModelTests.AddCompany(c, "0022222", "000", "一次工業", "イチジ", "自社の工事");
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET ccus_company_id = '10000000000002'");
+            // 一次下請のCCUS取込で入る未加入元請（共済契約者番号なし、法人番号あり）と、そのキー（'' / 000）の工事
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "INSERT INTO tm_company (kyosai_keiyaku_code, branch_code, corporate_number, data_type, company_type, kyosai_keiyaku_name, post_code, prefecture, address_1, address_2, ccus_company_id) VALUES ('', '000', '7123456789012', '1', '1', '未加入建設', '', '', '', '', '10000000000009')");
+            BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0022222_000.sqlite3"), "INSERT INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status, site_id, electronic_application_status, construction_status, prime_first_batch_csv_import_status, branch_business_code, multiple_construction_aggregation_status) VALUES ('', '000', '20000000000009', '未加入建設', '未加入元請の現場', 'Y', '20000000000009', 'Y', '1', '2', '0000000', '0')");
+            c.RegisteredCompanyKyosaiKeiyakuCode = "0022222";
+            c.RegisteredCompanyBranchCode = "000";
+            vm.ChangeCompanyConnection("0022222", "000", "", "一次工業", "イチジ", "");
+
+            // 工事情報ファイル作成の一覧と同じ検索で並べた工事を選び、作成前の現場IDの確認にかける
+            vm.Map.Put("electronic_application_status", "Y");
+            vm.Map.Put("branch_business_code", "0000000");
+            c.CurrentDbControl.OpenDb();
+            DataTable list = new RensaRix.Model.Ver2207.MikanyuContractorDenshiFileExportFormModel(c).SearchConstructionListForConstructionInfo(c.CurrentDbControl, vm.Map);
+            c.CurrentDbControl.CloseDb();
+            Assert.Single(list.Rows.Cast<DataRow>());
+            using (var form = new Form())
+            {
+                var grid = new DataGridView();
+                form.Controls.Add(grid);
+                Assert.NotEqual(System.IntPtr.Zero, form.Handle);
+                grid.DataSource = list;
+                vm.GridConstructionList = grid;
+                vm.Map.Put("SELECTED_LIST", new List<int> { 0 });
+                Assert.False(vm.CheckSiteIdByConstruction());
+            }
+        }
     }
 }

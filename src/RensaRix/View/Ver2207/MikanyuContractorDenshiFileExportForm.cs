@@ -1214,11 +1214,11 @@ namespace RensaRix.View.Ver2207
 
                 }
             }
-            // The site-information check runs after all prompts. A project with a matching site
-            // record blocks output entirely, even after the user has confirmed.
+            // The site-information check runs after all prompts. A project without a site ID
+            // blocks output entirely, even after the user has confirmed.
             if (_viewModel.CheckSiteIdByConstruction())
             {
-                // 現場情報に該当データがある工事が存在しているため、この機能では
+                // 現場IDが登録されていない工事が存在しているため、この機能では
                 // ファイル出力を行えません。
                 ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(ApplicationConst.MessageId.W0313);
                 return;

@@ -387,8 +387,9 @@ namespace RensaRix.ViewModel.Ver2207
 
 
         /// <summary>
-        /// Stops at the first selected site for which CheckCcusCompanyId returns true. An exception
-        /// is also reported as true, so the caller treats a failed check like a hit.
+        /// Stops at the first selected site for which the reporting company has no CCUS company ID
+        /// or the construction has no site ID. An exception is also reported as true, so the
+        /// caller treats a failed check like a hit.
         /// </summary>
         public bool CheckSiteIdByConstruction()
         {
@@ -402,10 +403,19 @@ namespace RensaRix.ViewModel.Ver2207
                     map.Put("kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
                     map.Put("branch_code", CurrentCondition.ReportingCompanyBranchCode);
 
-                    var grvRow = GridConstructionList.Rows[rowNumber];
-                    map.Put("construction_code", Util.DbNullToStringEmpty(grvRow.Cells["construction_code"].Value));
+                    retValue = CheckCcusCompanyId(map);
+                    if (retValue)break;
 
-                    retValue = CheckCcusCompanyId(map, true);
+                    // 未加入元請の工事は元請のキーで登録されているので、一覧の工事のキーで現場IDを調べる
+                    var drv = (DataRowView)GridConstructionList.Rows[rowNumber].DataBoundItem;
+                    map.Put("kyosai_keiyaku_code", Util.DbNullToStringEmpty(drv.Row["kyosai_keiyaku_code"]));
+                    map.Put("branch_code", Util.DbNullToStringEmpty(drv.Row["branch_code"]));
+                    map.Put("construction_code", Util.DbNullToStringEmpty(drv.Row["construction_code"]));
+
+                    CurrentCondition.CurrentDbControl.OpenDb("");
+                    var dtConstruction = _model.GetConstructionDataOne(CurrentCondition.CurrentDbControl, map);
+                    CurrentCondition.CurrentDbControl.CloseDb("");
+                    retValue = dtConstruction.Rows.Count == 0 || string.IsNullOrEmpty(dtConstruction.Rows[0]["site_id"].ToString());
                     if (retValue)break;
                 }
             }
