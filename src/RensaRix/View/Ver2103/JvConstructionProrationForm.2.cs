@@ -33,19 +33,56 @@ namespace RensaRix.View.Ver2103
                     // and this happens in every finishing branch.
                     CommonTools.CloseWaitDialog();
 
+                    // 検索完了：_initializeType に応じて按分先グリッドを表示し、元請の行を追加する
                     Invoke((MethodInvoker)delegate ()
                     {
-                        // If the temporary table has rows after processing, the screen goes
-                        // straight to the editing state with the save button enabled. With no rows
-                        // it goes to the unedited state.
-                        if (_viewModel.CountTwDestinationConstructionTemp() == 0)
-                        {
-                            SetEnableControl(ControlEventEnum.InitializePt1MultipleProrationEditing);
-                        }
-                        else
-                        {
-                            SetEnableControl(ControlEventEnum.InitializePt4EditingNoSave);
-                        }
+                        _viewModel_EventInitializePt6(this, e);
+                    });
+
+                    break;
+
+                // 按分完了：按分先ごとのファイルを出力する
+                case JvConstructionProrationFormViewModel.EventProrationDone:
+
+                    CommonTools.CloseWaitDialog();
+
+                    Invoke((MethodInvoker)delegate ()
+                    {
+                        _viewModel_EventExportPt0(this, null);
+                    });
+
+                    break;
+
+                case JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone:
+
+                    CommonTools.CloseWaitDialog();
+
+                    Invoke((MethodInvoker)delegate ()
+                    {
+                        _viewModel_EventExportPt1(this, null);
+                    });
+
+                    break;
+
+                // ファイル出力完了
+                case JvConstructionProrationFormViewModel.EventCreateZipDone:
+
+                    CommonTools.CloseWaitDialog();
+
+                    Invoke((MethodInvoker)delegate ()
+                    {
+                        _viewModel_EventExpCompletePt0(this, e);
+                    });
+
+                    break;
+
+                case JvConstructionProrationFormViewModel.EventCreateZipSpecialZipSplitDone:
+
+                    CommonTools.CloseWaitDialog();
+
+                    Invoke((MethodInvoker)delegate ()
+                    {
+                        _viewModel_EventExpCompletePt1(this, e);
                     });
 
                     break;

@@ -166,10 +166,6 @@ namespace RensaRix.View.Ver2103
         {
             bool isNotWorkedProrate = false;
 
-            // The wait dialog opens before the grid is rebuilt, so its message covers the whole
-            // initialization.
-            this.OpenWaitDialog(5000);
-
             // Ctrl+Zによるセルの値の動的保持を解除
             uiButtonUndoGrid.SetUndoDataSource(null);
 
@@ -314,8 +310,6 @@ namespace RensaRix.View.Ver2103
         /// <param name="e">イベント引数</param>
         void _viewModel_EventExportPt0(object sender, ScreenViewModelEventArgs e)
         {
-            this.OpenWaitDialog(5001);
-
             string yearMonthString = new ComboBoxHelper(uiComboSelectableSpan)
                                                 .GetSelectedValue();
             // The span text is split on the full-width '～'. First() and Last() give the start and
@@ -357,8 +351,6 @@ namespace RensaRix.View.Ver2103
         /// <param name="e">イベント引数</param>
         void _viewModel_EventExpCompletePt0(object sender, MyEventArgs e)
         {
-            this.OpenWaitDialog(101);
-
             // The export has finished, so the screen is no longer marked as changed.
             this._isDirty = false;
 

@@ -297,30 +297,6 @@ namespace RensaRix.ViewModel.Ver2103
         }
 
         /// <summary>
-        /// 分割情報一時データの件数を取得する。
-        /// </summary>
-        public int CountTwDestinationConstructionTemp()
-        {
-            try
-            {
-                CurrentCondition.CurrentDbControl.OpenDb();
-
-                return _model.GetDtTwDestinationConstructionTemp(CurrentCondition.CurrentDbControl).Rows.Count;
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex);
-                NLogger.Error(ex.Message);
-                NLogger.Error(ex.StackTrace);
-                throw;
-            }
-            finally
-            {
-                CurrentCondition.CurrentDbControl.CloseDb();
-            }
-        }
-
-        /// <summary>
         /// WH月例データから、提案した締切年月日の合計日数を取得する。
         /// </summary>
         public int GetTotalDaysFromWhMonthly()
