@@ -226,21 +226,46 @@ namespace Tests
             Assert.Contains(",0022222,020000006,鈴木,次郎,2,", ReadZippedCsv(Assert.Single(Directory.GetFiles(output, "*_元請建設* 10月1日以降.zip", SearchOption.AllDirectories))));
         }
 
-        [Fact]
-        public void JvProrationScreenListsTheOriginConstructionWhenItsSearchIsDone()
+        /// <summary>
+        /// 今月の就労実績がある JV 工事を選んで画面を開き（対象期間は今月から）、検索が終わるまで待つ
+        /// </summary>
+        private static RensaRix.View.Ver2103.JvConstructionProrationForm OpenJvScreen()
         {
-            // 今月の就労実績がある JV 工事を選んで画面を開く（対象期間は今月から）
             var today = System.DateTime.Today;
             var c = NewSite(new BaseViewModel(), "99", new System.DateTime(today.Year, today.Month, System.DateTime.DaysInMonth(today.Year, today.Month)).ToString("yyyyMMdd"));
             BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET jv_status = '1'");
-            using (var form = new RensaRix.View.Ver2103.JvConstructionProrationForm())
+            var form = new RensaRix.View.Ver2103.JvConstructionProrationForm();
+            form.Show();
+            FormsMissingTests.Settle();
+            return form;
+        }
+
+        private static string[] DestinationRows(Form form)
+        {
+            var grid = (DataGridView)form.Controls.Find("uiGridDestinationConstructionTemp", true).Single();
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["prorate_destination_kyosai_keiyaku_code"].Value + " " + r.Cells["prorate_destination_construction_code"].Value).ToArray();
+        }
+
+        [Fact]
+        public void JvProrationScreenListsTheOriginConstructionWhenItsSearchIsDone()
+        {
+            using (var form = OpenJvScreen())
             {
-                form.Show();
-                FormsMissingTests.Settle();
                 // 検索が終わると按分先の表に元請の工事が1行入り、按分先を選んで足せる
-                var grid = (DataGridView)form.Controls.Find("uiGridDestinationConstructionTemp", true).Single();
-                Assert.Equal("0011111 " + Code, string.Join(" ", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["prorate_destination_kyosai_keiyaku_code"].Value + " " + r.Cells["prorate_destination_construction_code"].Value)));
+                Assert.Equal(new[] { "0011111 " + Code }, DestinationRows(form));
                 Assert.True(form.Controls.Find("uiButtonBranchSelection", true).Single().Enabled);
+                FormsMissingTests.Answering(form.Close);
+            }
+        }
+
+        [Fact]
+        public void JvProrationScreenDeletesNoRowWhenNoneIsChecked()
+        {
+            using (var form = OpenJvScreen())
+            {
+                // 行削除：チェックのない行は消さず、チェックを求める知らせを出すだけ
+                FormsMissingTests.Answering(((Button)form.Controls.Find("uiButtonDeleteRow", true).Single()).PerformClick);
+                Assert.Equal(new[] { "0011111 " + Code }, DestinationRows(form));
                 FormsMissingTests.Answering(form.Close);
             }
         }

@@ -627,7 +627,7 @@ namespace RensaRix.View.Ver2103
 
             // チェックした行を取得
             var checkedRow = this.uiGridDestinationConstructionTemp.Rows.Cast<DataGridViewRow>()
-                .Where(c => (bool)c.Cells[checkIdx].Value).ToList();
+                .Where(c => c.Cells[checkIdx].Value != null && (bool)c.Cells[checkIdx].Value).ToList();
 
             if (checkedRow.Count == 0)
             {
