@@ -166,5 +166,24 @@ namespace Tests
             Assert.Equal(0, reader.EndTran(objBook));
             reader.Dispose();
         }
+
+        [Fact]
+        public void WorkingHistoryViewerScreenShowsTheRowsOfTheZip()
+        {
+            var c = NewSite(new BaseViewModel());
+            string zip = ExportDenshi(c, "workingReport");
+            using (var form = new RensaRix.View.Ver2103.ConfirmDenshiWorkingHistoryFileForm())
+            {
+                form.Show();
+                FormsMissingTests.Settle();
+                // 画面の内容確認：確認と一覧の検索が待機ダイアログを出しながら続けて走り、明細が表に出る
+                form.Controls.Find("uiTextFileName", true).Single().Text = zip;
+                FormsMissingTests.Answering(() => ((System.Windows.Forms.Button)form.Controls.Find("uiButtonConfirm", true).Single()).PerformClick());
+                FormsMissingTests.Settle();
+                var grid = (System.Windows.Forms.DataGridView)form.Controls.Find("uiGridWorkingHistory", true).Single();
+                Assert.Equal("本社ビル新築", Assert.Single(grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => !r.IsNewRow)).Cells["construction_name"].Value);
+                FormsMissingTests.Answering(form.Close);
+            }
+        }
     }
 }

@@ -93,6 +93,8 @@ namespace RensaRix.ViewModel.Ver2103
         private void ReadZipFileConfirmAndInsertTemp()
         {
             EventDelegation(ConfirmDenshiWorkingHistoryFileFormModel.EventShowProgressBarOnCheckData);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb();
@@ -135,6 +137,8 @@ namespace RensaRix.ViewModel.Ver2103
         private void SearchTemp()
         {
             EventDelegation(ConfirmDenshiWorkingHistoryFileFormModel.EventShowProgressBarOnSearchTemp);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb();
