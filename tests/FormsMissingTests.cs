@@ -203,8 +203,6 @@ namespace Tests
         public void EasyMenuPosterAreaOpensItsPanel()
         {
             NewEnvironment();
-            // 止まったマウスの下で枠が出入りすると Mono は入る・出るを繰り返し送るので、マウスは画面の外れに置く
-            Cursor.Position = Point.Empty;
             var easy = new EasyMenu2108Form { ShowInTaskbar = false };
             easy.Show();
             Settle();
