@@ -524,7 +524,6 @@ namespace RensaRix.View
             this.Name = "CompanyForm";
             this.Text = "会社情報登録・編集";
             this.Load += new System.EventHandler(this.CompanyForm_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CompanyForm_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -15,7 +15,7 @@ namespace RensaRix.View
     /// 会社情報一覧からは Map に共済契約者番号と支店コードを入れて編集、入れずに新規追加で開く。
     /// 保存したときは Map の "HashMapForCondition" に "IsUpdateRecord" を入れて返す。
     /// </remarks>
-    public partial class CompanyForm : Form
+    public partial class CompanyForm : Ver2207.SizableBaseForm
     {
         protected static readonly NLog.Logger NLogger = NLog.LogManager.GetCurrentClassLogger();
 
@@ -126,15 +126,6 @@ namespace RensaRix.View
 
             ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0003");
             Close();
-        }
-
-        /// <summary>
-        /// 閉じたら破棄する（この画面を親にしたメッセージボックスも外れる）。破棄されずに残ると、
-        /// Mono ではファイナライザーが親子関係を外すときに破棄済みのフォントに触れて落ちる
-        /// </summary>
-        private void CompanyForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            BeginInvoke((MethodInvoker)Dispose);
         }
 
         /// <summary>

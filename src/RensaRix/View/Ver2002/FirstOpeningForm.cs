@@ -8,7 +8,7 @@ namespace RensaRix.View.Ver2002
     /// <summary>
     /// 初回起動時フォーム
     /// </summary>
-    public partial class FirstOpeningForm : Form
+    public partial class FirstOpeningForm : Ver2207.SizableBaseForm
     {
         /// <summary>
         /// 初回登録画面で新規かどうか

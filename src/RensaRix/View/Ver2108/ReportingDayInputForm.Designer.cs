@@ -5,7 +5,7 @@ using NLog;
 
 namespace RensaRix.View.Ver2108
 {
-    public class ReportingDayInputForm : Form
+    public class ReportingDayInputForm : Ver2207.SizableBaseForm
     {
         private System.ComponentModel.IContainer components = null;
         private Button uiButtonOutputFile;

@@ -12,7 +12,7 @@ namespace RensaRix.View.Ver2108
     /// <summary>
     /// 被共済者のセイとメイを変更する
     /// </summary>
-    public class WorkerNameEditForm : Form
+    public class WorkerNameEditForm : Ver2207.SizableBaseForm
     {
         private readonly WorkerNameEditFormViewModel _viewModel;
         private WorkerEditInfo _workerEditInfo;

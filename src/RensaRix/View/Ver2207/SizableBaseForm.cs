@@ -44,6 +44,19 @@ namespace RensaRix.View.Ver2207
         }
 
         /// <summary>
+        /// ダイアログ（ShowDialog）は閉じても破棄されないので、閉じたら破棄する（この画面を親にしたメッセージボックスも外れる）。
+        /// 破棄されずに残ると、Mono ではファイナライザーが親子関係を外すときに破棄済みのフォントに触れて落ちる
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (Modal)
+            {
+                BeginInvoke((MethodInvoker)Dispose);
+            }
+        }
+
+        /// <summary>
         /// 画面のスレッドで実行する（閉じた後に届いた通知は捨てる）
         /// </summary>
         protected void InvokeOnForm(MethodInvoker action)

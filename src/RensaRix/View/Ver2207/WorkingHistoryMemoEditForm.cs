@@ -15,7 +15,7 @@ using NLog;
 // ===============================================
 namespace RensaRix.View.Ver2207
 {
-    public partial class WorkingHistoryMemoEditForm : Form
+    public partial class WorkingHistoryMemoEditForm : SizableBaseForm
     {
         private readonly WorkingHistoryMemoEditFormViewModel _viewModel;
         private WorkingHistoryMemoEditInfo _workingHistoryMemoEditInfo;

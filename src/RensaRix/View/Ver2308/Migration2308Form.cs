@@ -16,7 +16,7 @@ namespace RensaRix.View.Ver2308
     /// model reports comes back through CallBackDelegatedEvent as a number. The Migration button is
     /// enabled only by result 1.
     /// </summary>
-    public class Migration2308Form : Form
+    public class Migration2308Form : Ver2207.SizableBaseForm
     {
         private static readonly Logger NLogger = LogManager.GetCurrentClassLogger();
 
