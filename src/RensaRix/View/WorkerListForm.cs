@@ -708,6 +708,8 @@ namespace RensaRix.View
             // 被共済者作成での表示モード
             _viewModel.Map.Put("HiddenMode", "1");
 
+            // 検索中は次の検索をしない（削除後は削除成功の通知と再検索の通知の両方から呼ばれる）。結果の表示後に外す
+            _nowFiltering = true;
             _viewModel.EventFilteringWorkerData();
         }
 
