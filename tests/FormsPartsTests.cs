@@ -72,8 +72,8 @@ namespace Tests
             finally
             {
                 closer.Dispose();
-                // Closed dialogs are not disposed; left to the finalizer they lay out their owner after GDI+ has shut down.
-                foreach (var f in shown.Keys.Where(f => !f.Visible)) f.Dispose();
+                // Mono's closed message boxes are not disposed; left to the finalizer they lay out their owner after GDI+ has shut down.
+                foreach (var f in shown.Keys.Where(f => !f.Visible && f.GetType().Namespace == "System.Windows.Forms")) f.Dispose();
             }
             return dialog;
         }
@@ -201,6 +201,40 @@ namespace Tests
             // The export goes on after the save, whose notice comes without a wait dialog.
             Assert.IsType<ReportingDayInputForm>(Open(history, "UiButtonSabunCsv_Click", null, DialogResult.Yes, typeof(ReportingDayInputForm)));
             Close(history);
+            easy.Dispose();
+        }
+
+        [Fact]
+        public void TheConstructionSelectionIsDisposedOnceClosed()
+        {
+            NewEnvironment();
+            var main = new MainMenu2108Form { ShowInTaskbar = false };
+            main.Show();
+            // Left undisposed, Mono's finalizer would lay it out with finalized fonts and end the program.
+            Assert.True(Assert.IsType<ConstructionSelectForm>(Open(main, "UiButtonSelectConstruction_Click")).IsDisposed);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void DeletingAWorkerRefreshesTheListOnce()
+        {
+            var c = NewEnvironment();
+            var company = System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3");
+            Execute(company, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book, number_of_book, record_status, updated_at) VALUES ('0011111', '123456789', '', 'テスト', 'イチロウ', '', '', '', '1', 'Y', '20260401000000'), ('0011111', '123456703', '', 'テスト', 'ジロウ', '', '', '', '1', 'Y', '20260401000000')");
+            var easy = new EasyMenu2108Form { ShowInTaskbar = false };
+            easy.Show();
+            var list = Assert.IsType<WorkerListForm>(Open(easy, "ShowWorkerList"));
+            var grid = (DataGridView)list.Controls.Find("uiGridWorkers", true).Single();
+            Assert.Equal(2, grid.RowCount);
+            var shown = 0;
+            ((RensaRix.ViewModel.BaseViewModel)typeof(WorkerListForm).GetField("_viewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list))
+                .DelegatedEvent += e => { if (e.DelegateNumber == RensaRix.ViewModel.WorkerListFormViewModel.EventShowData) shown++; };
+            grid[(int)typeof(WorkerListForm).GetField("_checkBoxColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list), 1].Value = true;
+            // Yes to the deletion, OK to its notice: both the notice and the view model then ask for a new search.
+            Open(list, "UiButtonDelete_Click", null, DialogResult.Yes);
+            Assert.Equal(1, shown);
+            Assert.Equal(1, grid.RowCount);
+            Close(list);
             easy.Dispose();
         }
     }
