@@ -89,21 +89,22 @@ namespace RensaRix.ViewModel
                 map.Put("kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
                 map.Put("branch_code", CurrentCondition.ReportingCompanyBranchCode);
             }
-            return QueryOnCurrentDb("CheckCcusCompanyId", dbControl =>
+            DataTable dtCompany = QueryOnCurrentDb("CheckCcusCompanyId", dbControl => new BaseModel().GetCcusCompanyId(dbControl, map));
+            if (dtCompany.Rows.Count == 0 || string.IsNullOrEmpty(dtCompany.Rows[0]["ccus_company_id"].ToString()))
             {
-                var model = new BaseModel();
-                DataTable dtCompany = model.GetCcusCompanyId(dbControl, map);
-                if (dtCompany.Rows.Count == 0 || string.IsNullOrEmpty(dtCompany.Rows[0]["ccus_company_id"].ToString()))
-                {
-                    return true;
-                }
-                if (!checkSiteId)
-                {
-                    return false;
-                }
-                DataTable dtConstruction = model.GetConstructionDataOne(dbControl, map);
-                return dtConstruction.Rows.Count == 0 || string.IsNullOrEmpty(dtConstruction.Rows[0]["site_id"].ToString());
-            });
+                return true;
+            }
+            return checkSiteId && IsSiteIdMissing(map);
+        }
+
+        /// <summary>
+        /// 工事（kyosai_keiyaku_code, branch_code, construction_code）の現場IDが登録されていないかを調べる
+        /// </summary>
+        /// <returns>工事がないか現場IDが空ならtrue</returns>
+        public bool IsSiteIdMissing(HashMap map)
+        {
+            DataTable dtConstruction = QueryOnCurrentDb("IsSiteIdMissing", dbControl => new BaseModel().GetConstructionDataOne(dbControl, map));
+            return dtConstruction.Rows.Count == 0 || string.IsNullOrEmpty(dtConstruction.Rows[0]["site_id"].ToString());
         }
 
         /// <summary>

@@ -412,10 +412,7 @@ namespace RensaRix.ViewModel.Ver2207
                     map.Put("branch_code", Util.DbNullToStringEmpty(drv.Row["branch_code"]));
                     map.Put("construction_code", Util.DbNullToStringEmpty(drv.Row["construction_code"]));
 
-                    CurrentCondition.CurrentDbControl.OpenDb("");
-                    var dtConstruction = _model.GetConstructionDataOne(CurrentCondition.CurrentDbControl, map);
-                    CurrentCondition.CurrentDbControl.CloseDb("");
-                    retValue = dtConstruction.Rows.Count == 0 || string.IsNullOrEmpty(dtConstruction.Rows[0]["site_id"].ToString());
+                    retValue = IsSiteIdMissing(map);
                     if (retValue)break;
                 }
             }
