@@ -153,6 +153,31 @@ namespace Tests
             Assert.Equal("1", Assert.Single(monthly.Rows.Cast<DataRow>())["total_stamps"].ToString());
         }
 
+        [Fact]
+        public void Excel5OldLayoutImportWritesOneMonthlyRowToTheChosenReceiver()
+        {
+            ConstructionSelectFormViewModel select;
+            var c = SelectPrime(out select);
+            const string code = "00000000000000000001";
+            select.ChangeConstructionConnection("0011111", "001", code);
+            // 内容確認が残した一時行：提出先はまだ選ばれていないので空
+            BaseViewModelTests.Execute(c.TemporaryDbFilePath, "INSERT INTO tw_input_style_working_history (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, cutoff_date, display_order, kyosai_worker_code, last_name, first_name, summary_stamps, date_01_ymd, date_01_stamps) VALUES ('0011111', '001', @p0, '0011111', '001', '', '', '0011111', '001', '20261130', 1, '010000003', 'ヤマダ', 'タロウ', 1, '20261101', 1)", code);
+            // 取込実行がコンボから選んだ一次会社・提出先
+            c.SetConstructionAllInformationForUpdatePartially(cutoffDay: "99", firstKyosaiKeiyakuCode: "0011111", firstBranchCode: "001", upperKyosaiKeiyakuCode: "0011111", upperBranchCode: "001");
+            string file = Path.Combine(NewWorkFolder(), "form5.xlsx");
+            File.WriteAllText(file, "");
+            var vm = new RensaRix.ViewModel.Ver2010.Excel5FileImportFormViewModel();
+            vm.Map.Put("FILE_NAME", file);
+            vm.ImportData(true);
+            vm.ImportData(true);
+            c.CurrentDbControl.OpenDb();
+            var monthly = c.CurrentDbControl.QuerySelect("SELECT receiver_kyosai_keiyaku_code, total_stamps FROM tr_working_history_monthly");
+            c.CurrentDbControl.CloseDb();
+            var row = Assert.Single(monthly.Rows.Cast<DataRow>());
+            Assert.Equal("0011111", row["receiver_kyosai_keiyaku_code"]);
+            Assert.Equal("1", row["total_stamps"].ToString());
+        }
+
         /// <summary>
         /// 元請が施工体系のない工事を選んだ状態で、簡易メニューから画面を開いてボタンを押し、出たメッセージを返す
         /// （メッセージには利用者のように最初のボタンで答える）

@@ -1220,6 +1220,10 @@ namespace RensaRix.Model.Ver2010
             paramList.Add(new SQLiteParameter("@workingYearMonthCutoffDate", row["cutoff_date"].ToString()));
             paramList.Add(new SQLiteParameter("@inputType", "1"));
             paramList.Add(new SQLiteParameter("@totalStamps", row["summary_stamps"]));
+            paramList.Add(new SQLiteParameter("@positionCode", row["position_code"].ToString()));
+            paramList.Add(new SQLiteParameter("@adjustmentDays", Util.DbNullToZero(row["adjustment_days"])));
+            paramList.Add(new SQLiteParameter("@memo", row["memo"].ToString()));
+            paramList.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", "0"));
 
             //SQLの取得
             string selectSql = WorkingHistoryAnalysisFormSql.GetSqlWorkingHistoryOneWithWorkerCode();

@@ -246,6 +246,8 @@ namespace RensaRix.ViewModel.Ver2010
                 hashMap.Put("upper_kyosai_keiyaku_code", CurrentCondition.SelectedUpperKyosaiKeiyakuCode);
                 hashMap.Put("upper_branch_code", CurrentCondition.SelectedUpperBranchCode);
                 hashMap.Put("USER_NAME", CurrentCondition.UserName);
+                dataRow["upper_kyosai_keiyaku_code"] = CurrentCondition.SelectedUpperKyosaiKeiyakuCode;
+                dataRow["upper_branch_code"] = CurrentCondition.SelectedUpperBranchCode;
 
                 // Every row gets the same cutoff date, company codes and user name taken from the
                 // current screen selection, not from the spreadsheet.
