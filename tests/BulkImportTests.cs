@@ -263,5 +263,19 @@ namespace Tests
             var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_K001.sqlite3", SearchOption.AllDirectories)), "");
             Assert.Equal(new[] { "010000003 3", "020000006 3" }, Select(constructionDb, "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
+
+        [Fact]
+        public void CcusCsvExportSendsItsEndNoticeASecondAfterItsStartNotice()
+        {
+            BaseViewModelTests.NewEnvironment();
+            // 画面は開始の通知で待機ダイアログを別スレッドから開き、終わりの通知（完了か失敗）で閉じる
+            var vm = new CcusWorkingHistoryCsvExportFormViewModel();
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            var at = new Dictionary<int, long>();
+            vm.DelegatedEvent += e => { lock (at) at[e.DelegateNumber] = clock.ElapsedMilliseconds; };
+            int end = Run(vm, () => vm.EventOutputFileCcusWorkingHistoryCsv(new List<CcusWorkingHistoryCsvExportFormViewModel.WorkingHistorySummaryInfo>()),
+                CcusWorkingHistoryCsvExportFormViewModel.EventFileGenerationDone, CcusWorkingHistoryCsvExportFormViewModel.ErrorGenerateFile);
+            lock (at) Assert.True(900 <= at[end] - at[CcusWorkingHistoryCsvExportFormViewModel.EventShowProgressBarOnGenerateFile]);
+        }
     }
 }

@@ -171,6 +171,19 @@ namespace Tests
         }
 
         [Fact]
+        public void MultipleConstructionProrationSendsItsFailureASecondAfterItsStartNotice()
+        {
+            var vm = new MultipleConstructionProrationFormViewModel();
+            NewSite(vm);
+            // 締切年月日が無いので按分はすぐ失敗する。画面は開始の通知で待機ダイアログを別スレッドから開き、失敗の通知で閉じる
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            var at = new Dictionary<int, long>();
+            vm.DelegatedEvent += e => { lock (at) at[e.DelegateNumber] = clock.ElapsedMilliseconds; };
+            ModelsTests.Run(vm, () => vm.EventProrationForSpecialZipSplit(new List<DestinationConstructionInfo>()), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone);
+            lock (at) Assert.True(900 <= at[JvConstructionProrationFormViewModel.ErrorProration] - at[JvConstructionProrationFormViewModel.EventShowProgressBarOnProration]);
+        }
+
+        [Fact]
         public void MultipleConstructionProrationOverTheOctoberFirstSplitProratesEachHalf()
         {
             var vm = new MultipleConstructionProrationFormViewModel();

@@ -387,12 +387,13 @@ namespace RensaRix.ViewModel.Ver2103
 
         /// <summary>
         /// バックグランド処理の共通の流れ。開始イベント（プログレスバー表示）を通知して処理を行い、
-        /// 例外時はログに書いて（rollbackOnErrorなら）ロールバックし、エラーイベントを通知する。
-        /// 最後にDBを閉じ、プログレスバーが1秒は見えるよう待ってから完了を通知する。
+        /// 例外時はログに書いて（rollbackOnErrorなら）ロールバックする。
+        /// 最後にDBを閉じ、プログレスバーが1秒は見えるよう待ってから、例外時はエラーイベントを、続けて完了を通知する。
         /// </summary>
         private void RunWithProgressBar(int startEvent, Action work, int errorEvent, bool rollbackOnError, Action notifyDone)
         {
             DateTime clockStart = DateTime.Now;
+            bool failed = false;
             try
             {
                 //メッセージ処理
@@ -410,9 +411,9 @@ namespace RensaRix.ViewModel.Ver2103
                 {
                     CurrentCondition.CurrentDbControl.RollbackTransaction();
                 }
-                // An error still falls through to the completion event in finally, so the form
-                // receives both events.
-                EventDelegation(errorEvent);
+                // The error event is sent in finally after the wait, and the completion event
+                // follows it, so the form receives both events.
+                failed = true;
             }
             finally
             {
@@ -424,6 +425,11 @@ namespace RensaRix.ViewModel.Ver2103
                 if (0 < ws)
                 {
                     Thread.Sleep(ws);
+                }
+
+                if (failed)
+                {
+                    EventDelegation(errorEvent);
                 }
 
                 //メッセージ処理

@@ -136,6 +136,8 @@ namespace RensaRix.ViewModel.Ver2201
         private void OutputFileCcusWorkingHistoryCsv(List<WorkingHistorySummaryInfo> summaryList)
         {
             EventDelegation(EventShowProgressBarOnGenerateFile);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 OutputSubFolderYmdhmsShort = Path.Combine(CurrentCondition.OutputDirPath, ApplicationCommon.GetNowYmdhmsShort());
