@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
 using RensaRix.View;
+using RensaRix.View.Ver2108;
 using RensaRix.View.Ver2207;
 using RensaRix.ViewModel.Ver2207;
 using Xunit;
@@ -150,6 +152,29 @@ namespace Tests
             Control<Button>(form, "uiButtonOK").PerformClick();
             Assert.True(form.IsWorkingHistoryMemoUpdated);
             Assert.Equal("雨天中止", condition.Get("memo"));
+        }
+
+        [Fact]
+        public void AnalysisDetailShowsEachDayOfThePeriodUnderItsHeader()
+        {
+            // 月末締めの工事（日報）に今月の就労実績（FormsPartsTests の準備）。メインメニューから開き、検索して作業員をダブルクリック
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", flags).Invoke(null, null);
+            typeof(FormsMissingTests).GetMethod("Execute", flags).Invoke(null, new object[] { System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET report_type = '1'", new string[0] });
+            typeof(FormsPartsTests).GetMethod("AddWorkingHistory", flags).Invoke(null, new object[] { c });
+            var open = typeof(FormsPartsTests).GetMethod("Open", flags);
+            var main = new MainMenu2108Form { ShowInTaskbar = false };
+            main.Show();
+            var analysis = (WorkingHistoryAnalysisForm)open.Invoke(null, new object[] { main, "UiButtonWorkingHistoryAnalysys_Click", null, DialogResult.No, null });
+            open.Invoke(null, new object[] { analysis, "UiButtonSearch_Click", null, DialogResult.No, null });
+            open.Invoke(null, new object[] { analysis, "UiGridWorkingHistoryHeader_CellDoubleClick", new DataGridViewCellEventArgs(0, 0), DialogResult.No, null });
+
+            // 日付列は今月の日だけ、見出しは日と曜日
+            var first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            var expected = Enumerable.Range(0, DateTime.DaysInMonth(first.Year, first.Month)).Select(i => " " + first.AddDays(i).ToString("dd") + Environment.NewLine + "(" + first.AddDays(i).ToString("ddd") + ")");
+            Assert.Equal(expected, analysis.uiGridWorkingHistoryDetailDaily.Columns.Cast<DataGridViewColumn>().Where(col => col.Visible && col.Name.StartsWith("date_")).Select(col => col.HeaderText));
+            typeof(FormsPartsTests).GetMethod("Close", flags).Invoke(null, new object[] { analysis });
+            main.Dispose();
         }
     }
 }

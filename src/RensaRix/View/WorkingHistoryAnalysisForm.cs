@@ -225,9 +225,14 @@ namespace RensaRix.View
                             // 日付列は期間内の日だけ、画像値の元になる枚数の列は出さない
                             if (column.Name.StartsWith("date_"))
                             {
-                                column.Visible = column.Name.EndsWith("_display") && _viewModel.ColumnDisplayList.Contains(column.Name);
+                                // 列 date_NN の日は ColumnDisplayList[NN-1]（空なら期間外）
+                                var idx = int.Parse(column.Name.Substring(5, 2)) - 1;
+                                column.Visible = column.Name.EndsWith("_display") && _viewModel.ColumnDisplayList[idx] != "";
+                                column.HeaderText = " " + _viewModel.ColumnDisplayList[idx] + Environment.NewLine
+                                    + "(" + DateTime.Parse(_viewModel.CutoffDateYmd).AddDays(1).AddMonths(-1).AddDays(idx).ToString("ddd") + ")";
                             }
                         }
+                        uiGridWorkingHistoryDetailDaily.ColumnHeadersHeight = 40;
                         _viewModel.UpdateStatusMessageInAllDailyRecords(uiGridWorkingHistoryDetailDaily);
                         break;
                     case WorkingHistoryAnalysisFormViewModel.EventNoDataFound:
