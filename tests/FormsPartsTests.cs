@@ -216,6 +216,33 @@ namespace Tests
         }
 
         [Fact]
+        public void ADialogClosedInAWorkersInvokeReturnsAndIsDisposed()
+        {
+            RensaRix.View.Ver2207.SizableBaseForm dialog = null;
+            // Closed as the migration closes after its last step: by a worker's Invoke right after the wait dialog closes.
+            // Shown on a thread of its own, so that a ShowDialog that never returns fails the test and not the runner.
+            var ui = new System.Threading.Thread(() =>
+            {
+                dialog = new RensaRix.View.Ver2207.SizableBaseForm { ShowInTaskbar = false };
+                dialog.Shown += (s, e) =>
+                {
+                    new System.Threading.Thread(() => dialog.Invoke((MethodInvoker)(() => BrisaTra.CommonTools.OpenWaitDialog(dialog, "")))).Start();
+                    new System.Threading.Thread(() =>
+                    {
+                        System.Threading.Thread.Sleep(1000);
+                        BrisaTra.CommonTools.CloseWaitDialog();
+                        dialog.Invoke((MethodInvoker)dialog.Close);
+                    }).Start();
+                };
+                dialog.ShowDialog();
+                for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+            }) { IsBackground = true };
+            ui.Start();
+            Assert.True(ui.Join(10000));
+            Assert.True(dialog.IsDisposed);
+        }
+
+        [Fact]
         public void DeletingAWorkerRefreshesTheListOnce()
         {
             var c = NewEnvironment();

@@ -45,14 +45,17 @@ namespace RensaRix.View.Ver2207
 
         /// <summary>
         /// ダイアログ（ShowDialog）は閉じても破棄されないので、閉じたら破棄する（この画面を親にしたメッセージボックスも外れる）。
-        /// 破棄されずに残ると、Mono ではファイナライザーが親子関係を外すときに破棄済みのフォントに触れて落ちる
+        /// 破棄されずに残ると、Mono ではファイナライザーが親子関係を外すときに破棄済みのフォントに触れて落ちる。
+        /// 破棄は ShowDialog が戻ってから（待機ダイアログを閉じた直後の別スレッドからの Invoke の中で閉じると、BeginInvoke した破棄が先に走り ShowDialog が戻らない）
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
             if (Modal)
             {
-                BeginInvoke((MethodInvoker)Dispose);
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, args) => { if (!Modal) { timer.Dispose(); Dispose(); } };
+                timer.Start();
             }
         }
 
