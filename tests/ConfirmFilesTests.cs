@@ -185,5 +185,27 @@ namespace Tests
                 FormsMissingTests.Answering(form.Close);
             }
         }
+
+        [Fact]
+        public void ConstructionViewerScreenConfirmsTheZipAgain()
+        {
+            var c = NewSite(new BaseViewModel());
+            string zip = ExportDenshi(c, "constructionInfo");
+            using (var form = new RensaRix.View.Ver2103.ConfirmDenshiConstructionFileForm())
+            {
+                form.Show();
+                FormsMissingTests.Settle();
+                // 確認を続けて2度押す（待機ダイアログが開く前に終わりの通知が届くと、プログラムが終わるかダイアログが閉じなかった）
+                form.Controls.Find("uiTextFileName", true).Single().Text = zip;
+                var grid = (System.Windows.Forms.DataGridView)form.Controls.Find("uiGridConstructionInfo", true).Single();
+                for (int i = 0; i < 2; i++)
+                {
+                    FormsMissingTests.Answering(() => ((System.Windows.Forms.Button)form.Controls.Find("uiButtonConfirm", true).Single()).PerformClick());
+                    FormsMissingTests.Settle();
+                    Assert.Equal("本社ビル新築", Assert.Single(grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => !r.IsNewRow)).Cells["construction_name"].Value);
+                }
+                FormsMissingTests.Answering(form.Close);
+            }
+        }
     }
 }

@@ -250,6 +250,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void ReadCSVFileConfirmAndInsertTemp(object filePath)
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarOnCheckData);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             int result = 0;
             string message = string.Empty;
             try
@@ -291,6 +293,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void SearchTemp()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarOnSearchTemp);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             int result = 0;
             string message = string.Empty;
             try
@@ -335,6 +339,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void SaveTemp()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarSaveTemp);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             int result = 0;
             string message = string.Empty;
             try
@@ -380,6 +386,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void CanImportDisplay()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarRedisplay);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             int result = 0;
             string message = string.Empty;
             try
@@ -477,6 +485,8 @@ namespace RensaRix.ViewModel.Ver2010
         private void ImportTempToWorkingHistory()
         {
             EventDelegation(CcusWorkingHistoryCsvImportFormModel.EventShowProgressBarImportFile);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             int result = 0;
             string message = string.Empty;
             try

@@ -91,6 +91,8 @@ namespace RensaRix.ViewModel.Ver2103
         private void ReadZipFileConfirm()
         {
             EventDelegation(EventShowProgressBarOnCheckData);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 // 解凍できない（パスワード違いなど）ときは対象ファイルなし

@@ -122,6 +122,8 @@ namespace RensaRix.ViewModel.Ver2201
         private void ReadCsvFileConfirmAndInsertTemp(string filePath)
         {
             EventDelegation(DelegateCode.OpenWaitDialogCheckFile);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb();
@@ -199,6 +201,8 @@ namespace RensaRix.ViewModel.Ver2201
         private void SearchTemp()
         {
             EventDelegation(DelegateCode.OpenWaitDialogSearch);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb();
@@ -255,6 +259,8 @@ namespace RensaRix.ViewModel.Ver2201
         private void ExecuteConvert()
         {
             EventDelegation(DelegateCode.OpenWaitDialogConvertExecuting);
+            // 待機ダイアログは画面が別スレッドから開くので、開く前に終わりの通知で閉じないよう1秒待つ
+            Thread.Sleep(1000);
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb();
