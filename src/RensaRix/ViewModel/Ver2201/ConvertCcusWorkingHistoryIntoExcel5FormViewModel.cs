@@ -160,7 +160,7 @@ namespace RensaRix.ViewModel.Ver2201
                 foreach (var csv in csvList)
                 {
                     var dtPrime = _model.GetCompanyDt(CurrentCondition.CurrentDbControl, csv.PrimeContractorCompanyCompanyId);
-                    var names = Regex.Split(csv.TechnicianNameKana, "[ 　]+");
+                    var names = SplitNameKana(csv.TechnicianNameKana);
                     var map = new HashMap();
                     map.Put("kyosai_keiyaku_code", 0 < dtPrime.Rows.Count ? dtPrime.Rows[0]["kyosai_keiyaku_code"].ToString() : string.Empty);
                     map.Put("kyosai_keiyaku_name", csv.PrimeContractorCompanyCompanyName);
@@ -174,7 +174,7 @@ namespace RensaRix.ViewModel.Ver2201
                     map.Put("working_year_month_cutoff_date", WorkingYearMonth.Replace("-", string.Empty));
                     map.Put("kyosai_worker_code", csv.TechnicianKentaikyoKyosaiWorkerCode.Replace("-", string.Empty));
                     map.Put("last_name", names[0]);
-                    map.Put("first_name", 1 < names.Length ? string.Join(" ", names.Skip(1)) : string.Empty);
+                    map.Put("first_name", names[1]);
                     map.Put("technician_id", csv.TechnicianId);
                     _model.InsertTempTable(CurrentCondition.CurrentDbControl, map, csv);
                 }
@@ -277,12 +277,12 @@ namespace RensaRix.ViewModel.Ver2201
                     _model.DeleteTempTableForConvert(CurrentCondition.CurrentDbControl);
                     foreach (var row in site)
                     {
-                        var names = row["worker_name_kana"].ToString().Split(new[] { ' ' }, 2);
+                        var names = SplitNameKana(row["worker_name_kana"].ToString());
                         var worker = new HashMap();
                         worker.Put("kyosai_keiyaku_code", CurrentCondition.ReportingCompanyKyosaiKeiyakuCode);
                         worker.Put("kyosai_worker_code", row["kyosai_worker_code"].ToString());
                         worker.Put("last_name", names[0]);
-                        worker.Put("first_name", 1 < names.Length ? names[1] : string.Empty);
+                        worker.Put("first_name", names[1]);
                         worker.Put("USER_NAME", CurrentCondition.UserName);
                         if (0 < _model.GetWorkerDt(CurrentCondition.CurrentDbControl, CurrentCondition.ReportingCompanyKyosaiKeiyakuCode, row["kyosai_worker_code"].ToString()).Rows.Count)
                         {
@@ -351,6 +351,15 @@ namespace RensaRix.ViewModel.Ver2201
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
             }
+        }
+
+        /// <summary>
+        /// カナ氏名を半角・全角の空白でセイとメイに分ける
+        /// </summary>
+        private static string[] SplitNameKana(string nameKana)
+        {
+            var names = Regex.Split(nameKana, "[ 　]+");
+            return new[] { names[0], string.Join(" ", names.Skip(1)) };
         }
 
         /// <summary>
