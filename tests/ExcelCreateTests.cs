@@ -49,6 +49,22 @@ namespace Tests
             reader.Dispose();
         }
 
+        // The 様式4 totals are written as =SUM(事務受託様式第５号!I..:AN..), and the 様式5 page is sheet 9.
+        [Fact]
+        public void TheForm5SheetOfTheCombinedTemplateHasTheNameTheForm4TotalsReferTo()
+        {
+            string work = NewWorkFolder();
+            var excel = new ExcelCreate(work);
+            Assert.Equal(0, excel.Initialize("事務受託様式一式", work, 0));
+            object objBook;
+            Assert.Equal(0, excel.StartTran(9, excel.ActiveWorkBookName, out objBook));
+            int sheetNo;
+            Assert.Equal(0, excel.GetSheetNoTr("事務受託様式第５号", out sheetNo, objBook));
+            Assert.Equal(9, sheetNo);
+            Assert.Equal(0, excel.EndTran(objBook));
+            excel.Dispose();
+        }
+
         [Fact]
         public void OpeningAFileThatIsNotAWorkbookGivesTheOpenBookError()
         {
