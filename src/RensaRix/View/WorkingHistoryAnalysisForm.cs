@@ -220,6 +220,8 @@ namespace RensaRix.View
                         break;
                     case WorkingHistoryAnalysisFormViewModel.EventShowDataDetail:
                         uiGridWorkingHistoryDetailDaily.DataSource = _viewModel.Dt2WorkingHistory;
+                        // 期間の初日（締日の翌日の1か月前）。列 date_NN はその日から NN-1 日後
+                        var firstDay = DateTime.Parse(_viewModel.CutoffDateYmd).AddDays(1).AddMonths(-1);
                         foreach (DataGridViewColumn column in uiGridWorkingHistoryDetailDaily.Columns)
                         {
                             // 日付列は期間内の日だけ、画像値の元になる枚数の列は出さない
@@ -229,7 +231,7 @@ namespace RensaRix.View
                                 var idx = int.Parse(column.Name.Substring(5, 2)) - 1;
                                 column.Visible = column.Name.EndsWith("_display") && _viewModel.ColumnDisplayList[idx] != "";
                                 column.HeaderText = " " + _viewModel.ColumnDisplayList[idx] + Environment.NewLine
-                                    + "(" + DateTime.Parse(_viewModel.CutoffDateYmd).AddDays(1).AddMonths(-1).AddDays(idx).ToString("ddd") + ")";
+                                    + "(" + firstDay.AddDays(idx).ToString("ddd") + ")";
                             }
                         }
                         uiGridWorkingHistoryDetailDaily.ColumnHeadersHeight = 40;
