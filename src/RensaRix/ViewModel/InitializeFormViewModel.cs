@@ -541,6 +541,8 @@ namespace RensaRix.ViewModel
             var map = new HashMap();
             migration2308Form.Map = map;
             migration2308Form.ShowDialog(frm);
+            // 閉じたら破棄する（移行後はすぐ終了するので、画面の FormClosed からの破棄が間に合わずファイナライザーで落ちる）
+            migration2308Form.Dispose();
 
             var result = true;
 
