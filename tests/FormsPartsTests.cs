@@ -219,20 +219,21 @@ namespace Tests
         public void TheMigrationIsDisposedWhenItReturns()
         {
             NewEnvironment();
-            var answered = new System.Collections.Generic.List<Form>();
+            Form migration = null;
+            var boxes = new System.Collections.Generic.List<Form>();
             // 移行しない, clicked from the message loop (not in the Tick, which its C0027 would block), then Yes to C0027.
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (form is RensaRix.View.Ver2308.Migration2308Form && answered.Count == 0)
+                if (migration == null && form is RensaRix.View.Ver2308.Migration2308Form)
                 {
-                    answered.Add(form);
+                    migration = form;
                     form.BeginInvoke((MethodInvoker)((Button)form.Controls.Find("uiButtonCancel", true)[0]).PerformClick);
                 }
                 else if (form?.GetType().Name == "MessageBoxForm")
                 {
-                    answered.Add(form);
+                    boxes.Add(form);
                     form.DialogResult = DialogResult.Yes;
                 }
             };
@@ -240,8 +241,8 @@ namespace Tests
             Assert.False(new RensaRix.ViewModel.InitializeFormViewModel().MigrateData(null));
             timer.Dispose();
             // The program ends right after a migration: a form left to the finalizer then ends it with an unhandled exception.
-            Assert.True(answered[0].IsDisposed);
-            answered.ForEach(f => f.Dispose());
+            Assert.True(migration.IsDisposed);
+            boxes.ForEach(f => f.Dispose());
         }
 
         [Fact]
