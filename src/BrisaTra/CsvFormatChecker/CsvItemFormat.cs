@@ -433,6 +433,14 @@ namespace BrisaTra.CsvFormatChecker
                     break;
 
                 case CharacterTypeEnum.yyyyMM:
+                    if (0 < item.Length)
+                    {
+                        if (string.IsNullOrEmpty(Util.FormatDateTimeStringChanger(item + "01", true)))
+                        {
+                            return ErrorItemEnum.ErroryyyyMMdd;
+                        }
+                    }
+
                     break;
 
                 case CharacterTypeEnum.Tel:
@@ -498,9 +506,19 @@ namespace BrisaTra.CsvFormatChecker
                     break;
 
                 case CharacterTypeEnum.HalfWidthDigitWithMinus:
+                    if (!Regex.IsMatch(item, HalfWidthDigitWithMinusOnly))
+                    {
+                        return ErrorItemEnum.ErrorHalfWidthDigit;
+                    }
+
                     break;
 
                 case CharacterTypeEnum.HalfWidthAlphaDigitWithMinusUnderscore:
+                    if (!Regex.IsMatch(item, HalfWidthDigitWithMinus))
+                    {
+                        return ErrorItemEnum.ErrorHalfWidthAlphaDigit;
+                    }
+
                     break;
 
                 case CharacterTypeEnum.Other:
