@@ -120,7 +120,8 @@ namespace BrisaTra.UndoControls
       if (this._selectedCellsListBeforeUndo == null)
         return;
       foreach (Point selectedCellsListBeforeUndo in this._selectedCellsListBeforeUndo)
-        this._parentDataGridView[selectedCellsListBeforeUndo.X, selectedCellsListBeforeUndo.Y].Selected = true;
+        if (selectedCellsListBeforeUndo.X < this._parentDataGridView.ColumnCount && selectedCellsListBeforeUndo.Y < this._parentDataGridView.RowCount)
+          this._parentDataGridView[selectedCellsListBeforeUndo.X, selectedCellsListBeforeUndo.Y].Selected = true;
     }
 
     /// <summary>
