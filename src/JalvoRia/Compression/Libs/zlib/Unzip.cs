@@ -274,7 +274,7 @@ namespace JalvoRia.Compression.Libs.zlib
 
 
 		// Translate date/time from Dos format to tm_unz (readable more easilty)
-		private void unzlocal_DosDateToTmuDate (uint ulDosDate, tm_unz ptm)
+		private void unzlocal_DosDateToTmuDate (uint ulDosDate, ref tm_unz ptm)
 		{
 			// The high 16 bits hold the date and the low 16 the time. Example: date 0x5A21 gives
 			// day 1, month index 0 (January) and year 45+1980=2025; seconds are stored in 2-second
@@ -347,7 +347,7 @@ namespace JalvoRia.Compression.Libs.zlib
 				err=UNZ_ERRNO;
 
 			// Converted even when the date read failed, in which case dosDate is 0.
-			this.unzlocal_DosDateToTmuDate(file_info.dosDate,file_info.tmu_date);
+			this.unzlocal_DosDateToTmuDate(file_info.dosDate,ref file_info.tmu_date);
 
 			if (this.unzlocal_getLong(unz.file,ref file_info.crc) != UNZ_OK)
 				err=UNZ_ERRNO;
@@ -434,8 +434,8 @@ namespace JalvoRia.Compression.Libs.zlib
 				{
 					try 
 					{
-						// lSeek is a relative skip count but is passed with SeekOrigin.Begin.
-						s.file.Seek(lSeek,SeekOrigin.Begin);
+						// lSeek is a relative skip count from the current position.
+						s.file.Seek(lSeek,SeekOrigin.Current);
 						lSeek = 0;
 					}
 					catch 
@@ -478,7 +478,7 @@ namespace JalvoRia.Compression.Libs.zlib
 				{
 					try 
 					{
-						s.file.Seek(lSeek,SeekOrigin.Begin);
+						s.file.Seek(lSeek,SeekOrigin.Current);
 						lSeek=0;
 					}
 					catch 
