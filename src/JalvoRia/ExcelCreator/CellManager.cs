@@ -81,9 +81,8 @@ namespace JalvoRia.ExcelCreator
                 }
                 catch
                 {
-                    // An exception ends the whole run with the result of the previous pass, which
-                    // is NoError on the first pass.
-                    return ret;
+                    // An exception ends the whole run with an error, so the caller sees the failure.
+                    return ErrorNo.Internal;
                 }
                 
                 // Cell writes do not return errors, so the creator's last error is read after each
@@ -412,9 +411,8 @@ namespace JalvoRia.ExcelCreator
                             case DataType.整数:
                                 if (IsNumeric(insertObj))
                                 {
-                                    // A value that passes the check but that Convert cannot parse
-                                    // throws, and the catch below turns it into null.
-                                    insertObj = Convert.ToInt32(insertObj);
+                                    // Parsed with the same styles as the check, so "1,000" gives 1000.
+                                    insertObj = int.Parse(insertObj.ToString(), System.Globalization.NumberStyles.Any, null);
                                 }
                                 else
                                 {
@@ -465,7 +463,7 @@ namespace JalvoRia.ExcelCreator
                     // next, so "12" ends up written as the double 12.0.
                     if (IsNumeric(insertObj))
                     {
-                        insertObj = Convert.ToInt32(insertObj);
+                        insertObj = int.Parse(insertObj.ToString(), System.Globalization.NumberStyles.Any, null);
                     }
 
                     if (IsDouble(insertObj))
