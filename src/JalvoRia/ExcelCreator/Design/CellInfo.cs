@@ -131,6 +131,8 @@ namespace JalvoRia.ExcelCreator.Design
 			cellInfo.format = this.format;
 
             cellInfo.fontInfo.Font = this.fontInfo.Font;
+            cellInfo.fontInfo.FontStyle = this.fontInfo.FontStyle;
+            cellInfo.fontInfo.FontULine = this.fontInfo.FontULine;
             cellInfo.fontInfo.Apply = this.fontInfo.Apply;
             cellInfo.boxInfo.BoxType = this.boxInfo.BoxType;
             cellInfo.boxInfo.BorderStyle = this.boxInfo.BorderStyle;
