@@ -2494,27 +2494,27 @@ namespace JalvoRia.ExcelCreator
             {
                 set = (int)Math.Pow(pow, digit);
             }
-            int gcd = set;
-            int num2 = 100 * gcd;
-            int den2 = 0;
+            long gcd = set;
+            long num2 = 100 * gcd;
+            long den2 = 0;
             int num1 = 2;
-            int num3 = (int)(dbl * (100 * gcd));
+            long num3 = (long)(dbl * (100 * gcd));
             if (num3 > 0)
             {
                 while (num1 < pow)
                 {
-                    den2 = (int)(1d / num1 * (gcd * 100));
-                    int num4 = num3 / den2;
-                    int num5 = num3 % den2;
+                    den2 = (long)(1d / num1 * (gcd * 100));
+                    long num4 = num3 / den2;
+                    long num5 = num3 % den2;
                     if (num5 == 0 && num4 != 0)
                     {
-                        num = num4;
+                        num = (int)num4;
                         den = num1;
                         break;
                     }
                     else if (num5 <= num2 && num4 != 0)
                     {
-                        num = num4;
+                        num = (int)num4;
                         den = num1;
                         num2 = num5;
                     }
@@ -2644,7 +2644,7 @@ namespace JalvoRia.ExcelCreator
                     {
                         if (wok1 == 0) { break; }
                         wok1 -= 1;
-                        wkd[kk++] = num_t[sourceString[lj] - 48][0];
+                        wkd[kk++] = ((dbNum == 1 || dbNum == 2) && sourceString[lj] == '0') ? '〇' : num_t[sourceString[lj] - 48][0];
                     }
                 }
             }
@@ -2704,7 +2704,7 @@ namespace JalvoRia.ExcelCreator
             {
                 if (sourceString[ii] == ']' || sourceString[ii] == '］') { break; }
                 if (sourceString[ii] <= '9' && sourceString[ii] >= '0'
-                   || sourceString[ii] == '.')
+                   || sourceString[ii] == '.' || sourceString[ii] == '-')
                 {
                     w_source[jj++] = sourceString[ii];
                 }
