@@ -30,7 +30,11 @@ namespace JalvoRia.ExcelCreator
                 return 0;
             }
 
-            s.Trim();
+            s = s.Trim();
+            if (s.Length == 0)
+            {
+                return 0;
+            }
             // Both the ASCII hyphen and the full-width minus are accepted as the sign.
             if (s[i] == '-' || s[i] == '－')
             {
