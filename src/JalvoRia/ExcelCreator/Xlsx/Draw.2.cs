@@ -73,7 +73,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 			int fontULine = textInfo[0].fontULine == 0 ? this.fontULine : textInfo[0].fontULine;
 			// fontSt keeps only the strikeout bit (4). When it is nonzero, the strikeout is drawn
 			// as a separate line further down and is not added to the font style.
-			var fontSt = (textInfo[0].fontStyle == 0) ? this.fontStyle : (textInfo[0].fontStyle & 4);
+			var fontSt = ((textInfo[0].fontStyle == 0) ? this.fontStyle : textInfo[0].fontStyle) & 4;
 			// For PDF output, strikeout stays in the font style and no separate line is drawn.
 			if (graphics.GraphicsMode == GraphicsMode.Pdf)
 			{
@@ -754,7 +754,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 							st1 = st1.Substring(0, stBufPos);
 							if (char.IsSurrogate(st1[stBufPos - 1]))
 							{
-								st1 = st1.Substring(0, stBufPos + 1);
+								st1 = data.Substring(cnt1, stBufPos + 1);
 							}
 						}
 
