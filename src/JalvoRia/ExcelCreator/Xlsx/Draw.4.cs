@@ -422,7 +422,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 						for (i = 0; subpattern[i] != 0 && subpattern[i] != -1 && i < patternCount; i++){
 							subpattern[i] = subpattern[i] / 3;
 						}
-						this.PolylineEx(pt, cnt1, weight / 3, style, foreColor, backColor, subpattern);
+						this.PolylineEx(pt, cnt, weight / 3, style, foreColor, backColor, subpattern);
 						break;
 
 					default:
@@ -686,8 +686,8 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 									this.Circle(x, y, hw, foreColor);
 								}
 								// 閉じた線の始点は前の辺との接合点から描く
-								if (hasPattern || (hw > 1 && !dot && seg == 0 && pos == 0 &&
-									pt[0].X == pt[cnt - 1].X && pt[0].Y == pt[cnt - 1].Y)){
+								if ((hasPattern || hw > 1) && !dot && seg == 0 && pos == 0 &&
+									pt[0].X == pt[cnt - 1].X && pt[0].Y == pt[cnt - 1].Y){
 									spPt[0] = pt[cnt - 2];
 									spPt[1] = pt[seg];
 									spPt[2] = pt[seg + 1];
