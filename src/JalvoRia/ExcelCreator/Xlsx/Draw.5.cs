@@ -321,7 +321,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					return;
 				}
 				GraphicsPath path = new GraphicsPath();
-				path.AddPolygon(pt);
+				path.AddPolygon(p);
 				// The polygon is intersected with the current clip, so the lines stay inside both.
 				// The previous clip is restored after the lines are drawn.
 				Region oldRegion = graphics.Graphics.Clip;
