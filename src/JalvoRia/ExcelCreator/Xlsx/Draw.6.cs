@@ -640,16 +640,16 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 if (angle != 0)
                 {
                     // When X is 0 the slope Y/X cannot be computed, so this very large slope
-                    // stands in for it. Atan of it is close to a quarter turn, so the point is
-                    // treated as lying on the vertical axis.
+                    // stands in for it. The angle below is taken from Y and X directly, so a point
+                    // with X 0 lies on the vertical axis, above or below the origin.
                     double num3 = 10000000000.0;
                     if (pt[i].X != 0)
                     {
                         num3 = ((double) pt[i].Y) / ((double) pt[i].X);
                     }
-                    // Atan of the slope gives an angle between minus and plus a quarter turn. The
-                    // point's own angle is measured this way and then turned by a.
-                    num3 = Math.Atan(num3) + a;
+                    // Atan2 of Y and X gives the point's own angle in the right quadrant, which is
+                    // then turned by a.
+                    num3 = Math.Atan2((double) pt[i].Y, (double) pt[i].X) + a;
                     // The distance from the origin is kept, so the point stays the same distance
                     // away after it is turned. For (3, 4) the distance is 5.
                     double num4 = Math.Sqrt((double) ((pt[i].X * pt[i].X) + (pt[i].Y * pt[i].Y)));
