@@ -1061,7 +1061,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         {
                             // A dash cut by the start position is shortened to its remaining part,
                             // converted back into 1/600-inch units.
-                            line_[c] = (zan - ypos) * 600 / this.dpiX * ph / 96;
+                            line_[c] = (zan - ypos) * 600 * 96 / this.dpiX / ph;
                             zan = ypos;
                             break;
                         }
@@ -1210,7 +1210,9 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         // filled polygon would cover no pixels.
                         this.graphics.DrawPolygon(pen, pt);
                         this.graphics.FillPolygon(brush, pt, System.Drawing.Drawing2D.FillMode.Winding);
+                        pen.Dispose();
                     }
+                    brush.Dispose();
                 }
             }
         }
