@@ -457,7 +457,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 						paper = new Size(984, 1905);
 						break;
 					case DMPAPER_ENV_PERSONAL: // Envelope 3 5/8 x 6 1/2 in
-						paper = new Size(1714, 1651);
+						paper = new Size(920, 1651);
 						break;
 					// 14 7/8 in * 254 = 3778.25, stored as 3778. The width is greater than the
 					// height, so this sheet is landscape.
