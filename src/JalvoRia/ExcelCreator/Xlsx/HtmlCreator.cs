@@ -2083,7 +2083,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                                                 // A list rule turns the cell into a select whose
                                                 // options come from the ';' list built above.
                                                 tableCreator.SetValueType(SelectMethod.cell, TableZone.all, 0, k, j, ValueType.select);
-                                                tableCreator.SetFormat(SelectMethod.cell, TableZone.all, 0, k, j, sb.ToString());
+                                                tableCreator.SetFormat(SelectMethod.cell, TableZone.all, 0, k, j, sb == null ? "" : sb.ToString());
                                                 break;
                                             default:
                                                 break;
@@ -2298,9 +2298,12 @@ namespace JalvoRia.ExcelCreator.Xlsx
                             {
                                 // Rereads the record from its start to reach the text flag.
                                 // attrIndex is read again only to move past it.
-                                this.document.Seek(viewData.cellData[dataIndex].pos, SeekOrigin.Begin);
-                                this.document.Read(ref attrIndex);
-                                this.document.Read(ref textExist);
+                                if (viewData.cellData[dataIndex].pos >= 0)
+                                {
+                                    this.document.Seek(viewData.cellData[dataIndex].pos, SeekOrigin.Begin);
+                                    this.document.Read(ref attrIndex);
+                                    this.document.Read(ref textExist);
+                                }
                                 short fWrap = attr == null ? (short)0 : attr.fWrap;
                                 ValueType type = this.GetValueType(viewData.cellData[dataIndex].type, fWrap);
 
