@@ -448,7 +448,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
             {
                 return ErrorNo.SaveAbort;
             }
-            return SavePDF(fs, false);
+            using (fs)
+                return SavePDF(fs, false);
         }
         public ErrorNo SaveAs(String fileName, Boolean delete)
         {
@@ -466,7 +467,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
             {
                 return ErrorNo.SaveAbort;
             }
-            return SavePDF(saveStream, delete);
+            using (saveStream)
+                return SavePDF(saveStream, delete);
         }
         public ErrorNo SaveAs(Stream saveStream)
         {
