@@ -682,7 +682,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 				}
 			}
 			// With dy == -1 this check still runs, and count is not checked for being positive.
-			// The clip is then always pasted at dy.
+			// The clip is pasted at dy only when dy is not -1.
 			if ((dy + count) > 1048576)
 			{
 				SetError(ErrorNo.Locate);
@@ -707,7 +707,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 				return;
 			}
 			ErrorNo err = ErrorNo.NoError;
-			if (!sheetData.RowPaste(dy))
+			if (dy != -1 && !sheetData.RowPaste(dy))
 				err = ErrorNo.Copy;
 			SetError(err);
 		}
