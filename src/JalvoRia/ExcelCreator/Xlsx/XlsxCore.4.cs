@@ -532,6 +532,12 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 return;
             }
 
+            if (xlsxBookInfo.xlsxSheetData == null)
+            {
+                SetError(ErrorNo.SheetNo);
+                return;
+            }
+
             String workCell1 = null;
             String workCell2 = null;
             Rectangle rectangle = CellToPosition(xlsxBookInfo.xlsxBookData, cellString, ref workCell1, ref workCell2);
