@@ -624,7 +624,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 			// 2.
 			xlsxDrawValue.ln.cmpd = (drawValue.lineStyle >> 4);
 			xlsxDrawValue.ln.isNoFill = drawValue.islnNoFill;
-			if (!SetShapePosition(xlsxBookInfo.xlsxSheetData, ref xlsxDrawValue, rect, sxOffset, syOffset, exOffset, eyOffset, width, height)) {
+			if (!SetShapePosition(sheetData, ref xlsxDrawValue, rect, sxOffset, syOffset, exOffset, eyOffset, width, height)) {
 				SetError(ExcelCreator.ErrorNo.Param);
 				return;
 			}
