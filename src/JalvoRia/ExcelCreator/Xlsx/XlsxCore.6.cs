@@ -565,7 +565,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
         ws.GetColWidth(-1, ref value);
         if (value < 0) {
           // チェック
-          value = GetDefaultColWidth() / 256;
+          value = GetDefaultColWidth() / 256.0;
         }
       }
 

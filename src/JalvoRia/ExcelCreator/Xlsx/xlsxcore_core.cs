@@ -805,9 +805,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     {
                         // When neither the column nor the sheet default has a width, this falls
                         // back to the book default. It is divided by 256, so the integer default
-                        // is treated as 1/256 character units, and the integer division drops the
-                        // fraction.
-                        width = GetDefaultColWidth() / 256;
+                        // is treated as 1/256 character units.
+                        width = GetDefaultColWidth() / 256.0;
                     }
                 }
                 // Converts a stored width (which includes the 0.625 padding) back to the
