@@ -831,8 +831,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         rc.Height = rc.Width = 0;
                     }
                     // A "," ends this reference and leaves the rest for nextCell; "_[" starts the
-                    // offset suffix. str[i + 1] assumes a character follows the '_'.
-                    if (str[i] == ',' || (str[i] == '_' && str[i + 1] == '['))
+                    // offset suffix. str[i + 1] is read only when a character follows the '_'.
+                    if (str[i] == ',' || (str[i] == '_' && i + 1 < str.Length && str[i + 1] == '['))
                     {
                         break;
                     }
