@@ -92,7 +92,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
       case CellStyles.Format:
         NumFmtKey nfk = new NumFmtKey();
         nfk.formatCode = s;
-        xlsxBookInfo.xlsxSheetData.SetNumFmt(sx, sy, ex, sy, nfk);
+        xlsxBookInfo.xlsxSheetData.SetNumFmt(sx, sy, ex, ey, nfk);
         break;
       case CellStyles.FontName:
         fontKey.name = s;
