@@ -433,7 +433,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 				// end of the string.
 				for (i = 2; i < work.Length; i++)
 				{
-					if (work[i] == '&' && (work[i + 1] == 'L' || work[i + 1] == 'C' || work[i + 1] == 'R'))
+					if (work[i] == '&' && i + 1 < work.Length && (work[i + 1] == 'L' || work[i + 1] == 'C' || work[i + 1] == 'R'))
 						break;
 					tmp[i - 2] = work[i];
 				}
@@ -448,7 +448,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 				char[] tmp = new char[work.Length];
 				for (i = 2; i < work.Length; i++)
 				{
-					if (work[i] == '&' && (work[i + 1] == 'L' || work[i + 1] == 'C' || work[i + 1] == 'R'))
+					if (work[i] == '&' && i + 1 < work.Length && (work[i + 1] == 'L' || work[i + 1] == 'C' || work[i + 1] == 'R'))
 						break;
 					tmp[i - 2] = work[i];
 				}
@@ -462,7 +462,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 				char[] tmp = new char[work.Length];
 				for (i = 2; i < work.Length; i++)
 				{
-					if (work[i] == '&' && (work[i + 1] == 'L' || work[i + 1] == 'C' || work[i + 1] == 'R'))
+					if (work[i] == '&' && i + 1 < work.Length && (work[i + 1] == 'L' || work[i + 1] == 'C' || work[i + 1] == 'R'))
 						break;
 					tmp[i - 2] = work[i];
 				}
