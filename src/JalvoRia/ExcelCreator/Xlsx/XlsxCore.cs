@@ -1222,14 +1222,14 @@ namespace JalvoRia.ExcelCreator.Xlsx
                         {
                             err = ErrorNo.Write;
                             // This break leaves only the column loop. The check after the loop
-                            // then ends the copy. A write failure sets err but never calls
-                            // SetError, so the error is not recorded.
+                            // then records the error and ends the copy.
                             break;
                         }
                     }
                 }
                 if (err != ErrorNo.NoError)
                 {
+                    SetError(err);
                     return;
                 }
             }
