@@ -318,7 +318,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 {
                     if (kind != 1)
                     {
-                        if (Convert.ToDouble(val) == 0)
+                        if ((kind == 4 ? Convert.ToDateTime(val).ToOADate() : Convert.ToDouble(val)) == 0)
                         {
                             return "";
                         }
