@@ -1985,10 +1985,6 @@ namespace JalvoRia.ExcelCreator.Xlsx
         pdfCreator.Dispose();
         canvasImages.Clear();
       }
-      else
-      {
-        xlsxCore.CloseBookEx(closeMode, bookInfo);
-      }
       if (isDelete)
       {
         System.IO.File.Delete(fileName);
@@ -2087,10 +2083,6 @@ namespace JalvoRia.ExcelCreator.Xlsx
         }
         pdfCreator.Dispose();
         canvasImages.Clear();
-      }
-      else
-      {
-        xlsxCore.CloseBookEx(closeMode, bookInfo);
       }
       if (isDelete)
       {
