@@ -402,6 +402,11 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 {
                     return;
                 }
+                if (xlsxBookInfo.xlsxSheetData == null)
+                {
+                    SetError( ErrorNo.SheetNo );
+                    return;
+                }
                 xlsxBookInfo.xlsxSheetData.SetChangeRefSheetFlg( value );
             }
         }
@@ -630,6 +635,11 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     SetError( JalvoRia.ExcelCreator.ErrorNo.Param );
                     return;
                 }
+                if (xlsxBookInfo.xlsxSheetData == null)
+                {
+                    SetError( JalvoRia.ExcelCreator.ErrorNo.SheetNo );
+                    return;
+                }
                 xlsxBookInfo.xlsxBookData.SetDefaultFont( null, value );
                 xlsxBookInfo.defaultFontPoint = value;
                 // The cached widths are cleared so that SetDefaultWidth recomputes them from the
@@ -651,8 +661,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 {
                     height = ((int)(xlsxBookInfo.defaultFontPoint+6))*0.75;
                 }
-                // Index -1 sets the sheet's default row height. This needs a current sheet;
-                // xlsxSheetData is not checked here.
+                // Index -1 sets the sheet's default row height. This needs a current sheet,
+                // which is checked above.
                 xlsxBookInfo.xlsxSheetData.SetRowHeight( -1, height );
             }
         }
@@ -899,20 +909,21 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     // Adds the padding that the getter removes again. For example, 10 is stored as
                     // 10.625, and 0.5 is stored as 0.5 + 0.3125 = 0.8125. Zero and negative values
                     // are stored unchanged.
+                    double colWidth = value;
                     if (value >= 1.0)
                     {
-                        value += 0.625;
+                        colWidth = value + 0.625;
                     }
                     else if (value > 0.0)
                     {
-                        value += 0.625 * value;
+                        colWidth = value + 0.625 * value;
                     }
 
                     // rect.Width holds the last column index, not a count, so the bound is
                     // inclusive.
                     for (int i = rect.X; i <= rect.Width; i++)
                     {
-                        result = xlsxBookInfo.xlsxSheetData.SetColWidth( i, value );
+                        result = xlsxBookInfo.xlsxSheetData.SetColWidth( i, colWidth );
                         if (!result)
                         {
                             err = ErrorNo.Write;
