@@ -101,7 +101,7 @@ namespace JalvoRia.Html
                 if (attrName == "style")
                 {
                     if (styleName == null) throw new TableCreatorException("スタイル名が指定されていません");
-                    Style newStyle = new Style(styleName.ToLower(), value.ToLower().Replace('_', '-'));
+                    Style newStyle = new Style(styleName.ToLower(), value);
                     for (int i = 0; i < styles.Count; i++)
                     {
                         if (styles[i].StyleName == newStyle.StyleName)
@@ -572,9 +572,9 @@ namespace JalvoRia.Html
         public void SetFont(SelectMethod method, TableZone zone, int colGroup, int col, int row, FontStyle? fontstyle, FontVariant? fontVariant, FontWeight? fontWeight, string fontSize, string lineHeight, string fontFamily)
         {
             string s = "";
-            if (fontstyle != null) s = s + " " + fontstyle.ToString();
-            if (fontVariant != null) s = s + " " + fontVariant.ToString();
-            if (fontWeight != null) s = s + " " + fontWeight.ToString();
+            if (fontstyle != null) s = s + " " + ToCssValue(fontstyle);
+            if (fontVariant != null) s = s + " " + ToCssValue(fontVariant);
+            if (fontWeight != null) s = s + " " + ToCssValue(fontWeight);
             if (fontSize == null || fontSize == string.Empty) throw new TableCreatorException("SetFontメソッドのフォントサイズは省略できません");
             s = s + " " + fontSize;
             if (lineHeight != null && lineHeight != string.Empty) s = s + "/" + lineHeight;
@@ -585,14 +585,14 @@ namespace JalvoRia.Html
 
         public void SetTextAlign(SelectMethod method, TableZone zone, int colGroup, int col, int row, TextAlign textAlign)
         {
-            SetData(method, zone, colGroup, col, row, "style", "text-align", textAlign.ToString(), (method != SelectMethod.all && method != SelectMethod.cell));
+            SetData(method, zone, colGroup, col, row, "style", "text-align", ToCssValue(textAlign), (method != SelectMethod.all && method != SelectMethod.cell));
         }
 
         public void SetVerticalAlign(SelectMethod method, TableZone zone, int colGroup, int col, int row, VerticalAlign verticalAlign)
         {
             if (method != SelectMethod.all)
             {
-                SetData(method, zone, colGroup, col, row, "style", "vertical-align", verticalAlign.ToString(), true);
+                SetData(method, zone, colGroup, col, row, "style", "vertical-align", ToCssValue(verticalAlign), true);
             }
             else
             {
@@ -618,7 +618,7 @@ namespace JalvoRia.Html
         public void SetBackGroundImage(SelectMethod method, TableZone zone, int colGroup, int col, int row, string image, BackgroundRepeat repeat, BackgroundPosition position, BackgroundAttachment attachment)
         {
             string s = "url({0}) {1} {2} {3}";
-            string t = string.Format(s, image, repeat.ToString(), position.ToString(), attachment.ToString());
+            string t = string.Format(s, image, ToCssValue(repeat), ToCssValue(position), ToCssValue(attachment));
             SetData(method, zone, colGroup, col, row, "style", "background", t, false);
         }
 
@@ -684,7 +684,7 @@ namespace JalvoRia.Html
         private void SetBorder(SelectMethod method, TableZone zone, int colGroup, int col, int row, string width, string color, int side, BorderStyle style)
         {
             string border = (new string[5] { "border", "border-top", "border-bottom", "border-left", "border-right" })[side];
-            string styleValue = string.Format("{0} {1} {2}", width, color, style.ToString());
+            string styleValue = string.Format("{0} {1} {2}", width, color, ToCssValue(style));
             if (method != SelectMethod.all)
             {
                 SetData(method, zone, colGroup, col, row, "style", border, styleValue, true);
@@ -1049,6 +1049,11 @@ namespace JalvoRia.Html
         private string GetZoneID(TableZone zone)
         {
             return (zone == TableZone.all) ? tableID : string.Format("{0}_{1}", tableID,zone.ToString().Replace("_", ""));
+        }
+
+        private static string ToCssValue(object value)
+        {
+            return value.ToString().ToLower().Replace('_', '-');
         }
 
         private string tableID;
