@@ -189,10 +189,9 @@ internal class OleStorage : IDisposable
 
         if (memoryStream.Length > 0)
         {
-            // Only bytes up to the current position are copied, so the caller must leave the
-            // position at the end of the data; GetBuffer returns the whole backing array, which
-            // can be longer.
-            uint cb = (uint)memoryStream.Position;
+            // All bytes up to the length of the data are copied, wherever the position is;
+            // GetBuffer returns the whole backing array, which can be longer.
+            uint cb = (uint)memoryStream.Length;
             uint written = 0;
             try
             {
@@ -202,7 +201,8 @@ internal class OleStorage : IDisposable
             {
                 return false;
             }
-            // Reset to zero so a second SaveMemory does not write the same bytes again.
+            // Emptied so a second SaveMemory does not write the same bytes again.
+            memoryStream.SetLength(0);
             memoryStream.Position = 0;
         }
 
@@ -384,7 +384,10 @@ internal class OleStorage : IDisposable
         // dropped.
         if (commit)
         {
-            SaveMemory();
+            if (!SaveMemory() && memoryStream != null)
+            {
+                throw new IOException("The memory buffer could not be written to the stream.");
+            }
         }
 
         ReleaseMemory();
@@ -402,7 +405,11 @@ internal class OleStorage : IDisposable
                 }
             }
             catch (Exception)
-            { }
+            {
+                Marshal.ReleaseComObject(storage);
+                storage = null;
+                throw;
+            }
 
             Marshal.ReleaseComObject(storage);
             storage = null;
