@@ -72,11 +72,11 @@ namespace JalvoRia.PDF
        {
            set
            {
-               m_Encrypt = value;
-               if (m_Info == null)
+               if (m_Encrypt == null && value != null)
                {
-                   this.Objects.Add(m_Encrypt);
+                   this.Objects.Add(value);
                }
+               m_Encrypt = value;
            }
            get
            {
