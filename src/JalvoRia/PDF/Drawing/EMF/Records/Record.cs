@@ -349,7 +349,7 @@ namespace JalvoRia.PDF.Drawing.EMF.Records
 			readLen += origLen;
 
 			m_lfFaceName = System.Text.Encoding.Unicode.GetString(buf, pos, 32 * 2);
-			m_lfFaceName = m_lfFaceName.Substring(0, m_lfFaceName.IndexOf('\0'));
+			m_lfFaceName = m_lfFaceName.Split('\0')[0];
 			origLen = 32 * 2 + 4 * 2;
 			readLen += origLen;
 
@@ -397,7 +397,7 @@ namespace JalvoRia.PDF.Drawing.EMF.Records
 
 			int chars = Math.Max(0, Math.Min(nChars, (buf.Length - pos) / 2));
 			m_strText = System.Text.Encoding.Unicode.GetString(buf, pos, chars * 2);
-			origLen = chars * 2 + 2;	//終端のぬるぽのぶん.
+			origLen = offDx > offString ? (int)(offDx - offString) : chars * 2 + 2;	//終端のぬるぽのぶん.
 			pos += origLen;
 			readLen += origLen;
 			
@@ -713,6 +713,7 @@ class EMR_EXTCREATEFONTINDIRECTW
 		if (m_Font == null)
 		{
 			float size = Math.Abs(this.elfw.lfHeight);
+			if (size == 0) size = System.Drawing.SystemFonts.DefaultFont.Height;
 			System.Drawing.FontStyle style = System.Drawing.FontStyle.Regular;
 			if (this.elfw.lfItalic != 0)
 			{
