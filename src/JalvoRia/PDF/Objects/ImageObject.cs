@@ -720,7 +720,9 @@ namespace JalvoRia.PDF.Objects
 				GetShort(istr);
 				
 				// Transparent Index
-				_parameters.TransparentIndex = istr.ReadByte();
+				int transIndex = istr.ReadByte();
+				if((packedField & 1) != 0)
+					_parameters.TransparentIndex = transIndex;
 				
 				// Block Terminator
 				istr.ReadByte();
@@ -1112,6 +1114,7 @@ namespace JalvoRia.PDF.Objects
 						parameters = ((BMPHelper)helper).LoadAlphaImageParameters(istr);
 						if(parameters == null)	// There is no alpha data
 						{
+							istr.Position = 0;
 							parameters = helper.LoadImageParameters(istr);
 						}
 						else	// There is alpha data return transparent image
