@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace JalvoRia.PDF.Objects
 {
@@ -15,7 +16,7 @@ namespace JalvoRia.PDF.Objects
     internal InfoObject()
     {
       Dictionary = new DictionaryObject();
-      // The date is stored through Set, so it is kept as its ToString text and parsed back by the
+      // The date is stored through Set as PDF date text and parsed back by the
       // CreationDate getter.
       CreationDate = System.DateTime.Now;
     }
@@ -79,8 +80,8 @@ namespace JalvoRia.PDF.Objects
     {
       // Throws if the entry was removed by setting null, since the cast of the empty-string
       // fallback fails.
-      get { return DateTime.Parse(((StringObject)Get("CreationDate")).Value); }
-      set { Set("CreationDate", value); }
+      get { return DateTime.ParseExact(((StringObject)Get("CreationDate")).Value.Substring(2, 14), "yyyyMMddHHmmss", CultureInfo.InvariantCulture); }
+      set { Set("CreationDate", "D:" + value.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture)); }
     }
 
     #endregion
