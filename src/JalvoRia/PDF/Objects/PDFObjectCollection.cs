@@ -62,9 +62,9 @@ namespace JalvoRia.PDF.Objects
             set
             {
                 m_Version = value;
-                // float.Parse uses the current culture, so a version such as "1.4" may fail to
-                // parse where the decimal separator is a comma.
-                this.m_VersionNumber = float.Parse(m_Version);
+                // The version is parsed with the invariant culture, so a version such as "1.4"
+                // reads the same whatever the current decimal separator is.
+                this.m_VersionNumber = float.Parse(m_Version, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -136,10 +136,13 @@ namespace JalvoRia.PDF.Objects
                     // the shared counter.
                     obj.m_Number = this.m_Counter.GetNumber();
                 } else {
-                    // For a pre-numbered object, the counter is reset from the list size, not from
-                    // the object's own number; with 4 items before this add, the next number
-                    // becomes 6.
-                    this.m_Counter.SetLastNumber(this.InnerList.Count + 1);
+                    // For a pre-numbered object, the counter is reset to the highest of the list
+                    // size plus one and the numbers already in use, including the object's own.
+                    int last = Math.Max(this.InnerList.Count + 1, obj.Number);
+                    foreach (PDFObject o in this.InnerList) {
+                        if (o.Number > last) last = o.Number;
+                    }
+                    this.m_Counter.SetLastNumber(last);
                 }
             }
             return this.InnerList.Add(obj);
@@ -605,8 +608,8 @@ namespace JalvoRia.PDF.Objects
             byte[] tbyte = System.BitConverter.GetBytes(valP);
             fileIDbuf.AddRange(tbyte);
             fileIDbuf.AddRange(ID);
-            if (valR >= 3 && !isEncryptMetadata) {
-                // Four 0xFF bytes are added only when metadata is left unencrypted from revision 3
+            if (valR >= 4 && !isEncryptMetadata) {
+                // Four 0xFF bytes are added only when metadata is left unencrypted from revision 4
                 // on.
                 fileIDbuf.AddRange(new byte[] { 0xff, 0xff, 0xff, 0xff });
             }
@@ -684,8 +687,8 @@ namespace JalvoRia.PDF.Objects
                 // If no key can be made, the dictionary stays empty.
                 if (MakeKey() == false) return;
             }
-            // Decoding raw escaped bytes as UTF-16 does not keep the bytes one-to-one.
-            System.Text.Encoding Target = System.Text.Encoding.Unicode;
+            // Decoding raw escaped bytes as Latin-1 keeps the bytes one-to-one.
+            System.Text.Encoding Target = System.Text.Encoding.GetEncoding(28591);
             this.Dictionary["O"] = "(" + Target.GetString(m_ParamO) + ")";
             this.Dictionary["P"] = this.m_ParamP;
             this.Dictionary["R"] = this.m_ParamR;
@@ -702,8 +705,13 @@ namespace JalvoRia.PDF.Objects
                     this.Dictionary["Length"] = length1;
                     break;
                 case 4:
-                    // For V 4 the length is in bytes, while for V 2 it is in bits.
-                    this.Dictionary["Length"] = 16;
+                    // For V 4 the crypt filter length is in bytes, while the top-level length is in bits.
+                    this.Dictionary["CF"] = "<<\r\n/StdCF <<\r\n/CFM /V2\r\n/Type /CryptFilter\r\n/Length 16\r\n/AuthEvent /DocOpen\r\n>>\r\n>>";
+                    this.Dictionary["StmF"] = "/StdCF";
+                    this.Dictionary["StrF"] = "/StdCF";
+                    this.Dictionary["Filter"] = "/Standard";
+                    this.Dictionary["Length"] = 128;
+                    this.Dictionary["EncryptMetadata"] = (this.m_EncryptMetadata || !string.IsNullOrEmpty(this.m_OwnerPassword)) ? "true" : "false";
                     break;
             }
         }
@@ -764,9 +772,8 @@ namespace JalvoRia.PDF.Objects
                     buffer = System.Text.Encoding.ASCII.GetBytes("/Length 128\r\n");
                     strm.Write(buffer, 0, buffer.Length);
 
-                    // This is always written as true for V 4, which matches MakeKey forcing it
-                    // when an owner password is set.
-                    buffer = System.Text.Encoding.ASCII.GetBytes("/EncryptMetadata true\r\n");
+                    // This matches MakeKey, which forces it to true when an owner password is set.
+                    buffer = System.Text.Encoding.ASCII.GetBytes("/EncryptMetadata " + ((this.m_EncryptMetadata || !string.IsNullOrEmpty(this.m_OwnerPassword)) ? "true" : "false") + "\r\n");
                     strm.Write(buffer, 0, buffer.Length);
                     break;
             }
