@@ -81,7 +81,7 @@ namespace JalvoRia.PDF.Objects
 
       // The content draws the image once, scaled to one step in each direction, inside a saved
       // graphics state.
-      String s = String.Format("q {0} {1} {2} {3} {4} {5} cm /{6} Do Q", new object[]{
+      String s = String.Format(System.Globalization.CultureInfo.InvariantCulture, "q {0} {1} {2} {3} {4} {5} cm /{6} Do Q", new object[]{
         xStep,
         0,
         0,
