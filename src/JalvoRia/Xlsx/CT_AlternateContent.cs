@@ -81,11 +81,11 @@ namespace JalvoRia.Xlsx
 				}
 			}
             // A corner element that lacks any of the four children leaves that member null, and
-            // reading nodeValue here throws.
-            int.TryParse(col.nodeValue, out rc.col);
-            int.TryParse(colOff.nodeValue, out rc.colOff);
-            int.TryParse(row.nodeValue, out rc.row);
-            int.TryParse(rowOff.nodeValue, out rc.rowOff);
+            // the matching value is then parsed as 0.
+            int.TryParse(col?.nodeValue, out rc.col);
+            int.TryParse(colOff?.nodeValue, out rc.colOff);
+            int.TryParse(row?.nodeValue, out rc.row);
+            int.TryParse(rowOff?.nodeValue, out rc.rowOff);
 			return true;
 		}
 	}
