@@ -198,7 +198,7 @@ namespace JalvoRia.Xlsx {
 							
 					//search on del mode
 					hitIndex = BinarySearch(c, SearchMode.FindOnly, searchTable);
-					if (hitIndex < 0) {
+					if (!deleteMode || hitIndex < 0) {
 						if (entryCell != null) {
 							bb.formulaCell = entryCell;
 						}
