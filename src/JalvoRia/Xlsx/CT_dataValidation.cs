@@ -106,7 +106,7 @@ namespace JalvoRia.Xlsx
                     // the one read later wins.
                     case "x14:formula1": GET_ELEMNTDATA_MACRO_CHILD_NODE(ref this.formula1, reader); break;
 
-                    case "xm:xm_sqref": GET_ELEMNTDATA_MACRO_CHILD_NODE(ref this.xm_sqref, reader); break;
+                    case "xm:sqref": GET_ELEMNTDATA_MACRO_CHILD_NODE(ref this.xm_sqref, reader); break;
                     case "xm_sqref": GET_ELEMNTDATA_MACRO_CHILD_NODE(ref this.xm_sqref, reader); break;
                     // Unknown child elements are stored unchanged so they are not lost.
                     default: AppendDefaultNodeList(reader); break;
