@@ -109,10 +109,11 @@ namespace JalvoRia.Xlsx
         {
             int childCount = GetMainChildCount();
             // The sort table is rebuilt lazily whenever its size differs from the child count, for
-            // example after a load or after removals elsewhere. It is added to rather than
-            // cleared, so it relies on being empty or in step at that point.
+            // example after a load or after removals elsewhere. It is cleared and refilled from
+            // mainNodeList at that point.
             if (childCount != searchTable.Count)
             {
+                searchTable.Clear();
                 for (int i = 0; i < childCount; i++)
                 {
                     CT_definedName nameChildData = (CT_definedName)mainNodeList[i];
