@@ -44,6 +44,13 @@ namespace JalvoRia.Xlsx
                 // Puts the reader back on the element once the attributes are read.
                 reader.MoveToElement();
             }
+            if (!reader.IsEmptyElement)
+            {
+                int depth = reader.Depth;
+                while (reader.Read() && !((reader.NodeType == XmlNodeType.EndElement) && (reader.Depth == depth)))
+                {
+                }
+            }
             return true;
         }
     }
