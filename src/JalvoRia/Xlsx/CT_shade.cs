@@ -5,8 +5,8 @@ namespace JalvoRia.Xlsx
 {
     /// <summary>
     /// Leaf node with a single val attribute. It is reused for shade, alpha, lumMod and lumOff,
-    /// which differ only in tag name. It has no child loop, so it relies on these elements having
-    /// no children.
+    /// which differ only in tag name. It has no child loop, so any content of these elements is
+    /// skipped.
     /// </summary>
     internal class CT_shade : XlsxBase
     {
@@ -48,8 +48,17 @@ namespace JalvoRia.Xlsx
                 }
                 reader.MoveToElement();
             }
-            // With no child loop, the reader stays on this element. A non-empty element of this
-            // type would leave its content to be handled by the caller's loop.
+            // With no child loop, the content of a non-empty element of this type is skipped and
+            // the reader is left on its end tag, so the caller's loop moves past it.
+            if (!reader.IsEmptyElement)
+            {
+                int depth = reader.Depth;
+                while (reader.Read())
+                {
+                    if (reader.NodeType == XmlNodeType.EndElement && reader.Depth == depth)
+                        break;
+                }
+            }
             return true;
         }
     }
