@@ -589,7 +589,7 @@ namespace JalvoRia.Xlsx
             if (row.customHeight == null) row.customHeight = new XlsxBaseAttr();
 
             bool newAppendHt = (!XlsxBaseAttr.IsValid(row.ht));
-            row.ht.value = rowHeight.ToString();
+            row.ht.value = rowHeight.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             bool newAppendCH = (!XlsxBaseAttr.IsValid(row.customHeight));
             row.customHeight.value = "1";

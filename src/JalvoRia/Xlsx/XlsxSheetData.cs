@@ -1263,7 +1263,7 @@ namespace JalvoRia.Xlsx
                 {
                     // The defaultRowHeight attribute is registered only when it had no value yet.
                     bool flg = worksheet.sheetFormatPr.defaultRowHeight.value != null ? false : true;
-                    worksheet.sheetFormatPr.defaultRowHeight.value = rowHeight.ToString();
+                    worksheet.sheetFormatPr.defaultRowHeight.value = rowHeight.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (flg == true)
                         worksheet.sheetFormatPr.LearnAttribute("defaultRowHeight", null, worksheet.sheetFormatPr.defaultRowHeight, false);
                     return true;
