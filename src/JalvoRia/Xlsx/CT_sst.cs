@@ -675,7 +675,7 @@ namespace JalvoRia.Xlsx
         /// </summary>
         private int BinarySearch(CT_si si)
         {
-            int i_sortedIndexCount = sortedIndex.Count;
+            int i_sortedIndexCount = this.mainNodeList.Count;
             int i_ret = sortedIndex.BinarySearch(i_sortedIndexCount,
                 new CT_si_Comparer(this.mainNodeList, si.t.nodeValue));
             if (i_ret >= 0)
