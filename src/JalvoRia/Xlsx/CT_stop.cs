@@ -73,9 +73,8 @@ namespace JalvoRia.Xlsx {
 					if(reader.NodeType == XmlNodeType.EndElement) break;
 					if(reader.NodeType != XmlNodeType.Element) continue;
 					switch(reader.Name) {
-					// color is read through the child array macro rather than into the color
-					// field.
-					case "color": GET_ELEMNTDATA_MACRO_CHILD_ARRAY<CT_color>(reader); break;
+					// color is read into the color field.
+					case "color": GET_ELEMNTDATA_MACRO_CHILD_NODE(ref this.color, reader); break;
 					default:
 						AppendDefaultNodeList(reader, null);
 						break;
