@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 
 using System.Windows.Forms;
 
@@ -524,29 +525,29 @@ namespace JalvoRia.Xlsx
             }
             if (left >= 0)
             {
-                // ToString uses the current culture, so a comma decimal separator could end up in
-                // the XML.
-                this.pageMargins.left.value = left.ToString();
+                // ToString uses the invariant culture, so the XML always gets a dot decimal
+                // separator.
+                this.pageMargins.left.value = left.ToString(CultureInfo.InvariantCulture);
             }
             if (right >= 0)
             {
-                this.pageMargins.right.value = right.ToString();
+                this.pageMargins.right.value = right.ToString(CultureInfo.InvariantCulture);
             }
             if (top >= 0)
             {
-                this.pageMargins.top.value = top.ToString();
+                this.pageMargins.top.value = top.ToString(CultureInfo.InvariantCulture);
             }
             if (bottom >= 0)
             {
-                this.pageMargins.bottom.value = bottom.ToString();
+                this.pageMargins.bottom.value = bottom.ToString(CultureInfo.InvariantCulture);
             }
             if (header >= 0)
             {
-                this.pageMargins.header.value = header.ToString();
+                this.pageMargins.header.value = header.ToString(CultureInfo.InvariantCulture);
             }
             if (footer >= 0)
             {
-                this.pageMargins.footer.value = footer.ToString();
+                this.pageMargins.footer.value = footer.ToString(CultureInfo.InvariantCulture);
             }
             if (this.pageMargins.left.value == null)
             {
@@ -610,27 +611,27 @@ namespace JalvoRia.Xlsx
             }
             if (XlsxBaseAttr.IsValid(this.pageMargins.left))
             {
-                double.TryParse(this.pageMargins.left.value, out left);
+                double.TryParse(this.pageMargins.left.value, NumberStyles.Float, CultureInfo.InvariantCulture, out left);
             }
             if (XlsxBaseAttr.IsValid(this.pageMargins.right))
             {
-                double.TryParse(this.pageMargins.right.value, out right);
+                double.TryParse(this.pageMargins.right.value, NumberStyles.Float, CultureInfo.InvariantCulture, out right);
             }
             if (XlsxBaseAttr.IsValid(this.pageMargins.top))
             {
-                double.TryParse(this.pageMargins.top.value, out top);
+                double.TryParse(this.pageMargins.top.value, NumberStyles.Float, CultureInfo.InvariantCulture, out top);
             }
             if (XlsxBaseAttr.IsValid(this.pageMargins.bottom))
             {
-                double.TryParse(this.pageMargins.bottom.value, out bottom);
+                double.TryParse(this.pageMargins.bottom.value, NumberStyles.Float, CultureInfo.InvariantCulture, out bottom);
             }
             if (XlsxBaseAttr.IsValid(this.pageMargins.header))
             {
-                double.TryParse(this.pageMargins.header.value, out header);
+                double.TryParse(this.pageMargins.header.value, NumberStyles.Float, CultureInfo.InvariantCulture, out header);
             }
             if (XlsxBaseAttr.IsValid(this.pageMargins.footer))
             {
-                double.TryParse(this.pageMargins.footer.value, out footer);
+                double.TryParse(this.pageMargins.footer.value, NumberStyles.Float, CultureInfo.InvariantCulture, out footer);
             }
 
             return true;
