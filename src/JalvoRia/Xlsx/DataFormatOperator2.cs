@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data.Common;
 using System.Data.Odbc;
 using System.Xml;
+using System.Globalization;
 
 
 namespace JalvoRia.Xlsx
@@ -71,11 +72,11 @@ if (gradientFill!=null) {
 if (XlsxBaseAttr.IsValid(gradientFill.type)) fillKey.attr.gradientFillType = (int)ST_GradientType.GetIndex(gradientFill.type.value);
 // The gradient edges and degree are read as doubles. If one does not parse, TryParse leaves 0 in
 // the key.
-if (XlsxBaseAttr.IsValid(gradientFill.left)) Double.TryParse(gradientFill.left.value,out fillKey.attr.left);
-if (XlsxBaseAttr.IsValid(gradientFill.right)) Double.TryParse(gradientFill.right.value,out fillKey.attr.right);
-if (XlsxBaseAttr.IsValid(gradientFill.top)) Double.TryParse(gradientFill.top.value,out fillKey.attr.top);
-if (XlsxBaseAttr.IsValid(gradientFill.bottom)) Double.TryParse(gradientFill.bottom.value,out fillKey.attr.bottom);
-if (XlsxBaseAttr.IsValid(gradientFill.degree)) Double.TryParse(gradientFill.degree.value,out fillKey.attr.degree);
+if (XlsxBaseAttr.IsValid(gradientFill.left)) Double.TryParse(gradientFill.left.value,NumberStyles.Float,CultureInfo.InvariantCulture,out fillKey.attr.left);
+if (XlsxBaseAttr.IsValid(gradientFill.right)) Double.TryParse(gradientFill.right.value,NumberStyles.Float,CultureInfo.InvariantCulture,out fillKey.attr.right);
+if (XlsxBaseAttr.IsValid(gradientFill.top)) Double.TryParse(gradientFill.top.value,NumberStyles.Float,CultureInfo.InvariantCulture,out fillKey.attr.top);
+if (XlsxBaseAttr.IsValid(gradientFill.bottom)) Double.TryParse(gradientFill.bottom.value,NumberStyles.Float,CultureInfo.InvariantCulture,out fillKey.attr.bottom);
+if (XlsxBaseAttr.IsValid(gradientFill.degree)) Double.TryParse(gradientFill.degree.value,NumberStyles.Float,CultureInfo.InvariantCulture,out fillKey.attr.degree);
 }
 return true;
 }
@@ -130,28 +131,28 @@ if (gradientFill.type==null) gradientFill.type = new XlsxBaseAttr();
 gradientFill.type.value = ST_GradientType.GetName(fillDefine.gradientFillType);
 gradientFill.LearnAttribute("type",null,gradientFill.type,false,-1);
 // The edges are written with nine decimals, so 0.5 becomes "0.500000000".
-String value = String.Format("{0:f9}",fillDefine.left);
+String value = String.Format(CultureInfo.InvariantCulture,"{0:f9}",fillDefine.left);
 if (gradientFill.left==null) gradientFill.left = new XlsxBaseAttr();
 gradientFill.left.value = value;
 gradientFill.LearnAttribute("left",null,gradientFill.left,false,-1);
 
-value = String.Format("{0:f9}",fillDefine.right);
+value = String.Format(CultureInfo.InvariantCulture,"{0:f9}",fillDefine.right);
 if (gradientFill.right==null) gradientFill.right = new XlsxBaseAttr();
 gradientFill.right.value = value;
 gradientFill.LearnAttribute("right",null,gradientFill.right,false,-1);
 
-value = String.Format("{0:f9}",fillDefine.top);
+value = String.Format(CultureInfo.InvariantCulture,"{0:f9}",fillDefine.top);
 if (gradientFill.top==null) gradientFill.top = new XlsxBaseAttr();
 gradientFill.top.value = value;
 gradientFill.LearnAttribute("top",null,gradientFill.top,false,-1);
 
-value = String.Format("{0:f9}",fillDefine.bottom);
+value = String.Format(CultureInfo.InvariantCulture,"{0:f9}",fillDefine.bottom);
 if (gradientFill.bottom==null) gradientFill.bottom = new XlsxBaseAttr();
 gradientFill.bottom.value = value;
 gradientFill.LearnAttribute("bottom",null,gradientFill.bottom,false,-1);
 
 if (fillDefine.degree!=0) {
-	value = String.Format("{0:f9}",fillDefine.degree);
+	value = String.Format(CultureInfo.InvariantCulture,"{0:f9}",fillDefine.degree);
 	if (gradientFill.degree==null) gradientFill.degree = new XlsxBaseAttr();
 	gradientFill.degree.value = value;
 	gradientFill.LearnAttribute("degree",null,gradientFill.degree,false,-1);
@@ -163,20 +164,21 @@ return gradientFill;
 }
 /// <summary>
 /// Returns 0 only when every fill key field matches: both colours, the gradient type and edges, the
-/// degree, the image id, the pattern type and the texture. Any difference gives 1.
+/// degree, the image id, the pattern type and the texture. Any difference gives a negative or
+/// positive value from the first field that differs.
 /// </summary>
 internal static int Compare(CT_fill item1,CT_fill item2) {
-if (ColorDefine.Compare(item1.fillKey.attr.bgcol,item2.fillKey.attr.bgcol)!=0) return 1;
-if (ColorDefine.Compare(item1.fillKey.attr.fgcol,item2.fillKey.attr.fgcol)!=0) return 1;
-if (item1.fillKey.attr.bottom!=item2.fillKey.attr.bottom) return 1;
-if (item1.fillKey.attr.degree!=item2.fillKey.attr.degree) return 1;
-if (item1.fillKey.attr.gradientFillType!=item2.fillKey.attr.gradientFillType) return 1;
-if (item1.fillKey.attr.imageId!=item2.fillKey.attr.imageId) return 1;
-if (item1.fillKey.attr.left!=item2.fillKey.attr.left) return 1;
-if (item1.fillKey.attr.patternType!=item2.fillKey.attr.patternType) return 1;
-if (item1.fillKey.attr.right!=item2.fillKey.attr.right) return 1;
-if (item1.fillKey.attr.texture!=item2.fillKey.attr.texture) return 1;
-if (item1.fillKey.attr.top!=item2.fillKey.attr.top) return 1;
+int c = ColorDefine.Compare(item1.fillKey.attr.bgcol,item2.fillKey.attr.bgcol); if (c!=0) return c;
+c = ColorDefine.Compare(item1.fillKey.attr.fgcol,item2.fillKey.attr.fgcol); if (c!=0) return c;
+c = item1.fillKey.attr.bottom.CompareTo(item2.fillKey.attr.bottom); if (c!=0) return c;
+c = item1.fillKey.attr.degree.CompareTo(item2.fillKey.attr.degree); if (c!=0) return c;
+c = item1.fillKey.attr.gradientFillType.CompareTo(item2.fillKey.attr.gradientFillType); if (c!=0) return c;
+c = item1.fillKey.attr.imageId.CompareTo(item2.fillKey.attr.imageId); if (c!=0) return c;
+c = item1.fillKey.attr.left.CompareTo(item2.fillKey.attr.left); if (c!=0) return c;
+c = item1.fillKey.attr.patternType.CompareTo(item2.fillKey.attr.patternType); if (c!=0) return c;
+c = item1.fillKey.attr.right.CompareTo(item2.fillKey.attr.right); if (c!=0) return c;
+c = item1.fillKey.attr.texture.CompareTo(item2.fillKey.attr.texture); if (c!=0) return c;
+c = item1.fillKey.attr.top.CompareTo(item2.fillKey.attr.top); if (c!=0) return c;
 return 0;
 }
 }
