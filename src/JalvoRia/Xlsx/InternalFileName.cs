@@ -71,7 +71,8 @@ namespace JalvoRia.Xlsx
                 name = "";
                 return null;
             }
-            String newPath = System.IO.Path.GetDirectoryName(newName) + "/";
+            String newPath = System.IO.Path.GetDirectoryName(newName);
+            if (newPath.Length > 0) newPath += "/";
             String newFile = System.IO.Path.GetFileName(newName);
             // A "../" target climbs one folder. With path "xl/worksheets/" and target
             // "../drawings/d1.xml", the scan finds the '/' after "xl" and the path becomes
@@ -82,9 +83,9 @@ namespace JalvoRia.Xlsx
                 // A path of at most one character has no folder to climb, so null is returned.
                 if (len <= 1) return null;
 
-                for (Int32 i = len - 2; i > 0; i--)
+                for (Int32 i = len - 2; i >= -1; i--)
                 {
-                    if (path[i] == '/')
+                    if (i < 0 || path[i] == '/')
                     {
                         path = path.Substring(0, i + 1) + newPath.Substring(3);
                         break;
