@@ -545,9 +545,9 @@ namespace JalvoRia.Xlsx
                 }
             }
             cCount =mainNodeList.Count;
-            // A worksheet's main children were already placed among its children above, so only
-            // other nodes write them here, after all their children.
-            if (cCount > 0 && string.Compare(nodeName, "worksheet") !=0)
+            // A worksheet's main children are written here only when they were not placed among
+            // its children above; other nodes write them here, after all their children.
+            if (cCount > 0 && (string.Compare(nodeName, "worksheet") !=0 || firstPhonetic==-1))
             {
                 foreach (XlsxBase px in mainNodeList)
                 {
