@@ -819,9 +819,9 @@ namespace JalvoRia.Xlsx
                   this.xlsxSharedStrings = new XlsxSharedStrings(entry.xlsxXml.reader);
                   this.xlsxSharedStrings.sst.sst.isValid = true;
                   this.xlsxSharedStrings.sst.modify = true;
+                  this.xlsxSharedStrings.xmlsEntry = entry;
+                  this.xlsxSharedStrings.myOwnRelationship = rel;
                 }
-                this.xlsxSharedStrings.xmlsEntry = entry;
-                this.xlsxSharedStrings.myOwnRelationship = rel;
                 entry.xlsxXml.isStrict = this.isStrict;
               }
             } else if (string.Compare(relType, "worksheet") == 0)
@@ -1242,7 +1242,7 @@ namespace JalvoRia.Xlsx
         {
           break;
         }
-        if (c2.formulaCell != null)
+        if (c2.formulaCell != null && c2.formulaCell.f != null)
         {
           CT_c c1 = c2.formulaCell;
           if (c1.f.internalsi== baseCell.f.internalsi)
@@ -1286,8 +1286,8 @@ namespace JalvoRia.Xlsx
         return null;
       }
       // While the chain hasn't been updated, the sorted search table can be binary-searched.
-      // Otherwise mainNodeList is scanned in raw order, and that scan also stops at the first
-      // entry from another sheet.
+      // Otherwise mainNodeList is scanned in raw order, and that scan skips entries from other
+      // sheets.
       if (!this.xlsxCalcChain.calcChain.updated)
       {
         CT_c2 key = new CT_c2();
@@ -1322,7 +1322,7 @@ namespace JalvoRia.Xlsx
           CT_c2 c2 = (CT_c2)this.xlsxCalcChain.calcChain.mainNodeList[i];
           if (c2.internali != sheetIndex)
           {
-              break;
+              continue;
           }
           CT_c c = c2.formulaCell;
           if (c != null && c.f != null && c.f.internalsi == sharedIndex && c.f.rsx >= 0)
@@ -1901,7 +1901,7 @@ namespace JalvoRia.Xlsx
                 // zip.
                 DeleteRelation(internalFileName);
                 // 画像ファイルは再編していないオブジェクトパーツから参照されている可能性があるので削除してはいけない
-                if (this.imageFileNonDeleteMode && rel.Type.value != null && string.Compare("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image", rel.Type.value) == 0)
+                if (this.imageFileNonDeleteMode && rel.Type.value != null && string.Compare(this.isStrict ? "http://purl.oclc.org/ooxml/officeDocument/relationships/image" : "http://schemas.openxmlformats.org/officeDocument/2006/relationships/image", rel.Type.value) == 0)
                 {
                   relations.mainNodeList[j] = null;
                 }
@@ -2021,7 +2021,7 @@ namespace JalvoRia.Xlsx
             // cycle in that graph would not end.
             DeleteRelation(internalFileName);
             // 画像ファイルは再編していないオブジェクトパーツから参照されている可能性があるので削除してはいけない
-            if (this.imageFileNonDeleteMode && rel.Type.value != null && string.Compare("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image", rel.Type.value) == 0)
+            if (this.imageFileNonDeleteMode && rel.Type.value != null && string.Compare(this.isStrict ? "http://purl.oclc.org/ooxml/officeDocument/relationships/image" : "http://schemas.openxmlformats.org/officeDocument/2006/relationships/image", rel.Type.value) == 0)
             {
               relations.mainNodeList[j] = null;
             }
