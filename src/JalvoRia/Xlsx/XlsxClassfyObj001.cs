@@ -398,8 +398,8 @@ namespace JalvoRia.Xlsx
 		{
 			CT_cellStyle cT_cellStyle = (CT_cellStyle)item1;
 			CT_cellStyle cT_cellStyle2 = (CT_cellStyle)item2;
-			// A style read without a name attribute has a null name, so Length throws here.
-			if (cT_cellStyle.cellStyleKey.name.Length <= 0)
+			// A style read without a name attribute has a null name, which is treated like an empty name.
+			if (string.IsNullOrEmpty(cT_cellStyle.cellStyleKey.name))
 			{
 				return 1;
 			}
@@ -632,6 +632,21 @@ namespace JalvoRia.Xlsx
 			return cT_alignment;
 		}
 
+		private static bool IsApplyOn(string value)
+		{
+			int n;
+			if (int.TryParse(value, out n))
+			{
+				return n == 1;
+			}
+			return value != null && value.Trim() == "true";
+		}
+
+		private static bool IsFalseWord(string value)
+		{
+			return value != null && value.Trim() == "false";
+		}
+
 		internal void TagToKey()
 		{
 			if (XlsxBaseAttr.IsValid(borderId))
@@ -662,21 +677,21 @@ namespace JalvoRia.Xlsx
 			{
 				int.TryParse(quotePrefix.value, out xfKey.quotePrefix);
 			}
-			// applyAlignment and applyProtection go through int.Parse, so a non-numeric value
-			// throws here. The other apply flags fall back to 1 when parsing fails.
-			if (XlsxBaseAttr.IsValid(applyAlignment) && int.Parse(applyAlignment.value) == 1)
+			// applyAlignment and applyProtection are set by 1 or "true". The other apply flags
+			// fall back to 1 when parsing fails, unless the value is "false".
+			if (XlsxBaseAttr.IsValid(applyAlignment) && IsApplyOn(applyAlignment.value))
 			{
 				XFKey obj = xfKey;
 				obj.ApplyFlags |= 1;
 			}
 			if (XlsxBaseAttr.IsValid(applyBorder))
 			{
-				// An unparsable value counts as set. For example, "true" fails uint parsing,
-				// becomes 1, and turns the bit on, while "0" leaves it off.
+				// An unparsable value other than "false" counts as set. For example, "true" fails
+				// uint parsing, becomes 1, and turns the bit on, while "0" leaves it off.
 				uint result = 0u;
 				if (!uint.TryParse(applyBorder.value, out result))
 				{
-					result = 1u;
+					result = IsFalseWord(applyBorder.value) ? 0u : 1u;
 				}
 				if (result == 1)
 				{
@@ -689,7 +704,7 @@ namespace JalvoRia.Xlsx
 				uint result2 = 0u;
 				if (!uint.TryParse(applyFill.value, out result2))
 				{
-					result2 = 1u;
+					result2 = IsFalseWord(applyFill.value) ? 0u : 1u;
 				}
 				if (result2 == 1)
 				{
@@ -702,7 +717,7 @@ namespace JalvoRia.Xlsx
 				uint result3 = 0u;
 				if (!uint.TryParse(applyFont.value, out result3))
 				{
-					result3 = 1u;
+					result3 = IsFalseWord(applyFont.value) ? 0u : 1u;
 				}
 				if (result3 == 1)
 				{
@@ -715,7 +730,7 @@ namespace JalvoRia.Xlsx
 				uint result4 = 0u;
 				if (!uint.TryParse(applyNumberFormat.value, out result4))
 				{
-					result4 = 1u;
+					result4 = IsFalseWord(applyNumberFormat.value) ? 0u : 1u;
 				}
 				if (result4 == 1)
 				{
@@ -723,7 +738,7 @@ namespace JalvoRia.Xlsx
 					obj5.ApplyFlags |= 16;
 				}
 			}
-			if (XlsxBaseAttr.IsValid(applyProtection) && int.Parse(applyProtection.value) == 1)
+			if (XlsxBaseAttr.IsValid(applyProtection) && IsApplyOn(applyProtection.value))
 			{
 				XFKey obj6 = xfKey;
 				obj6.ApplyFlags |= 32;
