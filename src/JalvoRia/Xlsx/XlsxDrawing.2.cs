@@ -687,12 +687,12 @@ namespace JalvoRia.Xlsx
 
 			if (XlsxBaseAttr.IsValid(xfrm.rot))
 				Int32.TryParse(xfrm.rot.value, out drawValue.xfrm_rot);
-			// Int32.Parse throws on a non-numeric value such as "true", unlike the TryParse calls
-			// around it.
+			// The flip attributes accept either a number or the word form "true"/"false".
+			int flipTemp = 0;
 			if (XlsxBaseAttr.IsValid(xfrm.flipH))
-				drawValue.isFlipH = (Int32.Parse(xfrm.flipH.value) != 0);
+				drawValue.isFlipH = (xfrm.flipH.value == "true" || (Int32.TryParse(xfrm.flipH.value, out flipTemp) && flipTemp != 0));
 			if (XlsxBaseAttr.IsValid(xfrm.flipV))
-				drawValue.isFlipV = (Int32.Parse(xfrm.flipV.value) != 0);
+				drawValue.isFlipV = (xfrm.flipV.value == "true" || (Int32.TryParse(xfrm.flipV.value, out flipTemp) && flipTemp != 0));
 
 			if (xfrm.off != null)
 			{
