@@ -62,8 +62,8 @@ namespace JalvoRia.Xlsx
             Boolean fSRow = false;
             Boolean fSFlg = false;
             Int32 num = 0;
-            // An empty string throws IndexOutOfRange here, because index 0 is read before any
-            // length check.
+            // An empty string is rejected before index 0 is read.
+            if (A1String.Length == 0) return false;
             if (A1String[num] == '$')
             {
                 num++;
@@ -71,7 +71,7 @@ namespace JalvoRia.Xlsx
                 fSCell = true;
             }
             Int32 len = A1String.Length;
-            Char cChar = A1String[num];
+            Char cChar = num < len ? A1String[num] : '\0';
             while (num < len)
             {
                 cChar = A1String[num];
@@ -111,7 +111,7 @@ namespace JalvoRia.Xlsx
                 relativFlg ^= 1;
             }
             // Rows must start with 1 to 9. A leading zero such as "A01" is rejected.
-            if (A1String[num] < '1' || A1String[num] > '9') return false;
+            if (num >= len || A1String[num] < '1' || A1String[num] > '9') return false;
             fSFlg = true;
 
             int ix = 1;
@@ -540,7 +540,7 @@ namespace JalvoRia.Xlsx
             if (!relativeFileName.Contains("/xl/"))
                 return relativeFileName;
 
-            return "/xl/" + relativeFileName.Substring(4);
+            return "xl/" + relativeFileName.Substring(4);
         }
 
         /// <summary>
@@ -611,6 +611,8 @@ namespace JalvoRia.Xlsx
                     return true;
                 }
             }
+            if ((sx1 >= sx2) && (ex1 <= ex2) && (sy2 >= sy1) && (ey2 <= ey1)) return true;
+            if ((sx2 >= sx1) && (ex2 <= ex1) && (sy1 >= sy2) && (ey1 <= ey2)) return true;
             return false;
         }
 
