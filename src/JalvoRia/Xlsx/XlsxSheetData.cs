@@ -309,9 +309,12 @@ namespace JalvoRia.Xlsx
             {
                 if (clip.colList[i] != null)
                 {
-                    clip.colList[i].min = sx+i;
-                    clip.colList[i].max = sx + i;
+                    int srcx = clip.colList[i].min;
+                    clip.colList[i].min = srcx - clip.sx + sx;
+                    clip.colList[i].max = srcx - clip.sx + sx;
                     CreateColumn(clip.colList[i]);
+                    clip.colList[i].min = srcx;
+                    clip.colList[i].max = srcx;
                 }
             }
             return result;
@@ -2770,9 +2773,9 @@ namespace JalvoRia.Xlsx
                         // drawing starts above it.
                         xlsxBookData.maxShapeId = newid;
                         xlsxBookData.maxDrawingId = newid;
-                        pos++;
                     }
                 }
+                pos++;
             }
         }
         /// <summary>
