@@ -2,8 +2,7 @@ namespace JalvoRia.Xlsx
 {
 	using System.Xml;
     /// <summary>
-    /// Owns the parsed styles part. Dispose calls styleSheet.Dispose without a null check, so it
-    /// expects GetElementData to have run first.
+    /// Owns the parsed styles part. Dispose releases styleSheet if GetElementData has run.
     /// </summary>
     internal class XlsxStyles : XlsxDisposable
     {
@@ -28,7 +27,10 @@ namespace JalvoRia.Xlsx
             {
                 if (disposing)
                 {
-                    this.styleSheet.Dispose();
+                    if (this.styleSheet != null)
+                    {
+                        this.styleSheet.Dispose();
+                    }
                     this.styleSheet = null;
                 }
                 disposed = true;
