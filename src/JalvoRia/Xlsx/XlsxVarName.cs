@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using JalvoRia.ExcelCreator;
 
 namespace JalvoRia.Xlsx {
@@ -165,10 +166,13 @@ namespace JalvoRia.Xlsx {
             if (cres != 0) {
                 return cres;
             }
-            // Two different bodies under the same nonzero box id never compare equal, so they are
-            // kept as separate entries rather than merged.
+            // Two different bodies under the same nonzero box id are ordered by identity hash, so they
+            // are kept as separate entries rather than merged.
             if (item1.txtBoxId != 0 && item1.txBody != item2.txBody) {
-                return -1;
+                cres = RuntimeHelpers.GetHashCode(item1.txBody).CompareTo(RuntimeHelpers.GetHashCode(item2.txBody));
+                if (cres != 0) {
+                    return cres;
+                }
             }
             cres = item1.sy - item2.sy;
             if (cres != 0) {
