@@ -94,7 +94,10 @@ namespace JalvoRia.Xlsx {
                 // Entries rewritten to a temporary file are packed from that file; the rest are
                 // packed from fileData, which must not be null at this point.
                 if (xmlsEntry[i].xlsxXml.temporaryFile != null) {
-                    ZipAppendFromFile(zip, (int)xmlsEntry[i].fileInfo.compression_method, xmlsEntry[i].fullName, xmlsEntry[i].xlsxXml.temporaryFile.GetFileName());
+                    if (!ZipAppendFromFile(zip, (int)xmlsEntry[i].fileInfo.compression_method, xmlsEntry[i].fullName, xmlsEntry[i].xlsxXml.temporaryFile.GetFileName())) {
+                        zip.zipClose(null);
+                        return false;
+                    }
                 } else {
                     // The rewrite happens only for vmlDrawing*.vml parts under xl/drawings/, where
                     // escaped <br> text is turned back into a real tag before packing.
@@ -106,16 +109,18 @@ namespace JalvoRia.Xlsx {
                         xmlsEntry[i].fileDataSize = (uint)xmlsEntry[i].fileData.Length;
                     }
 
-                    ZipAppendFromMemory(zip,
+                    if (!ZipAppendFromMemory(zip,
                             (int)xmlsEntry[i].fileInfo.compression_method,
                             xmlsEntry[i].fullName,
                             xmlsEntry[i].fileData,
-                            xmlsEntry[i].fileDataSize);
+                            xmlsEntry[i].fileDataSize)) {
+                        zip.zipClose(null);
+                        return false;
+                    }
                 }
             }
 
-            // Results from the individual append calls are not checked; only a failed close makes
-            // the save report false.
+            // A failed append or a failed close makes the save report false.
             if (zip.zipClose(null) != Zip.ZIP_OK) {
                 return false;
             }
