@@ -80,10 +80,10 @@ namespace JalvoRia.Xlsx
 				if (a != 0) return (r);
 			}
 			{
-				// The tint difference is truncated toward zero, so 0.5 - 0.2 returns 0 even though
-				// a is non-zero, and the two colours are reported as equal.
+				// Only the sign of the tint difference is returned, so 0.5 - 0.2 returns 1 and the
+				// two colours are reported as different.
 				double a = item1.tint - item2.tint;
-				r = (int)a;
+				r = (a < 0) ? -1 : 1;
 				if (a != 0) return (r);
 			}
 			return (0);
