@@ -647,7 +647,7 @@ namespace RensaRix.Common {
             DateTime toDateLoopEnd = DateTime.Today;
 
             //基準日付が着工日より前
-            if (dtStartingDate != null && baseDate < dtStartingDate)
+            if (dtStartingDate == null || baseDate < dtStartingDate)
             {
                 //ループ処理しない場合、戻る
                 return resultDic;
