@@ -32,9 +32,9 @@ namespace RensaRix.Define
 
                 try
                 {
-                    // FileMode.Open without FileShare requests read and write access, so a
-                    // read-only file or one held open elsewhere fails here.
-                    file = new FileStream(pFileFullPath, FileMode.Open);
+                    // Opened for reading only and shared with other readers and writers, so a
+                    // read-only file or one held open elsewhere can still be read.
+                    file = new FileStream(pFileFullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 }
                 catch
                 {
