@@ -222,7 +222,7 @@ namespace RensaRix.Define.Ver2201
                     {
                         // Row 0 holds the version rather than a company record.
                         string updateVersion = officeCsvsUpdate[0].KyosaiKeiyakuCode;// 1列目バージョン情報
-                        string databaseVersion = VersionCheck.GetVersionFromSystemSetting(_objCurrentCond.CurrentDbControl, ColumnNameConstants.SystemCodeEnum.OFFICE_FILE.ToString());
+                        string databaseVersion = VersionCheck.GetVersionFromSystemSetting(dbControl, ColumnNameConstants.SystemCodeEnum.OFFICE_FILE.ToString());
 
                         // int.Parse throws if either version is not numeric; the exception reaches
                         // the outer catch, is logged, and is rethrown.
