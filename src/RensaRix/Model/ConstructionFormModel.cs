@@ -519,11 +519,16 @@ namespace RensaRix.Model
 
             List<HashMap> resultMapList = new List<HashMap>();
 
-            // Rows from the two queries are paired by position, not by worker. The loop runs to
-            // the longer result, so a worker with rows in only one month is still counted. Pairing
-            // is only correct when both queries return workers in the same order.
-            for (int increment = 0; increment < Math.Max(resultStart.Rows.Count, resultChange.Rows.Count); increment++)
+            // Each start-month row is paired with the end-month row of the same construction,
+            // affiliation and worker. End-month rows with no start-month partner follow after the
+            // start-month rows, so a worker with rows in only one month is still counted.
+            for (int increment = 0; increment < resultStart.Rows.Count + resultChange.Rows.Count; increment++)
             {
+                // An end-month row with a start-month partner is already counted with that partner.
+                if (resultStart.Rows.Count <= increment && FindWorkerRow(resultStart, resultChange.Rows[increment - resultStart.Rows.Count]) != null)
+                {
+                    continue;
+                }
                 HashMap resultMap = new HashMap();
                 string key = string.Empty;
                 int totalStamps = 0;
@@ -559,14 +564,14 @@ namespace RensaRix.Model
                     }
                 }
 
-                // An empty key means there was no start-month row here, or its worker code was
-                // empty. In either case the map and the total come only from the end-month row.
-                if (key.Equals(string.Empty))
+                // Past the start-month rows, the map and the total come only from an end-month row
+                // that has no start-month partner.
+                if (resultStart.Rows.Count <= increment)
                 {
                     // 終了日の変更後を取得
-                    if (increment < resultChange.Rows.Count)
+                    if (increment - resultStart.Rows.Count < resultChange.Rows.Count)
                     {
-                        DataRow row_change = resultChange.Rows[increment];
+                        DataRow row_change = resultChange.Rows[increment - resultStart.Rows.Count];
                         resultMap.Put("kyosai_keiyaku_code", row_change["kyosai_keiyaku_code"]);
                         resultMap.Put("branch_code", row_change["branch_code"]);
                         resultMap.Put("construction_code", row_change["construction_code"]);
@@ -593,9 +598,9 @@ namespace RensaRix.Model
                         }
                     }
                 }
-                else if (increment < resultChange.Rows.Count)
+                else if (FindWorkerRow(resultChange, resultStart.Rows[increment]) != null)
                 {
-                    DataRow row_change = resultChange.Rows[increment];
+                    DataRow row_change = FindWorkerRow(resultChange, resultStart.Rows[increment]);
                     // 同じ作業者であるか確認
                     if (key != row_change["kyosai_worker_code"].ToString())
                     {
@@ -940,6 +945,34 @@ namespace RensaRix.Model
         #endregion
 
         #region プライベートメソッド
+        /// <summary>
+        /// Returns the row of the table with the same construction, affiliation and worker, or null.
+        /// </summary>
+        private static DataRow FindWorkerRow(DataTable table, DataRow row)
+        {
+            string[] keys = { "kyosai_keiyaku_code", "branch_code", "construction_code",
+                "first_kyosai_keiyaku_code", "first_branch_code", "upper_kyosai_keiyaku_code", "upper_branch_code",
+                "own_kyosai_keiyaku_code", "own_branch_code", "receiver_kyosai_keiyaku_code", "receiver_branch_code",
+                "reporter_kyosai_keiyaku_code", "reporter_branch_code", "kyosai_worker_code" };
+            foreach (DataRow candidate in table.Rows)
+            {
+                bool same = true;
+                foreach (var k in keys)
+                {
+                    if (candidate[k].ToString() != row[k].ToString())
+                    {
+                        same = false;
+                        break;
+                    }
+                }
+                if (same)
+                {
+                    return candidate;
+                }
+            }
+            return null;
+        }
+
         /// <summary>
         /// 工事情報のパラメータを取得
         /// </summary>
