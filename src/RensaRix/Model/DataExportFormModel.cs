@@ -1332,7 +1332,7 @@ namespace RensaRix.Model
                     // フォーマット指定の場合(特殊処理）
 
                     // 通知書ヘッダ情報生成
-                    Dictionary<string, string> headerInformation = CreateHeaderInfoForRport(reportingDateInfo, excelRetVal, columnDisplayList);
+                    Dictionary<string, string> headerInformation = CreateHeaderInfoForRport(reportingDateInfo, excelRetVal, columnDisplayList.Count != 0 ? columnDisplayList : null);
 
                     // Each export builds a new model for the same paths.
                     OutputDesignatedFileFormModel oef = new OutputDesignatedFileFormModel(outputPath, exportPath);
@@ -1737,7 +1737,7 @@ namespace RensaRix.Model
                         // フォーマット指定の場合(特殊処理）
 
                         // 通知書ヘッダ情報生成
-                        Dictionary<string, string> headerInformation = CreateHeaderInfoForRport(reportingDateInfo, excelRetVal, columnDisplayList);
+                        Dictionary<string, string> headerInformation = CreateHeaderInfoForRport(reportingDateInfo, excelRetVal, columnDisplayList.Count != 0 ? columnDisplayList : null);
 
                         // Each half gets a new model, so its template list starts empty.
                         OutputDesignatedFileFormModel oef = new OutputDesignatedFileFormModel(outputDirPath, exportDirPath);

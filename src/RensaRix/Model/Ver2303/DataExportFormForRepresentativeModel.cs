@@ -948,7 +948,7 @@ namespace RensaRix.Model.Ver2303
             }
             // When a list is given it must hold at least 31 entries, one per working-day column. A
             // shorter list throws ArgumentOutOfRangeException.
-            if(columnDisplayList != null)
+            if(columnDisplayList != null && columnDisplayList.Count != 0)
             {
                 headerData.Add("WorkingDay01", RemoveZeroPadding(columnDisplayList[0]));
                 headerData.Add("WorkingDay02", RemoveZeroPadding(columnDisplayList[1]));
