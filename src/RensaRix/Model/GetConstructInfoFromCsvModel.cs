@@ -41,7 +41,7 @@ namespace RensaRix.Model
         private static string stSummaryFileName = "SummaryFile.csv";
 
         /// <summary>
-        /// Static state shared by all instances and never reset in this class.
+        /// Static state shared by all instances; reset at the start of each ExecuteFetchData call.
         /// </summary>
         private static bool bIsIncomplete = false;
 
@@ -607,6 +607,7 @@ namespace RensaRix.Model
             }
             _objDbControl = objDbConnect;
 
+            bIsIncomplete = false;
             try
             {
                 // Company, then construction, then tree; each failed step returns 3998 at once,
@@ -659,9 +660,8 @@ namespace RensaRix.Model
                 }
 
 
-                // The flag is static, so it is shared by every instance. It is only ever set to
-                // true in this class, and once set it makes this method return 8004 even when
-                // every table step succeeded.
+                // The flag is static, so it is shared by every instance. It is cleared at the
+                // start of this method, so 8004 reflects only the steps of this call.
                 if (bIsIncomplete)
                 {
                     //読み込んだデータ数と実際に更新したデータ数が一致しない場合
