@@ -1269,13 +1269,13 @@ namespace RensaRix.Model
                 {
                     DataRow objRow = objDataInfo.Rows[0];
                     BrisaTra.Util.DbNullToStringEmpty(objRow["construction_name"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["kyosai_keiyaku_name"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["branch_business_code"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["first_kyosai_keiyaku_name"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["first_branch_business_code"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["receiver_kyosai_keiyaku_name"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["receiver_branch_business_code"].ToString());
-                    BrisaTra.Util.DbNullToStringEmpty(objRow["reporter_kyosai_keiyaku_name"].ToString());
+                    _stResultKyosaiKeiyakuName = BrisaTra.Util.DbNullToStringEmpty(objRow["kyosai_keiyaku_name"].ToString());
+                    _stResultBranchBusinessCode = BrisaTra.Util.DbNullToStringEmpty(objRow["branch_business_code"].ToString());
+                    _stResultFirstKyosaiKeiyakuName = BrisaTra.Util.DbNullToStringEmpty(objRow["first_kyosai_keiyaku_name"].ToString());
+                    _stResultFirstBranchBusinessCode = BrisaTra.Util.DbNullToStringEmpty(objRow["first_branch_business_code"].ToString());
+                    _stResultUpperKyosaiKeiyakuName = BrisaTra.Util.DbNullToStringEmpty(objRow["receiver_kyosai_keiyaku_name"].ToString());
+                    _stResultUpperBranchBusinessCode = BrisaTra.Util.DbNullToStringEmpty(objRow["receiver_branch_business_code"].ToString());
+                    _stResultOwnKyosaiKeiyakuName = BrisaTra.Util.DbNullToStringEmpty(objRow["reporter_kyosai_keiyaku_name"].ToString());
                     BrisaTra.Util.DbNullToStringEmpty(objRow["reporter_branch_business_code"].ToString());
                     BrisaTra.Util.DbNullToStringEmpty(objRow["working_year_month_cutoff_date"].ToString());
                 }
