@@ -376,6 +376,36 @@ namespace RensaRix.Model
                                 break;
                             }
 
+                        case "S4":        //小計行・会社名3
+                            {
+                                _objExcelCreator.RowPasteByOtherSheetTr(iSumSheetNo, 0, iTargetSheetNo, iPos, _objExcelBook);
+                                strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + "　元請小計 ");
+                                _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
+                                                                            iSetEndPos, iPos,
+                                                                            strSumConditions,
+                                                                            _objExcelBook);
+                                strSumConditions.Clear();
+                                if (string.IsNullOrEmpty(_objGetHeaderInfo["ForCompanyConfirmation"]))
+                                {
+                                    strSumConditions.Add(drGetWorkingHistory["row_number_2"].ToString());
+                                    _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
+                                                                                iWorkerCountSubTotalPosForm6,
+                                                                                iPos,
+                                                                                strSumConditions,
+                                                                                _objExcelBook);
+                                    strSumConditions.Clear();
+                                    strSumConditions.Add(drGetWorkingHistory["summary_stamps"].ToString());
+                                    _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
+                                                                                iSubTotalPosForm6,
+                                                                                iPos,
+                                                                                strSumConditions,
+                                                                                _objExcelBook);
+                                }
+                                iRowNumber = 1;
+                                iNextPageCount++;
+                                break;
+                            }
+
                         case "T":        //合計行
                             {
                                 iResult = SetTotalRowForm6(iTotalRowSheetNo, iTargetSheetNo, iAdditionalPage, drGetWorkingHistory["row_number_2"].ToString(), drGetWorkingHistory["summary_stamps"].ToString());
