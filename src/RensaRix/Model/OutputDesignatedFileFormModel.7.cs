@@ -641,10 +641,10 @@ namespace RensaRix.Model
 
             string adjustmentDays = objWorkingHistory.Rows[iPos]["adjustment_days"].ToString();
 
-            // adjustment_days is parsed a second time here and throws on an empty or non-numeric
-            // value, unlike SetNormalRowFormInput5, which skips empty values. A negative value
+            // adjustment_days is parsed a second time here; empty values are skipped as in
+            // SetNormalRowFormInput5, and a non-numeric value throws. A negative value
             // such as "-3" is shown as "▲ 3".
-            if (int.Parse(objWorkingHistory.Rows[iPos]["adjustment_days"].ToString()) < 0)
+            if (!string.IsNullOrEmpty(adjustmentDays) && int.Parse(adjustmentDays) < 0)
             {
                 adjustmentDays = adjustmentDays.Replace("-", "▲ ");
             }
