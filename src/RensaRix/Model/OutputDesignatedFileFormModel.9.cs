@@ -129,9 +129,12 @@ namespace RensaRix.Model
                             stExportFileName + FileNameExtentionPdf, 0);
                         // CreatePdfFromExcelFile is given only a file name, and the PDF is then
                         // read from WorkSpacePath, so the PDF is created in the work folder. It is
-                        // copied even when OutputPath equals WorkSpacePath.
-                        File.Copy(Path.Combine(WorkSpacePath, stExportFileName + FileNameExtentionPdf),
-                            Path.Combine(OutputPath, stExportFileName + FileNameExtentionPdf), true);
+                        // copied only when OutputPath differs from WorkSpacePath.
+                        if (!string.IsNullOrEmpty(OutputPath) && !OutputPath.Equals(WorkSpacePath))
+                        {
+                            File.Copy(Path.Combine(WorkSpacePath, stExportFileName + FileNameExtentionPdf),
+                                Path.Combine(OutputPath, stExportFileName + FileNameExtentionPdf), true);
+                        }
                         var hmFileName = new HashMap();
                         // 帳票番号
                         hmFileName.Put("FormatNumber", SelectedFormType.ToString());
