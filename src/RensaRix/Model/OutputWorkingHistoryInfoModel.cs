@@ -311,9 +311,8 @@ namespace RensaRix.Model
                         NLogger.Error(Environment.StackTrace);
                         return iCreateCompRet;
                     }
-                    // Only the first company's key is recorded, and the add branch below never
-                    // records its key. So with three or more companies, a company that recurs
-                    // after an appended one can be appended again.
+                    // Each company's key is recorded once its rows are written, so a company
+                    // that recurs is not written again.
                     cntCompany.Add(objDataTableCompany.Rows[0]["kyosai_keiyaku_code"].ToString() + "," + objDataTableCompany.Rows[0]["branch_code"].ToString());
                 }
                 else if (!(cntCompany.Contains(objDataTableCompany.Rows[0]["kyosai_keiyaku_code"].ToString() + "," + objDataTableCompany.Rows[0]["branch_code"].ToString())))
@@ -328,6 +327,7 @@ namespace RensaRix.Model
                         NLogger.Error(Environment.StackTrace);
                         return iCreateCompRet;
                     }
+                    cntCompany.Add(objDataTableCompany.Rows[0]["kyosai_keiyaku_code"].ToString() + "," + objDataTableCompany.Rows[0]["branch_code"].ToString());
                 }
             }
 
