@@ -322,7 +322,7 @@ namespace RensaRix.Model.Sql
             // company row is missing, with the joined columns NULL.
             sqlBuilder.Append("   LEFT OUTER JOIN tm_construction AS cnst ON tree.kyosai_keiyaku_code = cnst.kyosai_keiyaku_code AND tree.branch_code = cnst.branch_code  AND tree.construction_code = cnst.construction_code");
             sqlBuilder.Append("   LEFT OUTER JOIN tm_company AS cmpnPrm ON tree.kyosai_keiyaku_code = cmpnPrm.kyosai_keiyaku_code AND tree.branch_code = cmpnPrm.branch_code ");
-            sqlBuilder.Append("   LEFT OUTER JOIN tm_company AS cmpnOwn ON tree.kyosai_keiyaku_code = cmpnOwn.kyosai_keiyaku_code AND tree.branch_code = cmpnOwn.branch_code ");
+            sqlBuilder.Append("   LEFT OUTER JOIN tm_company AS cmpnOwn ON tree.own_kyosai_keiyaku_code = cmpnOwn.kyosai_keiyaku_code AND tree.own_branch_code = cmpnOwn.branch_code ");
             sqlBuilder.Append(" WHERE tree.kyosai_keiyaku_code = @kyosaiKeiyakuCode");
             sqlBuilder.Append("   AND tree.branch_code = @branchCode");
             sqlBuilder.Append("   AND tree.construction_code = @constructionCode");
@@ -351,7 +351,7 @@ namespace RensaRix.Model.Sql
             sqlBuilder.Append(" FROM tr_construction_tree AS tree ");
             sqlBuilder.Append("   LEFT OUTER JOIN tm_construction AS cnst ON tree.kyosai_keiyaku_code = cnst.kyosai_keiyaku_code AND tree.branch_code = cnst.branch_code  AND tree.construction_code = cnst.construction_code");
             sqlBuilder.Append("   LEFT OUTER JOIN tm_company AS cmpnPrm ON tree.kyosai_keiyaku_code = cmpnPrm.kyosai_keiyaku_code AND tree.branch_code = cmpnPrm.branch_code ");
-            sqlBuilder.Append("   LEFT OUTER JOIN tm_company AS cmpnOwn ON tree.kyosai_keiyaku_code = cmpnOwn.kyosai_keiyaku_code AND tree.branch_code = cmpnOwn.branch_code ");
+            sqlBuilder.Append("   LEFT OUTER JOIN tm_company AS cmpnOwn ON tree.own_kyosai_keiyaku_code = cmpnOwn.kyosai_keiyaku_code AND tree.own_branch_code = cmpnOwn.branch_code ");
             sqlBuilder.Append(" WHERE tree.kyosai_keiyaku_code = @kyosaiKeiyakuCode");
             sqlBuilder.Append("   AND tree.branch_code = @branchCode");
             sqlBuilder.Append("   AND tree.construction_code = @constructionCode");
