@@ -29,7 +29,7 @@ namespace RensaRix.Model.Sql
             // lookup text.
             sql.Append("   CASE WHEN const.data_type = '1' THEN '' ELSE class2.class_name END AS data_type_description, ");
             sql.Append("   const.business_code, ");
-            sql.Append("   const.branch_business_code, ");
+            sql.Append("   CASE WHEN const.kyosai_keiyaku_code = @kyosaiKeiyakuCode AND const.branch_code = @branchCode THEN const.branch_business_code ELSE '' END AS branch_business_code, ");
             sql.Append("   class3.class_name AS record_status_description, ");
             // The branch business code and name are shown only for sites of the contract and
             // branch passed in; sites of other companies show empty text for both.
