@@ -943,6 +943,9 @@ namespace RensaRix.Model.Sql
             strSql.Append(" ON tmp.kyosai_keiyaku_code = tmc.kyosai_keiyaku_code AND ");
             strSql.Append(" tmp.branch_code = tmc.branch_code AND ");
             strSql.Append(" tmp.construction_code = tmc.construction_code ");
+            strSql.Append(" WHERE tmp.kyosai_keiyaku_code = tm_construction.kyosai_keiyaku_code AND ");
+            strSql.Append(" tmp.branch_code = tm_construction.branch_code AND ");
+            strSql.Append(" tmp.construction_code = tm_construction.construction_code ");
             strSql.Append(" ) ");
             // Limits the update to tm_construction rows whose full three-part key appears in the
             // temporary table. Rows absent from the CSV keep their values.
@@ -1260,6 +1263,15 @@ namespace RensaRix.Model.Sql
             strSql.Append(" LEFT JOIN tm_company tmc ");
             strSql.Append("   ON  tbl1.upper_kyosai_keiyaku_code = tmc.kyosai_keiyaku_code ");
             strSql.Append("   AND tbl1.upper_branch_code = tmc.branch_code ");
+            strSql.Append(" WHERE trc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.branch_code = tr_construction_tree.branch_code ");
+            strSql.Append("   AND trc.construction_code = tr_construction_tree.construction_code ");
+            strSql.Append("   AND trc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.first_branch_code = tr_construction_tree.first_branch_code ");
+            strSql.Append("   AND trc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.upper_branch_code = tr_construction_tree.upper_branch_code ");
+            strSql.Append("   AND trc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.own_branch_code = tr_construction_tree.own_branch_code ");
             strSql.Append(" ) ");
             // The rows updated are those matching a temporary row after the same @is_first and
             // @own_* substitution the insert uses. The parameters must be bound with the values
@@ -1268,6 +1280,15 @@ namespace RensaRix.Model.Sql
             strSql.Append("   SELECT * ");
             strSql.Append("   FROM TMP_tr_construction_tree ttmptr, tr_construction_tree ttrc ");
             strSql.Append("   WHERE ttmptr.kyosai_keiyaku_code = ttrc.kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.branch_code = tr_construction_tree.branch_code AND ");
+            strSql.Append("         ttrc.construction_code = tr_construction_tree.construction_code AND ");
+            strSql.Append("         ttrc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.first_branch_code = tr_construction_tree.first_branch_code AND ");
+            strSql.Append("         ttrc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.upper_branch_code = tr_construction_tree.upper_branch_code AND ");
+            strSql.Append("         ttrc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.own_branch_code = tr_construction_tree.own_branch_code AND ");
             strSql.Append("         ttmptr.branch_code = ttrc.branch_code AND ");
             strSql.Append("         ttmptr.construction_code = ttrc.construction_code AND ");
             strSql.Append("         CASE ");
@@ -1877,6 +1898,9 @@ namespace RensaRix.Model.Sql
             strSql.Append(" ON tmp.kyosai_keiyaku_code = tmc.kyosai_keiyaku_code AND ");
             strSql.Append(" tmp.branch_code = tmc.branch_code AND ");
             strSql.Append(" tmp.construction_code = tmc.construction_code ");
+            strSql.Append(" WHERE tmp.kyosai_keiyaku_code = tm_construction.kyosai_keiyaku_code AND ");
+            strSql.Append(" tmp.branch_code = tm_construction.branch_code AND ");
+            strSql.Append(" tmp.construction_code = tm_construction.construction_code ");
             strSql.Append(" ) ");
             // As in UpdateConstructionFromTmp, only rows whose three-part key is in the temporary
             // table are touched.
@@ -2169,11 +2193,29 @@ namespace RensaRix.Model.Sql
             strSql.Append(" LEFT JOIN tm_company tmc ");
             strSql.Append("   ON  tbl1.upper_kyosai_keiyaku_code = tmc.kyosai_keiyaku_code ");
             strSql.Append("   AND tbl1.upper_branch_code = tmc.branch_code ");
+            strSql.Append(" WHERE trc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.branch_code = tr_construction_tree.branch_code ");
+            strSql.Append("   AND trc.construction_code = tr_construction_tree.construction_code ");
+            strSql.Append("   AND trc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.first_branch_code = tr_construction_tree.first_branch_code ");
+            strSql.Append("   AND trc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.upper_branch_code = tr_construction_tree.upper_branch_code ");
+            strSql.Append("   AND trc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code ");
+            strSql.Append("   AND trc.own_branch_code = tr_construction_tree.own_branch_code ");
             strSql.Append(" ) ");
             strSql.Append(" WHERE EXISTS ( ");
             strSql.Append("   SELECT * ");
             strSql.Append("   FROM TMP_tr_construction_tree ttmptr, tr_construction_tree ttrc ");
             strSql.Append("   WHERE ttmptr.kyosai_keiyaku_code = ttrc.kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.branch_code = tr_construction_tree.branch_code AND ");
+            strSql.Append("         ttrc.construction_code = tr_construction_tree.construction_code AND ");
+            strSql.Append("         ttrc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.first_branch_code = tr_construction_tree.first_branch_code AND ");
+            strSql.Append("         ttrc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.upper_branch_code = tr_construction_tree.upper_branch_code AND ");
+            strSql.Append("         ttrc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code AND ");
+            strSql.Append("         ttrc.own_branch_code = tr_construction_tree.own_branch_code AND ");
             strSql.Append("         ttmptr.branch_code = ttrc.branch_code AND ");
             strSql.Append("         ttmptr.construction_code = ttrc.construction_code AND ");
             strSql.Append("         CASE ");
