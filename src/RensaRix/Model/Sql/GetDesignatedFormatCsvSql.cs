@@ -956,11 +956,13 @@ namespace RensaRix.Model.Sql
             // The inner join limits this to rows that already exist in tr_working_history_monthly.
             // New rows are inserted through ReplaceWorkingHistoryMonthly.
             sb.Append(" INNER JOIN tr_working_history_monthly trw");            // 作業員作業時間集計表(月gr)
-            // This join does not include first_kyosai_keiyaku_code or first_branch_code, so a
-            // stored row can match even when those two codes differ.
+            // This join includes first_kyosai_keiyaku_code and first_branch_code, so a stored row
+            // matches only when those two codes are equal as well.
             sb.Append(" ON tmp.kyosai_keiyaku_code = trw.kyosai_keiyaku_code");
             sb.Append(" AND tmp.branch_code = trw.branch_code");
             sb.Append(" AND tmp.construction_code = trw.construction_code");
+            sb.Append(" AND tmp.first_kyosai_keiyaku_code = trw.first_kyosai_keiyaku_code");
+            sb.Append(" AND tmp.first_branch_code = trw.first_branch_code");
             sb.Append(" AND tmp.upper_kyosai_keiyaku_code = trw.upper_kyosai_keiyaku_code");
             sb.Append(" AND tmp.upper_branch_code = trw.upper_branch_code");
             sb.Append(" AND tmp.own_kyosai_keiyaku_code = trw.own_kyosai_keiyaku_code");
@@ -3170,7 +3172,7 @@ namespace RensaRix.Model.Sql
 
             sb.Append(" SELECT tmp.construction_code ");
             sb.Append("      , cnst.construction_name ");
-            sb.Append("      , tmp.working_year_month_cutoff_date ");
+            sb.Append("      , tmp.working_year_month AS working_year_month_cutoff_date ");
             sb.Append("      , cnst.cutoff_date ");
             sb.Append("      , cmpnPrm.kyosai_keiyaku_name as kyosai_keiyaku_name "); //共済契約者名称
             sb.Append("      , cmpnPrm.branch_business_code as branch_business_code "); //枝番事業所区分
