@@ -365,8 +365,8 @@ namespace RensaRix.Model.Sql
             sql.Append("     , report_type ");
             sql.Append("     , business_code ");
             sql.Append("     , branch_business_code ");
-            sql.Append("     , REPLACE(owner_name, char(10), '#013') AS construction_name ");
-            sql.Append("     , REPLACE(contractor_name, char(10) ,'#013') AS construction_name ");
+            sql.Append("     , REPLACE(owner_name, char(10), '#013') AS owner_name ");
+            sql.Append("     , REPLACE(contractor_name, char(10) ,'#013') AS contractor_name ");
             sql.Append("     , construction_starting_date ");
             sql.Append("     , construction_completion_date ");
             sql.Append("     , contractor_type ");
