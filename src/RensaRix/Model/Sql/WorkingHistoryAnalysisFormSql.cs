@@ -1258,6 +1258,8 @@ namespace RensaRix.Model.Sql
                     // 対自社以外
                     sqlStr.Append("     AND ( tw.own_kyosai_keiyaku_code != @ownKyosaiKeiyakuCode ");
                     sqlStr.Append("     OR tw.own_branch_code != @ownBranchCode ) ");
+                    // The total row sums every company's rows, so it is left out here as in mode 1.
+                    sqlStr.Append("     AND tw.row_number_monthly = 0 ");
                     break;
                 default:
                     // 表示モードが不正な場合は何もしない
