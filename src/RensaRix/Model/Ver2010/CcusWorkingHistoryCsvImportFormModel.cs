@@ -560,6 +560,8 @@ namespace RensaRix.Model.Ver2010
             int iErrorCode = iSuccess;
             // The StreamWriter opens in append mode. If the target file already exists, a second
             // title row and more data rows are added after its current contents.
+            try
+            {
             using (var csv = new CsvWriter(new StreamWriter(CSVFromGridFullPath, true, Encoding.GetEncoding("shift_jis"))))
             {
                 try
@@ -597,6 +599,17 @@ namespace RensaRix.Model.Ver2010
                     iErrorCode = (int)EnumErrorMessageCode.ErrorCode_2006;
                     return iErrorCode;
                 }
+            }
+            }
+            catch (UnauthorizedAccessException)
+            {
+                iErrorCode = (int)EnumErrorMessageCode.ErrorCode_2006;
+                return iErrorCode;
+            }
+            catch (IOException)
+            {
+                iErrorCode = (int)EnumErrorMessageCode.ErrorCode_2006;
+                return iErrorCode;
             }
         }
 
