@@ -463,7 +463,7 @@ namespace RensaRix.Model.Ver2010
 
                     // UpsertRecordAtMonth later reads these keys from the map it is given, so they
                     // are needed for the history upsert.
-                    returnMap.Put("first_kyosai_keiyaku_code", FirstKyosaiKeiyakuCode);
+                    returnMap.Put("first_kyosai_keiyaku_code", FirstKyosaiKeiyakuCode.Replace("-", string.Empty));
                     returnMap.Put("first_branch_code", FirstBranchCode);
                 }
             }
@@ -728,9 +728,9 @@ namespace RensaRix.Model.Ver2010
                 }
             }
 
-            // Reads 31 cells from column 4 of row 23. Row checks use them as day labels in
+            // Reads 31 cells from column 4 of row 22. Row checks use them as day labels in
             // messages, and row building uses them to decide which days get a date.
-            iRetGetCellValue = _objExcelCreator.GetDataInCellHorisontalTr(0, iTotalStartPosForm5, 23, out _lstReportingDate, 31, _objExcelBook);
+            iRetGetCellValue = _objExcelCreator.GetDataInCellHorisontalTr(0, iTotalStartPosForm5, 22, out _lstReportingDate, 31, _objExcelBook);
             if (ApplicationCommon.C_NO_ERROR < iRetGetCellValue)
             {
                 return iRetGetCellValue;
@@ -1893,7 +1893,7 @@ namespace RensaRix.Model.Ver2010
             //報告期間の分解
             List<string> lstDateLine = new List<string>();
             // Dates are built only when a period was parsed. Day 1 always gets the start date.
-            // Each later day gets start + i only when its day cell from row 23 is not blank. For
+            // Each later day gets start + i only when its day cell from row 22 is not blank. For
             // example, with a 30-day period, day 31 stays empty.
             if (!WorkingYearMonth1.Equals(string.Empty))
             {
