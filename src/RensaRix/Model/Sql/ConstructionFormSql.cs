@@ -791,7 +791,9 @@ namespace RensaRix.Model.Sql
             sb.Append(" FROM ");
             sb.Append("     tm_construction ");
             sb.Append(" WHERE ");
-            sb.Append("     (construction_code = @applicationConstructionCode ");
+            sb.Append("     kyosai_keiyaku_code = @kyosaiKeiyakuCode ");
+            sb.Append("     AND branch_code = @branchCode ");
+            sb.Append("     AND (construction_code = @applicationConstructionCode ");
             sb.Append("     OR application_construction_code = @applicationConstructionCode) ");
             // The site being edited is excluded, so keeping its own code unchanged does not count
             // as a clash.

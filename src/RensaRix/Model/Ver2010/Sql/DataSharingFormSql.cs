@@ -1428,11 +1428,13 @@ namespace RensaRix.Model.Ver2010.Sql
             result.Append(" WHERE ");
             // The parentheses are needed because AND binds tighter than OR; without them the NOT
             // clause would apply only to the second match.
-            result.Append("     (construction_code = @applicationConstructionCode ");
+            result.Append("     kyosai_keiyaku_code = @kyosaiKeiyakuCode ");
+            result.Append("     AND branch_code = @branchCode ");
+            result.Append("     AND (construction_code = @applicationConstructionCode ");
             result.Append("     OR application_construction_code = @applicationConstructionCode) ");
             // The site being registered is excluded by its full three-part key, so matching its
             // own code or application code does not count as a clash. The code match itself is
-            // checked across every company and branch.
+            // checked only within the caller's company and branch.
             result.Append("     AND NOT (kyosai_keiyaku_code = @kyosaiKeiyakuCode ");
             result.Append("     AND branch_code = @branchCode ");
             result.Append("     AND construction_code = @constructionCode) ");
