@@ -1281,9 +1281,9 @@ namespace RensaRix.Model.Ver2010.Sql {
             // '0'; otherwise it gets '1'. One '0' row is enough to win.
             sb.Append("     , CASE WHEN ext3.extended_item_3 = '0' THEN ext3.extended_item_3 ELSE '1' END as ext_03 ");
             sb.Append("     , ext4.extended_item_4 as ext_04 ");
-            // A '2' in any row of the group wins. Otherwise the value comes from the arbitrary
-            // base row, so mixed non-'2' values in one group give no set result.
-            sb.Append("     , CASE WHEN ext5.extended_item_5 = '2' THEN ext5.extended_item_5 ELSE base.extended_item_5 END as ext_05 ");
+            // A '1' in any row of the group wins. Otherwise the value comes from the arbitrary
+            // base row, so mixed non-'1' values in one group give no set result.
+            sb.Append("     , CASE WHEN ext5.extended_item_5 = '1' THEN ext5.extended_item_5 ELSE base.extended_item_5 END as ext_05 ");
             sb.Append("     , base.extended_item_6 as ext_06 ");
             sb.Append("     , '' as ext_07 ");
             sb.Append("     , '' as ext_08 ");
@@ -1363,8 +1363,8 @@ namespace RensaRix.Model.Ver2010.Sql {
             sb.Append("         tw_working_history_report_statement ");
             sb.Append("     WHERE ");
             // Same pattern as ext3: at most one row per worker key, present only when some row has
-            // '2'.
-            sb.Append("         extended_item_5 = '2' ");
+            // '1'.
+            sb.Append("         extended_item_5 = '1' ");
             sb.Append("     GROUP BY ");
             sb.Append("         first_kyosai_keiyaku_code ");
             sb.Append("         , kyosai_keiyaku_code ");
