@@ -94,9 +94,9 @@ namespace RensaRix.Model.Ver2010.Sql
             sql.Append(" OWNCOMPANY.delivery_destination_kyosai_keiyaku_code = DELIVERYCOMPANY.kyosai_keiyaku_code ");
             sql.Append(" AND OWNCOMPANY.delivery_destination_branch_code = DELIVERYCOMPANY.branch_code ");
             sql.Append(" LEFT OUTER JOIN tm_kyosai_keiyaku KYOSAIKEIYAKU ON ");
-            // The name is joined on MAINCOMPANY, not on the delivery company, so
-            // upper_kyosai_keiyaku_name holds the contract name of the own company.
-            sql.Append(" MAINCOMPANY.kyosai_keiyaku_code = KYOSAIKEIYAKU.kyosai_keiyaku_code ");
+            // The name is joined on the delivery company, so
+            // upper_kyosai_keiyaku_name holds the contract name of the upper company.
+            sql.Append(" DELIVERYCOMPANY.kyosai_keiyaku_code = KYOSAIKEIYAKU.kyosai_keiyaku_code ");
             sql.Append(" AND KYOSAIKEIYAKU.group_code = '100001' ");
             
             sql.Append(" WHERE ");
