@@ -124,6 +124,7 @@ namespace RensaRix.Model.Ver2103
             }
             catch (Exception)
             {
+                result = ErrorFalseUnZip;
             }
             return result;
         }
