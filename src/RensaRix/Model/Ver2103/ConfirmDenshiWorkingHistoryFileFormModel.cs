@@ -384,7 +384,7 @@ namespace RensaRix.Model.Ver2103
                 foreach(WorkingHistoryDenshiReportCsv detailCsv in _objWorkingHistoryList.Skip(3).ToList())
                 {
                     // detailのinsert文のパラメーター作成
-                    List<SQLiteParameter> statementParam = GetSqlParametersDetailForInsert(detailCsv, headCsv.record_type, classSeq.ToString());
+                    List<SQLiteParameter> statementParam = GetSqlParametersDetailForInsert(detailCsv, headCsv.working_history_item_id, classSeq.ToString());
 
                     // insert文実行
                     dbControl.ExecuteQueryOne(queryStatement, statementParam.ToArray());
@@ -406,13 +406,13 @@ namespace RensaRix.Model.Ver2103
 
             List<SQLiteParameter> parameters = new List<SQLiteParameter>();
             // The header row is read through the detail-shaped CSV class, so properties match by
-            // column position, not by name. Here record_type holds the second column, and each
-            // following parameter takes the next column. Reordering either list shifts every
-            // value.
-            parameters.Add(new SQLiteParameter("@FileId", headCsv.record_type));
+            // column position, not by name. Here record_type holds the first column and
+            // working_history_item_id the second, and the later properties follow column order.
+            // Reordering either list shifts every value.
+            parameters.Add(new SQLiteParameter("@FileId", headCsv.working_history_item_id));
             parameters.Add(new SQLiteParameter("@ClassSeq", classSeq));
-            // RecordType and KyosaiKeiyakuCode are both bound to the same column.
-            parameters.Add(new SQLiteParameter("@RecordType", headCsv.first_kyosai_keiyaku_code));
+            // RecordType takes the first column and KyosaiKeiyakuCode the third.
+            parameters.Add(new SQLiteParameter("@RecordType", headCsv.record_type));
             parameters.Add(new SQLiteParameter("@KyosaiKeiyakuCode", headCsv.first_kyosai_keiyaku_code));
             parameters.Add(new SQLiteParameter("@BranchBusinessCode", headCsv.first_corporate_number));
             parameters.Add(new SQLiteParameter("@ConstructionCode", headCsv.first_kyosai_keiyaku_name));
