@@ -834,15 +834,15 @@ namespace RensaRix.Model.Ver2103
                 while (enumerator.MoveNext())
                 {
                     var dRowDestConst = (DataRow)enumerator.Current;
-                    // Rows match on destination kyosai keiyaku code and branch code only;
-                    // construction code is not compared. If two destination rows share that pair,
-                    // the same right rows are written once for each of them, each time with new
-                    // sequence numbers.
+                    // Rows match on destination kyosai keiyaku code, branch code and construction
+                    // code, so each destination row takes only its own right rows.
                     var dataRows = from x in dtRight.AsEnumerable()
                                    where x.Field<string>("prorate_destination_kyosai_keiyaku_code") ==
                                          dRowDestConst.Field<string>("prorate_destination_kyosai_keiyaku_code") &&
                                          x.Field<string>("prorate_destination_branch_code") ==
-                                         dRowDestConst.Field<string>("prorate_destination_branch_code")
+                                         dRowDestConst.Field<string>("prorate_destination_branch_code") &&
+                                         x["prorate_destination_construction_code"].ToString() ==
+                                         dRowDestConst["prorate_destination_construction_code"].ToString()
                                    select x;
                     // CopyToDataTable throws on an empty source, so a destination with no selected
                     // companies is skipped before the copy. (Any() rather than AsDataView().Count:
