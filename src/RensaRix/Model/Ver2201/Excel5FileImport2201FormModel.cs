@@ -650,7 +650,9 @@ namespace RensaRix.Model.Ver2201
 
 
 
-            if (string.IsNullOrEmpty(stStartDate) || string.IsNullOrEmpty(stEndDate))
+            if (string.IsNullOrEmpty(stStartDate) || string.IsNullOrEmpty(stEndDate)
+                || stStartDate.IndexOf("月") < 5 || stStartDate.IndexOf("日") < stStartDate.IndexOf("月")
+                || stEndDate.IndexOf("月") < 5 || stEndDate.IndexOf("日") < stEndDate.IndexOf("月"))
             {
                 errResults.Add(ErrorReportingDateIsInvalid);
                 string strErrMes = "報告期間の日付が正しくありません";
