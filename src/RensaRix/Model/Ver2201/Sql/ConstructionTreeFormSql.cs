@@ -492,19 +492,19 @@ namespace RensaRix.Model.Ver2201.Sql
             sqlBuilder.Append(" SET ");
 
             var i = 0;
+            var hasColumn = false;
 
-            // Empty list gives no date columns, leaving "SET" directly followed by ", updated_at"
-            // below. Every entry that is 0 is skipped, but the comma test uses the index, not
-            // whether a column was already written.
+            // Empty list gives no date columns, so "updated_at" below is then written without a
+            // leading comma. Every entry that is 0 is skipped, and the comma test uses whether a
+            // column was already written.
             while (i < columnListLength)
             {
                 var number = columnListForUpdateByDate[i];
                 if (number != 0)
                 {
-                    // The comma depends on position i, so if the first entry is 0 and a later one
-                    // is not, the first column written gets no leading comma. If entry 0 is
-                    // nonzero, each later column is preceded by one.
-                    var camma = i != 0 ? "," : string.Empty;
+                    // The comma depends on whether a column was already written, so only the first
+                    // column written gets no leading comma and each later column is preceded by one.
+                    var camma = hasColumn ? "," : string.Empty;
                     // {0:D2} pads the column number to two digits, so 3 becomes date_03_input_type
                     // and 12 becomes date_12_input_type. Argument order is swapped: {1} is the
                     // comma, {0} the number.
@@ -515,6 +515,7 @@ namespace RensaRix.Model.Ver2201.Sql
                     // value set to 0, in the same statement.
                     var sqlFordate = string.Format("   , date_{0:D2} = 0 ", number);
                     sqlBuilder.Append(sqlFordate);
+                    hasColumn = true;
                 }
 
                 i++;
@@ -522,7 +523,8 @@ namespace RensaRix.Model.Ver2201.Sql
 
             // Timestamp is built in local time as a 14-digit string such as 20240131235959, using
             // SQLite strftime and DATETIME.
-            sqlBuilder.Append("   , updated_at = strftime('%Y%m%d%H%M%S', DATETIME('now', 'localtime')) ");
+            sqlBuilder.Append(hasColumn ? "   , " : "   ");
+            sqlBuilder.Append("updated_at = strftime('%Y%m%d%H%M%S', DATETIME('now', 'localtime')) ");
             sqlBuilder.Append("   , updated_user = @updatedUser ");
             sqlBuilder.Append(" WHERE kyosai_keiyaku_code = @kyosaiKeiyakuCode ");
             sqlBuilder.Append("     AND branch_code = @branchCode ");
