@@ -1133,9 +1133,9 @@ namespace RensaRix.Model.Ver2201.Sql
 
                 if (date != 0)
                 {
-                    // The leading comma is left off only for the entry at index 0, so the select
+                    // The leading comma is left off only for the first day column written, so the select
                     // list does not start with a comma.
-                    if (i == 0)
+                    if (updateWorkingHistory.Length == " SELECT ".Length)
                     {
                         String sqlSelectDate = String.Format("   date_{0:D2} ", date);
 
