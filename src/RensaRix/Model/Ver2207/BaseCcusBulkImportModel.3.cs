@@ -68,13 +68,11 @@ namespace RensaRix.Model.Ver2207
                 {
                     //CSVに存在している会社かどうか
                     List<CcusConstructionTreeCsvData> yTreeList = new List<CcusConstructionTreeCsvData>();
-                    // FirstOrDefault returns null when no CSV company row has this ID, and reading
-                    // InputNumberFlag on it then throws, so every OwnCcusCompanyId in the tree is
-                    // expected to exist in CompanyCsvDataList.
-                    if (BulkAllData.CompanyCsvDataList.Where(a => a.CcusCompanyId == ownCcusCompanyId)
-                        .FirstOrDefault().InputNumberFlag)
+                    // An OwnCcusCompanyId with no CSV company row is not in csvCompanyIdList, so
+                    // it is skipped.
+                    if (csvCompanyIdList.Contains(ownCcusCompanyId))
                     {
-                        // Only companies whose CSV row has InputNumberFlag set collect their tree
+                        // Only companies whose CSV row has InputNumberFlag cleared collect their tree
                         // rows here; for the rest yTreeList stays empty and the Y-route check
                         // below is skipped.
                         yTreeList = treeListCompany
