@@ -251,24 +251,24 @@ namespace RensaRix.Model.Ver2207
 							int sumOfDays = sameDailys.Sum(working => working.GetDateSum() + working.GetAdjustmentDays());
 							// The sum covers work dates plus adjustment days for every row sharing
 							// the seven key fields.
-							CcusWorkingHistoryCsvData dummyWorking = tree.WorkingList.Where(working => working.GetDateSum() == 0).FirstOrDefault();
+							CcusWorkingHistoryCsvData dummyWorking = sameDailys.Where(working => working.GetDateSum() == 0).FirstOrDefault();
 
 							if (dummyWorking != null)
 							{
 
 								// すでに不足分割り当て済みのダミー行があるので、値を再計算する
-								if (dummyWorking.GetDateSum() + dummyWorking.GetAdjustmentDays() + sumOfDays <= 312)
+								if (sumOfDays <= 312)
 								{
 
 									// 制限以内のとき
-									dummyWorking.AdjustmentDays = (dummyWorking.GetAdjustmentDays() + sumOfDays).ToString();
+									dummyWorking.AdjustmentDays = sumOfDays.ToString();
 									// Reads AdjustmentDays back after it was just rewritten, so
 									// TotalStamps equals the new adjustment plus the row's own
 									// date sum.
 									dummyWorking.TotalStamps = (dummyWorking.GetAdjustmentDays() + dummyWorking.GetDateSum()).ToString();
 
 									// ダミー以外のものをNE4100（自動生成なので上限突破の場合も突破とは判定しない）
-									foreach (CcusWorkingHistoryCsvData working in sameDailys)
+									foreach (CcusWorkingHistoryCsvData working in sameDailys.Where(working => working != dummyWorking))
 									{
 
 										working.IsNeedImport = false;
