@@ -238,11 +238,11 @@ namespace RensaRix.Model.Ver2207
             }
             catch (Exception e)
             {
-                // Any exception is logged with its stack trace, and the list gathered so far is
-                // returned.
+                // Any exception is logged with its stack trace, and then passed on to the
+                // caller.
                 NLogger.Error(e);
                 NLogger.Error(e.StackTrace);
-                return errorList;
+                throw;
             }
         }
         #endregion
