@@ -939,10 +939,10 @@ namespace RensaRix.Model.Ver2207
             var procResult = 0;
 
             // dtStart is the period start. monthLast is the end of the month containing
-            // _reportStart, and monthMiddle is the day after it. The first half covers
+            // dtStart, and monthMiddle is the day after it. The first half covers
             // dtStart..monthLast and the second half covers monthMiddle..cutoffDt.
             string dtStart = startDt.ToString("yyyy/MM/dd");
-            DateTime? monthFirstDt = Util.FormatDateTimeFromString(_reportStart);
+            DateTime? monthFirstDt = Util.FormatDateTimeFromString(dtStart);
             DateTime monthLastDt = Util.GetEndOfMonth((DateTime)monthFirstDt);
             string monthLast = monthLastDt.ToString("yyyy/MM/dd");
 
