@@ -626,6 +626,17 @@ namespace RensaRix.Model.Ver2207
 					}
 				}
 
+				var nowDate = strTargetDay.ToString("yyyyMM");
+				var nextDate = "";
+				if (_cutoffDate != "99")
+				{
+					nowDate = strTargetDay.AddMonths(-1).ToString("yyyyMM");
+					nextDate = strTargetDay.ToString("yyyyMM");
+				}
+				map.Put("CutoffDateYmd", strTargetDay.ToString("yyyy/MM/dd"));
+				map.Put("WorkingYearMonth1", nowDate);
+				map.Put("WorkingYearMonth2", nextDate);
+
 				map.Put("receiver_kyosai_keiyaku_code", map.Get("upper_kyosai_keiyaku_code"));
 				map.Put("receiver_branch_code", map.Get("upper_branch_code"));
 				map.Put("ReporterKyosaiKeiyakuCode", map.Get("own_kyosai_keiyaku_code"));
