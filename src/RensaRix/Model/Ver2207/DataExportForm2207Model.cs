@@ -2296,7 +2296,7 @@ namespace RensaRix.Model.Ver2207
             }
 
             // 列表示名リストをヘッダにセット
-            if (columnDisplayList != null)
+            if (columnDisplayList != null && columnDisplayList.Count != 0)
             {
                 // 2023-10-09 「日」を付与
                 headerInfo.Add("WorkingDay01", this.RemoveZeroPadding(columnDisplayList[0]));
