@@ -428,28 +428,28 @@ namespace RensaRix.Model.Ver2207
                     // 1次,上位,自社の取引先を取込予定の取引先から取得
                     DokujiCompanyCsvData firstCompanyCsv;
                     // When several company rows share a key, the one with the lowest LineNo is
-                    // chosen. Min throws on an empty sequence, so a tree that names a company
-                    // missing from this file throws and ends the run through the catch below.
+                    // chosen. A tree that names a company missing from this file finds no row
+                    // and is marked as not imported below.
                     if (data.tree.IsFirstKanyu()) {
-                        firstCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.KyosaiKeiyakuCodeCsv == data.tree.FirstKyosaiKeiyakuCodeCsv && w2.BranchCode == data.tree.FirstBranchCode).Select(s => s.LineNo).Min()).FirstOrDefault();
+                        firstCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.KyosaiKeiyakuCodeCsv == data.tree.FirstKyosaiKeiyakuCodeCsv && w2.BranchCode == data.tree.FirstBranchCode).Select(s => s.LineNo).DefaultIfEmpty(0).Min()).FirstOrDefault();
                     } else if (!string.IsNullOrEmpty(data.tree.FirstCorporateNumber.Trim())) {
-                        firstCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.CorporateNumber == data.tree.FirstCorporateNumber).Select(s => s.LineNo).Min()).FirstOrDefault();
+                        firstCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.CorporateNumber == data.tree.FirstCorporateNumber).Select(s => s.LineNo).DefaultIfEmpty(0).Min()).FirstOrDefault();
                     } else {
                         firstCompanyCsv = null;
                     }
 
                     DokujiCompanyCsvData upperCompanyCsv;
                     if (data.tree.IsUpperKanyu()) {
-                        upperCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.KyosaiKeiyakuCodeCsv == data.tree.UpperKyosaiKeiyakuCodeCsv && w2.BranchCode == data.tree.UpperBranchCode).Select(s => s.LineNo).Min()).FirstOrDefault();
+                        upperCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.KyosaiKeiyakuCodeCsv == data.tree.UpperKyosaiKeiyakuCodeCsv && w2.BranchCode == data.tree.UpperBranchCode).Select(s => s.LineNo).DefaultIfEmpty(0).Min()).FirstOrDefault();
                     } else if (!string.IsNullOrEmpty(data.tree.UpperCorporateNumber.Trim())) {
-                        upperCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.CorporateNumber == data.tree.UpperCorporateNumber).Select(s => s.LineNo).Min()).FirstOrDefault();
+                        upperCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.CorporateNumber == data.tree.UpperCorporateNumber).Select(s => s.LineNo).DefaultIfEmpty(0).Min()).FirstOrDefault();
                     } else {
                         upperCompanyCsv = null;
                     }
 
                     // The own company is always looked up by contract code and branch code, with
                     // no corporate-number path.
-                    var ownCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.KyosaiKeiyakuCodeCsv == data.tree.OwnKyosaiKeiyakuCode && w2.BranchCode == data.tree.OwnBranchCode).Select(s => s.LineNo).Min()).FirstOrDefault();
+                    var ownCompanyCsv = BulkAllData.CompanyCsvDataList.Where(w => w.LineNo == BulkAllData.CompanyCsvDataList.Where(w2 => w2.KyosaiKeiyakuCodeCsv == data.tree.OwnKyosaiKeiyakuCode && w2.BranchCode == data.tree.OwnBranchCode).Select(s => s.LineNo).DefaultIfEmpty(0).Min()).FirstOrDefault();
 
                     data.tree.FirstKyosaiKeiyakuName = firstCompanyCsv?.KyosaiKeiyakuName;
                     data.tree.UpperKyosaiKeiyakuName = upperCompanyCsv?.KyosaiKeiyakuName;
