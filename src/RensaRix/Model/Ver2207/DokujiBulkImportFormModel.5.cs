@@ -157,7 +157,7 @@ namespace RensaRix.Model.Ver2207
                                         fileInfoCount++;
 
                                         // フォーマット形式チェック
-                                        if (readerCsv.CurrentRecord[1].ToString() != "EXT->TOOL")
+                                        if (readerCsv.CurrentRecord.Count() < 4 || readerCsv.CurrentRecord[1].ToString() != "EXT->TOOL")
                                         {
                                             return "W0366"; // W0366 形式が正しくありません
                                         }
