@@ -669,6 +669,60 @@ namespace RensaRix.Model
                     // tr_working_historyを更新
                     UpdateTrWorkingHistoryMonthly(dbControl, row, workingYearMonthCutoffDate, userName);
                 }
+
+                // インサート
+                if (affectedRowsUpdate < 1)
+                {
+                    List<SQLiteParameter> parametersForInsert = new List<SQLiteParameter>();
+
+                    // 所属企業情報
+                    parametersForInsert.Add(new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@branchCode", row["branch_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@constructionCode", row["construction_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@firstBranchCode", row["first_branch_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@upperBranchCode", row["upper_branch_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@ownBranchCode", row["own_branch_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@receiverKyosaiKeiyakuCode", row["receiver_kyosai_keiyaku_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@receiverBranchCode", row["receiver_branch_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@reporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@reporterBranchCode", row["reporter_branch_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonth", workingYearMonth));
+
+                    // 最大行番号+1
+                    int iRowNumberMonthly = GetNextRowNumberOnMonthly(dbControl, parametersForInsert.ToArray()) + 1;
+
+                    // 作業職種情報
+                    parametersForInsert.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@technicianId", row["technician_id"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@lastName", row["last_name"].ToString()));
+                    parametersForInsert.Add(new SQLiteParameter("@firstName", row["first_name"].ToString()));
+
+                    // 登録者情報
+                    parametersForInsert.Add(new SQLiteParameter("@registeredUser", userName));
+
+                    // 締日情報
+                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonthCutoffDate", workingYearMonthCutoffDate));
+                    parametersForInsert.Add(new SQLiteParameter("@inputType", "1"));
+                    parametersForInsert.Add(new SQLiteParameter("@positionCode", string.Empty));
+
+                    // 稼働情報
+                    parametersForInsert.Add(new SQLiteParameter("@totalStamps", solList.TotalStampsTargetMonthWithAdjust));
+                    parametersForInsert.Add(new SQLiteParameter("@adjustmentDays", solList.AdjustmentDaysTargetMonth));
+
+                    // 行番号情報
+                    parametersForInsert.Add(new SQLiteParameter("@rowNumberMonthly", iRowNumberMonthly));
+
+                    // メモ情報
+                    parametersForInsert.Add(new SQLiteParameter("@memo", string.Empty));
+
+                    // CCUS工数インポートフラグ
+                    parametersForInsert.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", "0"));
+
+                    dbControl.ExecuteQuery(strInsertMonthly, parametersForInsert.ToArray());
+                }
             }
         }
 
