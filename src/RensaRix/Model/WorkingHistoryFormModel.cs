@@ -671,7 +671,7 @@ namespace RensaRix.Model
             List<string> returnList = new List<string>();
             for (var i = 1; i <= 31; i++)
             {
-                returnList.Add(dRowWorkingHisrory.Field<string>(string.Format("date_{0:D2}_display", i)).ToString());
+                returnList.Add(dRowWorkingHisrory.Field<string>(string.Format("date_{0:D2}_display", i)) ?? string.Empty);
             }
             return returnList;
         }
