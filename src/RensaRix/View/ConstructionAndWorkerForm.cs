@@ -748,7 +748,8 @@ namespace RensaRix.View
         private void AddRecordsToRightFromLeft(int rowIndex)
         {
             // 左のリストから選ばれたレコードを取得する
-            var gridSelectedRows = uiGridWorkersList.SelectedRows;
+            var gridSelectedRows = (List<int>)this.Invoke(new Func<List<int>>(() =>
+                uiGridWorkersList.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList()));
 
             //  現在時刻取得
             DateTime dtNow = DateTime.Now;
@@ -769,9 +770,9 @@ namespace RensaRix.View
             else
             {
                 // 複数選択の場合
-                foreach (DataGridViewRow row in gridSelectedRows)
+                foreach (int selectedIndex in gridSelectedRows)
                 {
-                    addIndexList.Add(row.Index);
+                    addIndexList.Add(selectedIndex);
                 }
 
                 // Rows are added in top-to-bottom order, regardless of the order they were
@@ -779,6 +780,9 @@ namespace RensaRix.View
                 addIndexList.Sort();
             }
 
+            // グリッドの読み書きはUIスレッドで行う
+            this.Invoke(new MethodInvoker(() =>
+            {
             for (int index = 0; index < addIndexList.Count; index++)
             {
                 rowIndex = addIndexList[index];
@@ -836,6 +840,7 @@ namespace RensaRix.View
             ApplicationCommon.SetGridViewLineNumberColumns(uiGridSelectedWorkers);
             uiGridSelectedWorkers.ClearSelection();
             uiGridWorkersList.ClearSelection();
+            }));
 
             //　　移動後　ウェイト
             int timeOfMove = 1000;
@@ -890,7 +895,8 @@ namespace RensaRix.View
         private void RemoveRecordsFromRight(int rowIndex)
         {
             // 右のリストから選ばれたレコードを取得する
-            var gridSelectedRows = uiGridSelectedWorkers.SelectedRows;
+            var gridSelectedRows = (List<int>)this.Invoke(new Func<List<int>>(() =>
+                uiGridSelectedWorkers.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList()));
 
             //  現在時刻取得
             DateTime dtNow = DateTime.Now;
@@ -909,9 +915,9 @@ namespace RensaRix.View
             else
             {
                 //  複数選択の場合
-                foreach (DataGridViewRow row in gridSelectedRows)
+                foreach (int selectedIndex in gridSelectedRows)
                 {
-                    removeIndexList.Add(row.Index);
+                    removeIndexList.Add(selectedIndex);
                 }
 
                 // 昇順に並べ、大きい方から削除する
@@ -928,8 +934,11 @@ namespace RensaRix.View
                 Console.WriteLine("RemoveRecordsFromRight remove index : " + rowIdx.ToString());
             }
 
-            uiGridSelectedWorkers.ClearSelection();
-            uiGridWorkersList.ClearSelection();
+            this.Invoke(new MethodInvoker(() =>
+            {
+                uiGridSelectedWorkers.ClearSelection();
+                uiGridWorkersList.ClearSelection();
+            }));
 
             //  移動後　ウェイト
             int time = 1000;
@@ -1180,12 +1189,11 @@ namespace RensaRix.View
                         return false;
                     }
 
-                    // The current list is used up at the same moment as a match. The check above
-                    // returned true when current is shorter, so the original list is also used up
-                    // here.
+                    // The current list is used up while original codes remain, so those codes
+                    // are not in the current list.
                     if (currentCount <= currentIndex)
                     {
-                        return false;
+                        return true;
                     }
 
                     continue;
