@@ -463,6 +463,7 @@ namespace RensaRix.View
             {
                 return;
             }
+            _nowFiltering = true;
 
             // Surrounding spaces are removed from the keyword. An empty keyword is still sent as
             // an empty string.
