@@ -1002,14 +1002,21 @@ namespace RensaRix.View
                     errorIndexList.Add(11);
                 }
 
-                // This requires an item to be selected in uiComboSourceUnit. Its index is used
-                // directly on _sourceUnitList, which was filled in the same order as the combo.
+                // With no item selected in uiComboSourceUnit, a validation error is recorded. Its
+                // index is used directly on _sourceUnitList, which was filled in the same order as the combo.
                 var selectedUnitIndex = uiComboSourceUnit.SelectedIndex;
-                var sourceUnitKyosaiKeiyakuCode = _sourceUnitList[selectedUnitIndex].Get("kyosai_keiyaku_code");
-                var sourceUnitBranchCode = _sourceUnitList[selectedUnitIndex].Get("branch_code");
+                if (selectedUnitIndex < 0 || selectedUnitIndex >= _sourceUnitList.Count)
+                {
+                    errorIndexList.Add(13);
+                }
+                else
+                {
+                    var sourceUnitKyosaiKeiyakuCode = _sourceUnitList[selectedUnitIndex].Get("kyosai_keiyaku_code");
+                    var sourceUnitBranchCode = _sourceUnitList[selectedUnitIndex].Get("branch_code");
 
-                _viewModel2207.SourceUnitKyosaiKeiyakuCode = sourceUnitKyosaiKeiyakuCode;
-                _viewModel2207.SourceUnitBranchCode = sourceUnitBranchCode;
+                    _viewModel2207.SourceUnitKyosaiKeiyakuCode = sourceUnitKyosaiKeiyakuCode;
+                    _viewModel2207.SourceUnitBranchCode = sourceUnitBranchCode;
+                }
             }
             else
             {
