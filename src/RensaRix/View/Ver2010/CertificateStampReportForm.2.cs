@@ -226,6 +226,12 @@ namespace RensaRix.View.Ver2010
                         // Yes hands the switch to the save path in SaveAndChangeMonth mode, and
                         // this method returns without loading the new period itself.
                         this.SaveRecords(CertificateStampReportFormViewModel.SaveMode.SaveAndChangeMonth);
+                        // 保存できなかった場合は元の期間に戻す
+                        if (_AllData.PageDataList.Last().LineDataList.Last().Certificate_stamp_remaining_number != 0)
+                        {
+                            _searchFlag = false;
+                            this.uiComboSelectableSpan.SelectedIndex = this._savedIndexOfUiComboSelectableSpan;
+                        }
                         return;
                 }
             }
