@@ -862,7 +862,7 @@ namespace RensaRix.View.Ver2010
             // 選択された事業所情報のマップ事前クリア
             _viewModel.ClearSelectedCompanyInfoFromMap();
 
-            valueKey = _comboboxAgency1.GetSelectedKey();
+            valueKey = _comboboxAgency1?.GetSelectedKey();
             // An empty key is the blank first row of the combo, meaning the slot is unused.
             if (!string.IsNullOrEmpty(valueKey))
             {
@@ -882,7 +882,7 @@ namespace RensaRix.View.Ver2010
                 ownKyosaiKeiyakuCode = kyosaiKeiyakuCode1 + branchCode1;
             }
 
-            valueKey = _comboboxAgency2.GetSelectedKey();
+            valueKey = _comboboxAgency2?.GetSelectedKey();
             if (!string.IsNullOrEmpty(valueKey))
             {
                 int blankIndex = valueKey.IndexOf(" ");
@@ -897,7 +897,7 @@ namespace RensaRix.View.Ver2010
                 ownKyosaiKeiyakuCode2 = kyosaiKeiyakuCode2 + branchCode2;
             }
 
-            valueKey = _comboboxAgency3.GetSelectedKey();
+            valueKey = _comboboxAgency3?.GetSelectedKey();
             if (!string.IsNullOrEmpty(valueKey))
             {
                 int blankIndex = valueKey.IndexOf(" ");
