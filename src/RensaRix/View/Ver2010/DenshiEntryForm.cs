@@ -114,7 +114,7 @@ namespace RensaRix.View.Ver2010
                     // The wait dialog is opened from a background thread so this handler returns
                     // at once. OpenWaitDialog(string) switches to the UI thread through Invoke
                     // when InvokeRequired is true.
-                    Thread thread = new Thread(() => OpenWaitDialog(103));
+                    Thread thread = new Thread(() => OpenWaitDialog(1));
                     thread.IsBackground = true;
                     thread.Start();
                 }
