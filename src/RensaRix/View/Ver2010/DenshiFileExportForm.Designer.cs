@@ -1463,7 +1463,12 @@ namespace RensaRix.View.Ver2010
             bool isdisp = uiCheckUseCompletion.Checked;
 
             // フィルタリング
-            DataView dataView = ((DataTable)uiGridConstructionList.DataSource).DefaultView;
+            DataTable dataTable = uiGridConstructionList.DataSource as DataTable;
+            if (dataTable == null)
+            {
+                return;
+            }
+            DataView dataView = dataTable.DefaultView;
             if (isdisp)
             {
                 //60日以内に工期が終了したものは表示
