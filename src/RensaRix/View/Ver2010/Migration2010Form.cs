@@ -197,13 +197,14 @@ namespace RensaRix.View.Ver2010
                     // 移行元データ確認中の待機ダイアログを表示する
                     var checkThread = new Thread(() =>
                     {
-                        Invoke((MethodInvoker) delegate
+                        BeginInvoke((MethodInvoker) delegate
                         {
                             CommonTools.OpenWaitDialog(this, "移行元のデータを確認しています...");
                         });
                     });
                     checkThread.IsBackground = true;
                     checkThread.Start();
+                    checkThread.Join();
                     break;
                 // The file information is filled in before the wait dialog closes, and the
                 // migration button is enabled only here.
@@ -340,8 +341,8 @@ namespace RensaRix.View.Ver2010
                     Invoke((MethodInvoker)delegate
                     {
                         ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "E0001");
+                        CloseWithEndApplication();
                     });
-                    CloseWithEndApplication();
                     break;
             }
         }
