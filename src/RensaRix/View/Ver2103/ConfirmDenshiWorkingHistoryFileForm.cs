@@ -67,6 +67,11 @@ namespace RensaRix.View.Ver2103
         /// </summary>
         private bool _guideFlag;
 
+        /// <summary>
+        /// 待機ダイアログを閉じた回数（閉じた後に届いた表示要求を無視するため）
+        /// </summary>
+        private Int32 _waitDialogGeneration;
+
         private System.ComponentModel.IContainer components;
         private Button uiButtonManual;
         private Label uiTitleSeparater;
@@ -314,7 +319,7 @@ namespace RensaRix.View.Ver2103
                 case CallBackShowDataGrid:
                     // Each branch that ends a step closes the wait dialog before touching the
                     // screen. Otherwise the dialog would stay open over the result or the message.
-                    CommonTools.CloseWaitDialog();
+                    CloseWaitDialogOnUiThread();
 
                     // The callback may run off the UI thread, so grid work is marshalled with
                     // Invoke.
@@ -325,7 +330,7 @@ namespace RensaRix.View.Ver2103
                     }));
                     break;
                 case CallBackSearchTemp:
-                    CommonTools.CloseWaitDialog();
+                    CloseWaitDialogOnUiThread();
 
                     Invoke((MethodInvoker)(() =>
                     {
@@ -337,25 +342,27 @@ namespace RensaRix.View.Ver2103
                     }));
                     break;
                 case CallBackShowWarningMessage:
-                    CommonTools.CloseWaitDialog();
+                    CloseWaitDialogOnUiThread();
                     // ShowOutputMessage does its own Invoke, so no wrapper is needed here.
                     ShowOutputMessage(e.DelegateString);
                     break;
                 case WaitDialogModeSearch:
                     // The wait dialog is opened from a background thread so this callback returns
-                    // at once. OpenWaitDialog(String) then marshals the actual open onto the UI
+                    // at once. OpenWaitDialogIfCurrent then marshals the actual open onto the UI
                     // thread. IsBackground keeps the thread from holding the process open.
-                    Thread threadSearch = new Thread(() => OpenWaitDialog(WaitDialogModeSearch));
+                    Int32 generationSearch = _waitDialogGeneration;
+                    Thread threadSearch = new Thread(() => OpenWaitDialogIfCurrent(WaitDialogModeSearch, generationSearch));
                     threadSearch.IsBackground = true;
                     threadSearch.Start();
                     break;
                 case WaitDialogModeConfirm:
-                    Thread threadConfirm = new Thread(() => OpenWaitDialog(WaitDialogModeConfirm));
+                    Int32 generationConfirm = _waitDialogGeneration;
+                    Thread threadConfirm = new Thread(() => OpenWaitDialogIfCurrent(WaitDialogModeConfirm, generationConfirm));
                     threadConfirm.IsBackground = true;
                     threadConfirm.Start();
                     break;
                 default:
-                    CommonTools.CloseWaitDialog();
+                    CloseWaitDialogOnUiThread();
 
                     // Any unknown callback number is treated as fatal. The error is shown, the
                     // form is closed, and the process exits with code 1.
@@ -368,6 +375,36 @@ namespace RensaRix.View.Ver2103
                     }));
                     break;
             }
+        }
+
+        /// <summary>
+        /// UIスレッド上で、要求後に閉じられていなければ待機ダイアログを開く
+        /// </summary>
+        /// <param name="mode"></param>
+        /// <param name="generation"></param>
+        private void OpenWaitDialogIfCurrent(Int32 mode, Int32 generation)
+        {
+            Invoke((MethodInvoker)(() =>
+            {
+                if (generation == _waitDialogGeneration)
+                {
+                    OpenWaitDialog(mode);
+                }
+            }));
+        }
+
+        /// <summary>
+        /// UIスレッド上で待機ダイアログを閉じる
+        /// </summary>
+        private void CloseWaitDialogOnUiThread()
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)CloseWaitDialogOnUiThread);
+                return;
+            }
+            _waitDialogGeneration++;
+            CommonTools.CloseWaitDialog();
         }
 
         /// <summary>
