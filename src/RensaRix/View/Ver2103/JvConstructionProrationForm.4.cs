@@ -467,9 +467,9 @@ namespace RensaRix.View.Ver2103
 
             // プロラーション先工事情報マップにセット
             _viewModel.Map.Put("prorate_destination_kyosai_keiyaku_code",
-                               destinationRow.Cells["prorate_destination_kyosai_keiyaku_code"].ToString());
+                               Convert.ToString(destinationRow.Cells["prorate_destination_kyosai_keiyaku_code"].Value));
             _viewModel.Map.Put("prorate_destination_branch_code",
-                               destinationRow.Cells["prorate_destination_branch_code"].ToString());
+                               Convert.ToString(destinationRow.Cells["prorate_destination_branch_code"].Value));
 
             // 選択インデックス取得
             var listIndex = new List<DataGridViewRow>();
