@@ -368,10 +368,13 @@ namespace RensaRix.View.Ver2103
                         this.Height != this._thisHeightKeep
                         )
                     {
-                        // The size is written again until it holds, because the window can still
-                        // change the size right after the assignment.
+                        // The size is written again until it holds or stops changing, because the
+                        // window can still change the size right after the assignment.
                         do
                         {
+                            int widthBefore = this.Width;
+                            int heightBefore = this.Height;
+
                             this._sizeAdjusting = true;
 
                             this.Width = this._thisWidthKeep;
@@ -382,6 +385,8 @@ namespace RensaRix.View.Ver2103
                             this._windowState = this.WindowState;
 
                             this._sizeAdjusting = false;
+
+                            if (this.Width == widthBefore && this.Height == heightBefore) { break; }
 
                         } while (
                             this.Width != this._thisWidthKeep ||
