@@ -130,11 +130,12 @@ namespace RensaRix.View.Ver2103
             {
                 #region 移行元のデータを確認しています...
                 case (int)Define.Define.DelegateEnum.MigrationMessageConfirm:
-                    // Each wait dialog is opened from a background thread through Invoke, so this
-                    // handler returns before the dialog appears. IsBackground keeps a waiting
-                    // thread from holding the process open.
-                    var confirmWorker = new Thread(ActionConfirmMigrationData) { IsBackground = true };
-                    confirmWorker.Start();
+                    // This wait dialog is queued to the UI thread with BeginInvoke, so it opens
+                    // before any later UI call from the confirmation, and this handler returns
+                    // before the dialog appears. The other wait dialogs are opened from a
+                    // background thread through Invoke; IsBackground keeps a waiting thread from
+                    // holding the process open.
+                    BeginInvoke(new MethodInvoker(ActionConfirmMigrationData));
                     break;
                 #endregion 移行元のデータを確認しています...
 
@@ -276,8 +277,8 @@ namespace RensaRix.View.Ver2103
                     this.Invoke(new MethodInvoker(() =>
                     {
                         ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "E0001");
+                        CloseWithEndApplication();
                     }));
-                    CloseWithEndApplication();
                     break;
                 #endregion システムエラー
             }
