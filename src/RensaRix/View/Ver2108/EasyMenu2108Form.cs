@@ -321,6 +321,7 @@ namespace RensaRix.View.Ver2108 {
             uiPanel03.Location = new Point(685, 105);
             uiPanel03.Visible = true;
             uiPanel01.Visible = false;
+            uiPanel02.Visible = false;
             uiPanel04.Visible = false;
             uiPanel05.Visible = false;
             uiPanel06.Visible = false;
