@@ -126,7 +126,6 @@ namespace RensaRix.View.Ver2108 {
             // keep Windows Forms calls on the thread that owns the form.
             if (this.InvokeRequired) {
                 this.Invoke((MethodInvoker) (() => this.Close()));
-                this.Invoke((MethodInvoker) this.Close);
             }
             else 
                 this.Close();
