@@ -252,18 +252,17 @@ namespace RensaRix.View.Ver2201
             {
                 // ファイルの確認を行う前にWaitダイアログを表示する
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ConfirmWait:
-                    // The wait dialog is opened from a background thread. OpenWaitDialog then
-                    // marshals it back through Invoke, so the caller that raised the notice is not
-                    // held up by the dialog.
-                    var c = new System.Threading.Thread(() =>
+                    // The wait dialog open is queued on the UI thread through BeginInvoke, so the
+                    // caller that raised the notice is not held up by the dialog and the later
+                    // queued close runs after it.
+                    this.BeginInvoke(new MethodInvoker(delegate
                     {
                         OpenWaitDialog("データを確認しています...");
-                    }) { IsBackground = true };
-                    c.Start();
+                    }));
                     break;
                 // ファイルの確認が成功したら、その旨のメッセージを表示 + ボタン類の表示調整
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ConfirmOk:
-                    CommonTools.CloseWaitDialog();
+                    this.BeginInvoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(delegate
                     {
                         _confirmed = true;
@@ -275,10 +274,10 @@ namespace RensaRix.View.Ver2201
                     break;
                 // ファイルの確認が成功したら、続けて取込を実行する
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ConfirmOkAndImport:
-                    // The wait dialog is closed before marshalling to the UI thread.
+                    // The wait dialog close is queued on the UI thread before the import step.
                     // ImportOnProcess then opens a new one for the registration step, so the two
                     // dialogs never overlap.
-                    CommonTools.CloseWaitDialog();
+                    this.BeginInvoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(delegate
                     {
                         SetValueFileInformation();
@@ -295,7 +294,7 @@ namespace RensaRix.View.Ver2201
                     break;
                 // ファイルの確認が失敗（ファイルの中身がおかしい場合Etc）したら、その旨のメッセージを表示 + ボタン類の表示調整
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ConfirmFail:
-                    CommonTools.CloseWaitDialog();
+                    this.BeginInvoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(delegate
                     {
                         // DelegateString carries the warning kind as a number. Text that does not
@@ -316,14 +315,13 @@ namespace RensaRix.View.Ver2201
                     break;
                 // ファイルの取込を行う前にWaitダイアログを表示する
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ImportOnProcess:
-                    var d = new System.Threading.Thread(() =>
+                    this.BeginInvoke(new MethodInvoker(delegate
                     {
                         OpenWaitDialog("データを登録しています...");
-                    }) { IsBackground = true };
-                    d.Start();
+                    }));
                     break;
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ImportOk:
-                    CommonTools.CloseWaitDialog();
+                    this.BeginInvoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(delegate
                     {
                         ApplicationCommon.MessageBoxInfoOkOnlyWithMessageId(this, "I0002");
@@ -334,7 +332,7 @@ namespace RensaRix.View.Ver2201
                     }));
                     break;
                 case (int)OfficeAssociationExcelImportFormViewModel.NoticeFromViewModel.ImportNg:
-                    CommonTools.CloseWaitDialog();
+                    this.BeginInvoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(delegate
                     {
                         ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "W0201");
