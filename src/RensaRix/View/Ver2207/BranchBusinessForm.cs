@@ -388,6 +388,7 @@ namespace RensaRix.View.Ver2207
                     case DialogResult.Yes:
                         // Passing true skips the overwrite confirmation, because the user has just
                         // answered Yes in the unsaved-changes dialog.
+                        _IsNormalStatus = false;
                         SaveRecord(true);
                         // _IsNormalStatus is set only after the database save succeeds. A
                         // validation stop, a declined confirmation or a failed save leaves it
