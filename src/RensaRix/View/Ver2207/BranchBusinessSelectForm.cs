@@ -477,7 +477,13 @@ namespace RensaRix.View.Ver2207
         private void ChangeDisplayInvalidBranchBusiness()
         {
             // フィルター実行対応
-            var dataView = ((DataTable)uiGridBranchBusinessList.DataSource).DefaultView;
+            var dataTable = uiGridBranchBusinessList.DataSource as DataTable;
+            if (dataTable == null)
+            {
+                return;
+            }
+
+            var dataView = dataTable.DefaultView;
 
             // When checked, the filter is cleared and all rows are shown. When unchecked, only
             // rows whose validity_status text is exactly '有効' remain.
