@@ -1427,7 +1427,8 @@ namespace RensaRix.View.Ver2207
 
             // 完成非表示チェック取得
             var checkFilter = uiCheckUseCompletion.Checked;
-            var dv = ((System.Data.DataTable)uiGridConstructionList.DataSource).DefaultView;
+            var dv = ((System.Data.DataTable)uiGridConstructionList.DataSource)?.DefaultView;
+            if (dv == null) return;
 
             if (checkFilter)
             {
