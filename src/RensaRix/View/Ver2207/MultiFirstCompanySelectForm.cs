@@ -193,14 +193,16 @@ namespace RensaRix.View.Ver2207
             this._customersBindingSourceFirst.ResetBindings(false);
 
             //前回選んだ選択行を探す
-            var selectedOwn = this._currentOwn.FirstInfoList.First(x => x.Selected);
+            var selectedOwn = this._currentOwn.FirstInfoList.FirstOrDefault(x => x.Selected);
             // The index is looked up in the same FirstCcusCompanyId ordering that was bound above,
-            // so list position equals grid row index. First requires at least one item with
-            // Selected set; with none it throws.
+            // so list position equals grid row index. With no item Selected, nothing is marked.
             var indexOfList = this._currentOwn.FirstInfoList.OrderBy(x => x.FirstCcusCompanyId).ToList().IndexOf(selectedOwn);
             // Each own row click re-marks the first company chosen last time for that own company,
             // so a choice survives switching between own companies.
-            this.uiGridFirst.Rows[indexOfList].Selected = true;
+            if (indexOfList >= 0)
+            {
+                this.uiGridFirst.Rows[indexOfList].Selected = true;
+            }
 
         }
 
@@ -304,9 +306,8 @@ namespace RensaRix.View.Ver2207
             //選択された一次会社のIndexを保持
             var selectedCurrentFirst = this._currentOwn.FirstInfoList.Where(x => x.Selected).FirstOrDefault();
             var sortedCurrentOwn = this._currentOwn.FirstInfoList.OrderBy(x => x.FirstCcusCompanyId).ToList();
-            // First here requires at least one Selected item in the current own company's list. It
-            // runs before the null check on the next line.
-            var indexOfSelectedCurrentFirst = sortedCurrentOwn.IndexOf(this._currentOwn.FirstInfoList.First(x => x.Selected));
+            // The index is -1 when the current own company's list has no Selected item.
+            var indexOfSelectedCurrentFirst = sortedCurrentOwn.IndexOf(selectedCurrentFirst);
             // Rewrites the flags so that exactly one item stays Selected, namely the first one
             // found, and only that item keeps the stamp total.
             if (selectedCurrentFirst != null)
@@ -351,7 +352,10 @@ namespace RensaRix.View.Ver2207
             //前回選んだ選択行を探す
             this.uiGridConstruction.Rows[indexOfSelectedCurrentConstruction].Selected = true;
             this.uiGridOwn.Rows[indexOfSelectedCurrentOwn].Selected = true;
-            this.uiGridFirst.Rows[indexOfSelectedCurrentFirst].Selected = true;
+            if (indexOfSelectedCurrentFirst >= 0)
+            {
+                this.uiGridFirst.Rows[indexOfSelectedCurrentFirst].Selected = true;
+            }
         }
 
         /// <summary>
