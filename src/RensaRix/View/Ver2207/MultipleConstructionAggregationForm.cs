@@ -363,40 +363,38 @@ namespace RensaRix.View.Ver2207
         private void CallBackDelegatedEvent(BaseViewModel.MyEventArgs e)
         {
             // The view model raises this during a save, and the handlers may run off the UI
-            // thread. Every case except 2 therefore closes the wait dialog first and then marshals
-            // its handler onto the UI thread with Invoke.
+            // thread. Every case except 2 therefore closes the wait dialog on the UI thread first
+            // and then marshals its handler onto the UI thread with Invoke.
             switch (e.DelegateNumber)
             {
                 // 保存中のメッセージ
                 case 2:
-                    // The wait dialog is opened from a background thread so this callback returns
-                    // at once. OpenWaitDialog then marshals the dialog itself back onto the UI
-                    // thread.
-                    var updateDataThread = new System.Threading.Thread(this.OperateDelegateOpenWaitDialog);
-                    updateDataThread.IsBackground = true;
-                    updateDataThread.Start();
+                    // The wait dialog is queued onto the UI thread with BeginInvoke so this
+                    // callback returns at once, and the later close runs after it in the same
+                    // queue.
+                    this.BeginInvoke(new MethodInvoker(this.OperateDelegateOpenWaitDialog));
                     return;
                 // 「データ更新成功」
                 case 6001:
-                    CommonTools.CloseWaitDialog();
+                    this.Invoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(this.OperateDelegatedAction_DataUpdateSuccess));
                     return;
 
                 // 「保存して閉じる時、データ更新成功」
                 case 6002:
-                    CommonTools.CloseWaitDialog();
+                    this.Invoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(this.OperateDelegatedAction_SaveAndCloseDataUpdateSuccess));
                     return;
 
                 // 「データ更新エラー」
                 case 7001:
-                    CommonTools.CloseWaitDialog();
+                    this.Invoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(this.OperateDelegatedAction_DataUpdateFailure));
                     return;
 
                 // 「API通信エラー」
                 default:
-                    CommonTools.CloseWaitDialog();
+                    this.Invoke(new MethodInvoker(() => CommonTools.CloseWaitDialog()));
                     this.Invoke(new MethodInvoker(this.OperateDelegatedAction_TransmitErrorWithSystemError));
                     return;
             }
@@ -408,8 +406,8 @@ namespace RensaRix.View.Ver2207
         /// <param name="message">表示する文字列</param>
         private void OpenWaitDialog(string message)
         {
-            // Called from the background thread started for case 2, so the call has to be invoked
-            // on the UI thread that owns the form.
+            // If called off the UI thread, the call has to be invoked on the UI thread that owns
+            // the form.
             if (InvokeRequired)
             {
                 this.Invoke(new MethodInvoker(() => CommonTools.OpenWaitDialog(this, message)));
