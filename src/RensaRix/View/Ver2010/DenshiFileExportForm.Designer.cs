@@ -1491,7 +1491,8 @@ namespace RensaRix.View.Ver2010
         {
             //入力済みの日付をカレンダーに反映する
             DateTime selectedDate;
-            if (textBox.Text != "" && DateTime.TryParse(textBox.Text.Trim(), out selectedDate))
+            if (textBox.Text != "" && DateTime.TryParse(textBox.Text.Trim(), out selectedDate)
+                && selectedDate >= calendar.MinDate && selectedDate <= calendar.MaxDate)
             {
                 calendar.SelectionStart = selectedDate;
                 calendar.SelectionEnd = selectedDate;

@@ -1457,7 +1457,8 @@ namespace RensaRix.View.Ver2207
             // parsed, and is shown anyway.
             if (textBox.Text != "")
             {
-                if (DateTime.TryParse(textBox.Text.Trim(), out DateTime parseDate))
+                if (DateTime.TryParse(textBox.Text.Trim(), out DateTime parseDate)
+                    && parseDate >= calendar.MinDate && parseDate <= calendar.MaxDate)
                 {
                     calendar.SelectionStart = parseDate;
                     calendar.SelectionEnd = parseDate;

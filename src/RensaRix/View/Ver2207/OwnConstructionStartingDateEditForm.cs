@@ -161,9 +161,10 @@ namespace RensaRix.View.Ver2207
         /// <param name="calender"></param>
         private void OpenCalenderAndSetDateToCalender(TextBox textBox, MonthCalendar calender)
         {
-            // The calendar is synced only when the text parses; otherwise it opens on its previous
-            // selection. Start and end are both set so the selection is that one day.
-            if (textBox.Text != "" && DateTime.TryParse(textBox.Text.Trim(), out var dtValue))
+            // The calendar is synced only when the text parses to a date within the calendar's range;
+            // otherwise it opens on its previous selection. Start and end are both set so the selection is that one day.
+            if (textBox.Text != "" && DateTime.TryParse(textBox.Text.Trim(), out var dtValue)
+                && dtValue >= calender.MinDate && dtValue <= calender.MaxDate)
             {
                 calender.SelectionStart = dtValue;
                 calender.SelectionEnd = dtValue;
