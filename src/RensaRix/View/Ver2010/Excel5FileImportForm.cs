@@ -431,7 +431,7 @@ namespace RensaRix.View.Ver2010
                     }
                 default:
                     {
-                        var backColor = Color.Transparent;
+                        var backColor = _blue;
                         uiLabelTitle.ForeColor = backColor;
                         label25.BackColor = backColor;
                         uiButtonClose.BackColor = backColor;

@@ -389,7 +389,7 @@ namespace RensaRix.View.Ver2201
 
             Color c;
             // The electronic application status colours the title, the rule and the buttons. Y is
-            // blue, N is pink, and any other value is transparent.
+            // blue, N is pink, and any other value keeps the designer's default blue.
             switch (_viewModel.CurrentCondition.SelectedConstructionElectronicApplicationStatus)
             {
                 case "Y":
@@ -399,7 +399,7 @@ namespace RensaRix.View.Ver2201
                     c = _pink;
                     break;
                 default:
-                    c = Color.Transparent;
+                    c = _blue;
                     break;
             }
             uiLabelTitle.ForeColor = c;

@@ -570,8 +570,8 @@ namespace RensaRix.View.Ver2303
             // 色設定
             var electronicApplicationLockStatus = _viewModel.CurrentCondition.SelectedConstructionElectronicApplicationStatus;
             Color color;
-            // "Y" gives blue and "N" gives pink. Any other status makes the title, underline and
-            // buttons transparent, replacing the designer's default blue.
+            // "Y" gives blue and "N" gives pink. Any other status keeps the designer's default
+            // blue for the title, underline and buttons.
             switch (electronicApplicationLockStatus)
             {
                 case "Y":
@@ -581,7 +581,7 @@ namespace RensaRix.View.Ver2303
                     color = _pink;
                     break;
                 default:
-                    color = Color.Transparent;
+                    color = _blue;
                     break;
             }
             // タイトル
