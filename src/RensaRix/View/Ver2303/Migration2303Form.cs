@@ -42,6 +42,7 @@ namespace RensaRix.View.Ver2303
         private bool _cancelMigration;
         private bool _canCloseForm;
         private Color _defaultForeColor;
+        private int _waitDialogSequence;
 
         #endregion Field
 
@@ -306,6 +307,10 @@ namespace RensaRix.View.Ver2303
             #endregion
 
             // 選択ファイルを表示する
+            if (e.DelegateNumber != 101)
+            {
+                System.Threading.Interlocked.Increment(ref _waitDialogSequence);
+            }
             if (e.DelegateNumber == 1)
             {
                 // Unlike the other codes, the file information is shown before the wait dialog is
@@ -364,11 +369,16 @@ namespace RensaRix.View.Ver2303
             // 移行元のデータを確認しています...
             else if (e.DelegateNumber == 101)
             {
+                var sequence = System.Threading.Interlocked.Increment(ref _waitDialogSequence);
                 // 以下スレッド
                 var waitDialogThread = new System.Threading.Thread(() =>
                 {
                     this.Invoke(new MethodInvoker(() =>
                     {
+                        if (sequence != System.Threading.Thread.VolatileRead(ref _waitDialogSequence))
+                        {
+                            return;
+                        }
                         BrisaTra.CommonTools.OpenWaitDialog(this, "移行元のデータを確認しています...");
                     }));
                 })
