@@ -32,6 +32,11 @@ namespace RensaRix.View.Ver2303
         private BindingSource _customersBindingSource = new BindingSource();
 
         /// <summary>
+        /// 待機画面のクローズ要求済みフラグ
+        /// </summary>
+        private volatile bool _waitDialogClosed;
+
+        /// <summary>
         /// データ保存成功時
         /// </summary>
         public bool IsSelectDataSaved { get; set; }
@@ -182,6 +187,7 @@ namespace RensaRix.View.Ver2303
                     // The wait dialog is opened from a background thread, so DelegatedEvent does
                     // not block while it is shown. OpenWaitDialog marshals the actual display back
                     // to the UI thread.
+                    _waitDialogClosed = false;
                     var threadImportTechnicianEdi = new Thread(() => OpenWaitDialog("データを保存しています..."));
                     threadImportTechnicianEdi.IsBackground = true;
                     threadImportTechnicianEdi.Start();
@@ -189,7 +195,7 @@ namespace RensaRix.View.Ver2303
                 case 1001: //最終処理
                     // The wait dialog is closed before the message box opens, so the message is
                     // not hidden behind it.
-                    CommonTools.CloseWaitDialog(); //待機
+                    CloseWaitDialog(); //待機
                     // Invoke runs the message box and Close on the UI thread, because this
                     // callback may arrive on a worker thread.
                     Invoke((MethodInvoker)
@@ -209,7 +215,7 @@ namespace RensaRix.View.Ver2303
 
                     break;
                 case 1002:
-                    CommonTools.CloseWaitDialog(); //待機
+                    CloseWaitDialog(); //待機
                     Invoke(
                         (MethodInvoker)(() =>
                         {
@@ -222,7 +228,7 @@ namespace RensaRix.View.Ver2303
                     break;
                 default:
                     //OpenWaitDialogが終わった
-                    CommonTools.CloseWaitDialog(); //待機
+                    CloseWaitDialog(); //待機
 
                     Invoke(
                         (MethodInvoker)(() =>
@@ -248,11 +254,31 @@ namespace RensaRix.View.Ver2303
             // be created off the UI thread.
             if (InvokeRequired)
             {
-                Invoke((MethodInvoker)(() => CommonTools.OpenWaitDialog(this, message)));
+                Invoke((MethodInvoker)(() => OpenWaitDialog(message)));
+                return;
+            }
+
+            if (_waitDialogClosed)
+            {
                 return;
             }
 
             CommonTools.OpenWaitDialog(this, message);
+        }
+
+        /// <summary>
+        /// 待機中画面を閉じる
+        /// </summary>
+        private void CloseWaitDialog()
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)CloseWaitDialog);
+                return;
+            }
+
+            _waitDialogClosed = true;
+            CommonTools.CloseWaitDialog();
         }
 
         /// <summary>
