@@ -416,10 +416,11 @@ namespace RensaRix.View
                     case DialogResult.Yes:
                         // The close path skips the save confirmation dialog, because the user has
                         // already answered Yes here.
+                        this._IsNormalStatus = false;
                         this.SaveRecord(true);
-                        // _IsNormalStatus is set only after a successful save. Once it is true it
-                        // is never reset, so a later failed save on the same screen would not stop
-                        // the close.
+                        // _IsNormalStatus is set only after a successful save. It is cleared just
+                        // before this save, so an earlier success on the same screen does not let
+                        // a failed save close the form.
                         if (!this._IsNormalStatus)
                         {
                             return false;
