@@ -1385,7 +1385,7 @@ namespace RensaRix.View
         {
             var msgId = "";
             // A copy is used so deleting unchecked rows never touches the table bound to the grid.
-            var dataTableCheckedRecords = ((DataTable)uiGridWorkers.DataSource).Copy();
+            var dataTableCheckedRecords = ((DataTable)uiGridWorkers.DataSource).DefaultView.ToTable();
 
             // なにもない
             if (dataTableCheckedRecords.Rows.Count == 0)
