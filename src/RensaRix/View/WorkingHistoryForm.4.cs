@@ -416,9 +416,9 @@ namespace RensaRix.View
 
                 if (judgFlag == 0)
                 {
-                    row.Cells["message"].Value = "";
+                    row.Cells["message"].Value = all_day_photo_stamps_sum > 30 ? "W2:警告（１か月で30枚超）" : "";
                 }
-                else if (judgFlag != 0 && all_day_photo_stamps_sum > 30)
+                else if (judgFlag == 1 && all_day_photo_stamps_sum > 30)
                 {
                     row.Cells["message"].Value = "W2:警告（１か月で30枚超）";
                 }
@@ -487,9 +487,10 @@ namespace RensaRix.View
                 var lineNo = row.Cells[_lineNoColumnIndex].Value.ToString();
                 // 差分のチェックは、Monoでは行のデータに届かずセルに残るので、保存する行に渡す
                 ((DataRowView)row.DataBoundItem)["difference_flg"] = row.Cells[_differenceCheckColumnIndex].Value;
-                // summary_stamps must hold an integer on every row, because a blank or non-numeric
-                // value throws here. adjustment_days may be blank, which is treated as zero.
-                int summaryStamps = int.Parse(row.Cells["summary_stamps"].Value.ToString());
+                // summary_stamps and adjustment_days may be blank, which is treated as zero. A
+                // non-numeric value throws here.
+                var summary = row.Cells["summary_stamps"].Value.ToString();
+                int summaryStamps = string.IsNullOrEmpty(summary) ? 0 : int.Parse(summary);
                 int adjustmentDays = 0;
                 var ad_day = row.Cells["adjustment_days"].Value.ToString();
                 if (!string.IsNullOrEmpty(ad_day))

@@ -1597,11 +1597,11 @@ namespace RensaRix.ViewModel
                 this.Form.Invoke(new MethodInvoker(() => { row.Cells["summary_stamps"].Value = sum; }));
             }
 
-            // A month whose days are all 0 or 1 clears the message even when the sum is over 30,
-            // because W2 is only checked when result is not 0.
+            // A month whose days are all 0 or 1 clears the message, or shows W2 when the sum is
+            // over 30.
             if (result == 0)
             {
-                this.Form.Invoke(new MethodInvoker(() => { row.Cells["message"].Value = ""; }));
+                this.Form.Invoke(new MethodInvoker(() => { row.Cells["message"].Value = 30 < sum ? "W2:警告（１か月で30枚超）" : ""; }));
             }
             else
             {

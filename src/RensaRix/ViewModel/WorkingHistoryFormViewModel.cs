@@ -1245,9 +1245,9 @@ namespace RensaRix.ViewModel
             // メッセージ初期化
             if (messageFlg == 0)
             {
-                row1.Cells["message"].Value = "";
+                row1.Cells["message"].Value = (30 < stamps + adjustDay) ? "W2:警告（１か月で30枚超）" : "";
             }
-            else if (messageFlg != 0 && (30 < stamps + adjustDay))
+            else if (messageFlg == 1 && (30 < stamps + adjustDay))
             {
                 // 警告上書き（最優先）
                 row1.Cells["message"].Value = "W2:警告（１か月で30枚超）";
