@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Threading;
@@ -64,6 +65,11 @@ namespace RensaRix.ViewModel
         /// 共済契約者種別ソート順
         /// </summary>
         private bool _cmpanyTypeSortAsc = false;
+
+        /// <summary>
+        /// 削除待ちの会社DB・工事店DBファイルパス
+        /// </summary>
+        private readonly List<string> _pendingConstructionFilePaths = new List<string>();
 
         /// <summary>
         /// ViewModel内で使用するためのハッシュマップ
@@ -286,6 +292,9 @@ namespace RensaRix.ViewModel
                         }
                         if (0 < countOfRelationalDataToCompany)
                         {
+                            // 会社情報をセット
+                            CurrentCondition.InitializeCompanyInformation();
+                            ChangeAttachFileAndSaveToXml();
                             // 会社情報を取得する
                             string corporateNumber = Util.DbNullToStringEmpty(gridRow.Cells["corporate_number"].Value);
                             string postdispKyosaiKeiyakuCode = ApplicationCommon.GetKyosaiKeiyakuCodeWithHyphenOrMikanyu(kyosaiKeiyakuCode, corporateNumber);
@@ -327,9 +336,11 @@ namespace RensaRix.ViewModel
 
                                 // Transaction完了
                                 CurrentCondition.CurrentDbControl.CommitTransaction();
+                                ReleasePendingConstructionFiles(true);
                             }
                             catch (Exception exception)
                             {
+                                ReleasePendingConstructionFiles(false);
                                 // Transaction取消
                                 CurrentCondition.CurrentDbControl.RollbackTransaction();
                                 // デバック情報ビューワ
@@ -487,9 +498,8 @@ namespace RensaRix.ViewModel
 
                 Console.WriteLine(exception);
                 // On failure, the finally block below still shows results and raises
-                // EventNoDataFound, since rowsCount is still 0; the exception then escapes the
-                // background thread.
-                throw;
+                // EventNoDataFound, since rowsCount is still 0; the exception is not rethrown on
+                // the background thread.
             }
             finally
             {
@@ -595,9 +605,9 @@ namespace RensaRix.ViewModel
             // リネームした会社DBファイルの削除
             if (isFileExist)
             {
-                // The file is removed only after its database record is gone; until then it
-                // survives under the ".deleting" name so it can be restored.
-                File.Delete(changeFilePath);
+                // The file is removed after the commit; until then it survives under the
+                // ".deleting" name so that a rollback can restore it.
+                _pendingConstructionFilePaths.Add(deleteFilePath);
             }
         }
 
@@ -630,14 +640,15 @@ namespace RensaRix.ViewModel
                 fileName = Path.Combine(folderFileName, dbFileName);
                 filePath = Path.Combine(CurrentCondition.ConstructionsDirectoryPath, fileName);
 
-                // A file deleted here stays gone even if a later step throws and the transaction
-                // is rolled back.
+                // A file is only renamed here; it is removed after the commit, or renamed back
+                // when the delete fails.
                 if (File.Exists(filePath))
                 {
                     try
                     {
-                        // 工事店DBファイルの削除
-                        File.Delete(filePath);
+                        // 工事店DBファイルのリネーム
+                        File.Move(filePath, filePath + ".deleting");
+                        _pendingConstructionFilePaths.Add(filePath);
                     }
                     catch (Exception exception)
                     {
@@ -653,6 +664,34 @@ namespace RensaRix.ViewModel
 
             // 工事店DBファイル情報の削除
             _model.DeleteConstructionFileInfoByReporter(CurrentCondition.CurrentDbControl, map);
+        }
+
+        /// <summary>
+        /// 削除待ちの工事店DBファイルを削除または元に戻す
+        /// </summary>
+        /// <param name="isCommitted">コミット済みの場合true</param>
+        private void ReleasePendingConstructionFiles(bool isCommitted)
+        {
+            foreach (string path in _pendingConstructionFilePaths)
+            {
+                try
+                {
+                    if (isCommitted)
+                    {
+                        File.Delete(path + ".deleting");
+                    }
+                    else
+                    {
+                        File.Move(path + ".deleting", path);
+                    }
+                }
+                catch (Exception exception)
+                {
+                    NLogger.Error(exception.Message);
+                    NLogger.Error(exception.StackTrace);
+                }
+            }
+            _pendingConstructionFilePaths.Clear();
         }
     }
 }
