@@ -681,7 +681,7 @@ namespace RensaRix.ViewModel
                 NLogger.Error(err.Message);
                 NLogger.Error(err.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
+                result = -1;
             }
             finally
             {
@@ -1129,6 +1129,9 @@ namespace RensaRix.ViewModel
                 map.Put("kyosai_keiyaku_code", CurrentCondition.SelectedContractorKyosaiKeiyakuCode);    // 工事の共済契約者コード
                 map.Put("branch_code", CurrentCondition.SelectedContractorBranchCode);                   // 工事の枝番
                 map.Put("construction_code", CurrentCondition.SelectedConstructionCode);                 // 工事の工事コード
+                if (!string.IsNullOrEmpty(CurrentCondition.SelectedApplicationConstructionCode)) {
+                    map.Put("construction_code", CurrentCondition.SelectedApplicationConstructionCode); // 電子化対象の工事コード
+                }
 
                 DataTable DtHeader = _model.SelectWworkerReportByConstructionHeader(CurrentCondition.CurrentDbControl, map);
 
