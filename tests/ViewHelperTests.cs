@@ -150,5 +150,46 @@ namespace Tests
                 screen.Dispose();
             }
         }
+
+        [Fact]
+        public void UndoBackToFewerRowsRestoresTheSelectionThatStillFits()
+        {
+            // As WorkingHistoryForm: the undo copy is taken with two rows, a row is added and a cell
+            // of it selected, then undo rebinds and puts back widths, scroll and selection.
+            var table = new DataTable();
+            table.Columns.Add("worker_code");
+            table.Columns.Add("memo");
+            table.Rows.Add("001", "a");
+            table.Rows.Add("002", "b");
+            var grid = new DataGridView { AllowUserToAddRows = false, Dock = DockStyle.Fill };
+            var undo = new BrisaTra.UndoControls.UndoGridButton();
+            var form = new Form { ShowInTaskbar = false };
+            form.Controls.Add(grid);
+            form.Controls.Add(undo);
+            try
+            {
+                form.Show();
+                grid.DataSource = table;
+                undo.InitializeUndoGridButton(grid, string.Empty);
+                undo.SetUndoDataSource(table.DefaultView);
+                table.Rows.Add("003", "c");
+                grid.ClearSelection();
+                grid[0, 0].Selected = true;
+                grid[1, 2].Selected = true;
+
+                undo.PerformClick();
+                undo.SetGridColumnsWidthRecovery();
+                undo.SetGridScrollPositionRecovery();
+                undo.SetGridSelectionCellsRecovery();
+
+                Assert.Equal(2, grid.RowCount);
+                Assert.True(grid[0, 0].Selected);
+                Assert.False(undo.Enabled);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }
