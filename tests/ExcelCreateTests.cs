@@ -65,6 +65,38 @@ namespace Tests
             excel.Dispose();
         }
 
+        // LibreOffice writes the apply flags of a cell format as words (applyAlignment="true").
+        [Fact]
+        public void BookWhoseCellFormatFlagsAreWordsIsFilled()
+        {
+            string work = NewWorkFolder();
+            var excel = new ExcelCreate(work);
+            Assert.Equal(0, excel.Initialize("事務受託様式一式", work, 0));
+            string book = excel.ActiveWorkBookName;
+            using (var zip = Ionic.Zip.ZipFile.Read(book))
+            {
+                string styles;
+                using (var reader = new StreamReader(zip["xl/styles.xml"].OpenReader()))
+                    styles = reader.ReadToEnd();
+                styles = styles.Replace("<cellXfs count=\"1\"><xf numFmtId=\"0\" fontId=\"0\" fillId=\"0\" borderId=\"0\" xfId=\"0\"/>",
+                    "<cellXfs count=\"1\"><xf numFmtId=\"0\" fontId=\"0\" fillId=\"0\" borderId=\"0\" xfId=\"0\" applyFont=\"false\" applyAlignment=\"true\" applyProtection=\"false\"><alignment horizontal=\"left\"/></xf>");
+                Assert.Contains("applyAlignment=\"true\"", styles);
+                zip.UpdateEntry("xl/styles.xml", styles, new System.Text.UTF8Encoding(false));
+                zip.Save();
+            }
+
+            object objBook;
+            Assert.Equal(0, excel.StartTran(0, book, out objBook));
+            Assert.Equal(0, excel.SetDataInCellHorisontalTr(0, 1, 2, new List<string> { "現場A" }, objBook));
+            Assert.Equal(0, excel.EndTran(objBook));
+            Assert.Equal(0, excel.StartTran(0, book, out objBook));
+            string data;
+            Assert.Equal(0, excel.GetDataInCellTr(0, 1, 2, out data, objBook));
+            Assert.Equal("現場A", data);
+            Assert.Equal(0, excel.EndTran(objBook));
+            excel.Dispose();
+        }
+
         [Fact]
         public void OpeningAFileThatIsNotAWorkbookGivesTheOpenBookError()
         {

@@ -53,6 +53,20 @@ namespace Tests
             Assert.Contains("次のページ", Run("pdftotext", "-f 2 -l 2 \"" + pdf + "\" -"));
         }
 
+        // PDF readers show the creation date only when it is written as a PDF date (D:YYYYMMDDHHmmSS).
+        [Fact]
+        public void SavedPdfCarriesItsCreationDateAsAPdfDate()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            ExcelCreate excel = FillTemplate(work);
+            Assert.Equal(0, excel.CreatePdfFromExcelFile(excel.ActiveWorkBookName, "report.pdf", 0));
+            excel.Dispose();
+
+            string info = Run("pdfinfo", "-isodates \"" + Path.Combine(work, "report.pdf") + "\"");
+            Assert.Matches(@"CreationDate:\s+\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d", info);
+        }
+
         // The program never writes HTML; XlsxCreator.CloseBook(bool, pdfFile, htmlFile, bool) is how HtmlCreator
         // is reached. The HTML is made before the close saves the book, so it must hold the edit made since opening.
         [Fact]
