@@ -214,6 +214,31 @@ namespace Tests
         }
 
         [Fact]
+        public void CutoffChangeTotalsEachWorkerOverBothMonthsOfThePeriod()
+        {
+            // 20日締めの期間 2026/11/21～12/20：W002 は11月と12月、W001 は12月だけ出面がある
+            ConstructionSelectFormViewModel select;
+            var c = SelectPrime(out select);
+            const string code = "00000000000000000001";
+            select.ChangeConstructionConnection("0011111", "001", code);
+            select.ChangeAttachFileAndSaveToXml();
+            string insert = "INSERT INTO tr_working_history (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month, row_number, kyosai_worker_code, last_name, first_name, ";
+            string values = " VALUES ('0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '0011111', '001', '0011111', '001', ";
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, insert + "date_25) " + values + "'202611', 1, 'W002', '山田', '太郎', 2)", code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, insert + "date_03) " + values + "'202612', 1, 'W001', '佐藤', '一郎', 1)", code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, insert + "date_05) " + values + "'202612', 2, 'W002', '山田', '太郎', 3)", code);
+
+            var map = new RensaRix.Define.HashMap();
+            map.Put("kyosai_keiyaku_code", "0011111");
+            map.Put("branch_code", "001");
+            map.Put("construction_code", code);
+            c.CurrentDbControl.OpenDb();
+            var totals = new RensaRix.Model.ConstructionFormModel().GetMapListForUpdateTotalStamps(c.CurrentDbControl, map, "20", "20261220");
+            c.CurrentDbControl.CloseDb();
+            Assert.Equal(new[] { "W001 1", "W002 5" }, totals.Select(m => m.Get("kyosai_worker_code") + " " + m.Get("total_stamps")).OrderBy(t => t));
+        }
+
+        [Fact]
         public void ConstructionReportWithoutTreeWarnsInsteadOfThrowing()
         {
             // 工事情報作成：一次・提出先のコンボは空のまま、施工体系がないことを知らせて止まる
