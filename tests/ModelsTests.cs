@@ -99,6 +99,26 @@ namespace Tests
             var names = c.CurrentDbControl.QuerySelect("SELECT construction_name FROM tm_construction WHERE kyosai_keiyaku_code = '0011111'");
             c.CurrentDbControl.CloseDb();
             Assert.Equal("本社ビル新築", Assert.Single(names.Rows.Cast<DataRow>())["construction_name"]);
+
+            // 下請がその工事に自社の下の二次下請を足してから同じZIPをもう一度取り込んでも、その行は自分の値のまま残る
+            select.ChangeConstructionConnection("0011111", "001", code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name, remarks_to_receptor) VALUES ('0011111', '001', @p0, '0022222', '002', '0022222', '002', '0033333', '003', '下請工業', '下請工業', '孫請設備', '二次の備考')", code);
+            select.ChangeAttachFileAndSaveToXml();
+            import = new DataImportFormViewModel { FunctionType = 4 };
+            import.Map.Put("FILE_NAME", zip);
+            import.Map.Put("password", "");
+            Assert.Contains(DataImportFormViewModel.InfoConfirmedOk, Run(import, import.LoadData, DataImportFormViewModel.InfoConfirmedOk));
+            Join(import);
+            Run(import, () => import.ImportData(false, false), DataImportFormViewModel.InfoImportDone, DataImportFormViewModel.WarnInComplateRefrectionToConstruction);
+            Join(import);
+            select.ChangeConstructionConnection("0011111", "001", code);
+            var dbControl = new SqliteController.DbControl(c.ConstructionDbFilePath, "");
+            dbControl.OpenDb();
+            var rows = dbControl.QuerySelect("SELECT own_kyosai_keiyaku_code, own_kyosai_keiyaku_name, remarks_to_receptor FROM tr_construction_tree ORDER BY own_kyosai_keiyaku_code");
+            dbControl.CloseDb();
+            var second = Assert.Single(rows.Rows.Cast<DataRow>().Where(r => r["own_kyosai_keiyaku_code"].ToString() == "0033333"));
+            Assert.Equal("孫請設備", second["own_kyosai_keiyaku_name"].ToString());
+            Assert.Equal("二次の備考", second["remarks_to_receptor"].ToString());
         }
 
         [Fact]
