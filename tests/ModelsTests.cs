@@ -122,6 +122,30 @@ namespace Tests
         }
 
         [Fact]
+        public void LowerCompaniesOfTheTreeCarryTheirOwnAddressAndPhone()
+        {
+            ConstructionSelectFormViewModel select;
+            var c = SelectPrime(out select);
+            BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "駅前改修");
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "UPDATE tm_company SET address_1 = '横浜市', tel = '045-000-0000' WHERE kyosai_keiyaku_code = '0022222'");
+            const string code = "00000000000000000001";
+            select.ChangeConstructionConnection("0011111", "001", code);
+            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '', '', '', '', '0011111', '001', '', '', '元請建設'), ('0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '下請工業', '元請建設', '下請工業')", code);
+            var map = new RensaRix.Define.HashMap();
+            map.Put("kyosai_keiyaku_code", "0011111");
+            map.Put("branch_code", "001");
+            map.Put("construction_code", code);
+            map.Put("own_kyosai_keiyaku_code", "0011111");
+            map.Put("own_branch_code", "001");
+            c.CurrentDbControl.OpenDb();
+            var lower = new RensaRix.Model.BaseModel().GetConstructionTreeLower(c.CurrentDbControl, map);
+            c.CurrentDbControl.CloseDb();
+            var row = Assert.Single(lower.Rows.Cast<DataRow>());
+            Assert.Equal("横浜市", row["address_1"].ToString());
+            Assert.Equal("045-000-0000", row["tel"].ToString());
+        }
+
+        [Fact]
         public void WorkingHistoryZipFromTheExportIsReadByTheImport()
         {
             var c = BaseViewModelTests.NewEnvironment();
