@@ -294,5 +294,39 @@ namespace Tests
             Close(list);
             easy.Dispose();
         }
+
+        // 同現場複数一次会社選択: 事業者のどの一次会社にもまだ選択が無いとき、画面は開き、事業者を選び直せる
+        [Fact]
+        public void MultiFirstSelectionOpensWhenNoFirstCompanyIsSelectedYet()
+        {
+            RensaRix.Define.Ver2207.MultiFirstCompanyData NewData()
+            {
+                var own = new RensaRix.Define.Ver2207.MultiFirstCompanyOwnInfo
+                {
+                    OwnCcusCompanyId = "30000000000001", OwnKyosaiKeiyakuName = "下請工業", OwnWorkingExistsMark = "-", OwnTotalStampsSum = 5,
+                    FirstInfoList = new System.Collections.Generic.List<RensaRix.Define.Ver2207.MultiFirstCompanyFirstInfo>
+                    {
+                        new RensaRix.Define.Ver2207.MultiFirstCompanyFirstInfo { FirstCcusCompanyId = "20000000000001", FirstKyosaiKeiyakuName = "一次建設" },
+                        new RensaRix.Define.Ver2207.MultiFirstCompanyFirstInfo { FirstCcusCompanyId = "20000000000002", FirstKyosaiKeiyakuName = "二次建設" },
+                    },
+                };
+                var data = new RensaRix.Define.Ver2207.MultiFirstCompanyData { LastSelectedSiteId = "10000000000001", LastSelectedOwnCcusCompanyId = own.OwnCcusCompanyId };
+                data.ConstructionInfoList.Add(new RensaRix.Define.Ver2207.MultiFirstCompanyConstructionInfo { SiteId = "10000000000001", ConstructionName = "本社ビル新築", OwnInfoList = { own } });
+                return data;
+            }
+            using (var form = new RensaRix.View.Ver2207.MultiFirstCompanySelectForm(NewData(), NewData()) { ShowInTaskbar = false })
+            {
+                form.Show();
+                Application.DoEvents();
+                var first = (DataGridView)form.Controls.Find("uiGridFirst", true).Single();
+                Assert.Equal(2, first.RowCount);
+                var own = (DataGridView)form.Controls.Find("uiGridOwn", true).Single();
+                own.CurrentCell = own[own.Columns.Cast<DataGridViewColumn>().First(col => col.Visible).Index, 0];
+                typeof(RensaRix.View.Ver2207.MultiFirstCompanySelectForm).GetMethod("UiGridOwn_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { own, new DataGridViewCellEventArgs(own.CurrentCell.ColumnIndex, 0) });
+                Assert.Equal(2, first.RowCount);
+                form.Close();
+            }
+        }
     }
 }
