@@ -112,6 +112,11 @@ namespace Tests
             vm.Map.Put("password", "");
             vm.Map.Put("file_path", zip);
             Assert.Contains(1, ModelsTests.Run(vm, vm.EventReadZipFileConfirmAndInsertTemp, 1, 10, 9999));
+            // ファイルの2行目（ヘッダのデータ行）は レコード区分 1、ファイルID の順。明細もそのファイルIDで一時テーブルに入る
+            string csv = Assert.Single(Directory.GetFiles(c.TemporaryDirectoryPath, "*.csv", SearchOption.AllDirectories));
+            string fileId = File.ReadAllLines(csv, Encoding.GetEncoding("shift_jis"))[1].Split(',')[1].Trim('"');
+            Assert.Equal(new[] { fileId + " 1" }, BulkImportTests.Select(c.CurrentDbControl, "SELECT file_id || ' ' || record_type FROM tw_working_history_report_header"));
+            Assert.Equal(new[] { fileId }, BulkImportTests.Select(c.CurrentDbControl, "SELECT DISTINCT file_id FROM tw_working_history_report_statement"));
             Assert.Contains(0, ModelsTests.Run(vm, vm.EventSearchTemp, 0, 9999));
             Assert.Equal("20261210", vm.Map.Get("report_date"));
             DataRow row = Assert.Single(vm.DtTempDetail.Rows.Cast<DataRow>());
