@@ -272,16 +272,25 @@ namespace Tests
             Assert.True(dialog.IsDisposed);
         }
 
-        [Fact]
-        public void DeletingAWorkerRefreshesTheListOnce()
+        // 被共済者一覧: 被共済者2人の会社で簡易メニューから開く
+        private static WorkerListForm OpenWorkerListOfTwo(out EasyMenu2108Form easy, out DataGridView grid)
         {
             var c = NewEnvironment();
             var company = System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3");
             Execute(company, "INSERT INTO tm_worker (kyosai_keiyaku_code, kyosai_worker_code, corporate_number, last_name, first_name, stamp_type, first_book_delivered_date, last_updated_date_of_book, number_of_book, record_status, updated_at) VALUES ('0011111', '123456789', '', 'テスト', 'イチロウ', '', '', '', '1', 'Y', '20260401000000'), ('0011111', '123456703', '', 'テスト', 'ジロウ', '', '', '', '1', 'Y', '20260401000000')");
-            var easy = new EasyMenu2108Form { ShowInTaskbar = false };
+            easy = new EasyMenu2108Form { ShowInTaskbar = false };
             easy.Show();
             var list = Assert.IsType<WorkerListForm>(Open(easy, "ShowWorkerList"));
-            var grid = (DataGridView)list.Controls.Find("uiGridWorkers", true).Single();
+            grid = (DataGridView)list.Controls.Find("uiGridWorkers", true).Single();
+            return list;
+        }
+
+        [Fact]
+        public void DeletingAWorkerRefreshesTheListOnce()
+        {
+            EasyMenu2108Form easy;
+            DataGridView grid;
+            var list = OpenWorkerListOfTwo(out easy, out grid);
             Assert.Equal(2, grid.RowCount);
             var shown = 0;
             ((RensaRix.ViewModel.BaseViewModel)typeof(WorkerListForm).GetField("_viewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list))
@@ -327,6 +336,26 @@ namespace Tests
                 Assert.Equal(2, first.RowCount);
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void TheWorkerCheckedAfterSortingIsTheOneExported()
+        {
+            EasyMenu2108Form easy;
+            DataGridView grid;
+            var list = OpenWorkerListOfTwo(out easy, out grid);
+            Assert.Equal("123456703", ((System.Data.DataTable)grid.DataSource).Rows[0]["kyosai_worker_code"]);
+            // Two clicks on the worker-number header (descending), then the first row shown is checked and exported
+            grid.Sort(grid.Columns["KyosaiWorkerCodeDisplay"], System.ComponentModel.ListSortDirection.Ascending);
+            grid.Sort(grid.Columns["KyosaiWorkerCodeDisplay"], System.ComponentModel.ListSortDirection.Descending);
+            Assert.Equal("イチロウ", grid.Rows[0].Cells["first_name"].Value);
+            grid[(int)typeof(WorkerListForm).GetField("_checkBoxColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list), 0].Value = true;
+            Assert.Equal("I0030", typeof(WorkerListForm).GetMethod("ViewToViewModel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { 2 }));
+            var viewModel = (RensaRix.ViewModel.WorkerListFormViewModel)typeof(WorkerListForm).GetField("_viewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+            var exported = (System.Data.DataTable)viewModel.Map.GetObject("ComboCheckedRecords");
+            Assert.Equal(new[] { "123456789" }, exported.Rows.Cast<System.Data.DataRow>().Select(r => r["kyosai_worker_code"].ToString()).ToArray());
+            Close(list);
+            easy.Dispose();
         }
     }
 }
