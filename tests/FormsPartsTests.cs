@@ -339,6 +339,41 @@ namespace Tests
         }
 
         [Fact]
+        public void AWorkerThatFailsItsCheckOnCloseKeepsTheScreenOpenAfterAnEarlierSave()
+        {
+            var c = NewEnvironment();
+            // Opened as the worker list's 個別登録 opens it (add mode)
+            var condition = new RensaRix.Define.HashMap();
+            condition.Put("kyosai_worker_code", "");
+            condition.Put("kyosai_keiyaku_code", "0011111");
+            condition.Put("branch_code", "001");
+            condition.Put("kyosai_keiyaku_name", "元請建設");
+            condition.Put("company_name_alias", "");
+            condition.Put("corporate_number", "");
+            condition.Put("branch_business_code_OF_COMPANY", "");
+            var form = new WorkerForm { ShowInTaskbar = false };
+            form.Map.Put("HashMapForCondition", condition);
+            form.Show();
+            Func<string, TextBox> text = name => (TextBox)form.Controls.Find(name, true).Single();
+
+            // The first worker is saved (Yes, then OK); the screen starts again empty
+            text("uiTextWorkerCode").Text = "123456789";
+            text("uiTextLastName").Text = "テスト";
+            text("uiTextFirstName").Text = "イチロウ";
+            Dismissing(() => typeof(WorkerForm).GetMethod("SaveRecord", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }), DialogResult.Yes);
+            Assert.Equal("saved", condition.Get("IsUpdateRecord"));
+            Assert.Equal("", text("uiTextWorkerCode").Text);
+
+            // The second is typed without its first name and the screen closed: Yes to saving, then the missing name is told
+            text("uiTextWorkerCode").Text = "123456703";
+            text("uiTextLastName").Text = "テスト";
+            Dismissing(form.Close, DialogResult.Yes);
+            Assert.False(form.IsDisposed);
+            Assert.Equal("123456703", text("uiTextWorkerCode").Text);
+            form.Dispose();
+        }
+
+        [Fact]
         public void TheWorkerCheckedAfterSortingIsTheOneExported()
         {
             EasyMenu2108Form easy;
