@@ -145,8 +145,8 @@ namespace Tests
             Assert.Equal("045-000-0000", row["tel"].ToString());
         }
 
-        [Fact]
-        public void WorkingHistoryZipFromTheExportIsReadByTheImport()
+        // 元請の工事（月末締め）を一次下請が選び、11月の就労実績を入力してある。reportType は工事の届出区分（1 日報、2 月報）
+        private static CurrentCondition SelectSubcontractorSite(string reportType, out ConstructionSelectFormViewModel select)
         {
             var c = BaseViewModelTests.NewEnvironment();
             Directory.CreateDirectory(c.TemporaryDirectoryPath);
@@ -155,12 +155,12 @@ namespace Tests
             BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "駅前改修");
             const string code = "00000000000000000001";
             const string keys = "kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code";
-            var select = new ConstructionSelectFormViewModel();
-            // 元請の工事（日報・月末締め）を元請と一次下請がそれぞれ持つ。施工体系は自社工事の行（一次・直上・自社とも元請）と一次下請の行
+            select = new ConstructionSelectFormViewModel();
+            // 元請の工事（月末締め）を元請と一次下請がそれぞれ持つ。施工体系は自社工事の行（一次・直上・自社とも元請）と一次下請の行
             foreach (var own in new[] { "0011111,001", "0022222,002" })
             {
                 select.ChangeCompanyConnection(own.Split(',')[0], own.Split(',')[1], "", "", "", "");
-                BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT OR REPLACE INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status, construction_starting_date, construction_completion_date, cutoff_date, report_type, electronic_application_status) VALUES ('0011111', '001', @p0, '元請建設', '本社ビル新築', 'Y', '2026/04/01', '2027/03/31', '99', '1', 'N')", code);
+                BaseViewModelTests.Execute(c.CompanyDbFilePath, "INSERT OR REPLACE INTO tm_construction (kyosai_keiyaku_code, branch_code, construction_code, kyosai_keiyaku_name, construction_name, record_status, construction_starting_date, construction_completion_date, cutoff_date, report_type, electronic_application_status) VALUES ('0011111', '001', @p0, '元請建設', '本社ビル新築', 'Y', '2026/04/01', '2027/03/31', '99', @p1, 'N')", code, reportType);
                 select.ChangeConstructionConnection("0011111", "001", code);
                 BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (" + keys + ", first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '0011111', '001', '0011111', '001', '0011111', '001', '元請建設', '元請建設', '元請建設'), ('0011111', '001', @p0, '0022222', '002', '0011111', '001', '0022222', '002', '下請工業', '元請建設', '下請工業')", code);
             }
@@ -170,9 +170,17 @@ namespace Tests
             BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_working_history_monthly (" + keys + ", receiver_kyosai_keiyaku_code, receiver_branch_code, reporter_kyosai_keiyaku_code, reporter_branch_code, working_year_month_cutoff_date, row_number, kyosai_worker_code, last_name, first_name, input_type, total_stamps, adjustment_days) " + values + "'20261130', 1, 'W001', '山田', '太郎', '1', 1, 0)", code);
             // 工事選択画面が選んだ工事と、外部ファイル作成画面が施工体系から選ぶ一次・提出先
             c.SetConstructionAllInformationForUpdatePartially(primaryKyosaiKeiyakuName: "元請建設", constructionName: "本社ビル新築", startingDate: "2026/04/01", completionDate: "2027/03/31",
-                cutoffDay: "99", reportType: "1", electronicApplicationStatus: "N", firstKyosaiKeiyakuCode: "0022222", firstBranchCode: "002", firstKyosaiKeiyakuName: "下請工業",
+                cutoffDay: "99", reportType: reportType, electronicApplicationStatus: "N", firstKyosaiKeiyakuCode: "0022222", firstBranchCode: "002", firstKyosaiKeiyakuName: "下請工業",
                 upperKyosaiKeiyakuCode: "0011111", upperBranchCode: "001", upperKyosaiKeiyakuName: "元請建設");
             select.ChangeAttachFileAndSaveToXml();
+            return c;
+        }
+
+        [Fact]
+        public void WorkingHistoryZipFromTheExportIsReadByTheImport()
+        {
+            ConstructionSelectFormViewModel select;
+            var c = SelectSubcontractorSite("1", out select);
 
             // 一次下請が就労実績ZIPを作る
             var export = new DataExportFormViewModel { OutputOperationType = DataExportFormViewModel.OutputOperationTypeWorkingReport, OutputType = DataExportFormViewModel.ZipOutput,
@@ -195,6 +203,18 @@ namespace Tests
             c.CurrentDbControl.CloseDb();
             Assert.Equal("1", Assert.Single(daily.Rows.Cast<DataRow>())["date_02"].ToString());
             Assert.Equal("1", Assert.Single(monthly.Rows.Cast<DataRow>())["total_stamps"].ToString());
+        }
+
+        [Fact]
+        public void BusinessReportOfAMonthlySiteIsWritten()
+        {
+            // 月報の工事には日ごとの列が無い。事務受託様式（全様式）のExcelはそれでも書かれる
+            ConstructionSelectFormViewModel select;
+            var c = SelectSubcontractorSite("2", out select);
+            var export = new DataExportFormViewModel { OutputOperationType = DataExportFormViewModel.OutputOperationTypeBusinessReport, OutputType = DataExportFormViewModel.ExcelOutput,
+                Password = "", FolderName = c.ExportDirectoryPath, ReportStartDate = "2026/11/01", ReportEndDate = "2026/11/30" };
+            Assert.Contains(DataExportFormViewModel.EventFileGenerationDone, Run(export, export.EventOutputFile, DataExportFormViewModel.EventFileGenerationDone));
+            Assert.NotEmpty(Directory.GetFiles(c.ExportDirectoryPath, "*.xlsx"));
         }
 
         [Fact]
