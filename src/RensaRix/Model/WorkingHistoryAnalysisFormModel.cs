@@ -469,38 +469,6 @@ namespace RensaRix.Model
                 // インサート
                 if (affectedRowsUpdate < 1)
                 {
-                    // A fresh list is used so the max-row-number query sees only the identity keys
-                    // added before it. It is called before the worker fields are added.
-                    List<SQLiteParameter> parametersForInsert = new List<SQLiteParameter>();
-
-                    // 所属企業情報
-                    parametersForInsert.Add(new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@branchCode", row["branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@constructionCode", row["construction_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstBranchCode", row["first_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@upperBranchCode", row["upper_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@ownBranchCode", row["own_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@receiverKyosaiKeiyakuCode", row["receiver_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@receiverBranchCode", row["receiver_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@reporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@reporterBranchCode", row["reporter_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonth", workingYearMonth));
-
-                    // 最大行番号+1
-                    int iRowNumberMonthly = GetNextRowNumberOnMonthly(dbControl, parametersForInsert.ToArray()) + 1;
-
-                    // 作業職種情報
-                    parametersForInsert.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@technicianId", row["technician_id"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@lastName", row["last_name"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstName", row["first_name"].ToString()));
-
-                    // 登録者情報
-                    parametersForInsert.Add(new SQLiteParameter("@registeredUser", userName));
-
                     // 締日情報
                     DateTime cutoffDateFromDb = DateTime.Today;
                     DateTime? cutoffDateTmp = Util.FormatDateTimeFromString(row["cutoff_date"].ToString() + "01");
@@ -511,24 +479,7 @@ namespace RensaRix.Model
 
                     DateTime xxCutoffDateM0, nCutoffDateM0;
                     Util.GetCutoffDate(cutoffDateFromDb, int.Parse(cutoffDay), out xxCutoffDateM0, out nCutoffDateM0);
-                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonthCutoffDate", nCutoffDateM0.ToString("yyyyMMdd")));
-                    parametersForInsert.Add(new SQLiteParameter("@inputType", "1"));
-                    parametersForInsert.Add(new SQLiteParameter("@positionCode", string.Empty));
-
-                    // 稼働情報
-                    parametersForInsert.Add(new SQLiteParameter("@totalStamps", solList.TotalStampsTargetMonthWithAdjust));
-                    parametersForInsert.Add(new SQLiteParameter("@adjustmentDays", solList.AdjustmentDaysTargetMonth));
-
-                    // 行番号情報
-                    parametersForInsert.Add(new SQLiteParameter("@rowNumberMonthly", iRowNumberMonthly));
-
-                    // メモ情報
-                    parametersForInsert.Add(new SQLiteParameter("@memo", string.Empty));
-
-                    // CCUS工数インポートフラグ
-                    parametersForInsert.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", "0"));
-
-                    dbControl.ExecuteQuery(strInsertMonthly, parametersForInsert.ToArray());
+                    InsertTrWorkingHistoryMonthly(dbControl, row, strInsertMonthly, workingYearMonth, nCutoffDateM0.ToString("yyyyMMdd"), solList.TotalStampsTargetMonthWithAdjust, solList.AdjustmentDaysTargetMonth, userName);
                 }
             }
 
@@ -576,36 +527,6 @@ namespace RensaRix.Model
                 // インサート
                 if (affectedRowsUpdate < 1)
                 {
-                    List<SQLiteParameter> parametersForInsert = new List<SQLiteParameter>();
-
-                    // 所属企業情報
-                    parametersForInsert.Add(new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@branchCode", row["branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@constructionCode", row["construction_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstBranchCode", row["first_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@upperBranchCode", row["upper_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@ownBranchCode", row["own_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@receiverKyosaiKeiyakuCode", row["receiver_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@receiverBranchCode", row["receiver_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@reporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@reporterBranchCode", row["reporter_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonth", workingYearMonth));
-
-                    // 最大行番号+1
-                    int iRowNumberMonthly = GetNextRowNumberOnMonthly(dbControl, parametersForInsert.ToArray()) + 1;
-
-                    // 作業職種情報
-                    parametersForInsert.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@technicianId", row["technician_id"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@lastName", row["last_name"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstName", row["first_name"].ToString()));
-
-                    // 登録者情報
-                    parametersForInsert.Add(new SQLiteParameter("@registeredUser", userName));
-
                     // 締日情報
                     DateTime cutoffDateFromDb = DateTime.Today;
                     DateTime? cutoffDateTmp = Util.FormatDateTimeFromString(row["cutoff_date"].ToString() + "01");
@@ -618,24 +539,7 @@ namespace RensaRix.Model
 
                     DateTime xxCutoffDateM0;
                     Util.GetCutoffDate(cutoffDateFromDb, int.Parse(cutoffDay), out xxCutoffDateM0, out nCutoffDate);
-                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonthCutoffDate", nCutoffDate.ToString("yyyyMMdd")));
-                    parametersForInsert.Add(new SQLiteParameter("@inputType", "1"));
-                    parametersForInsert.Add(new SQLiteParameter("@positionCode", string.Empty));
-
-                    // 稼働情報
-                    parametersForInsert.Add(new SQLiteParameter("@totalStamps", solList.TotalStampsNextMonthWithAdjust));
-                    parametersForInsert.Add(new SQLiteParameter("@adjustmentDays", solList.AdjustmentDaysNextMonth));
-
-                    // 行番号情報
-                    parametersForInsert.Add(new SQLiteParameter("@rowNumberMonthly", iRowNumberMonthly));
-
-                    // メモ情報
-                    parametersForInsert.Add(new SQLiteParameter("@memo", string.Empty));
-
-                    // CCUS工数インポートフラグ
-                    parametersForInsert.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", "0"));
-
-                    dbControl.ExecuteQuery(strInsertMonthly, parametersForInsert.ToArray());
+                    InsertTrWorkingHistoryMonthly(dbControl, row, strInsertMonthly, workingYearMonth, nCutoffDate.ToString("yyyyMMdd"), solList.TotalStampsNextMonthWithAdjust, solList.AdjustmentDaysNextMonth, userName);
                 }
             }
 
@@ -673,57 +577,68 @@ namespace RensaRix.Model
                 // インサート
                 if (affectedRowsUpdate < 1)
                 {
-                    List<SQLiteParameter> parametersForInsert = new List<SQLiteParameter>();
-
-                    // 所属企業情報
-                    parametersForInsert.Add(new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@branchCode", row["branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@constructionCode", row["construction_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstBranchCode", row["first_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@upperBranchCode", row["upper_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@ownBranchCode", row["own_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@receiverKyosaiKeiyakuCode", row["receiver_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@receiverBranchCode", row["receiver_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@reporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@reporterBranchCode", row["reporter_branch_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonth", workingYearMonth));
-
-                    // 最大行番号+1
-                    int iRowNumberMonthly = GetNextRowNumberOnMonthly(dbControl, parametersForInsert.ToArray()) + 1;
-
-                    // 作業職種情報
-                    parametersForInsert.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@technicianId", row["technician_id"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@lastName", row["last_name"].ToString()));
-                    parametersForInsert.Add(new SQLiteParameter("@firstName", row["first_name"].ToString()));
-
-                    // 登録者情報
-                    parametersForInsert.Add(new SQLiteParameter("@registeredUser", userName));
-
-                    // 締日情報
-                    parametersForInsert.Add(new SQLiteParameter("@workingYearMonthCutoffDate", workingYearMonthCutoffDate));
-                    parametersForInsert.Add(new SQLiteParameter("@inputType", "1"));
-                    parametersForInsert.Add(new SQLiteParameter("@positionCode", string.Empty));
-
-                    // 稼働情報
-                    parametersForInsert.Add(new SQLiteParameter("@totalStamps", solList.TotalStampsTargetMonthWithAdjust));
-                    parametersForInsert.Add(new SQLiteParameter("@adjustmentDays", solList.AdjustmentDaysTargetMonth));
-
-                    // 行番号情報
-                    parametersForInsert.Add(new SQLiteParameter("@rowNumberMonthly", iRowNumberMonthly));
-
-                    // メモ情報
-                    parametersForInsert.Add(new SQLiteParameter("@memo", string.Empty));
-
-                    // CCUS工数インポートフラグ
-                    parametersForInsert.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", "0"));
-
-                    dbControl.ExecuteQuery(strInsertMonthly, parametersForInsert.ToArray());
+                    InsertTrWorkingHistoryMonthly(dbControl, row, strInsertMonthly, workingYearMonth, workingYearMonthCutoffDate, solList.TotalStampsTargetMonthWithAdjust, solList.AdjustmentDaysTargetMonth, userName);
                 }
             }
+        }
+
+        /// <summary>
+        /// 月別就労実績を1行インサートする
+        /// </summary>
+        private void InsertTrWorkingHistoryMonthly(DbControl dbControl, DataRow row, string strInsertMonthly, string workingYearMonth,
+            string workingYearMonthCutoffDate, int totalStamps, int adjustmentDays, string userName)
+        {
+            // A fresh list is used so the max-row-number query sees only the identity keys
+            // added before it. It is called before the worker fields are added.
+            List<SQLiteParameter> parametersForInsert = new List<SQLiteParameter>();
+
+            // 所属企業情報
+            parametersForInsert.Add(new SQLiteParameter("@kyosaiKeiyakuCode", row["kyosai_keiyaku_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@branchCode", row["branch_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@constructionCode", row["construction_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@firstKyosaiKeiyakuCode", row["first_kyosai_keiyaku_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@firstBranchCode", row["first_branch_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@upperKyosaiKeiyakuCode", row["upper_kyosai_keiyaku_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@upperBranchCode", row["upper_branch_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@ownKyosaiKeiyakuCode", row["own_kyosai_keiyaku_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@ownBranchCode", row["own_branch_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@receiverKyosaiKeiyakuCode", row["receiver_kyosai_keiyaku_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@receiverBranchCode", row["receiver_branch_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@reporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@reporterBranchCode", row["reporter_branch_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@workingYearMonth", workingYearMonth));
+
+            // 最大行番号+1
+            int iRowNumberMonthly = GetNextRowNumberOnMonthly(dbControl, parametersForInsert.ToArray()) + 1;
+
+            // 作業職種情報
+            parametersForInsert.Add(new SQLiteParameter("@kyosaiWorkerCode", row["kyosai_worker_code"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@technicianId", row["technician_id"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@lastName", row["last_name"].ToString()));
+            parametersForInsert.Add(new SQLiteParameter("@firstName", row["first_name"].ToString()));
+
+            // 登録者情報
+            parametersForInsert.Add(new SQLiteParameter("@registeredUser", userName));
+
+            // 締日情報
+            parametersForInsert.Add(new SQLiteParameter("@workingYearMonthCutoffDate", workingYearMonthCutoffDate));
+            parametersForInsert.Add(new SQLiteParameter("@inputType", "1"));
+            parametersForInsert.Add(new SQLiteParameter("@positionCode", string.Empty));
+
+            // 稼働情報
+            parametersForInsert.Add(new SQLiteParameter("@totalStamps", totalStamps));
+            parametersForInsert.Add(new SQLiteParameter("@adjustmentDays", adjustmentDays));
+
+            // 行番号情報
+            parametersForInsert.Add(new SQLiteParameter("@rowNumberMonthly", iRowNumberMonthly));
+
+            // メモ情報
+            parametersForInsert.Add(new SQLiteParameter("@memo", string.Empty));
+
+            // CCUS工数インポートフラグ
+            parametersForInsert.Add(new SQLiteParameter("@ccusWorkingHistoryImportFlg", "0"));
+
+            dbControl.ExecuteQuery(strInsertMonthly, parametersForInsert.ToArray());
         }
 
         // 月別稼働実績の最大行番号を取得
