@@ -1263,15 +1263,7 @@ namespace RensaRix.Model.Sql
             strSql.Append(" LEFT JOIN tm_company tmc ");
             strSql.Append("   ON  tbl1.upper_kyosai_keiyaku_code = tmc.kyosai_keiyaku_code ");
             strSql.Append("   AND tbl1.upper_branch_code = tmc.branch_code ");
-            strSql.Append(" WHERE trc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.branch_code = tr_construction_tree.branch_code ");
-            strSql.Append("   AND trc.construction_code = tr_construction_tree.construction_code ");
-            strSql.Append("   AND trc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.first_branch_code = tr_construction_tree.first_branch_code ");
-            strSql.Append("   AND trc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.upper_branch_code = tr_construction_tree.upper_branch_code ");
-            strSql.Append("   AND trc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.own_branch_code = tr_construction_tree.own_branch_code ");
+            strSql.Append(" WHERE " + MatchesTreeRow("trc") + " ");
             strSql.Append(" ) ");
             // The rows updated are those matching a temporary row after the same @is_first and
             // @own_* substitution the insert uses. The parameters must be bound with the values
@@ -1280,15 +1272,7 @@ namespace RensaRix.Model.Sql
             strSql.Append("   SELECT * ");
             strSql.Append("   FROM TMP_tr_construction_tree ttmptr, tr_construction_tree ttrc ");
             strSql.Append("   WHERE ttmptr.kyosai_keiyaku_code = ttrc.kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.branch_code = tr_construction_tree.branch_code AND ");
-            strSql.Append("         ttrc.construction_code = tr_construction_tree.construction_code AND ");
-            strSql.Append("         ttrc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.first_branch_code = tr_construction_tree.first_branch_code AND ");
-            strSql.Append("         ttrc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.upper_branch_code = tr_construction_tree.upper_branch_code AND ");
-            strSql.Append("         ttrc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.own_branch_code = tr_construction_tree.own_branch_code AND ");
+            strSql.Append("         " + MatchesTreeRow("ttrc") + " AND ");
             strSql.Append("         ttmptr.branch_code = ttrc.branch_code AND ");
             strSql.Append("         ttmptr.construction_code = ttrc.construction_code AND ");
             strSql.Append("         CASE ");
@@ -2193,29 +2177,13 @@ namespace RensaRix.Model.Sql
             strSql.Append(" LEFT JOIN tm_company tmc ");
             strSql.Append("   ON  tbl1.upper_kyosai_keiyaku_code = tmc.kyosai_keiyaku_code ");
             strSql.Append("   AND tbl1.upper_branch_code = tmc.branch_code ");
-            strSql.Append(" WHERE trc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.branch_code = tr_construction_tree.branch_code ");
-            strSql.Append("   AND trc.construction_code = tr_construction_tree.construction_code ");
-            strSql.Append("   AND trc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.first_branch_code = tr_construction_tree.first_branch_code ");
-            strSql.Append("   AND trc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.upper_branch_code = tr_construction_tree.upper_branch_code ");
-            strSql.Append("   AND trc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code ");
-            strSql.Append("   AND trc.own_branch_code = tr_construction_tree.own_branch_code ");
+            strSql.Append(" WHERE " + MatchesTreeRow("trc") + " ");
             strSql.Append(" ) ");
             strSql.Append(" WHERE EXISTS ( ");
             strSql.Append("   SELECT * ");
             strSql.Append("   FROM TMP_tr_construction_tree ttmptr, tr_construction_tree ttrc ");
             strSql.Append("   WHERE ttmptr.kyosai_keiyaku_code = ttrc.kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.kyosai_keiyaku_code = tr_construction_tree.kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.branch_code = tr_construction_tree.branch_code AND ");
-            strSql.Append("         ttrc.construction_code = tr_construction_tree.construction_code AND ");
-            strSql.Append("         ttrc.first_kyosai_keiyaku_code = tr_construction_tree.first_kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.first_branch_code = tr_construction_tree.first_branch_code AND ");
-            strSql.Append("         ttrc.upper_kyosai_keiyaku_code = tr_construction_tree.upper_kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.upper_branch_code = tr_construction_tree.upper_branch_code AND ");
-            strSql.Append("         ttrc.own_kyosai_keiyaku_code = tr_construction_tree.own_kyosai_keiyaku_code AND ");
-            strSql.Append("         ttrc.own_branch_code = tr_construction_tree.own_branch_code AND ");
+            strSql.Append("         " + MatchesTreeRow("ttrc") + " AND ");
             strSql.Append("         ttmptr.branch_code = ttrc.branch_code AND ");
             strSql.Append("         ttmptr.construction_code = ttrc.construction_code AND ");
             strSql.Append("         CASE ");
@@ -2385,6 +2353,16 @@ namespace RensaRix.Model.Sql
             strSql.Append("     AND branch_code = @branchCode ");
             strSql.Append("     AND construction_code = @constructionCode) ");
             return strSql.ToString();
+        }
+
+        /// <summary>
+        /// 施工体系の行キー（9列）が更新中の tr_construction_tree の行と同じである条件
+        /// </summary>
+        private static string MatchesTreeRow(string alias)
+        {
+            string[] keys = { "kyosai_keiyaku_code", "branch_code", "construction_code", "first_kyosai_keiyaku_code", "first_branch_code",
+                "upper_kyosai_keiyaku_code", "upper_branch_code", "own_kyosai_keiyaku_code", "own_branch_code" };
+            return string.Join(" AND ", keys.Select(key => alias + "." + key + " = tr_construction_tree." + key));
         }
     }
 }
