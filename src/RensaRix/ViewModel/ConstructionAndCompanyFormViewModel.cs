@@ -122,8 +122,8 @@ namespace RensaRix.ViewModel
 
             try
             {
-                // The connection is opened outside the try, but it is closed only after the try
-                // succeeds, so when the search throws, CloseDb is never reached.
+                // The connection is closed in the finally block, so it is released even when the
+                // search throws.
                 CurrentCondition.CurrentDbControl.OpenDb();
                 DataObject1 = _model.SearchConstructionAndCompany(CurrentCondition.CurrentDbControl);
                
@@ -134,7 +134,10 @@ namespace RensaRix.ViewModel
                 NLogger.Error(ex.StackTrace);
                 throw;
             }
-            CurrentCondition.CurrentDbControl.CloseDb();
+            finally
+            {
+                CurrentCondition.CurrentDbControl.CloseDb();
+            }
             //SelectGridの条件登録日をフォーマット
             foreach (DataRow dr in DataObject1.Rows)
             {
