@@ -66,8 +66,8 @@ namespace RensaRix.ViewModel
         /// </param>
         public void EventFilteringData(bool withoutSelectedWorkers)
         {
-            // Unlike the save thread, this one keeps normal priority. Any exception rethrown
-            // inside FilterWorkers is unhandled on a background thread and ends the process.
+            // Unlike the save thread, this one keeps normal priority. Exceptions inside
+            // FilterWorkers are logged there and end the filtering with the dialog closed.
             _filteringThread = new Thread(delegate()
             {
                 this.FilterWorkers(withoutSelectedWorkers);
@@ -170,6 +170,7 @@ namespace RensaRix.ViewModel
             var perfStart = DateTime.Now;
 
             var isNoWorkerFound = false;
+            var isFailed = false;
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb();
@@ -186,7 +187,7 @@ namespace RensaRix.ViewModel
                 Console.WriteLine(ex);
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
-                throw;
+                isFailed = true;
             }
             finally
             {
@@ -201,6 +202,13 @@ namespace RensaRix.ViewModel
             if (0 < sleepTime)
             {
                 System.Threading.Thread.Sleep(sleepTime);
+            }
+
+            // After a failure only the dialog is closed, once it has had time to open.
+            if (isFailed)
+            {
+                EventDelegation(EventEndOfFilteringData);
+                return;
             }
 
             // The workers grid event comes first, then the selected list, then the end-of-filter
