@@ -374,15 +374,15 @@ namespace RensaRix.ViewModel
             Map.Put("construction_company_name_alias", "");
             Map.Put("post_code", "");
             Map.Put("prefecture", "");
-            Map.Put("address1", "");
-            Map.Put("address2", "");
-            Map.Put("address3", "");
+            Map.Put("address_1", "");
+            Map.Put("address_2", "");
+            Map.Put("address_3", "");
             Map.Put("tel", "");
             Map.Put("fax", "");
             Map.Put("contact_mail_address", "");
             Map.Put("contact_department", "");
             Map.Put("contact_position", "");
-            Map.Put("contact_name", "");
+            Map.Put("contact_person_name", "");
         }
 
         /// <summary>
