@@ -1698,9 +1698,13 @@ namespace RensaRix.ViewModel
             {
                 string upperCompanyCode = drTree["upper_kyosai_keiyaku_code"].ToString();
                 string upperBranchCode = drTree["upper_branch_code"].ToString();
-                // result keeps only the last row's return; earlier failures are overwritten.
+                // The loop stops at the first failing row and result keeps that row's return.
                 result = ZipWorkingHistory.ExecuteFetchTemporaryData(dbControl, primaryCompanyCode, primaryBranchCode,
                                                                      upperCompanyCode, upperBranchCode, saveDataStr);
+                if (result != 0)
+                {
+                    break;
+                }
             }
 
             _reporterKyosaiKeiyakuCode = primaryCompanyCode;
@@ -1753,6 +1757,10 @@ namespace RensaRix.ViewModel
                 string upperBranchCode = drTree["upper_branch_code"].ToString();
                 result = ZipWorkingHistory.ExecuteFetchData(dbControl, primaryCompanyCode, primaryBranchCode,
                                                                      upperCompanyCode, upperBranchCode);
+                if (result != 0)
+                {
+                    break;
+                }
             }
             return result;
         }
