@@ -202,8 +202,8 @@ namespace RensaRix.ViewModel.Ver2010
         public void EventFilteringCertificateStampReportData(bool hasData)
         {
             HasCertificateReportData = hasData;
-            // IsBackground lets the application exit without waiting for the load to finish. Any
-            // exception rethrown on this thread is not caught by the UI.
+            // IsBackground lets the application exit without waiting for the load to finish. Load
+            // errors are logged on this thread and not rethrown.
             _filteringThread = new System.Threading.Thread(() => FilterCertificateStampReport(hasData)) { IsBackground = true };
             _filteringThread.Start();
         }
@@ -363,7 +363,7 @@ namespace RensaRix.ViewModel.Ver2010
 
                                     acceptance_date = dtDenpyo["acceptance_date"].ToString();
                                     // int.Parse throws if acceptance_stamps is not numeric, and
-                                    // the rethrow aborts the whole load.
+                                    // the exception aborts the whole load.
                                     acceptance_stamps = int.Parse(dtDenpyo["acceptance_stamps"].ToString());
                                 }
 
@@ -543,7 +543,8 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                throw;
+                // A failed load is reported as no data, so partly built lines are not shown.
+                rowCount = 0;
             }
             finally
             {
@@ -675,7 +676,7 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                throw;
+                rowCount = 0;
             }
             finally
             {
@@ -742,7 +743,10 @@ namespace RensaRix.ViewModel.Ver2010
             }
 
             // 保存フラグをリセットする。
-            AllData.IsDirtyAllData = false;
+            if (eventResult == EventSaveDataSuccess)
+            {
+                AllData.IsDirtyAllData = false;
+            }
             // 結果
             if (eventResult == EventSaveDataSuccess)
             {
@@ -784,6 +788,7 @@ namespace RensaRix.ViewModel.Ver2010
             var startTime = DateTime.Now;
             EventDelegation(EventShowProgressBarOnCreateExcel);
             int rc = 0 ;
+            bool failed = false;
             try
             {
                 EventDelegation(EventShownProgressBarMessage,"OpenDB");
@@ -807,9 +812,9 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(ex.StackTrace);
                 // transaction rollback
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                // The exception is rethrown after rollback. finally still fires an event, and
-                // because rc stays 0 it reports EventFileGenerationDone.
-                throw;
+                // The exception is not rethrown, as nothing catches it on this worker thread.
+                // finally reports the failure as ErrorOutputFile.
+                failed = true;
             }
             finally
             {
@@ -823,7 +828,7 @@ namespace RensaRix.ViewModel.Ver2010
                 {
                     System.Threading.Thread.Sleep(i_wait_time);
                 }
-                if (rc == 0)
+                if (rc == 0 && !failed)
                 {
                     EventDelegation(EventFileGenerationDone);
                 }
