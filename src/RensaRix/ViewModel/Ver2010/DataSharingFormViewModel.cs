@@ -1766,14 +1766,15 @@ namespace RensaRix.ViewModel.Ver2010
 
             try
             {
-                // An empty file name sets rc to the warning, but processing still continues. The
-                // rc value decides only which event is raised at the end.
+                // An empty file name sets rc to the warning and stops processing. The rc value
+                // decides which event is raised at the end.
                 txtPath = this.Map.Get("FILE_NAME");
 
                 // 引数存在チェック
                 if ("" == txtPath)
                 {
                     rc = WarnFileNotFound;
+                    return;
                 }
 
                 EventDelegation(EventShowProgressBarOnImportData);
@@ -1928,7 +1929,7 @@ namespace RensaRix.ViewModel.Ver2010
                 CurrentCondition.CurrentDbControl.CloseDb("");
 
                 // 工事情報D/Bに変更したので、セッションとattach先を戻す
-                if (_SummaryXml.OperationType == "ShareConstruction")
+                if (rc != WarnFileNotFound && _SummaryXml.OperationType == "ShareConstruction")
                 {
                     CurrentCondition.LoadInstance();
                     ChangeAttachFileAndSaveToXml();
