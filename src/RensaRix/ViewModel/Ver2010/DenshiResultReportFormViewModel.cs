@@ -41,6 +41,7 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(sqle.StackTrace);
 
                 currentDbControl.RollbackTransaction();
+                RemoveEventFileGenerationDoneFromErrorList();
                 EventDelegation(ErrorDbError);
             }
             catch(Exception e)
@@ -49,6 +50,7 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(e.StackTrace);
 
                 currentDbControl.RollbackTransaction();
+                RemoveEventFileGenerationDoneFromErrorList();
                 EventDelegation(UnexpectedError);
             }
             finally
