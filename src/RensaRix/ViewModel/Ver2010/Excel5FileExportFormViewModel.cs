@@ -471,9 +471,9 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                // The rethrow happens on a background thread with no handler, so nothing after it
-                // runs and no completion event is raised.
-                throw;
+                // The error is reported as an output error after the wait below, so the wait
+                // dialog has opened before it is closed.
+                errorNo = ErrorOutputFile;
             }
             finally
             {
@@ -590,7 +590,7 @@ namespace RensaRix.ViewModel.Ver2010
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
+                errorNo = ErrorOutputFile;
             }
             finally
             {
