@@ -684,8 +684,8 @@ namespace RensaRix.ViewModel.Ver2010
 
             // The total shown is the affixed worker count plus the payout worker count.
             _OtherControls.UiTextSumWorkers.Text = $@"{SummaryData.Pasting_kyosai_worker_number_total + SummaryData.Payout_kyosai_worker_number_total}人";
-            // The day total shown is the total number of stamps received.
-            _OtherControls.UiTextSumWorkingDay.Text = $@"{SummaryData.Acceptance_stamps_total}日";
+            // The day total shown is the affixed stamp count plus the payout stamp count.
+            _OtherControls.UiTextSumWorkingDay.Text = $@"{SummaryData.Pasting_stamps_total + SummaryData.Payout_stamps_total}日";
 
             // 証紙受払報告データを保有していて「再取得による画面表示」の時以外は工事完了報告書に従ってその他の項目を表示する
             if (HasCertificateReportData && !IsReget)
