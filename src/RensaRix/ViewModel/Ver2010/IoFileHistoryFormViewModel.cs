@@ -213,29 +213,40 @@ namespace RensaRix.ViewModel.Ver2010
 		}
 
 		/// <summary>
-		/// There is no try/finally here. If the model throws, the transaction is neither committed
-		/// nor rolled back, the connection is left open, and the exception reaches the caller.
+		/// If the model throws, the transaction is rolled back, the connection is closed, and the
+		/// exception reaches the caller.
 		/// </summary>
 		public void DeleteFile(int historyNumber, string filePath)
 		{
-			CurrentCondition.CurrentDbControl.OpenDb();
-			CurrentCondition.CurrentDbControl.BeginTransaction();
-			_model.DeleteHistoryFile(CurrentCondition.CurrentDbControl, historyNumber, filePath);
-			CurrentCondition.CurrentDbControl.CommitTransaction();
-			CurrentCondition.CurrentDbControl.CloseDb();
+			DeleteInTransaction(() => _model.DeleteHistoryFile(CurrentCondition.CurrentDbControl, historyNumber, filePath));
 		}
 
 		/// <summary>
-		/// This has the same open/commit/close sequence as DeleteFile, with no rollback or close
+		/// This has the same open/commit/close sequence as DeleteFile, with rollback and close
 		/// when an exception occurs.
 		/// </summary>
 		public void DeleteHistory(int historyNumber, string filePath)
 		{
+			DeleteInTransaction(() => _model.DeleteHistory(CurrentCondition.CurrentDbControl, historyNumber, filePath));
+		}
+
+		/// <summary>
+		/// Runs one delete in a transaction. The connection is closed in every case, and CloseDb
+		/// rolls back a transaction that the delete did not get to commit.
+		/// </summary>
+		private void DeleteInTransaction(Action delete)
+		{
 			CurrentCondition.CurrentDbControl.OpenDb();
-			CurrentCondition.CurrentDbControl.BeginTransaction();
-			_model.DeleteHistory(CurrentCondition.CurrentDbControl, historyNumber, filePath);
-			CurrentCondition.CurrentDbControl.CommitTransaction();
-			CurrentCondition.CurrentDbControl.CloseDb();
+			try
+			{
+				CurrentCondition.CurrentDbControl.BeginTransaction();
+				delete();
+				CurrentCondition.CurrentDbControl.CommitTransaction();
+			}
+			finally
+			{
+				CurrentCondition.CurrentDbControl.CloseDb();
+			}
 		}
 
 		/// <summary>
@@ -359,9 +370,8 @@ namespace RensaRix.ViewModel.Ver2010
 				NLogger.Error(e.Message);
 				NLogger.Error(e.StackTrace);
 				Console.WriteLine(e);
-				// The exception is rethrown on a background thread that nothing here catches.
-				// Under the .NET Framework, an unhandled exception on any thread ends the process.
-				throw;
+				// The exception is not rethrown, because nothing catches it on this background
+				// thread and an unhandled exception on any thread ends the process.
 			}
 			finally
 			{
