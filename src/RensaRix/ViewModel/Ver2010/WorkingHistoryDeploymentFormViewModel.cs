@@ -302,9 +302,9 @@ namespace RensaRix.ViewModel.Ver2010
                 CurrentCondition.CurrentDbControl.CommitTransaction();
 
                 CurrentCondition.CurrentDbControl.CloseDb();
-                if (status == 0)
+                if (status == 0 && !ImportData())
                 {
-                    ImportData();
+                    status = -1;
                 }
 
                 EventDelegation(EventShownProgressBarMessage, "Transaction Done");
@@ -343,8 +343,8 @@ namespace RensaRix.ViewModel.Ver2010
                     Thread.Sleep(sleepTime);
                 }
 
-                // A nonzero status is reported here as ErrorOutputFile. Failures inside ImportData
-                // are reported by ImportData itself, so they never reach this check.
+                // A nonzero status is reported here as ErrorOutputFile. An import that ImportData
+                // did not commit sets status to -1, so it is reported here as well.
                 if (status == 0)
                 {
                     EventDelegation(EventFileGenerationDone);
@@ -584,7 +584,7 @@ namespace RensaRix.ViewModel.Ver2010
             {
                 CurrentCondition.CurrentDbControl.CloseDb();
             }
-            return oldDateConfirmFlg;
+            return isImported;
 
         }
 
@@ -641,8 +641,7 @@ namespace RensaRix.ViewModel.Ver2010
             string formatString = dt.ToString("yyyyMMddHHmmss");
 
 
-            // The loop does not stop on a nonzero status. The value returned is the status from
-            // the last upper company processed.
+            // The loop stops on the first nonzero status and returns it. Otherwise 0 is returned.
             foreach (DataRow row in constructionTreeDataOne.Rows)
             {
 
@@ -651,6 +650,10 @@ namespace RensaRix.ViewModel.Ver2010
 
                 // 就業履歴を登録
                 status = ZipWorkingHistory.ExecuteFetchTemporaryData(dbControl, ownKyosaiKeiyakuCode, ownBranchCode, traceKyosaiKeiyakuCode, traceBranchCode, formatString);
+                if (status != 0)
+                {
+                    return status;
+                }
 
             }
 
@@ -674,8 +677,8 @@ namespace RensaRix.ViewModel.Ver2010
             string ownKyosaiKeiyakuCode = CurrentCondition.ReportingCompanyKyosaiKeiyakuCode;
             string ownBranchCode = CurrentCondition.ReportingCompanyBranchCode;
 
-            // This has the same ordering and status rule as the staging loop: every upper company
-            // is processed, and the last status wins.
+            // This has the same ordering and status rule as the staging loop: it stops on the
+            // first nonzero status and returns it.
             foreach (DataRow row in constructionTreeDataOne.Rows)
             {
                 string traceKyosaiKeiyakuCode = row["upper_kyosai_keiyaku_code"].ToString();
@@ -683,6 +686,10 @@ namespace RensaRix.ViewModel.Ver2010
                 // DB作成一時保管から決まったフォーマットのDBを作成
                 // 就業履歴を登録
                 status = ZipWorkingHistory.ExecuteFetchData(dbControl, ownKyosaiKeiyakuCode, ownBranchCode, traceKyosaiKeiyakuCode, traceBranchCode);
+                if (status != 0)
+                {
+                    return status;
+                }
             }
 
             return status;
