@@ -797,7 +797,7 @@ namespace RensaRix.ViewModel.Ver2103
                 }
 
                 // 行番号を再振り
-                for (var i = 0; i < AllData.LineDataList.Count - 1; i++)
+                for (var i = 0; i < AllData.LineDataList.Count; i++)
                 {
                     var row = AllData.LineDataList[i];
                     row.Row_number = i + 1;
@@ -876,8 +876,8 @@ namespace RensaRix.ViewModel.Ver2103
             var timeSpan = afterDateTime.Subtract(beforeDateTime);
             var sleepTime = wait - (int)timeSpan.TotalMilliseconds;
             if (0 < sleepTime) Thread.Sleep(sleepTime);
-            // The dirty flag is cleared even after a failed save.
-            AllData.IsDirtyAllData = false;
+            // The dirty flag is cleared only after a successful save.
+            if (event_number == EventSaveDataSuccess) AllData.IsDirtyAllData = false;
             // Only a successful save moves on to creating the spreadsheet or exiting. A failure
             // always reports EventSaveDataFailure.
             if (event_number == EventSaveDataSuccess) // 保存後の遷移先の設定 成功時のみ
@@ -909,6 +909,7 @@ namespace RensaRix.ViewModel.Ver2103
             EventDelegation(EventShowProgressBarOnCreateExcel); // ダイアログ表示メッセージ送信
 
             var result_code = 0;
+            var hasException = false;
 
             try
             {
@@ -924,7 +925,7 @@ namespace RensaRix.ViewModel.Ver2103
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(iErrorOther);
+                hasException = true;
             }
             finally
             {
@@ -935,9 +936,10 @@ namespace RensaRix.ViewModel.Ver2103
                 var sleepTime = wait - (int)timeSpan.TotalMilliseconds;
                 if (0 < sleepTime) Thread.Sleep(sleepTime);
 
-                // After an exception result_code is still 0, so the completion event is sent as
-                // well as the error event.
-                if (result_code == 0)
+                // After an exception only the error event is sent, after the wait.
+                if (hasException)
+                    EventDelegation(iErrorOther);
+                else if (result_code == 0)
                     EventDelegation(EventFileGenerationDone);
                 else
                     EventDelegation(ErrorOutputFile, result_code.ToString());
