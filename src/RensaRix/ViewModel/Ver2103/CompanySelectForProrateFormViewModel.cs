@@ -89,6 +89,7 @@ namespace RensaRix.ViewModel.Ver2103
             // whole search.
             var startTime = DateTime.Now;
             var dataCount = 0;
+            var failed = false;
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb("");
@@ -122,9 +123,8 @@ namespace RensaRix.ViewModel.Ver2103
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
                 Console.WriteLine(@e);
-                // Rethrows after logging. The finally block still closes the database and raises
-                // the show and no-data events first.
-                throw;
+                // The finally block closes the database and reports the failure to the form.
+                failed = true;
             }
             finally
             {
@@ -144,12 +144,17 @@ namespace RensaRix.ViewModel.Ver2103
                 }
 
                 //Hide Progress-Bar
-                EventDelegation(EventShowData); //(1)
-                // dataCount stays 0 when the search throws, so the no-data event is also raised in
-                // that case.
-                if (dataCount == 0)
+                if (failed)
                 {
-                    EventDelegation(EventNoDataFound); //(23)
+                    EventDelegation(iErrorOther);
+                }
+                else
+                {
+                    EventDelegation(EventShowData); //(1)
+                    if (dataCount == 0)
+                    {
+                        EventDelegation(EventNoDataFound); //(23)
+                    }
                 }
             }
         }
@@ -175,6 +180,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         public const int EventNoDataFound = 23;
         public const int EventShowProgressBarOnLoading = 101;
+        public const int iErrorOther = 9999;
 
         #endregion
 
