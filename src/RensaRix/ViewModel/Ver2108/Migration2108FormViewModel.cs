@@ -288,10 +288,10 @@ namespace RensaRix.ViewModel.Ver2108
             }
 
             int runMigrationResult = this._model.RunMigration(filePath, CurrentCondition.AppDataDirectory, CurrentCondition.LocalTopDirectory, totalFileSizeByte);
-            // For source data at version 2201, the index database is initialised after
-            // RunMigration. If that fails, the code is forced to 26 so the later steps are
-            // skipped.
-            if (this._model.FileVersion.Contains("2201"))
+            // For source data at version 2201, the index database is initialised after a
+            // successful RunMigration. If that fails, the code is forced to 26 so the later steps
+            // are skipped.
+            if (runMigrationResult == 20 && this._model.FileVersion.Contains("2201"))
             {
                 NLogger.Info("データ移行開始");
                 InitializeDatabaseModel model = new InitializeDatabaseModel();
@@ -393,11 +393,10 @@ namespace RensaRix.ViewModel.Ver2108
 
                         string dirName = Path.GetDirectoryName(file);
                         // The parent folder is removed only when no files remain anywhere beneath
-                        // it. Directory.Delete with false throws if empty subfolders are still
-                        // present.
+                        // it. Any empty subfolders still present are removed along with it.
                         if (Directory.GetFiles(dirName, "*", SearchOption.AllDirectories).Length == 0)
                         {
-                            Directory.Delete(dirName, false);
+                            Directory.Delete(dirName, true);
                         }
                     }
                 }
@@ -439,7 +438,7 @@ namespace RensaRix.ViewModel.Ver2108
                         string dirName = Path.GetDirectoryName(file);
                         if (Directory.GetFiles(dirName, "*", SearchOption.AllDirectories).Length == 0)
                         {
-                            Directory.Delete(dirName, false);
+                            Directory.Delete(dirName, true);
                         }
                     }
                 }
