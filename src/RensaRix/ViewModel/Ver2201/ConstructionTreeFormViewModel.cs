@@ -246,8 +246,8 @@ namespace RensaRix.ViewModel.Ver2201
             DateTime startTime = DateTime.Now;
 
             // This starts at EventSearchComplete (0), so a run that returns normally with rows
-            // reports completion. The catch sends iErrorOther itself, and the finally block then
-            // also sends a notice based on the unchanged value.
+            // reports completion. The catch sets iErrorOther, and the finally block then sends
+            // the one notice based on this value.
             int doResultEventType = 0;
 
             try
@@ -432,7 +432,7 @@ namespace RensaRix.ViewModel.Ver2201
                 Console.WriteLine(ex);
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
-                EventDelegation(iErrorOther);
+                doResultEventType = iErrorOther;
                 return;
             }
             finally
@@ -613,9 +613,8 @@ namespace RensaRix.ViewModel.Ver2201
                 // to whichever transaction, if any, is still open.
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
 
-                // The failure event is sent here and then sent again by the finally block, because
-                // errCd is not 0 on this path.
-                EventDelegation(EventDeleteFailed);
+                // The failure code is set here, and the finally block sends the one failure event.
+                errCd = EventDeleteFailed;
                 return;
             }
             finally
