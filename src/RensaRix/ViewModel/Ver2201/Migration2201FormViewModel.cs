@@ -204,6 +204,7 @@ namespace RensaRix.ViewModel.Ver2201
                                         , "就労実績報告作成ツール.exe" // 就労実績報告ツールの実行ファイルがコピーしようとしているフォルダにあるかどうかを確認
                                         , migrationTargetIndexDbFilePath
                                         , CurrentCondition.IndexDbFilePath);
+            bool indexCopied = error == 1;
 
             // In this method 1 means success, unlike the 20 used by the migration steps.
             if (error == 1)
@@ -219,10 +220,14 @@ namespace RensaRix.ViewModel.Ver2201
                 CurrentCondition.CurrentDbControl.CloseDb("");
             }
 
-            if (error == 1)
+            if (indexCopied)
             {
                 // indexファイルを取得できるか確認する
-                error = _model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                int errorReturn = _model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                if (error == 1)
+                {
+                    error = errorReturn;
+                }
             }
 
             if (error != 1)
@@ -311,13 +316,13 @@ namespace RensaRix.ViewModel.Ver2201
             }
 
             NLogger.Info("ファイルコピー開始");
-            // This result starts the success chain. For versions other than 2201 it is the value
-            // tested below, so anything other than 20 stops the later steps.
+            // This result starts the success chain, so anything other than 20 stops the later
+            // steps.
             int result = _model.RunMigration(filePath, CurrentCondition.AppDataDirectory, CurrentCondition.LocalTopDirectory, totalFileSizeByte);
             NLogger.Info("データ移行開始");
 
             // 2201
-            if (_model.FileVersion.Contains("2201"))
+            if (result == 20 && _model.FileVersion.Contains("2201"))
             {
                 this.EventDelegation(EventShowProgressBarOnMigratingTo2103);
 
@@ -1248,9 +1253,8 @@ namespace RensaRix.ViewModel.Ver2201
                         string[] leftoverFiles = Directory.GetFiles(parentPath, "*", SearchOption.AllDirectories);
                         if (leftoverFiles.Length == 0)
                         {
-                            // Delete is non-recursive, so a folder left with only empty subfolders
-                            // throws. DbFilesDelete turns that into DeletionFailure.
-                            Directory.Delete(parentPath, false);
+                            // Any empty subfolders left in it are removed along with it.
+                            Directory.Delete(parentPath, true);
                         }
                     }
                 }
@@ -1304,7 +1308,7 @@ namespace RensaRix.ViewModel.Ver2201
                         string[] leftoverFiles = Directory.GetFiles(parentPath, "*", SearchOption.AllDirectories);
                         if (leftoverFiles.Length == 0)
                         {
-                            Directory.Delete(parentPath, false);
+                            Directory.Delete(parentPath, true);
                         }
                     }
                 }
