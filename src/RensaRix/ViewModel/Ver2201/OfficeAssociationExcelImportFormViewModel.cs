@@ -385,10 +385,9 @@ namespace RensaRix.ViewModel.Ver2201
                 Console.WriteLine(e);
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
-                // The exception is rethrown on a background thread; the finally block still runs
-                // first and raises EventConfirmFailed only if returnValue was already nonzero,
-                // otherwise it raises a success event.
-                throw;
+                // The exception is logged and reported to the form as WarnOther through
+                // EventConfirmFailed in the finally block.
+                returnValue = (int)ConfirmWarningEnum.WarnOther;
             }
             finally
             {
