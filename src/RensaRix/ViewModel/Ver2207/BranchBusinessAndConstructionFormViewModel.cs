@@ -18,6 +18,7 @@ namespace RensaRix.ViewModel.Ver2207
         public const int EventShowData = 101;
         public const int EventShowProgressBarOnLoading = 102;
         public const int EventNoDataFound = 103;
+        public const int EventSearchFailure = 104;
 
         private readonly BranchBusinessAndConstructionFormModel _model;
 
@@ -90,7 +91,7 @@ namespace RensaRix.ViewModel.Ver2207
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                throw;
+                rowCount = -1;
             }
             finally
             {
@@ -105,9 +106,9 @@ namespace RensaRix.ViewModel.Ver2207
                 {
                     Thread.Sleep(thSleep);
                 }
-                // This is raised from finally, so it also fires after an exception. rowCount then
-                // stays 0, so EventNoDataFound fires too.
-                EventDelegation(EventShowData);
+                // A failed search (rowCount -1) raises EventSearchFailure instead, which the view
+                // reports as an error.
+                EventDelegation(rowCount < 0 ? EventSearchFailure : EventShowData);
 
                 if (rowCount == 0)
                 {
