@@ -28,6 +28,7 @@ namespace RensaRix.ViewModel.Ver2207
         public const int EventShowData = 101;
         public const int EventShowProgressBarOnLoading = 102;
         public const int EventNoDataFound = 103;
+        public const int EventSearchFailure = 104;
 
         private readonly BranchBusinessListFormModel _model;
         public HashMap Map { get; }
@@ -124,6 +125,7 @@ namespace RensaRix.ViewModel.Ver2207
         {
             EventDelegation(EventShowProgressBarOnLoading);
             var forStartTime = DateTime.Now;
+            var searchFailed = false;
             try
             {
                 // 検索処理に必要な情報
@@ -149,7 +151,7 @@ namespace RensaRix.ViewModel.Ver2207
                 NLogger.Error(exception.Message);
                 NLogger.Error(exception.StackTrace);
                 Console.WriteLine(exception);
-                throw;
+                searchFailed = true;
             }
             finally
             {
@@ -167,9 +169,9 @@ namespace RensaRix.ViewModel.Ver2207
                     Thread.Sleep(forSleepTime);
                 }
 
-                // This runs in the finally block, so the grid is told to show data even when the
-                // search threw.
-                EventDelegation(EventShowData);
+                // A failed search raises EventSearchFailure instead, which the view reports as an
+                // error.
+                EventDelegation(searchFailed ? EventSearchFailure : EventShowData);
             }
         }
 
