@@ -17,6 +17,7 @@ namespace RensaRix.ViewModel.Ver2207
         public const int EventShowData = 101;
         public const int EventShowProgressBarOnLoading = 102;
         public const int EventNoDataFound = 103;
+        public const int EventSearchFailure = 104;
 
         private readonly BranchBusinessSelectFormModel _model;
 
@@ -49,6 +50,7 @@ namespace RensaRix.ViewModel.Ver2207
         {
             EventDelegation(EventShowProgressBarOnLoading);
             var startTime = DateTime.Now;
+            var searchFailed = false;
             try
             {
                 // Opened here and always closed in finally, including when the search throws.
@@ -76,7 +78,7 @@ namespace RensaRix.ViewModel.Ver2207
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                throw;
+                searchFailed = true;
             }
             finally
             {
@@ -91,9 +93,9 @@ namespace RensaRix.ViewModel.Ver2207
                 {
                     Thread.Sleep(thSleep);
                 }
-                // Raised from finally, so the view is told to show data even after an exception.
-                // Unlike the construction list, no no-data event is raised here.
-                EventDelegation(EventShowData);
+                // A failed search raises EventSearchFailure instead, which the view reports as an
+                // error. Unlike the construction list, no no-data event is raised here.
+                EventDelegation(searchFailed ? EventSearchFailure : EventShowData);
             }
         }
     }
