@@ -229,8 +229,8 @@ namespace RensaRix.ViewModel.Ver2207
                     break;
             }
 
-            // result stays 0 unless GenerateFile returns, and the finally block uses it to choose
-            // the status sent to the screen.
+            // result stays 0 unless GenerateFile returns or an exception is caught, and the finally
+            // block uses it to choose the status sent to the screen.
             int result = 0;
             HashMap exportMap = new HashMap();
             exportMap.Put("ExportPath", CurrentCondition.ExportDirectoryPath);
@@ -350,7 +350,7 @@ namespace RensaRix.ViewModel.Ver2207
                 // finally block still runs afterwards.
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
 
-
+                result = (int)Ipc.Status.Error6001;
                 return;
             }
             finally
@@ -370,8 +370,8 @@ namespace RensaRix.ViewModel.Ver2207
                     Thread.Sleep(confirmNowThread);
                 }
 
-                // This runs even after the catch block's return. An exception leaves result at 0,
-                // so the screen is still sent a completion status after a rollback.
+                // This runs even after the catch block's return. An exception sets result to a
+                // non-zero value, so the screen is sent an error status after a rollback.
                 if (result == 0)
                 {
                     // A non-empty ResultPathList means the model wrote several files, so the
