@@ -28,6 +28,8 @@ namespace RensaRix.ViewModel.Ver2207
 
 		private Thread _outputThread;
 
+		private int _makeDataResult;
+
 		public HashMap Map
 		{
 			get;
@@ -435,6 +437,10 @@ namespace RensaRix.ViewModel.Ver2207
 				_model.ClearWorkSpace(CurrentCondition, true);
 				// This runs before the transaction opens; it opens and closes the database itself.
 				CreateTwWorkingHistoryForWorkerReportByConstruction(ConstructionCodeBeingSetList);
+				if (_makeDataResult != 0)
+				{
+					return;
+				}
 				CurrentCondition.CurrentDbControl.OpenDb("");
 				// The worker report insert, the QR updates and the spreadsheet export share one
 				// transaction. Any exception rolls all of them back.
@@ -830,8 +836,7 @@ namespace RensaRix.ViewModel.Ver2207
 					hashMap.Put("ConstructionFlg", "True");
 					CurrentCondition.CurrentDbControl.OpenDb("");
 					// A non-zero result stops the loop. The finally block then reports it through
-					// event 3006, and no exception reaches GenerateFile, so its generation goes
-					// on.
+					// event 3006 and records it, so GenerateFile stops its generation.
 					value = _model.CreateDataForRepresentativeMakeDataByBeingSet(CurrentCondition.CurrentDbControl, hashMap);
 					if (value != 0)
 					{
@@ -862,6 +867,7 @@ namespace RensaRix.ViewModel.Ver2207
 				{
 					Thread.Sleep(num2);
 				}
+				_makeDataResult = value;
 				// Only failures raise an event here; on success GenerateFile raises the final
 				// result event.
 				if (value != 0)
