@@ -141,6 +141,7 @@ namespace RensaRix.ViewModel.Ver2207
 
             // 指定ファイルの存在およびファイル状態等のチェック
             bool hasWorkingHistoryHeader = false;
+            bool indexCopied = resultConfirm == 1;
             // The version check runs only when the copy succeeded, and the current database is
             // opened only for this check and closed right after it.
             if (resultConfirm == 1)
@@ -155,11 +156,15 @@ namespace RensaRix.ViewModel.Ver2207
             }
 
             // 現在のindex.sqlite3ファイルを戻す（リストア用）
-            if (resultConfirm == 1)
+            if (indexCopied)
             {
-                // Restoring the current index happens only on the success path; on a failed copy
-                // or version check this step is skipped before the error event is raised.
-                resultConfirm = _model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                // Restoring the current index happens whenever the copy succeeded; a failed
+                // version check keeps its own code for the error event.
+                int resultReturn = _model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                if (resultConfirm == 1)
+                {
+                    resultConfirm = resultReturn;
+                }
             }
 
             // イベント通知
@@ -976,12 +981,11 @@ namespace RensaRix.ViewModel.Ver2207
                 {
                     File.Delete(fullName);
                     string directory = Path.GetDirectoryName(fullName);
-                    // The parent folder is removed only when it is empty; non-recursive deletion
-                    // also fails if empty subfolders remain, which DbFilesDelete reports as a
-                    // deletion failure.
+                    // The parent folder is removed only when no files remain under it; empty
+                    // subfolders are removed along with it.
                     if (Directory.GetFiles(directory, "*", SearchOption.AllDirectories).Length == 0)
                     {
-                        Directory.Delete(directory, false);
+                        Directory.Delete(directory, true);
                     }
                 }
             }
@@ -1032,7 +1036,7 @@ namespace RensaRix.ViewModel.Ver2207
                     // place.
                     if (Directory.GetFiles(directory, "*", SearchOption.AllDirectories).Length == 0)
                     {
-                        Directory.Delete(directory, false);
+                        Directory.Delete(directory, true);
                     }
                 }
             }
