@@ -152,13 +152,13 @@ namespace RensaRix.ViewModel.Ver2207
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                throw;
+                RowCount = -1;
             }
             finally
             {
                 // This runs even when the search throws, so the database is closed and the
-                // condition is restored on every path. EventShowData is also raised after the
-                // exception is rethrown.
+                // condition is restored on every path. A failed search (RowCount -1) raises
+                // ErrorOutputFile instead of EventShowData, which the view reports as an error.
                 CurrentCondition.CurrentDbControl.CloseDb("");
                 LoadCurrentConditionAndAttach();
                 // This pads the total run time up to 1000 ms. For example, a 300 ms search sleeps
@@ -171,7 +171,7 @@ namespace RensaRix.ViewModel.Ver2207
                     //進捗バーのメッセージが見えなく一瞬で消えてしまうことがあるため、最低１秒間のインターバルを設ける
                     Thread.Sleep(wait);
                 }
-                EventDelegation(EventShowData);
+                EventDelegation(RowCount < 0 ? ErrorOutputFile : EventShowData);
                 // This uses the count taken after unregistered sites were dropped. If every
                 // returned row was removed, the user still gets EventNoDataFound.
                 if (RowCount == 0)
@@ -483,6 +483,7 @@ namespace RensaRix.ViewModel.Ver2207
             }
 
             int errorCode = 0;
+            int zipErrorCode = 0;
             int fileCreateCount = 0;
 
             CurrentCondition.SaveInstance();
@@ -598,9 +599,10 @@ namespace RensaRix.ViewModel.Ver2207
                 if (OutputOperationType == OutputOperationTypeConstructionInfoCSV)
                 {
                     // The zip is written to the user's folder, not the work folder. With several
-                    // sites, only the last site's zip result is left in errorCode.
+                    // sites, the first failing zip result is kept in zipErrorCode.
                     CurrentCondition.OutputDirPath = SelectedOutputFolderName;
                     errorCode = _model.ExecuteOutputZipFile(map);
+                    if (zipErrorCode == 0) zipErrorCode = errorCode;
                 }
             }
 
@@ -613,6 +615,7 @@ namespace RensaRix.ViewModel.Ver2207
                 paramMap.Put("CREATED_AT", Map.Get("CREATED_AT"));
                 errorCode = _model.ExecuteOutputZipFile(paramMap);
             }
+            if (zipErrorCode != 0) errorCode = zipErrorCode;
 
             _model.ClearWorkSpace(CurrentCondition, true);
             // The recursive delete removes the work folder together with anything the model left
