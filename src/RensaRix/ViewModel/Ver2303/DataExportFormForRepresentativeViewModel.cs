@@ -656,7 +656,7 @@ namespace RensaRix.ViewModel.Ver2303
                 Console.WriteLine(e);
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
-                throw;
+                resultValue = -1;
             }
 
             finally
@@ -674,8 +674,8 @@ namespace RensaRix.ViewModel.Ver2303
                 {
                     Thread.Sleep(waitTime);
                 }
-                // resultValue keeps the last value assigned. An exception before any step leaves
-                // it at 0, so success (1) is signalled even though the catch rethrows.
+                // resultValue keeps the last value assigned. An exception sets it to -1, so
+                // failure (3006) is signalled instead of success (1).
                 if (resultValue == 0)
                 {
                     EventDelegation(EventFileGenerationDone);
