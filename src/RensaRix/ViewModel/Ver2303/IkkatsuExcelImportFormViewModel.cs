@@ -143,6 +143,7 @@ namespace RensaRix.ViewModel.Ver2303
                 Console.WriteLine(e);
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
+                result = -1;
             }
             finally
             {
