@@ -288,6 +288,7 @@ namespace RensaRix.ViewModel.Ver2303
             // The index database is copied out of the chosen folder into
             // CurrentCondition.IndexDbFilePath. The version check then reads that copy.
             int resultCode = _model.IndexDbFileCopy(filePath, "就労実績報告作成ツール.exe", localPathOfFile, CurrentCondition.IndexDbFilePath);
+            bool indexCopied = resultCode == EventNoError;
 
             //作業方式フラグ(true:element_switch.xml有り)
             bool hasElementSwitchXmlFile = false;
@@ -307,10 +308,13 @@ namespace RensaRix.ViewModel.Ver2303
                 CurrentCondition.CurrentDbControl.CloseDb();
             }
 
-            if (resultCode == EventNoError) {
-                // Runs only when the copy and the version check both succeeded. A failure here
-                // goes through the same code mapping as the earlier steps.
-                resultCode = _model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+            if (indexCopied) {
+                // Runs whenever the copy succeeded. A failed version check keeps its own code;
+                // otherwise a failure here goes through the same code mapping as the earlier steps.
+                int returnCode = _model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                if (resultCode == EventNoError) {
+                    resultCode = returnCode;
+                }
             }
 
             if (resultCode != EventNoError) {
@@ -487,11 +491,13 @@ namespace RensaRix.ViewModel.Ver2303
             }
 
             // 現行実行ファイルの情報は引き継がないように、設定情報を再設定する
-            SetCurrentConditionFromXmlFile(tmpSetting);
+            if (result != CopyFailure) {
+                SetCurrentConditionFromXmlFile(tmpSetting);
 
-            // Saved unconditionally, so the settings file reflects the re-applied values on both
-            // success and failure.
-            SaveXmlFileFromCurrentCondition();
+                // Saved whenever the copy succeeded, so the settings file reflects the re-applied
+                // values on both success and later failure.
+                SaveXmlFileFromCurrentCondition();
+            }
 
             switch (result) {
                 case 20:
@@ -1388,11 +1394,10 @@ namespace RensaRix.ViewModel.Ver2303
 
                         //空のフォルダの削除を行う
                         string folderPath = Path.GetDirectoryName(filePath);
-                        // The folder is removed only once nothing is left in it or below it. The
-                        // non-recursive delete throws if an empty subfolder remains, and
-                        // DbFilesDelete turns that into 91.
+                        // The folder is removed only once no file is left in it or below it;
+                        // empty subfolders are removed along with it.
                         if (Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories).Length == 0) {
-                            Directory.Delete(folderPath, false);
+                            Directory.Delete(folderPath, true);
                         }
                     }
                 }
@@ -1447,7 +1452,7 @@ namespace RensaRix.ViewModel.Ver2303
                         string folderPath = Path.GetDirectoryName(filePath);
                         // The same empty-folder rule as the company pass.
                         if (Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories).Length == 0) {
-                            Directory.Delete(folderPath, false);
+                            Directory.Delete(folderPath, true);
                         }
                     }
                 }
