@@ -167,8 +167,9 @@ namespace RensaRix.ViewModel.Ver2308
             String indexDbTempFilePath = Path.Combine("appdata", "index", "index.sqlite3");
             // The index database of the chosen folder is copied over the current index path so
             // that the version can be read through the normal DbControl; IndexDbFileReturn below
-            // restores it once the check passes.
+            // restores it whenever the copy was made.
             int ret = this._model.IndexDbFileCopy(filePath, "就労実績報告作成ツール.exe", indexDbTempFilePath, CurrentCondition.IndexDbFilePath);
+            bool bIndexCopied = (ret == CheckSuccess);
             bool bRunMode = false;
             // Each later check runs only while everything before it has succeeded, so the first
             // failure code is the one shown.
@@ -183,9 +184,13 @@ namespace RensaRix.ViewModel.Ver2308
                 bRunMode = IsRunModeCcus(true);
                 CurrentCondition.CurrentDbControl.CloseDb("");
             }
-            if (ret == CheckSuccess)
+            if (bIndexCopied)
             {
-                ret = this._model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                int retReturn = this._model.IndexDbFileReturn(filePath, CurrentCondition.IndexDbFilePath);
+                if (ret == CheckSuccess)
+                {
+                    ret = retReturn;
+                }
             }
             if (ret != CheckSuccess)
             {
@@ -346,11 +351,13 @@ namespace RensaRix.ViewModel.Ver2308
             {
                 retInt = DbFilesDelete();
             }
-            // This runs whether or not migration succeeded, so the settings read after the copy
-            // are written back on failure too; if the copy failed, applicationSetting is still a
-            // freshly constructed object.
-            SetCurrentConditionFromXmlFile(applicationSetting);
-            SaveXmlFileFromCurrentCondition();
+            // This runs whether or not the later migration steps succeeded, so the settings read
+            // after the copy are written back on failure too; it is skipped if the copy failed.
+            if (retInt != CopyFailure)
+            {
+                SetCurrentConditionFromXmlFile(applicationSetting);
+                SaveXmlFileFromCurrentCondition();
+            }
             // CopyFailure gets its own message; every other non-success code is passed through as
             // text so the screen can show which step failed (26 index, 27 company in the 2207
             // step, 28 construction or company later, 90 settings, 91 cleanup).
@@ -1202,11 +1209,10 @@ namespace RensaRix.ViewModel.Ver2308
                         System.IO.File.Delete(fileName);
                         string folderName = Path.GetDirectoryName(fileName);
                         // The parent folder is removed only once nothing remains under it,
-                        // including in subfolders; Directory.Delete with recursive false would
-                        // throw on a non-empty folder.
+                        // including in subfolders; any empty subfolders are removed along with it.
                         if(Directory.GetFiles(folderName, "*", SearchOption.AllDirectories).Length == 0)
                         {
-                            Directory.Delete(folderName, false);
+                            Directory.Delete(folderName, true);
                         }
                     }
                 }
@@ -1246,7 +1252,7 @@ namespace RensaRix.ViewModel.Ver2308
                         string folderName = Path.GetDirectoryName(fileName);
                         if (Directory.GetFiles(folderName, "*", SearchOption.AllDirectories).Length == 0)
                         {
-                            Directory.Delete(folderName, false);
+                            Directory.Delete(folderName, true);
                         }
                     }
                 }
