@@ -160,11 +160,23 @@ namespace RensaRix.ViewModel
 
         public void EventFilteringWorkerData()
         {
-            _filteringThread = new Thread(FilterWorker)
+            _filteringThread = new Thread(RunFilterWorker)
             {
                 IsBackground = true
             };
             _filteringThread.Start();
+        }
+
+        private void RunFilterWorker()
+        {
+            try
+            {
+                FilterWorker();
+            }
+            catch (Exception)
+            {
+                // FilterWorker has already logged the error and raised the display events.
+            }
         }
 
         #endregion
