@@ -116,7 +116,14 @@ namespace RensaRix.ViewModel
             IsDirty = false;
             _filteringThread = new Thread(() =>
             {
-                FilterWorkingHistoryHeader(detailFilterMap);
+                try
+                {
+                    FilterWorkingHistoryHeader(detailFilterMap);
+                }
+                catch (Exception)
+                {
+                    // The error is already logged inside the filter method.
+                }
             })
             {
                 IsBackground = true
@@ -129,7 +136,14 @@ namespace RensaRix.ViewModel
             IsDirty = false;
             _filteringThread = new Thread(() =>
             {
-                FilterWorkingHistoryHeaderWithoutCreateTemporary(mapForDatail);
+                try
+                {
+                    FilterWorkingHistoryHeaderWithoutCreateTemporary(mapForDatail);
+                }
+                catch (Exception)
+                {
+                    // The error is already logged inside the filter method.
+                }
             })
             {
                 IsBackground = true
@@ -140,7 +154,14 @@ namespace RensaRix.ViewModel
         {
             IsDirty = false;
             _filteringThread = new Thread(() => {
-                FilterWorkingHistoryDetail(map);
+                try
+                {
+                    FilterWorkingHistoryDetail(map);
+                }
+                catch (Exception)
+                {
+                    // The error is already logged inside the filter method.
+                }
             })
             {
                 IsBackground = true
@@ -167,7 +188,14 @@ namespace RensaRix.ViewModel
 
             IsDirty = false;
             _filteringThread = new Thread(() => {
-                OperateGridData(map);
+                try
+                {
+                    OperateGridData(map);
+                }
+                catch (Exception)
+                {
+                    // The error is already logged inside the grid operation.
+                }
             })
             {
                 IsBackground = true
@@ -274,7 +302,7 @@ namespace RensaRix.ViewModel
             // here.
             if (nextStatus != "")
             {
-                row.Cells["row_edit_status"].Value = nextStatus;
+                Form.Invoke(new MethodInvoker(() => { row.Cells["row_edit_status"].Value = nextStatus; }));
             }
         }
 
@@ -789,6 +817,17 @@ namespace RensaRix.ViewModel
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 eventCode = EventSaveDataFailure;
+
+                // Skipped when the restore above already took the snapshot and then failed.
+                if (CurrentCondition.LoadInstance())
+                {
+                    CurrentCondition.CurrentDbControl = this.AttachDbControl(
+                        CurrentCondition.CurrentDbControl
+                        , CurrentCondition.CurrentDbFilePath
+                        , CurrentCondition.CurrentDbPassword
+                        , false
+                        );
+                }
             }
 
             //元処理の最低処理時間
