@@ -612,6 +612,7 @@ namespace RensaRix.ViewModel
             try
             {
                 CurrentCondition.CurrentDbControl.OpenDb("");
+                CurrentCondition.CurrentDbControl.BeginTransaction();
                 //---元請会社用の備考部分を更新する
                 _model.UpdateRemarksToReceptor(CurrentCondition.CurrentDbControl,
                     remarksToReceptor,
@@ -654,6 +655,8 @@ namespace RensaRix.ViewModel
                         DtWorkingHistoryMonthlyBeforeEdit
                     );
                 }
+
+                CurrentCondition.CurrentDbControl.CommitTransaction();
             }
             catch (Exception exp)
             {
@@ -661,7 +664,7 @@ namespace RensaRix.ViewModel
                 NLogger.Error(exp.Message);
                 NLogger.Error(exp.StackTrace);
 
-                // A rollback is requested even though this method begins no transaction.
+                // Rolls back the remarks and every row written in this save.
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
                 returnEvent = EventSaveDataFailure;
             }
@@ -837,7 +840,6 @@ namespace RensaRix.ViewModel
                 NLogger.Error(exp.StackTrace);
 
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
             }
             finally
             {
@@ -853,8 +855,8 @@ namespace RensaRix.ViewModel
                 int msec = waitMsec - (int)timeSpan.TotalMilliseconds;
                 if (msec > 0) Thread.Sleep(msec);
 
-                // EventShowData is raised even when the load failed and the exception is being
-                // rethrown.
+                // EventShowData is raised even when the load failed; the exception is only
+                // logged, as an unhandled one would end the process on this thread.
                 EventDelegation(EventShowData);      // データ表示を委譲
                 // With no rows, EventNoDataFound follows EventShowData, so the form gets both
                 // events.
@@ -967,7 +969,6 @@ namespace RensaRix.ViewModel
                 NLogger.Error(exp.StackTrace);
 
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
             }
             finally
             {
@@ -1059,7 +1060,6 @@ namespace RensaRix.ViewModel
                 NLogger.Error(exp.StackTrace);
 
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                throw;
             }
             finally
             {
