@@ -19,6 +19,8 @@ public static int GetIndex(string s) {
 			return i;
 		}
 	}
+	// "between", the schema default, is not in the table and is read as slot 0.
+	if (String.Compare("between", s) == 0) return 0;
 	return -1;
 }
 }}
