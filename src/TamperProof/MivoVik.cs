@@ -125,18 +125,27 @@ namespace TamperProof
                 return iRet;
             }
 
-            // チェック対象ファイル一覧ファイルの作成
-            int sRet = CreateSummaryFile(stSummaryFileName, stFileNames);
-            if (iRet < sRet)
+            string stSaveCharCode = DefaultCharCode;
+            DefaultCharCode = stCharCode;
+            try
             {
-                return sRet;
-            }
+                // チェック対象ファイル一覧ファイルの作成
+                int sRet = CreateSummaryFile(stSummaryFileName, stFileNames);
+                if (iRet < sRet)
+                {
+                    return sRet;
+                }
 
-            // チェックファイルの作成
-            int cRet = CreateCheckFile(stSummaryFileName, stFileNames, stSaltKey);
-            if (iRet < cRet)
+                // チェックファイルの作成
+                int cRet = CreateCheckFile(stSummaryFileName, stFileNames, stSaltKey);
+                if (iRet < cRet)
+                {
+                    return cRet;
+                }
+            }
+            finally
             {
-                return cRet;
+                DefaultCharCode = stSaveCharCode;
             }
 
             return iRet;
@@ -377,7 +386,7 @@ namespace TamperProof
                         return bRet;
                     }
 
-                    string stChkVal = stCheckValue[intIndex].Remove(stCheckValue[intIndex].IndexOf(","));
+                    string stChkVal = stCheckValue[intIndex].Split(',')[0];
 
                     if (stWorkVal == stChkVal)
                     {
