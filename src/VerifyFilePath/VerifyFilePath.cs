@@ -181,26 +181,33 @@ namespace VerifyFilePath
                 }
 
                 // 出力するドライブを取得、検証に使用
-                DriveInfo cDrive = new DriveInfo((Path.GetPathRoot(stPathName)));
+                string stRoot = Path.GetPathRoot(stPathName);
 
-                // 取得できたドライブが稼働しているか
-                if (!cDrive.IsReady)
+                // DriveInfo does not accept a UNC root, so the drive checks are skipped for
+                // network shares.
+                if (stRoot == null || !stRoot.StartsWith(@"\\"))
                 {
-                    // NG時 稼働していない
-                    // NGステータスコードを返す
-                    intReturn = iNotReadyDrive;
-                    // A path with no drive root makes the DriveInfo constructor throw
-                    // ArgumentException, so it becomes 2004 rather than this code.
-                    return intReturn;
-                }
+                    DriveInfo cDrive = new DriveInfo(stRoot);
 
-                // 取得できたドライブの容量が足りているか
-                if (cDrive.AvailableFreeSpace < LimitFileSize)
-                {
-                    // LimitFileSize is the free-space floor. It defaults to 1024*1024*1024 =
-                    // 1,073,741,824 bytes.
-                    intReturn = iOutOfDiskSpace;
-                    return intReturn;
+                    // 取得できたドライブが稼働しているか
+                    if (!cDrive.IsReady)
+                    {
+                        // NG時 稼働していない
+                        // NGステータスコードを返す
+                        intReturn = iNotReadyDrive;
+                        // A path with no drive root makes the DriveInfo constructor throw
+                        // ArgumentException, so it becomes 2004 rather than this code.
+                        return intReturn;
+                    }
+
+                    // 取得できたドライブの容量が足りているか
+                    if (cDrive.AvailableFreeSpace < LimitFileSize)
+                    {
+                        // LimitFileSize is the free-space floor. It defaults to 1024*1024*1024 =
+                        // 1,073,741,824 bytes.
+                        intReturn = iOutOfDiskSpace;
+                        return intReturn;
+                    }
                 }
 
                 // ファイル名が空白、つまりフォルダであるかのチェック
@@ -328,6 +335,12 @@ namespace VerifyFilePath
             catch (DirectoryNotFoundException)
             {
                 intReturn = iInvalidFormatPath;
+                return intReturn;
+            }
+            // パスがフォルダではなくファイルを指している場合
+            catch (IOException)
+            {
+                intReturn = iNotExistFolder;
                 return intReturn;
             }
 
