@@ -289,8 +289,8 @@ namespace VerifyFilePath {
                     return iReturn;
                 }
                 // Only files directly in the folder count; subfolders are not searched. A file
-                // path instead of a folder path throws an IOException subclass that none of the
-                // catches here handle.
+                // path instead of a folder path throws an IOException, which is returned as
+                // iNotExistFolder.
                 if (Directory.GetFiles(stPathName).Length == 0) {
                     iReturn = this.iNotExistTaregetFile;
                     return iReturn;
@@ -303,6 +303,8 @@ namespace VerifyFilePath {
                 iReturn = this.iErrorAuthority;
             } catch(UnauthorizedAccessException) {
                 iReturn = this.iErrorAuthority;
+            } catch(IOException) {
+                iReturn = this.iNotExistFolder;
             }
             return iReturn;
         }
@@ -333,7 +335,7 @@ namespace VerifyFilePath {
                 return iPath;
             }
             // The folder-content check runs last, after the drive and size checks have passed. A
-            // non-folder path can still reach it and throw as described at the file-listing call.
+            // non-folder path can still reach it and gets the code described at the file-listing call.
             int iExistFile = this.GetStatusCodeByFileExist(stTargetPath);
             if (iReturn < iExistFile) {
                 return iExistFile;
