@@ -160,7 +160,15 @@ namespace ZipFileArchiver
             };
 
             //Zipファイルを解凍する前の操作をする
-            ZipFile Zip = ZipFile.Read(stTargetFilePath, optReadZip);
+            ZipFile Zip;
+            try
+            {
+                Zip = ZipFile.Read(stTargetFilePath, optReadZip);
+            }
+            catch (Ionic.Zip.ZipException)
+            {
+                return iErrorZipFileArchive;
+            }
 
             //Zipファイルの解凍
             try
