@@ -138,9 +138,9 @@ namespace RensaRix.ViewModel
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                // The exception is rethrown after logging. The finally block still closes the
-                // connection and raises the display events.
-                throw;
+                // The exception is only logged, as an unhandled one would end the process on this
+                // background thread. The finally block still closes the connection and raises the
+                // display events.
             }
             finally
             {
