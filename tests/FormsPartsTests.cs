@@ -392,5 +392,20 @@ namespace Tests
             Close(list);
             easy.Dispose();
         }
+
+        [Fact]
+        public void TheStampReportsWorkingDaysAsTheStampsAffixedAndPaidOut()
+        {
+            NewEnvironment();
+            var form = new CertificateStampReportForm();
+            var data = new RensaRix.ViewModel.Ver2010.Form3AllData(form);
+            // 100 stamps received, 40 affixed for 2 workers and 30 paid out for 1: 3 workers worked 70 days
+            data.AddForm3LineData(new RensaRix.ViewModel.Ver2010.Form3LineData { Acceptance_date = "20261101", Acceptance_stamps = 100, Pasting_date = "20261110", Pasting_kyosai_worker_number = 2, Pasting_stamps = 40, Payout_date = "20261120", Subcontract_name = "下請", Payout_kyosai_worker_number = 1, Payout_stamps = 30 });
+            data.CalculateAll();
+            data.DisplayCurrentPage(1);
+            Assert.Equal("3人", form.uiTextSumWorkers.Text);
+            Assert.Equal("70日", form.uiTextSumWorkingDay.Text);
+            form.Dispose();
+        }
     }
 }
