@@ -34,6 +34,8 @@ namespace RensaRix.ViewModel.Ver2103
         /// </summary>
         public const int InfoCloseForm = 2;
 
+        public const int iErrorOther = 9999;
+
         private static readonly Logger NLogger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
@@ -171,6 +173,7 @@ namespace RensaRix.ViewModel.Ver2103
             DateTime searchStartTime = System.DateTime.Now;
 
             int countResult = 0;
+            bool failed = false;
 
             try
             {
@@ -214,13 +217,13 @@ namespace RensaRix.ViewModel.Ver2103
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
                 Console.WriteLine(e);
-                throw;
+                failed = true;
             }
             finally
             {
                 // This block runs whether the search succeeded or threw, so the database is always
-                // closed, the saved condition is restored and the screen is always told to show
-                // data, even after an exception that is then rethrown.
+                // closed and the saved condition is restored; a failed search is reported as an
+                // error.
                 CurrentCondition.CurrentDbControl.CloseDb("");
                 // 親画面に戻る（attach状態を元に戻す）
                 LoadCurrentConditionAndAttach();
@@ -237,15 +240,20 @@ namespace RensaRix.ViewModel.Ver2103
                     System.Threading.Thread.Sleep(waitTimeMs);
                 }
 
-                // EventShowData is always raised before EventNoDataFound, so the screen first
-                // binds the (possibly empty) table and then reports that nothing was found.
-                this.EventDelegation(EventShowData);
-
-                // countResult stays 0 when the search throws before the count is taken, so a
-                // failed search also raises the no-data event after EventShowData.
-                if (countResult == 0)
+                if (failed)
                 {
-                    this.EventDelegation(EventNoDataFound);
+                    this.EventDelegation(iErrorOther);
+                }
+                else
+                {
+                    // EventShowData is always raised before EventNoDataFound, so the screen first
+                    // binds the (possibly empty) table and then reports that nothing was found.
+                    this.EventDelegation(EventShowData);
+
+                    if (countResult == 0)
+                    {
+                        this.EventDelegation(EventNoDataFound);
+                    }
                 }
             }
 
