@@ -1138,6 +1138,7 @@ namespace RensaRix.ViewModel.Ver2103
         private void GetDtTwDestinationConstructionTemp()
         {
             DateTime dt = DateTime.Now;
+            bool failed = false;
 
             try
             {
@@ -1159,9 +1160,8 @@ namespace RensaRix.ViewModel.Ver2103
                 Console.WriteLine(ex);
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
-                // An error still falls through to the completion event in finally, so the form
-                // receives both events.
-                EventDelegation(iErrorOther);
+                // The error event is sent in finally after the wait, instead of the completion event.
+                failed = true;
             }
             finally
             {
@@ -1180,7 +1180,7 @@ namespace RensaRix.ViewModel.Ver2103
 
                 //メッセージ処理
                 //メッセージキューの最終行に積む
-                EventDelegation(EventSearchTempComplete);
+                EventDelegation(failed ? iErrorOther : EventSearchTempComplete);
             }
         }
 
@@ -1190,6 +1190,7 @@ namespace RensaRix.ViewModel.Ver2103
         private void ExecuteProration(List<JvDestinationConstructionInfo> targetConstInfoNowList)
         {
             DateTime dt = DateTime.Now;
+            bool failed = false;
             try
             {
                 //メッセージ処理
@@ -1417,7 +1418,7 @@ namespace RensaRix.ViewModel.Ver2103
 
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
 
-                EventDelegation(ErrorProration);
+                failed = true;
             }
             finally
             {
@@ -1434,9 +1435,8 @@ namespace RensaRix.ViewModel.Ver2103
                     Thread.Sleep(ws);
                 }
 
-                // The done event is raised even after an error, so the form always gets the error
-                // event first and then this one.
-                EventDelegation(EventProrationDone);
+                // After an error only the error event is sent, so no export follows.
+                EventDelegation(failed ? ErrorProration : EventProrationDone);
             }
         }
 
@@ -1446,6 +1446,7 @@ namespace RensaRix.ViewModel.Ver2103
         private void ExecuteProrationForSpecialFileSplit(List<JvDestinationConstructionInfo> targetConstInfoNowList)
         {
             DateTime clockStart = DateTime.Now;
+            bool failed = false;
 
             try
             {
@@ -1563,7 +1564,7 @@ namespace RensaRix.ViewModel.Ver2103
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(ErrorProration);
+                failed = true;
             }
             finally
             {
@@ -1580,7 +1581,7 @@ namespace RensaRix.ViewModel.Ver2103
                     Thread.Sleep(ws);
                 }
 
-                EventDelegation(EventProrationSpecialZipSplitDone);
+                EventDelegation(failed ? ErrorProration : EventProrationSpecialZipSplitDone);
             }
         }
 
@@ -2119,6 +2120,7 @@ namespace RensaRix.ViewModel.Ver2103
             string err = string.Empty;
             //テンポ保証用
             DateTime dt = DateTime.Now;
+            bool failed = false;
 
             try
             {
@@ -2152,7 +2154,7 @@ namespace RensaRix.ViewModel.Ver2103
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(iErrorOther);
+                failed = true;
             }
             finally
             {
@@ -2171,7 +2173,11 @@ namespace RensaRix.ViewModel.Ver2103
 
                 //メッセージ処理
                 //メッセージキューの最終行に積む
-                if (string.IsNullOrEmpty(err))
+                if (failed)
+                {
+                    EventDelegation(iErrorOther);
+                }
+                else if (string.IsNullOrEmpty(err))
                 {
                     EventDelegation(EventCreateZipDone);
                 }
@@ -2190,6 +2196,7 @@ namespace RensaRix.ViewModel.Ver2103
             string err = string.Empty;
             //テンポ保証用
             DateTime dt = DateTime.Now;
+            bool failed = false;
             // These dates are the same first-part and second-part boundaries used for proration,
             // but formatted as yyyyMMdd for file generation. Parsing happens outside the try
             // block.
@@ -2292,7 +2299,7 @@ namespace RensaRix.ViewModel.Ver2103
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 CurrentCondition.CurrentDbControl.RollbackTransaction();
-                EventDelegation(iErrorOther);
+                failed = true;
             }
             finally
             {
@@ -2311,7 +2318,11 @@ namespace RensaRix.ViewModel.Ver2103
 
                 //メッセージ処理
                 //メッセージキューの最終行に積む
-                if (string.IsNullOrEmpty(err))
+                if (failed)
+                {
+                    EventDelegation(iErrorOther);
+                }
+                else if (string.IsNullOrEmpty(err))
                 {
                     EventDelegation(EventCreateZipSpecialZipSplitDone, ((int)splitTypeActually).ToString());
                 }
