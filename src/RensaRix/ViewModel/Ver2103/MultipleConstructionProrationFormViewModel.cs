@@ -388,7 +388,7 @@ namespace RensaRix.ViewModel.Ver2103
         /// <summary>
         /// バックグランド処理の共通の流れ。開始イベント（プログレスバー表示）を通知して処理を行い、
         /// 例外時はログに書いて（rollbackOnErrorなら）ロールバックする。
-        /// 最後にDBを閉じ、プログレスバーが1秒は見えるよう待ってから、例外時はエラーイベントを、続けて完了を通知する。
+        /// 最後にDBを閉じ、プログレスバーが1秒は見えるよう待ってから、例外時はエラーイベントを、そうでなければ完了を通知する。
         /// </summary>
         private void RunWithProgressBar(int startEvent, Action work, int errorEvent, bool rollbackOnError, Action notifyDone)
         {
@@ -411,8 +411,8 @@ namespace RensaRix.ViewModel.Ver2103
                 {
                     CurrentCondition.CurrentDbControl.RollbackTransaction();
                 }
-                // The error event is sent in finally after the wait, and the completion event
-                // follows it, so the form receives both events.
+                // The error event is sent in finally after the wait, instead of the completion
+                // event.
                 failed = true;
             }
             finally
@@ -431,10 +431,12 @@ namespace RensaRix.ViewModel.Ver2103
                 {
                     EventDelegation(errorEvent);
                 }
-
-                //メッセージ処理
-                //メッセージキューの最終行に積む
-                notifyDone();
+                else
+                {
+                    //メッセージ処理
+                    //メッセージキューの最終行に積む
+                    notifyDone();
+                }
             }
         }
 
