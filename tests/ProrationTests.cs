@@ -179,8 +179,21 @@ namespace Tests
             var clock = System.Diagnostics.Stopwatch.StartNew();
             var at = new Dictionary<int, long>();
             vm.DelegatedEvent += e => { lock (at) at[e.DelegateNumber] = clock.ElapsedMilliseconds; };
-            ModelsTests.Run(vm, () => vm.EventProrationForSpecialZipSplit(new List<DestinationConstructionInfo>()), JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone);
+            ModelsTests.Run(vm, () => vm.EventProrationForSpecialZipSplit(new List<DestinationConstructionInfo>()), JvConstructionProrationFormViewModel.ErrorProration);
             lock (at) Assert.True(900 <= at[JvConstructionProrationFormViewModel.ErrorProration] - at[JvConstructionProrationFormViewModel.EventShowProgressBarOnProration]);
+        }
+
+        [Fact]
+        public void JvConstructionProrationThatFailsSendsNoDoneNoticeThatWouldStartTheExport()
+        {
+            var vm = new JvConstructionProrationFormViewModel();
+            NewSite(vm);
+            // 締切年月日が無いので按分は失敗する。画面は按分完了の通知でZIP出力を始める
+            var numbers = new List<int>();
+            vm.DelegatedEvent += e => { lock (numbers) numbers.Add(e.DelegateNumber); };
+            ModelsTests.Run(vm, () => vm.EventProrationForSpecialZipSplit(new List<JvDestinationConstructionInfo>()), JvConstructionProrationFormViewModel.ErrorProration);
+            ((Thread)typeof(JvConstructionProrationFormViewModel).GetField("_Thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(vm)).Join();
+            lock (numbers) Assert.DoesNotContain(JvConstructionProrationFormViewModel.EventProrationSpecialZipSplitDone, numbers);
         }
 
         [Fact]
