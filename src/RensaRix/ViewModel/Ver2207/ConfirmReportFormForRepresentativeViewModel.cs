@@ -398,7 +398,7 @@ namespace RensaRix.ViewModel.Ver2207
 				Console.WriteLine(e);
 				NLogger.Error(e.Message);
 				NLogger.Error(e.StackTrace);
-				throw;
+				num = 3006;
 			}
 			finally
 			{

@@ -20,6 +20,8 @@ namespace RensaRix.ViewModel.Ver2207
 		public const int EventShowData                            = 102;
 		/// <summary>なしフラグ表示イベント</summary>
 		public const int EventNoDataFound                         = 109;
+		/// <summary>検索失敗イベント</summary>
+		public const int EventSearchFailure                       = 110;
 		public const int InfoCloseForm                             = 2;
 
 		/// <summary>モデルクラスインスタンス</summary>
@@ -128,8 +130,8 @@ namespace RensaRix.ViewModel.Ver2207
 			//多重起動防止ロジック用
 			DateTime before = DateTime.Now;
 
-			// rowCount stays 0 if the search throws, so the finally block also raises the no-data
-			// event after a failure.
+			// rowCount is set to -1 if the search throws, so the finally block raises the failure
+			// event instead of the data events.
 			int rowCount = 0;
 			try
 			{
@@ -166,9 +168,7 @@ namespace RensaRix.ViewModel.Ver2207
 				NLogger.Error(e.Message);
 				NLogger.Error(e.StackTrace);
 				Console.WriteLine(e);
-				// The exception is rethrown on a background thread, where nothing shown catches
-				// it; the finally block still runs first.
-				throw;
+				rowCount = -1;
 			}
 			finally
 			{
@@ -190,7 +190,7 @@ namespace RensaRix.ViewModel.Ver2207
 				}
 				// The data event is always raised before the no-data event, so the grid is
 				// refreshed even when it is empty.
-				EventDelegation(EventShowData);
+				EventDelegation(rowCount < 0 ? EventSearchFailure : EventShowData);
 				if (rowCount == 0)
 				{
 					EventDelegation(EventNoDataFound);
