@@ -89,6 +89,20 @@ namespace Tests
         }
 
         [Fact]
+        public void FailedBranchBusinessSearchIsReportedAsAnError()
+        {
+            // 支店事業のテーブルが読めないと、支店事業情報別工事情報一覧の検索は一覧表示でなくエラーを通知する
+            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "ALTER TABLE tm_branch_business RENAME TO tm_branch_business_x");
+            var vm = new BranchBusinessAndConstructionFormViewModel();
+            var events = new System.Collections.Generic.List<int>();
+            vm.DelegatedEvent += e => events.Add(e.DelegateNumber);
+            vm.Map.Put("branch_business_code", "");
+            vm.FilterData();
+            Assert.Equal(new[] { BranchBusinessAndConstructionFormViewModel.EventShowProgressBarOnLoading, BranchBusinessAndConstructionFormViewModel.EventSearchFailure }, events);
+        }
+
+        [Fact]
         public void NewConstructionIsSavedShownNotJvAndWithTheCompanyInItsTree()
         {
             // 工事情報一覧の新規作成と同じく、共済契約者番号を空にして開く（報告会社 0011111 001）
