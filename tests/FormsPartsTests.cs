@@ -246,6 +246,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ASourceOfAnUnsupportedVersionLeavesTheCurrentIndexInPlace()
+        {
+            var c = NewEnvironment();
+            // The old installation's top folder: its exe and an index of version 2108.
+            string source = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            string sourceIndex = System.IO.Path.Combine(source, "appdata", "index", "index.sqlite3");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(sourceIndex));
+            string exe = System.IO.Path.Combine(source, "就労実績報告作成ツール.exe");
+            System.IO.File.WriteAllText(exe, "");
+            System.IO.File.Copy(c.IndexDbFilePath, sourceIndex);
+            Execute(sourceIndex, "UPDATE tm_system_setting SET value = '2108' WHERE system_code = 'DATABASE'");
+            byte[] index = System.IO.File.ReadAllBytes(c.IndexDbFilePath);
+            var vm = new RensaRix.ViewModel.Ver2308.Migration2308FormViewModel();
+            typeof(RensaRix.ViewModel.Ver2308.Migration2308FormViewModel).GetMethod("ConfirmMigrationData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(vm, new object[] { exe });
+            Assert.Equal("2108", vm.InformationValue01);
+            Assert.Equal(index, System.IO.File.ReadAllBytes(c.IndexDbFilePath));
+        }
+
+        [Fact]
         public void ADialogClosedInAWorkersInvokeReturnsAndIsDisposed()
         {
             RensaRix.View.Ver2207.SizableBaseForm dialog = null;
