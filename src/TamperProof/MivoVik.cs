@@ -598,19 +598,24 @@ namespace TamperProof
                     return iRet;
                 }
                 // ドライブ状態および空き容量の確認
-                System.IO.DriveInfo dr = new System.IO.DriveInfo(System.IO.Path.GetPathRoot(stPathName));
-                if (dr.IsReady)
+                // DriveInfo は UNC のルートを受け付けないため、ネットワーク共有ではドライブ確認をしない
+                string stRoot = System.IO.Path.GetPathRoot(stPathName);
+                if (stRoot == null || !stRoot.StartsWith(@"\\"))
                 {
-                    if (dr.AvailableFreeSpace < LimitFileSize)
+                    System.IO.DriveInfo dr = new System.IO.DriveInfo(stRoot);
+                    if (dr.IsReady)
                     {
-                        iRet = iOutOfDiskSpace;
+                        if (dr.AvailableFreeSpace < LimitFileSize)
+                        {
+                            iRet = iOutOfDiskSpace;
+                            return iRet;
+                        }
+                    }
+                    else
+                    {
+                        iRet = iNotReadyDrive;
                         return iRet;
                     }
-                }
-                else
-                {
-                    iRet = iNotReadyDrive;
-                    return iRet;
                 }
 
                 // ファイル名が '*.*' など、使用できない文字列が入っていないか

@@ -143,22 +143,27 @@ namespace ZipFileArchiver
                     return iStatusCode;
                 }
 
-                DriveInfo drv = new DriveInfo(Path.GetPathRoot(stPathName));
-
-                //ドライブ装着確認
-                if (drv.IsReady)
+                // DriveInfo は UNC のルートを受け付けないため、ネットワーク共有ではドライブ確認をしない
+                string stRoot = Path.GetPathRoot(stPathName);
+                if (stRoot == null || !stRoot.StartsWith(@"\\"))
                 {
+                    DriveInfo drv = new DriveInfo(stRoot);
 
-                    if (drv.AvailableFreeSpace < LimitFileSize)
+                    //ドライブ装着確認
+                    if (drv.IsReady)
                     {
-                        iStatusCode = iOutOfDiskSpace;
+
+                        if (drv.AvailableFreeSpace < LimitFileSize)
+                        {
+                            iStatusCode = iOutOfDiskSpace;
+                            return iStatusCode;
+                        }
+                    }
+                    else
+                    {
+                        iStatusCode = iNotReadyDrive;
                         return iStatusCode;
                     }
-                }
-                else
-                {
-                    iStatusCode = iNotReadyDrive;
-                    return iStatusCode;
                 }
 
 
