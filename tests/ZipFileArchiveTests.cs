@@ -24,5 +24,16 @@ namespace Tests
             Assert.Equal(0, archive.ExecuteExtrace(zip, target, "secret", ""));
             Assert.Equal("a,b\n1,2\n", File.ReadAllText(Path.Combine(target, "工事.csv")));
         }
+
+        [Fact]
+        public void ExtractOfAFileThatIsNoZipGivesTheErrorCode()
+        {
+            string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(work);
+            string zip = Path.Combine(work, "in.zip");
+            File.WriteAllText(zip, "a,b\n1,2\n");
+
+            Assert.Equal(ZipFileArchive.iErrorZipFileArchive, new ZipFileArchive(work).ExecuteExtrace(zip, work, "", ""));
+        }
     }
 }
