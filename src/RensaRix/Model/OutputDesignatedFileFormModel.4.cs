@@ -182,10 +182,11 @@ namespace RensaRix.Model
                         }
 
                     case "S3":        //小計行・会社名2
+                    case "S4":        //小計行・会社名3
                         {
 
                             _objExcelCreator.RowPasteByOtherSheetTr(iSumSheetNo, 0, iTargetSheetNo, iPos, _objExcelBook);
-                            strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + "　小計 ");
+                            strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + (drGetWorkingHistory["row_type"].ToString() == "S4" ? "　元請小計 " : "　小計 "));
 
                             _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
                                                                         iSetEndPos, iPos,
@@ -213,39 +214,6 @@ namespace RensaRix.Model
                             break;
                         }
 
-                    case "S4":        //小計行・会社名3
-                        {
-
-                            _objExcelCreator.RowPasteByOtherSheetTr(iSumSheetNo, 0, iTargetSheetNo, iPos, _objExcelBook);
-                            strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + "　元請小計 ");
-
-                            _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
-                                                                        iSetEndPos, iPos,
-                                                                        strSumConditions,
-                                                                        _objExcelBook);
-                            strSumConditions.Clear();
-                            // Same rule as the S3 subtotal: the count and stamps are written only
-                            // when ForCompanyConfirmation is empty or null.
-                            if (string.IsNullOrEmpty(_objGetHeaderInfo["ForCompanyConfirmation"]))
-                            {
-                                strSumConditions.Add(drGetWorkingHistory["row_number_2"].ToString());
-                                _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
-                                                                            iWorkerCountSubTotalPosForm6, 
-                                                                            iPos,
-                                                                            strSumConditions,
-                                                                            _objExcelBook);
-                                strSumConditions.Clear();
-                                strSumConditions.Add(drGetWorkingHistory["summary_stamps"].ToString());
-                                _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
-                                                                            iSubTotalPosForm6,
-                                                                            iPos,
-                                                                            strSumConditions,
-                                                                            _objExcelBook);
-                            }
-
-                            iRowNumber = 1;
-                            break;
-                        }
                     case "T":       //合計行
                         {
                             iResult = SetTotalRowForm6(iTotalRowSheetNo, iTargetSheetNo, iAdditionalPage, drGetWorkingHistory["row_number_2"].ToString(), drGetWorkingHistory["summary_stamps"].ToString());
@@ -347,9 +315,10 @@ namespace RensaRix.Model
                             }
 
                         case "S3":        //小計行・会社名2
+                        case "S4":        //小計行・会社名3
                             {
                                 _objExcelCreator.RowPasteByOtherSheetTr(iSumSheetNo, 0, iTargetSheetNo, iPos, _objExcelBook);
-                                strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + "　小計 ");
+                                strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + (drGetWorkingHistory["row_type"].ToString() == "S4" ? "　元請小計 " : "　小計 "));
                                 _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
                                                                             iSetEndPos, iPos,
                                                                             strSumConditions,
@@ -366,36 +335,6 @@ namespace RensaRix.Model
                                     strSumConditions.Clear();
                                     strSumConditions.Add(drGetWorkingHistory["summary_stamps"].ToString());
                                     _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo, 
-                                                                                iSubTotalPosForm6,
-                                                                                iPos,
-                                                                                strSumConditions,
-                                                                                _objExcelBook);
-                                }
-                                iRowNumber = 1;
-                                iNextPageCount++;
-                                break;
-                            }
-
-                        case "S4":        //小計行・会社名3
-                            {
-                                _objExcelCreator.RowPasteByOtherSheetTr(iSumSheetNo, 0, iTargetSheetNo, iPos, _objExcelBook);
-                                strSumConditions.Add("（" + drGetWorkingHistory["first_company_name"] + "）" + "　元請小計 ");
-                                _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
-                                                                            iSetEndPos, iPos,
-                                                                            strSumConditions,
-                                                                            _objExcelBook);
-                                strSumConditions.Clear();
-                                if (string.IsNullOrEmpty(_objGetHeaderInfo["ForCompanyConfirmation"]))
-                                {
-                                    strSumConditions.Add(drGetWorkingHistory["row_number_2"].ToString());
-                                    _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
-                                                                                iWorkerCountSubTotalPosForm6,
-                                                                                iPos,
-                                                                                strSumConditions,
-                                                                                _objExcelBook);
-                                    strSumConditions.Clear();
-                                    strSumConditions.Add(drGetWorkingHistory["summary_stamps"].ToString());
-                                    _objExcelCreator.SetDataInCellHorisontalTr(iTargetSheetNo,
                                                                                 iSubTotalPosForm6,
                                                                                 iPos,
                                                                                 strSumConditions,
