@@ -28,8 +28,6 @@ namespace RensaRix.ViewModel.Ver2207
 
 		private Thread _outputThread;
 
-		private int _makeDataResult;
-
 		public HashMap Map
 		{
 			get;
@@ -436,8 +434,7 @@ namespace RensaRix.ViewModel.Ver2207
 				EventDelegation(2);
 				_model.ClearWorkSpace(CurrentCondition, true);
 				// This runs before the transaction opens; it opens and closes the database itself.
-				CreateTwWorkingHistoryForWorkerReportByConstruction(ConstructionCodeBeingSetList);
-				if (_makeDataResult != 0)
+				if (CreateTwWorkingHistoryForWorkerReportByConstruction(ConstructionCodeBeingSetList) != 0)
 				{
 					return;
 				}
@@ -749,7 +746,7 @@ namespace RensaRix.ViewModel.Ver2207
 			return Util.GetMd5(source).Substring(0, 6);
 		}
 
-		private void CreateTwWorkingHistoryForWorkerReportByConstruction(List<string> constructionCodeBeingSetList)
+		private int CreateTwWorkingHistoryForWorkerReportByConstruction(List<string> constructionCodeBeingSetList)
 		{
 			DateTime now = DateTime.Now;
 			// Event 103 is raised only for the business report operation type.
@@ -836,11 +833,11 @@ namespace RensaRix.ViewModel.Ver2207
 					hashMap.Put("ConstructionFlg", "True");
 					CurrentCondition.CurrentDbControl.OpenDb("");
 					// A non-zero result stops the loop. The finally block then reports it through
-					// event 3006 and records it, so GenerateFile stops its generation.
+					// event 3006, and the method returns it, so GenerateFile stops its generation.
 					value = _model.CreateDataForRepresentativeMakeDataByBeingSet(CurrentCondition.CurrentDbControl, hashMap);
 					if (value != 0)
 					{
-						return;
+						return value;
 					}
 				}
 				CurrentCondition.CurrentDbControl.CloseDb("");
@@ -867,7 +864,6 @@ namespace RensaRix.ViewModel.Ver2207
 				{
 					Thread.Sleep(num2);
 				}
-				_makeDataResult = value;
 				// Only failures raise an event here; on success GenerateFile raises the final
 				// result event.
 				if (value != 0)
@@ -875,6 +871,7 @@ namespace RensaRix.ViewModel.Ver2207
 					EventDelegation(3006, value.ToString());
 				}
 			}
+			return value;
 		}
 
 		private void RunOutputFileForRepresentative()
