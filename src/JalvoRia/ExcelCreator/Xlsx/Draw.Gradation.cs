@@ -645,14 +645,14 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     double num3 = 10000000000.0;
                     if (pt[i].X != 0)
                     {
-                        num3 = ((double) pt[i].Y) / ((double) pt[i].X);
+                        num3 = pt[i].Y / ((double) pt[i].X);
                     }
                     // Atan2 of Y and X gives the point's own angle in the right quadrant, which is
                     // then turned by a.
-                    num3 = Math.Atan2((double) pt[i].Y, (double) pt[i].X) + a;
+                    num3 = Math.Atan2(pt[i].Y, pt[i].X) + a;
                     // The distance from the origin is kept, so the point stays the same distance
                     // away after it is turned. For (3, 4) the distance is 5.
-                    double num4 = Math.Sqrt((double) ((pt[i].X * pt[i].X) + (pt[i].Y * pt[i].Y)));
+                    double num4 = Math.Sqrt((pt[i].X * pt[i].X) + (pt[i].Y * pt[i].Y));
                     // Casting to int cuts off the fraction toward zero. A point that is turned and
                     // then turned back may therefore drift by a pixel.
                     pt[i].X = (int) (Math.Cos(num3) * num4);

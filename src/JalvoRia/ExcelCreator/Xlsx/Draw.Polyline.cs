@@ -450,148 +450,148 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 						// line01 to line48. Values above 48 leave bitmap null.
 						switch(((style & 0x3f00) >> 8) - 1){
 							case 0x00:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line01;
+								bitmap = Properties.aw.line01;
 								break;
 							case 0x01:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line02;
+								bitmap = Properties.aw.line02;
 								break;
 							case 0x02:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line03;
+								bitmap = Properties.aw.line03;
 								break;
 							case 0x03:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line04;
+								bitmap = Properties.aw.line04;
 								break;
 							case 0x04:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line05;
+								bitmap = Properties.aw.line05;
 								break;
 							case 0x05:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line06;
+								bitmap = Properties.aw.line06;
 								break;
 							case 0x06:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line07;
+								bitmap = Properties.aw.line07;
 								break;
 							case 0x07:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line08;
+								bitmap = Properties.aw.line08;
 								break;
 							case 0x08:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line09;
+								bitmap = Properties.aw.line09;
 								break;
 							case 0x09:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line10;
+								bitmap = Properties.aw.line10;
 								break;
 							case 0x0A:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line11;
+								bitmap = Properties.aw.line11;
 								break;
 							case 0x0B:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line12;
+								bitmap = Properties.aw.line12;
 								break;
 							case 0x0C:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line13;
+								bitmap = Properties.aw.line13;
 								break;
 							case 0x0D:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line14;
+								bitmap = Properties.aw.line14;
 								break;
 							case 0x0E:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line15;
+								bitmap = Properties.aw.line15;
 								break;
 							case 0x0F:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line16;
+								bitmap = Properties.aw.line16;
 								break;
 							case 0x10:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line17;
+								bitmap = Properties.aw.line17;
 								break;
 							case 0x11:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line18;
+								bitmap = Properties.aw.line18;
 								break;
 							case 0x12:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line19;
+								bitmap = Properties.aw.line19;
 								break;
 							case 0x13:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line20;
+								bitmap = Properties.aw.line20;
 								break;
 							case 0x14:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line21;
+								bitmap = Properties.aw.line21;
 								break;
 							case 0x15:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line22;
+								bitmap = Properties.aw.line22;
 								break;
 							case 0x16:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line23;
+								bitmap = Properties.aw.line23;
 								break;
 							case 0x17:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line24;
+								bitmap = Properties.aw.line24;
 								break;
 							case 0x18:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line25;
+								bitmap = Properties.aw.line25;
 								break;
 							case 0x19:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line26;
+								bitmap = Properties.aw.line26;
 								break;
 							case 0x1A:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line27;
+								bitmap = Properties.aw.line27;
 								break;
 							case 0x1B:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line28;
+								bitmap = Properties.aw.line28;
 								break;
 							case 0x1C:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line29;
+								bitmap = Properties.aw.line29;
 								break;
 							case 0x1D:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line30;
+								bitmap = Properties.aw.line30;
 								break;
 							case 0x1E:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line31;
+								bitmap = Properties.aw.line31;
 								break;
 							case 0x1F:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line32;
+								bitmap = Properties.aw.line32;
 								break;
 							case 0x20:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line33;
+								bitmap = Properties.aw.line33;
 								break;
 							case 0x21:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line34;
+								bitmap = Properties.aw.line34;
 								break;
 							case 0x22:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line35;
+								bitmap = Properties.aw.line35;
 								break;
 							case 0x23:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line36;
+								bitmap = Properties.aw.line36;
 								break;
 							case 0x24:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line37;
+								bitmap = Properties.aw.line37;
 								break;
 							case 0x25:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line38;
+								bitmap = Properties.aw.line38;
 								break;
 							case 0x26:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line39;
+								bitmap = Properties.aw.line39;
 								break;
 							case 0x27:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line40;
+								bitmap = Properties.aw.line40;
 								break;
 							case 0x28:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line41;
+								bitmap = Properties.aw.line41;
 								break;
 							case 0x29:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line42;
+								bitmap = Properties.aw.line42;
 								break;
 							case 0x2A:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line43;
+								bitmap = Properties.aw.line43;
 								break;
 							case 0x2B:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line44;
+								bitmap = Properties.aw.line44;
 								break;
 							case 0x2C:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line45;
+								bitmap = Properties.aw.line45;
 								break;
 							case 0x2D:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line46;
+								bitmap = Properties.aw.line46;
 								break;
 							case 0x2E:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line47;
+								bitmap = Properties.aw.line47;
 								break;
 							case 0x2F:
-								bitmap = (System.Drawing.Bitmap)Properties.aw.line48;
+								bitmap = Properties.aw.line48;
 								break;
 						}
 						
@@ -652,7 +652,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 				int dy = Math.Abs(pt[seg].Y - pt[seg + 1].Y);
 				// Segment length is rounded to the nearest whole unit. Dashes are measured along
 				// it from pt[seg].
-				int length = (int)(Math.Sqrt((double)(dx * dx + dy * dy)) + 0.5);
+				int length = (int)(Math.Sqrt(dx * dx + dy * dy) + 0.5);
 				int pos = 0;
 				while (pos < length){
 					// When the current element runs past the end of the segment, only the part up

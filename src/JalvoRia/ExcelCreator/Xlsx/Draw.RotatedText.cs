@@ -885,7 +885,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                                 // glyph ended.
                                 if (apt[0].X == Int32.MaxValue)
                                     apt[0] = new Point((ht + size_w[ji] * font_h / 1000), i2);
-                                apt[1] = new Point(apt[0].X, (i2 + (int)sz.Height));
+                                apt[1] = new Point(apt[0].X, (i2 + sz.Height));
                                 if (fontULine_work == 2)
                                     PolylineEx(apt, 2, lw * 2, 0X00000021, fColor, Color.White, null);
                                 else
@@ -899,7 +899,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                             graphics.ResetClip(rgr, System.Drawing.Drawing2D.CombineMode.Replace);
                         }
                         count_stop_work += 1;
-                        i2 = i2 + (int)sz.Height;
+                        i2 = i2 + sz.Height;
                         ii = ii + (ix - 1);
                         // Alignment 3 adds spare height after each wide glyph, except in the last
                         // column and in columns ended by a newline. Alignment 4 does this in every

@@ -509,13 +509,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     {
                         a_retVal =
                             Math.Atan((double)(index_Y1 - index_Y) /
-                                      (double)(index_X1 - index_X));
+                                      (index_X1 - index_X));
                     }
                     else
                     {
                         a_retVal =
                             Math.Atan((double)(index_X - index_X1) /
-                                      (double)(index_Y1 - index_Y)) +
+                                      (index_Y1 - index_Y)) +
                             pai360;
                     }
                 }
@@ -525,14 +525,14 @@ namespace JalvoRia.ExcelCreator.Xlsx
                     {
                         a_retVal =
                             Math.Atan((double)(index_X1 - index_X) /
-                                      (double)(index_Y - index_Y1)) +
+                                      (index_Y - index_Y1)) +
                             pai360 * 3;
                     }
                     else
                     {
                         a_retVal =
                             Math.Atan((double)(index_Y - index_Y1) /
-                                      (double)(index_X - index_X1)) +
+                                      (index_X - index_X1)) +
                             pai360 * 2;
                     }
                 }
@@ -976,7 +976,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 line_[0] = 0; //二重線の時は再起でpattern値が狂うので強制的に一重線にする
                 // Lengths here are in 1/600 inch scaled to dots: v * dpiX * zoom / 96 / 600. With
                 // dpiX 96 and zoom 100, 14 becomes 2 and is raised to 3.
-                rad = (int)((14 * this.dpiX * ph / 96 / 600));
+                rad = 14 * this.dpiX * ph / 96 / 600;
                 if (rad < 3)
                 {
                     rad = 3;

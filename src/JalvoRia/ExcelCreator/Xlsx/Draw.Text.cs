@@ -1840,7 +1840,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 						// pixels, so the line ends at iWidth.
 						if (lastBuf != 0)
 						{
-							dbUnderline = dbUnderline + (((double)mojiWidth / (double)lastBuf) - (mojiWidth / lastBuf));
+							dbUnderline = dbUnderline + ((mojiWidth / (double)lastBuf) - (mojiWidth / lastBuf));
 							minus = (int)dbUnderline;
 							dbUnderline = dbUnderline - minus;
 							minus = minus + mojiWidth / lastBuf;

@@ -47,7 +47,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
         /// 表示倍率
         public int Zoom { set { zoom = value; } }
         /// 印刷倍率
-        public double PageZoom { set { pageZoom = (int)value; dblPageZoom = (double)value; } }
+        public double PageZoom { set { pageZoom = (int)value; dblPageZoom = value; } }
         /// DISPLAY (0:印刷 1:表示) 
         public bool Display { set { display = value; } }
         /// NoDraw

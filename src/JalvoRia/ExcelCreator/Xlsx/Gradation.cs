@@ -54,7 +54,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 							// Bands run from stop i-1 to stop i in the stops' own order, so a
 							// later band overdraws an earlier one where they overlap.
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 1, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 1, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation2:
@@ -95,7 +95,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					switch((GradationType)(gradationType & 0x300000)){
 						case GradationType.Variation1:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 2, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 2, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation2:
@@ -129,7 +129,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					switch((GradationType)(gradationType & 0x300000)){
 						case GradationType.Variation1:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 3, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 3, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation2:
@@ -159,7 +159,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					switch((GradationType)(gradationType & 0x300000)){
 						case GradationType.Variation1:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 4, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 4, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation2:
@@ -191,22 +191,22 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					switch((GradationType)(gradationType & 0x300000)){
 						case GradationType.Variation1:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 5, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 5, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation2:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 5, (byte)(perArray[iRec - 1]), (byte)(perArray[iRec]), colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 5, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation3:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 5, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 5, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 						case GradationType.Variation4:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 5, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 5, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 					}
@@ -225,7 +225,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 							break;
 						case GradationType.Variation2:
 							for(iRec = 1; iRec < itemCount; iRec++){
-								draw.DrawGradation2(rc, pt, 9, (byte)perArray[iRec - 1], (byte)perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
+								draw.DrawGradation2(rc, pt, 9, perArray[iRec - 1], perArray[iRec], colorArray[iRec - 1], colorArray[iRec]);
 							}
 							break;
 					}
