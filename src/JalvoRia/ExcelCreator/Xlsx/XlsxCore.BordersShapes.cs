@@ -779,11 +779,11 @@ namespace JalvoRia.ExcelCreator.Xlsx {
 				xlsxDrawValue.txBody.writeStringData.latin.typeface = drawValue.fontName;
 				// The font name is applied to both the Latin and East Asian runs so mixed text
 				// uses the same face.
-				xlsxDrawValue.txBody.writeStringData.latin.charset = (Int32)(-128);
-				xlsxDrawValue.txBody.writeStringData.latin.pitchFamily = (Int32)65;
+				xlsxDrawValue.txBody.writeStringData.latin.charset = -128;
+				xlsxDrawValue.txBody.writeStringData.latin.pitchFamily = 65;
 				xlsxDrawValue.txBody.writeStringData.ea.typeface = drawValue.fontName;
-				xlsxDrawValue.txBody.writeStringData.ea.charset = (Int32)(-128);
-				xlsxDrawValue.txBody.writeStringData.ea.pitchFamily = (Int32)65;
+				xlsxDrawValue.txBody.writeStringData.ea.charset = -128;
+				xlsxDrawValue.txBody.writeStringData.ea.pitchFamily = 65;
 			}
 
 			xlsxDrawValue.txBody.writeStringData.sz = drawValue.fontPoint;

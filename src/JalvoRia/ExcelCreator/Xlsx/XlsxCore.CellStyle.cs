@@ -140,10 +140,10 @@ namespace JalvoRia.ExcelCreator.Xlsx
             fontKey.attr.strike = val;
           }
           if (0 != (val & (int)FontStyle.Superscript)) {
-            fontKey.attr.vertAlign = (int)ST_VerticalAlignRun.GetIndex("superscript");
+            fontKey.attr.vertAlign = ST_VerticalAlignRun.GetIndex("superscript");
           }
           if (0 != (val & (int)FontStyle.Subscript)) {
-            fontKey.attr.vertAlign = (int)ST_VerticalAlignRun.GetIndex("subscript");
+            fontKey.attr.vertAlign = ST_VerticalAlignRun.GetIndex("subscript");
           }
         }
         xlsxBookInfo.xlsxSheetData.SetFont(sx, sy, ex, ey, fontKey);
@@ -557,7 +557,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
     private int GetLineType(int val)
     {
-      return (((int)val) >> 24);
+      return (val >> 24);
     }
 
     public uint GetColorPal(int val)
@@ -576,7 +576,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
     {
       // The top byte 0x70 marks a palette index in the low 24 bits, and any other value is read as
       // RGB. The arithmetic shift makes negative values never match.
-      if ((int)(((int)val) >> 24) == 0x70) {
+      if ((val >> 24) == 0x70) {
         return true;
       }
       return false;
@@ -586,13 +586,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
     {
       // Theme flags are checked first, then rgb, then indexed, so a colour with several flags set
       // resolves to the first match.
-      if ((0 != (colorDefine.validFlgs & (uint)(1 << 3))) ||
-        (0 != (colorDefine.validFlgs & (uint)(1 << 4)))) {
+      if ((0 != (colorDefine.validFlgs & (1 << 3))) ||
+        (0 != (colorDefine.validFlgs & (1 << 4)))) {
         // テーマ指定
         int color = GetThemeSchemeColorFromThemeNo((int)colorDefine.theme);
         if (colorDefine.tint != 0) {
-          int lumMod = (int)(colorDefine.tint > 0 ? Tools.Round9((int)(colorDefine.tint * 1000), 10)
-                                            * 1000 : 0);
+          int lumMod = colorDefine.tint > 0 ? Tools.Round9((int)(colorDefine.tint * 1000), 10)
+                                            * 1000 : 0;
           int lumOff = colorDefine.tint < 0 ? Tools.Round9((int)(colorDefine.tint * -1000), 10)
                                             * 1000 : 0;
           if (lumOff == 0) {
@@ -610,20 +610,20 @@ namespace JalvoRia.ExcelCreator.Xlsx
         byte R = (byte)(color & 0xFF);
         return Tools.RGB(B, G, R);
       }
-      if (0 != (colorDefine.validFlgs & (uint)(1 << 2))) {
+      if (0 != (colorDefine.validFlgs & (1 << 2))) {
         // カラー指定
         byte B = (byte)((colorDefine.rgb >> 16) & 0xFF);
         byte G = (byte)((colorDefine.rgb >> 8) & 0xFF);
         byte R = (byte)(colorDefine.rgb & 0xFF);
         return Tools.RGB(B, G, R);
       }
-      if (0 != (colorDefine.validFlgs & (uint)(1 << 0))) {
+      if (0 != (colorDefine.validFlgs & (1 << 0))) {
         // インデックス指定
         var index = colorDefine.indexed != 0 ? colorDefine.indexed : 64u;
         return GetPalette((int)index);
       }
       // 白（自動)
-      if (0 != (colorDefine.validFlgs & (uint)(1 << 1))) {
+      if (0 != (colorDefine.validFlgs & (1 << 1))) {
         // Auto, and a colour with no flag at all, resolve alike: 65 (white in GetPalette) for
         // foreground, 64 for background.
         int index = isFG ? 65 : 64;
@@ -769,16 +769,16 @@ namespace JalvoRia.ExcelCreator.Xlsx
     {
       // A timeout of int.MaxValue or more turns locking off completely. MutexReset checks the same
       // value, so the set and reset calls stay paired.
-      if (waitTimeout >= (uint)int.MaxValue) {
+      if (waitTimeout >= int.MaxValue) {
         return true;
       }
       try {
         if (mutex.SafeWaitHandle.IsInvalid) {
           return false;
         }
-        // TimeSpan counts 100 ns ticks, so each millisecond is 10000 ticks; the long cast keeps
-        // large timeouts from overflowing.
-        return mutex.WaitOne(new TimeSpan((long)milliseconds * 10000L), false);
+        // TimeSpan counts 100 ns ticks, so each millisecond is 10000 ticks; the long factor 10000L
+        // keeps large timeouts from overflowing.
+        return mutex.WaitOne(new TimeSpan(milliseconds * 10000L), false);
       }
       catch (NullReferenceException) {
         return false;
@@ -787,7 +787,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
     private Boolean MutexReset()
     {
-      if (waitTimeout >= (uint)int.MaxValue) {
+      if (waitTimeout >= int.MaxValue) {
         return true;
       }
       try {

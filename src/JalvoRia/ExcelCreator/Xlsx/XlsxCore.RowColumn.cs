@@ -48,7 +48,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 					for (int i = 0; i < pos.Length; i++)
 						d.cellPositions.Add(new CellPosition(pos[i]));
 				}
-				switch((DataValidationType)d.type)
+				switch(d.type)
 				{
 					case DataValidationType.List:
 						if(xlsxDv.formula1 == null)
@@ -319,11 +319,11 @@ namespace JalvoRia.ExcelCreator.Xlsx
 				}
 				// Each color part falls back to 0 or false when the color element or that
 				// attribute is absent.
-				f.indexed = (uint)(xlsxDxf.font.color == null || xlsxDxf.font.color.indexed == null ? 0 : xlsxDxf.font.color.colorDefine.indexed);
+				f.indexed = (xlsxDxf.font.color == null || xlsxDxf.font.color.indexed == null ? 0 : xlsxDxf.font.color.colorDefine.indexed);
 				f._auto = (xlsxDxf.font.color == null || xlsxDxf.font.color._auto == null ? false : xlsxDxf.font.color.colorDefine._auto);
-				f.theme = (uint)(xlsxDxf.font.color == null || xlsxDxf.font.color.theme == null ? 0 : xlsxDxf.font.color.colorDefine.theme);
+				f.theme = (xlsxDxf.font.color == null || xlsxDxf.font.color.theme == null ? 0 : xlsxDxf.font.color.colorDefine.theme);
 				f.tint = (xlsxDxf.font.color == null || xlsxDxf.font.color.tint == null ? 0 : xlsxDxf.font.color.colorDefine.tint);
-				f.rgb = (uint)(xlsxDxf.font.color == null ? 0 : GetColor(xlsxDxf.font.color.colorDefine));
+				f.rgb = (xlsxDxf.font.color == null ? 0 : GetColor(xlsxDxf.font.color.colorDefine));
 			}
 			if(xlsxDxf.numFmt != null)
 			{

@@ -1501,7 +1501,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 }
                 // 0x70000000 is set on top of the xlColor value, while Color-based values are
                 // masked to 24 bits. This keeps the two kinds of value apart in SetCellStyles.
-                SetCellStyles(CellStyles.FontColor, "", 0, (int)value | unchecked((int)0x70000000));
+                SetCellStyles(CellStyles.FontColor, "", 0, (int)value | 0x70000000);
             }
         }
 
@@ -1576,7 +1576,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 {
                     return;
                 }
-                SetCellStyles(CellStyles.ForeColor, "", 0, (int)value | unchecked((int)0x70000000));
+                SetCellStyles(CellStyles.ForeColor, "", 0, (int)value | 0x70000000);
             }
         }
 

@@ -837,7 +837,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 double num4 = val2 * 100.0;
                 double num5 = (width < 0.0) ? -0.5 : 0.5;
                 long num6 = (long)( num4 + num5 );
-                width = ((double)num6) / 100.0;
+                width = num6 / 100.0;
                 return width;
             }
             set
