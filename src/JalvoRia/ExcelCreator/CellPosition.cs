@@ -426,7 +426,7 @@ namespace JalvoRia.ExcelCreator
             {
                 cols[0] = cols[1];
                 cols[1] = cols[2];
-                cols[2] = (int)(cell[i] - 65);
+                cols[2] = cell[i] - 65;
             }
 
             if (i > 0)

@@ -233,7 +233,7 @@ namespace JalvoRia.ExcelCreator
             {
                 double halfSecond = (this.date > 0) ?
                      (this.HalfSecond) : (-this.HalfSecond);
-                this.date += (halfSecond / (Math.Pow(10.0, (double)this.digitDisplayMilliSecond)));
+                this.date += (halfSecond / (Math.Pow(10.0, this.digitDisplayMilliSecond)));
             }
 
             tm tm = new tm();
@@ -296,11 +296,11 @@ namespace JalvoRia.ExcelCreator
             }
             // year / 4 − year / 100 + year / 400 already counts the current year's leap day, which
             // is why one day is taken off for January and February.
-            long os = ((uint)year * 365L) +
-                       (long)(year / 4) - (long)(year / 100) +
-                       (long)(year / 400) +
+            long os = (year * 365L) +
+                       year / 4 - year / 100 +
+                       year / 400 +
                        FormatDateTime.rgMonthDays[month - 1] +
-                       (long)day;
+                       day;
             if (month <= 2 && isLeapYear)
             {
                 os--; // Leap day not yet reached in Jan..Feb.
@@ -312,7 +312,7 @@ namespace JalvoRia.ExcelCreator
                                  second) / (double)(24 * 3600);
             // On negative days the time is subtracted, so 1899-12-29 06:00 gives −1 − 0.25 =
             // −1.25.
-            dest = (double)os + (os < 0L ? -hms : hms);
+            dest = os + (os < 0L ? -hms : hms);
             return (true);
         }
 

@@ -2212,7 +2212,7 @@ namespace JalvoRia.ExcelCreator
                             break;
                         case 'B':	// 標準／太字
                             idx_option = true;
-                            bits = (byte)((bits & (byte)TYPE_XSBOLD) != 0
+                            bits = (byte)((bits & TYPE_XSBOLD) != 0
                                 ? bits & ~TYPE_XSBOLD : bits | TYPE_XSBOLD);
                             sPos += 1;
                             break;
@@ -2220,39 +2220,39 @@ namespace JalvoRia.ExcelCreator
                             idx_option = true;
                             // &E and &U each toggle their own underline kind; switching to one
                             // replaces the other.
-                            bits2 = (byte)(bits2 != (byte)TYPE_FUDOUBLE ? (byte)TYPE_FUDOUBLE : (byte)TYPE_FUNONE);
+                            bits2 = bits2 != TYPE_FUDOUBLE ? TYPE_FUDOUBLE : TYPE_FUNONE;
                             sPos += 1;
                             break;
                         case 'I':	// 標準／斜体
                             idx_option = true;
-                            bits = (byte)((bits & (byte)TYPE_XSITALIC) != 0
+                            bits = (byte)((bits & TYPE_XSITALIC) != 0
                                 ? bits & ~TYPE_XSITALIC : bits | TYPE_XSITALIC);
                             sPos += 1;
                             break;
                         case 'S':	// 標準／取り消し線
                             idx_option = true;
-                            bits = (byte)((bits & (byte)TYPE_XSSTRIKE) != 0
+                            bits = (byte)((bits & TYPE_XSSTRIKE) != 0
                                 ? bits & ~TYPE_XSSTRIKE : bits | TYPE_XSSTRIKE);
                             sPos += 1;
                             break;
                         case 'U':	// 下線／なし⇔一重下線
                             idx_option = true;
-                            bits2 = (byte)(bits2 == (byte)TYPE_FUNORMAL ? (byte)TYPE_FUNONE : (byte)TYPE_FUNORMAL);
+                            bits2 = bits2 == TYPE_FUNORMAL ? TYPE_FUNONE : TYPE_FUNORMAL;
                             sPos += 1;
                             break;
                         case 'X':	// 上下付き字／上付き⇔なし
                             idx_option = true;
                             // Superscript and subscript exclude each other; setting one clears the
                             // other.
-                            bits = (byte)((bits & (byte)TYPE_XSDOWN) != 0 ? bits & ~TYPE_XSDOWN : bits);
-                            bits = (byte)((bits & (byte)TYPE_XSUP) != 0
+                            bits = (byte)((bits & TYPE_XSDOWN) != 0 ? bits & ~TYPE_XSDOWN : bits);
+                            bits = (byte)((bits & TYPE_XSUP) != 0
                                 ? bits & ~TYPE_XSUP : bits | TYPE_XSUP);
                             sPos += 1;
                             break;
                         case 'Y':	// 上下付き字／下付き⇔なし
                             idx_option = true;
-                            bits = (byte)((bits & (byte)TYPE_XSUP) != 0 ? bits & ~TYPE_XSUP : bits);
-                            bits = (byte)((bits & (byte)TYPE_XSDOWN) != 0
+                            bits = (byte)((bits & TYPE_XSUP) != 0 ? bits & ~TYPE_XSUP : bits);
+                            bits = (byte)((bits & TYPE_XSDOWN) != 0
                                 ? bits & ~TYPE_XSDOWN : bits | TYPE_XSDOWN);
                             sPos += 1;
                             break;

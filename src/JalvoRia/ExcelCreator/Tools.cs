@@ -50,13 +50,13 @@ namespace JalvoRia.ExcelCreator
                     if (s[i] <= '9' && s[i] >= '0')
                     {
                         // 48 is the code of '0', so "42" gives 4*10+2 = 42.
-                        ret = ret * 10 + ((int)s[i] - 48);
+                        ret = ret * 10 + (s[i] - 48);
                     }
                     else if (s[i] <= '９' && s[i] >= '０')
                     {
                         // 65296 is the code of the full-width zero, so full-width digits map to
                         // the same values as ASCII digits.
-                        ret = ret * 10 + ((int)s[i] - 65296);
+                        ret = ret * 10 + (s[i] - 65296);
                     }
                     else
                     {

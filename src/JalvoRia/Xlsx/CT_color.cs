@@ -77,14 +77,14 @@ namespace JalvoRia.Xlsx {
 		internal void TagToKey() {
 			// uint.Parse throws on a non-numeric or negative indexed or theme value, whereas auto
 			// and tint fall back instead.
-			if(XlsxBaseAttr.IsValid(indexed)) colorDefine.Set_indexed((uint)uint.Parse(indexed.value));
-			if(XlsxBaseAttr.IsValid(theme)) colorDefine.Set_theme((uint)uint.Parse(theme.value));
+			if(XlsxBaseAttr.IsValid(indexed)) colorDefine.Set_indexed(uint.Parse(indexed.value));
+			if(XlsxBaseAttr.IsValid(theme)) colorDefine.Set_theme(uint.Parse(theme.value));
 			if(XlsxBaseAttr.IsValid(_auto)) {
 				uint a;
 				// An auto value that does not parse as a number counts as set, so any text other
 				// than a number is taken as 1.
 				if(!uint.TryParse(_auto.value, out a)) a = 1;
-				colorDefine.Set_auto((uint)a);
+				colorDefine.Set_auto(a);
 			}
 			if(XlsxBaseAttr.IsValid(rgb)) {
 				uint rgb_value = XlsxShared.hexToUint(rgb.value);

@@ -135,7 +135,7 @@ namespace JalvoRia.Xlsx
                                 // its place in nodeList is saved so it is written back where it
                                 // was.
                                 this.sheetData = new CT_sheetData(entry, this);
-                                this.AppendDefaultNodeList(reader, (XlsxBase)this.sheetData, this.childNodeList.Count, false);
+                                this.AppendDefaultNodeList(reader, this.sheetData, this.childNodeList.Count, false);
                             }
                             break;
                         case "dimension":
@@ -448,8 +448,8 @@ namespace JalvoRia.Xlsx
                 return false;
             }
             ColumnKey columnKey = new ColumnKey();
-            columnKey.min = (int)sx;
-            columnKey.max = (int)sx;
+            columnKey.min = sx;
+            columnKey.max = sx;
             columnKey.width = colWidth;
             CT_col col = CreateColumn(columnKey);
 

@@ -59,7 +59,7 @@ break;
 // After the child elements are read, the key is filled from them so fills can be matched on values
 // instead of on XML text. Fields whose attribute is missing keep their default.
 if (patternFill!=null) {
-if (XlsxBaseAttr.IsValid(patternFill.patternType)) fillKey.attr.patternType = (int)ST_PatternType.GetIndex(patternFill.patternType.value);
+if (XlsxBaseAttr.IsValid(patternFill.patternType)) fillKey.attr.patternType = ST_PatternType.GetIndex(patternFill.patternType.value);
 if (patternFill.bgColor!=null) fillKey.attr.bgcol = patternFill.bgColor.colorDefine;
 if (patternFill.fgColor!=null) fillKey.attr.fgcol = patternFill.fgColor.colorDefine;
 }
@@ -69,7 +69,7 @@ if (XlsxBaseAttr.IsValid(imageFill.texture)) Int32.TryParse(imageFill.texture.va
 if (XlsxBaseAttr.IsValid(imageFill.imageId)) Int32.TryParse(imageFill.imageId.value,out fillKey.attr.imageId);
 }
 if (gradientFill!=null) {
-if (XlsxBaseAttr.IsValid(gradientFill.type)) fillKey.attr.gradientFillType = (int)ST_GradientType.GetIndex(gradientFill.type.value);
+if (XlsxBaseAttr.IsValid(gradientFill.type)) fillKey.attr.gradientFillType = ST_GradientType.GetIndex(gradientFill.type.value);
 // The gradient edges and degree are read as doubles. If one does not parse, TryParse leaves 0 in
 // the key.
 if (XlsxBaseAttr.IsValid(gradientFill.left)) Double.TryParse(gradientFill.left.value,NumberStyles.Float,CultureInfo.InvariantCulture,out fillKey.attr.left);
@@ -510,7 +510,7 @@ namespace JalvoRia.Xlsx
 	/// attribute's text is not parsed here.
 	/// </summary>
 	internal void TagToKey() {
-		if (XlsxBaseAttr.IsValid(horizontal)) alignmentKey.horizontal = (int)ST_HorizontalAlignment.GetIndex(horizontal.value);
+		if (XlsxBaseAttr.IsValid(horizontal)) alignmentKey.horizontal = ST_HorizontalAlignment.GetIndex(horizontal.value);
 		// If indent, textRotation, readingOrder or relativeIndent does not parse, TryParse sets
 		// the key field to 0.
 		if (XlsxBaseAttr.IsValid(vertical)) alignmentKey.vertical = ST_VerticalAlignment.GetIndex(vertical.value);
@@ -538,8 +538,8 @@ namespace JalvoRia.Xlsx
 		if (readingOrder==null) readingOrder = new XlsxBaseAttr();
 		if (justifyLastLine==null) justifyLastLine = new XlsxBaseAttr();
 		if (relativeIndent==null) relativeIndent = new XlsxBaseAttr();
-		horizontal.value = alignmentKey.horizontal>0 ? ST_HorizontalAlignment.GetName((int)alignmentKey.horizontal) : "";
-		vertical.value = alignmentKey.vertical>0 ? ST_VerticalAlignment.GetName((int)alignmentKey.vertical) : "";
+		horizontal.value = alignmentKey.horizontal>0 ? ST_HorizontalAlignment.GetName(alignmentKey.horizontal) : "";
+		vertical.value = alignmentKey.vertical>0 ? ST_VerticalAlignment.GetName(alignmentKey.vertical) : "";
 		indent.value = alignmentKey.indent>0 ? alignmentKey.indent.ToString() : "";
 		textRotation.value = alignmentKey.textRotation>0 ? alignmentKey.textRotation.ToString() : "";
 		wrapText.value = alignmentKey.wrapText==0 ? "" : "1";

@@ -53,7 +53,7 @@ namespace JalvoRia.Xlsx
 		internal bool GetElementData(XmlReader reader)
 		{
 			// Parsing starts with no parent node, so the chain is the root of its own tree.
-			this.calcChain = new CT_calcChain(reader, (XlsxBase)null);
+			this.calcChain = new CT_calcChain(reader, null);
 			return true;
 		}
 

@@ -81,7 +81,7 @@ namespace JalvoRia.Xlsx
 		//----------------------------------------------------------------
 		internal bool GetElementData(XmlReader reader)
 		{
-			this.Properties = new CT_Properties(reader, (XlsxBase)null);
+			this.Properties = new CT_Properties(reader, null);
 			return true;
 		}
 

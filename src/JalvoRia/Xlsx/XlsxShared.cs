@@ -352,7 +352,7 @@ namespace JalvoRia.Xlsx
                 int sx = 1;
                 String s2 = "";
                 while (sChar[sx] >= '0' && sChar[sx] <= '9')
-                    s2 += (Char)sChar[sx++];
+                    s2 += sChar[sx++];
                 int rNo;
                 Boolean fNum = Int32.TryParse(s2, out rNo);
                 if (fNum && cChar == 'R' && rNo > 0 && rNo <= 0x100000) return 2;

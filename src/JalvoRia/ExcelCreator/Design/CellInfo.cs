@@ -627,7 +627,7 @@ namespace JalvoRia.ExcelCreator.Design
 			}
 			set
 			{
-				base[index] = (CellInfo) value;
+				base[index] = value;
 			}
 		}
 

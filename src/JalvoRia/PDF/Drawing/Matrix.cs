@@ -150,7 +150,7 @@ namespace JalvoRia.PDF.Drawing
 			get
 			{
 				// A copy is returned; changes to it do not reach this Matrix or raise Transformed.
-				return (System.Drawing.Drawing2D.Matrix)_transformMatrix.Clone();
+				return _transformMatrix.Clone();
 			}
 		}
 		#endregion

@@ -303,7 +303,7 @@ namespace JalvoRia.PDF.Font
                     int i;
                     for (i = 0; i < m_SegmentCount - 1; i++)
                     {
-                        m_startCount[i] = (ushort)useChars[(ushort)starts[i]];
+                        m_startCount[i] = useChars[(ushort)starts[i]];
                         m_endCount.Add((ushort)(m_startCount[i] + (ushort)counts[i] - 1));
 
                         int p1 = 2 * 12 + (ushort)ends[i] * 2;
@@ -417,7 +417,7 @@ namespace JalvoRia.PDF.Font
                 : base(fontReader.loca.ID)
             {
                 m_FontReader = fontReader;
-                m_Offsets = new ArrayList((int)m_FontReader.maxp.numGlyphs);
+                m_Offsets = new ArrayList(m_FontReader.maxp.numGlyphs);
             }
 
             public void Add(int off)
@@ -600,7 +600,7 @@ namespace JalvoRia.PDF.Font
                     }
                     else
                     {
-                        idx = cmap.GetGlyphIndex((uint)useChars[i]);
+                        idx = cmap.GetGlyphIndex(useChars[i]);
                         if (tempTable.Contains(idx)) continue;
                         reverseTable.Add(glyphIdxs[i], idx);
                     }

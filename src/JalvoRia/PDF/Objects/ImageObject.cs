@@ -265,7 +265,7 @@ namespace JalvoRia.PDF.Objects
 				
 				_parameters.width = w;
 				_parameters.height = h;
-				_parameters.colorspace = new byte[]{(byte)3};
+				_parameters.colorspace = new byte[]{3};
 				_parameters.bpc = 8;
 				_parameters.data = buffer;
 				return _parameters;
@@ -314,7 +314,7 @@ namespace JalvoRia.PDF.Objects
 					return null;
 				_parameters.width = w;
 				_parameters.height = h;
-				_parameters.colorspace = new byte[]{(byte)1};
+				_parameters.colorspace = new byte[]{1};
 				_parameters.bpc = 8;
 				_parameters.data = buffer;
 				return _parameters;
@@ -511,7 +511,7 @@ namespace JalvoRia.PDF.Objects
 				// Rows are packed to whole bytes. For example, width 10 at 4 bpc gives (40 + 7) /
 				// 8 = 5 bytes per line.
 				int m_line_stride = (int)((float)(_parameters.width*_parameters.bpc) + 7.0)/8; // number of bytes per line
-				m_out = new byte[(int)(m_line_stride * ((float)_parameters.height))];
+				m_out = new byte[(int)(m_line_stride * _parameters.height)];
 				
 				// initiallize GIF data stream decoder.
 				int pass = 1;
@@ -1144,9 +1144,9 @@ namespace JalvoRia.PDF.Objects
 			{
 				case 1:	// ColorSpace DeviceGray
 				this._colorspace = parameters.colorspace;
-				if(parameters.colorspace[0] == (byte)1)
+				if(parameters.colorspace[0] == 1)
 					this.Dictionary["ColorSpace"] = "/DeviceGray";
-				else if(parameters.colorspace[0] ==(byte)3)	// ColorSpace DeviceRGB
+				else if(parameters.colorspace[0] ==3)	// ColorSpace DeviceRGB
 					this.Dictionary["ColorSpace"] = "/DeviceRGB";
 				else	// CMYK
 				{

@@ -436,13 +436,13 @@ namespace JalvoRia.PDF.Objects
 
             // The per-object key is the file key followed by the low three bytes of the object
             // number and two zero generation bytes; the generation is always 0.
-            System.Collections.Generic.List<byte> dbyte = new System.Collections.Generic.List<byte>((System.Collections.Generic.IEnumerable<byte>)m_encryptKey);
+            System.Collections.Generic.List<byte> dbyte = new System.Collections.Generic.List<byte>(m_encryptKey);
             byte[] num = System.BitConverter.GetBytes(m_ObjectID);
             dbyte.Add(num[0]);
             dbyte.Add(num[1]);
             dbyte.Add(num[2]);
-            dbyte.Add((byte)0);
-            dbyte.Add((byte)0);
+            dbyte.Add(0);
+            dbyte.Add(0);
 
             byte[] keybyte = dbyte.ToArray();
             int keyLength;
@@ -459,8 +459,8 @@ namespace JalvoRia.PDF.Objects
             // Text gets a FE FF byte-order mark so the decrypted string reads as UTF-16BE.
             if (unicodeFlg) {
                 sendDat=new byte[data.Length + 2];
-                sendDat[0] = (byte)0xFE;
-                sendDat[1] = (byte)0xFF;
+                sendDat[0] = 0xFE;
+                sendDat[1] = 0xFF;
                 data.CopyTo(sendDat, 2);
             } else {
                 sendDat = new byte[data.Length];
@@ -560,7 +560,7 @@ namespace JalvoRia.PDF.Objects
                         if ((m_PDFPermit & Permit.PrintHigh) == Permit.PrintHigh) {
                             // Revision 2 has no high-quality print bit, so that permission maps to
                             // plain printing.
-                            valP |= (uint)(1 << 2);
+                            valP |= 1 << 2;
                         }
                         break;
                     default:
@@ -568,7 +568,7 @@ namespace JalvoRia.PDF.Objects
                             valP &= ~(uint)(1 << 11);
                         } else {
                             // Granting high-quality print also grants plain printing.
-                            valP |= (uint)(1 << 2);
+                            valP |= 1 << 2;
                         }
                         if ((m_PDFPermit & Permit.FormField) != Permit.FormField) {
                             valP &= ~(uint)(1 << 8);

@@ -139,7 +139,7 @@ namespace JalvoRia.Compression.Libs.zlib
 			{ 
 				return UNZ_ERRNO;
 			}
-			pi=(uint)c;
+			pi=c;
 			return UNZ_OK;
 		}
 
@@ -280,13 +280,13 @@ namespace JalvoRia.Compression.Libs.zlib
 			// day 1, month index 0 (January) and year 45+1980=2025; seconds are stored in 2-second
 			// units, so only even values appear.
 			uint uDate=ulDosDate >> 16;
-			ptm.tm_mday = (uint)(uDate & 0x1f);
-			ptm.tm_mon =  (uint)((((uDate)&0x1E0)/0x20)-1);
-			ptm.tm_year = (uint)(((uDate&0x0FE00)/0x0200)+1980);
+			ptm.tm_mday = uDate & 0x1f;
+			ptm.tm_mon =  (((uDate)&0x1E0)/0x20)-1;
+			ptm.tm_year = ((uDate&0x0FE00)/0x0200)+1980;
 
-			ptm.tm_hour = (uint)((ulDosDate &0xF800)/0x800);
-			ptm.tm_min = (uint)((ulDosDate&0x7E0)/0x20);
-			ptm.tm_sec = (uint)(2*(ulDosDate&0x1f));
+			ptm.tm_hour = (ulDosDate &0xF800)/0x800;
+			ptm.tm_min = (ulDosDate&0x7E0)/0x20;
+			ptm.tm_sec = 2*(ulDosDate&0x1f);
 		}
 
 
@@ -313,7 +313,7 @@ namespace JalvoRia.Compression.Libs.zlib
 			unz_s s=unz;//unz_s
 			try 
 			{
-				s.file.Seek((long)(s.pos_in_central_dir+s.byte_before_the_zipfile),SeekOrigin.Begin);
+				s.file.Seek(s.pos_in_central_dir+s.byte_before_the_zipfile,SeekOrigin.Begin);
 			}
 			catch 
 			{
@@ -544,7 +544,7 @@ namespace JalvoRia.Compression.Libs.zlib
 
 			try 
 			{
-				s.file.Seek((long)(s.cur_file_info_internal.offset_curfile + s.byte_before_the_zipfile),SeekOrigin.Begin);
+				s.file.Seek(s.cur_file_info_internal.offset_curfile + s.byte_before_the_zipfile,SeekOrigin.Begin);
 			}
 			catch  
 			{
@@ -653,7 +653,7 @@ namespace JalvoRia.Compression.Libs.zlib
 
 			try
 			{
-				fin.Seek((long)central_pos, SeekOrigin.Begin);
+				fin.Seek(central_pos, SeekOrigin.Begin);
 			}
 			catch
 			{
@@ -799,7 +799,7 @@ namespace JalvoRia.Compression.Libs.zlib
 			pfile_in_zip_read_info.pos_in_zipfile = s.cur_file_info_internal.offset_curfile + 30 + iSizeVar;
 
 
-			pfile_in_zip_read_info.stream.avail_in = (int)0;
+			pfile_in_zip_read_info.stream.avail_in = 0;
 
 
 			s.pfile_in_zip_read = pfile_in_zip_read_info;
@@ -970,8 +970,8 @@ namespace JalvoRia.Compression.Libs.zlib
 			// The central directory item is a fixed 46-byte header followed by the name, extra
 			// field and comment, so their lengths give the next item. Example: a 10-byte name with
 			// no extra or comment advances by 56.
-			s.pos_in_central_dir += (uint)(46 + s.cur_file_info.size_filename +
-				s.cur_file_info.size_file_extra + s.cur_file_info.size_file_comment);
+			s.pos_in_central_dir += 46 + s.cur_file_info.size_filename +
+				s.cur_file_info.size_file_extra + s.cur_file_info.size_file_comment;
 			s.num_file += 1;
 			string szFileName = null,szComment=null;
 			int err = unzlocal_GetCurrentFileInfoInternal(ref s.cur_file_info,ref s.cur_file_info_internal,ref szFileName,0,null,0,ref szComment,0);

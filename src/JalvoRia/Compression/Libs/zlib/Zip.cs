@@ -83,7 +83,7 @@ namespace JalvoRia.Compression.Libs.zlib
 				year -= 1980;
 			else if (year >= 80)
 				year -= 80;
-			return (uint)(((ptm.tm_mday) + (32 * (ptm.tm_mon + 1)) + (512 * year)) << 16) |
+			return (((ptm.tm_mday) + (32 * (ptm.tm_mon + 1)) + (512 * year)) << 16) |
 				((ptm.tm_sec / 2) + (32 * ptm.tm_min) + (2048 * ptm.tm_hour));
 		}
 

@@ -69,7 +69,7 @@ namespace JalvoRia.PDF.Drawing.EMF
 			{
 				if (total == buf.Length)
 				{
-					Array.Resize(ref buf, (int)Math.Min((long)size, (long)buf.Length * 2));
+					Array.Resize(ref buf, (int)Math.Min(size, (long)buf.Length * 2));
 				}
 				int n = strm.Read(buf, total, Math.Min(size, buf.Length) - total);
 				if (n <= 0)

@@ -111,7 +111,7 @@ namespace JalvoRia.PDF.Drawing.EMF
 								{
 									cn ++;
 								}
-								pts.Add( new System.Drawing.Point( (int)pt.x, (int)pt.y ) );
+								pts.Add( new System.Drawing.Point( pt.x, pt.y ) );
 							}
 							if( cn < p.apts.Length )
 								list.Add( OptimizePoints( pts ) );
@@ -140,7 +140,7 @@ namespace JalvoRia.PDF.Drawing.EMF
 								// share one flat apts array, split by aPolyCounts.
 								for( int j = 0 ; j < p.aPolyCounts[i] ; j ++, co ++ )
 								{
-									pts.Add( new System.Drawing.Point((int)p.apts[co].x, (int)p.apts[co].y) );
+									pts.Add( new System.Drawing.Point(p.apts[co].x, p.apts[co].y) );
 								}
 								list.Add( OptimizePoints( pts ) );
 							}
@@ -155,7 +155,7 @@ namespace JalvoRia.PDF.Drawing.EMF
 								System.Collections.ArrayList pts = new ArrayList();
 								for( int j = 0 ; j < ac ; j ++, co ++ )
 								{
-									pts.Add( new System.Drawing.Point((int)p.apts[co].x, (int)p.apts[co].y) );
+									pts.Add( new System.Drawing.Point(p.apts[co].x, p.apts[co].y) );
 								}
 								list.Add( OptimizePoints( pts ) );
 							}
