@@ -494,7 +494,7 @@ namespace RensaRix.Model
             // This is the number of pages the workers need. For example, 45 workers at 20 per page
             // gives ceil(2.25) = 3. The rows of unused pages, up to iMaxPageForm5, are then
             // deleted from the end of the last needed page onward.
-            int num5 = Convert.ToInt16(Math.Ceiling((double) this._objGetWorkingHistory.Rows.Count / (double) iTopPageSetCountForm5));
+            int num5 = Convert.ToInt16(Math.Ceiling((double) this._objGetWorkingHistory.Rows.Count / iTopPageSetCountForm5));
             int FE_FromRowNo = num5 * iTopPageAdjustForm5;
             int Cnt = (iMaxPageForm5 - num5) * iTopPageAdjustForm5;
             if (Cnt > 0)

@@ -318,7 +318,7 @@ namespace RensaRix.Model.Ver2103
             catch (Exception exception)
             {
                 NLogger.Error(exception);
-                return ((int)iErrorOther).ToString();
+                return iErrorOther.ToString();
             }
             // An empty string means every file passed. It also applies when extraction succeeded
             // but produced no files.

@@ -115,10 +115,9 @@ namespace RensaRix.Model.Ver2207
                                 {
                                     //チェックしている１次下請があるか
                                     var targetFirst = ownInfo.FirstInfoList
-                                        .Where(a => (bool)a.Selected).FirstOrDefault();
-                                    // The cast to bool throws if FirstChecked is null; only the
-                                    // first checked first-tier entry is used even if several are
-                                    // checked.
+                                        .Where(a => a.Selected).FirstOrDefault();
+                                    // Only the first checked first-tier entry is used, even if several
+                                    // are checked.
                                     if (targetFirst != null)
                                     {
                                         //チェックしている１次下請がCSVに存在している
