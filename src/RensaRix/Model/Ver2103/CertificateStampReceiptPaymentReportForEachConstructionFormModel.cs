@@ -279,7 +279,7 @@ namespace RensaRix.Model.Ver2103
             var outputFileType = allData.ExportInfo.FlgPdf == false ? OutputFileType.EXCEL : OutputFileType.PDF;
             
             //出力用テンプレートのシート番号
-            int wfjTableNum = (int)WfjTable.CertificateStampReceiptPaymentReportForEachConstruction;
+            int formKindNum = (int)ReportFormKind.CertificateStampReceiptPaymentReportForEachConstruction;
 
             // Each key is a placeholder name in the output template; the matching value replaces
             // it in the generated file.
@@ -310,7 +310,7 @@ namespace RensaRix.Model.Ver2103
             var fileGenerator = new OutputDesignatedFileFormModel(allData.ExportInfo.OutputDirPath, string.Empty);
             // The return value is passed straight back to the caller: 0 on success, any other
             // value on failure.
-            int rtn = fileGenerator.ExportForExcelFile(dbControl, replaceWordsMap, outputFileType, wfjTableNum, allData);
+            int rtn = fileGenerator.ExportForExcelFile(dbControl, replaceWordsMap, outputFileType, formKindNum, allData);
             return rtn;
         }
     }

@@ -3,7 +3,7 @@ namespace RensaRix.Model.Ver2103
     /// <summary>
     /// 帳票出力の様式（OutputDesignatedFileFormModel.ExportForExcelFile の様式区分）
     /// </summary>
-    public enum WfjTable
+    public enum ReportFormKind
     {
         /// <summary>工事別共済証紙受払簿032号</summary>
         CertificateStampReceiptPaymentReportForEachConstruction = 6
