@@ -505,7 +505,7 @@ namespace RensaRix.View
             // Map is public, and the caller must fill "HashMapForCondition" before the form loads.
             // LoadForm passes the same object to the view model rather than a copy of it.
             var hashMap0 = (Define.HashMap)Map.GetObject("HashMapForCondition");
-            _viewModel.Map.Put("HashMapForCondition", (Define.HashMap)hashMap0);
+            _viewModel.Map.Put("HashMapForCondition", hashMap0);
 
             // The list is searched once on open with the empty keyword, so rows appear without
             // pressing 検索.

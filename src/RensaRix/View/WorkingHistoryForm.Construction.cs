@@ -258,7 +258,7 @@ namespace RensaRix.View
 			// Value must be lowered before Maximum shrinks, or the setter would reject a Value
 			// above the new Maximum. Value is reset to 1 rather than clamped. When the maximum
 			// grows, Value is left alone.
-			if((decimal)workingMaxDay < this.uiUpDownDay.Maximum) {
+			if(workingMaxDay < this.uiUpDownDay.Maximum) {
 				// 旧最大値が新最大値よりも大きい場合、数値を小さく調整する
 				this.uiUpDownDay.Value = 1;
 			}
@@ -266,7 +266,7 @@ namespace RensaRix.View
 			// 旧最大値が新最大値よりも小さい場合は問題が起こらないので、数値を調整してはならない
 
 			// Maximumを両ケースとも設定
-			this.uiUpDownDay.Maximum = (decimal)workingMaxDay;
+			this.uiUpDownDay.Maximum = workingMaxDay;
 
 			ConditionInfo.SetConstructionAllInformation(
 					ConditionInfo.SelectedContractorKyosaiKeiyakuCode,

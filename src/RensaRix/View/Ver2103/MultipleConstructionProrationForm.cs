@@ -1827,7 +1827,7 @@ namespace RensaRix.View.Ver2103
                     // decimal so no float error creeps in. Example: 23 days at 35% is 8.05, giving
                     // 8; 22 days at 25% is 5.5, giving 6. A zero total or a zero ratio gives 0
                     // days rather than an empty cell.
-                    inputProrateStamps = (int)Math.Round((decimal)_viewModel.TotalDays * prorateRatio / (decimal)100, MidpointRounding.AwayFromZero);
+                    inputProrateStamps = (int)Math.Round((decimal)_viewModel.TotalDays * prorateRatio / 100, MidpointRounding.AwayFromZero);
                 }
                 else
                 {

@@ -659,8 +659,8 @@ namespace RensaRix.View.Ver2207
             var nowViewSize = gridView.Size;
 
             // フォームサイズの基準からの増減分だけビューサイズを変える。
-            nowViewSize.Width = (int)(baseWidth + (nowSize.Width - 1280));
-            nowViewSize.Height = (int)(baseHeight + (nowSize.Height - 700));
+            nowViewSize.Width = baseWidth + (nowSize.Width - 1280);
+            nowViewSize.Height = baseHeight + (nowSize.Height - 700);
             if (nowViewSize.Width <= baseWidth)
             {
                 nowViewSize.Width = baseWidth;
