@@ -898,7 +898,7 @@ namespace RensaRix.Common {
         {
             // Null or empty input gives null. Anything else is converted by
             // DataExportFormModel.String2Date.
-            return string.IsNullOrEmpty(strDt) ? null : (DateTime?)DataExportFormModel.String2Date(strDt);
+            return string.IsNullOrEmpty(strDt) ? null : DataExportFormModel.String2Date(strDt);
         }
         /// <summary>
         /// DateTime(空可) ----> 日付文字列変換関数

@@ -1525,7 +1525,7 @@ namespace RensaRix.ViewModel.Ver2103
                 // figure.
                 foreach (DataRow dRow in dtTwDestinationConstructionTempWk2.Rows)
                 {
-                    if ((dRow["input_prorate_stamps"] != (object)DBNull.Value) && (BrisaTra.Util.DbNullToStringEmpty(dRow["input_prorate_stamps"]) != "0"))
+                    if ((dRow["input_prorate_stamps"] != DBNull.Value) && (BrisaTra.Util.DbNullToStringEmpty(dRow["input_prorate_stamps"]) != "0"))
                     {
                         // FirstOrDefault returns null when a WK2 row has no matching entry in
                         // _targetConstInfoNowList, and the next line would then throw. The WK2
@@ -1533,7 +1533,7 @@ namespace RensaRix.ViewModel.Ver2103
                         JvDestinationConstructionInfo infoWk2ForProrate = _targetConstInfoNowList.Where(x => x.ProrateDestinationKyosaiKeiyakuCode == dRow["prorate_destination_kyosai_keiyaku_code"].ToString()
                         && x.ProrateDestinationBranchCode == dRow["prorate_destination_branch_code"].ToString()
                         && x.ProrateDestinationConstructionCode == dRow["prorate_destination_construction_code"].ToString()).FirstOrDefault();
-                        infoWk2ForProrate.InputProrateStamps = (dRow["input_prorate_stamps"] != (object)DBNull.Value ? int.Parse(dRow["input_prorate_stamps"].ToString()) : 0);
+                        infoWk2ForProrate.InputProrateStamps = (dRow["input_prorate_stamps"] != DBNull.Value ? int.Parse(dRow["input_prorate_stamps"].ToString()) : 0);
                         _targetConstInfoNowListWk2.Add(infoWk2ForProrate);
                     }
                 }

@@ -531,7 +531,7 @@ namespace RensaRix.ViewModel.Ver2103
                 // figure.
                 foreach (DataRow dRow in dtTwDestinationConstructionTempWk2.Rows)
                 {
-                    if ((dRow["input_prorate_stamps"] != (object)DBNull.Value) && (BrisaTra.Util.DbNullToStringEmpty(dRow["input_prorate_stamps"]) != "0"))
+                    if ((dRow["input_prorate_stamps"] != DBNull.Value) && (BrisaTra.Util.DbNullToStringEmpty(dRow["input_prorate_stamps"]) != "0"))
                     {
                         // FirstOrDefault returns null when a WK2 row has no matching entry in
                         // _targetConstInfoNowList, and the next line would then throw. The WK2

@@ -517,7 +517,7 @@ namespace RensaRix.ViewModel.Ver2201
                     // 進捗メッセージを間引きして表示する
                     if (count % DisplayProgressCountPer == 0)
                     {
-                        var ratio = (float)count / (float)OfficeAssociationWorkingRecordList.Count;
+                        var ratio = (float)count / OfficeAssociationWorkingRecordList.Count;
                         BrisaTra.CommonTools.SetMessageOnWaitDialog(string.Format($"{InportingMessage}[1/2] ({ratio:P0})"));
                         Thread.Sleep(DisplayProgressWaitMilliSeconds);
                     }
@@ -586,7 +586,7 @@ namespace RensaRix.ViewModel.Ver2201
                     // 進捗メッセージを間引きして表示する
                     if (count % DisplayProgressCountPer == 0)
                     {
-                        var ratio = (float)count / (float)dtOtherWorkingHistory.Rows.Count;
+                        var ratio = (float)count / dtOtherWorkingHistory.Rows.Count;
                         BrisaTra.CommonTools.SetMessageOnWaitDialog(string.Format($"{InportingMessage}[2/2] ({ratio:P0})"));
                         Thread.Sleep(DisplayProgressWaitMilliSeconds);
                     }

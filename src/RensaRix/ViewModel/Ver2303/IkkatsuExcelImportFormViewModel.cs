@@ -372,7 +372,7 @@ namespace RensaRix.ViewModel.Ver2303
                     // multiple of 30.
                     if (count % DisplayProgressCountPer == 0)
                     {
-                        var progress = (float)count / (float)IkkatsuExcelWorkingRecordList.Count;
+                        var progress = (float)count / IkkatsuExcelWorkingRecordList.Count;
                         SetMessageOnWaitDialog($"{InportingMessage}[1/2] ({progress:P0})");
                         System.Threading.Thread.Sleep(DisplayProgressWaitMilliSeconds);
                     }
@@ -690,7 +690,7 @@ namespace RensaRix.ViewModel.Ver2303
                     count++;
                     if (count % DisplayProgressCountPer == 0)
                     {
-                        var progress = (float)count / (float)targetDt.Rows.Count;
+                        var progress = (float)count / targetDt.Rows.Count;
                         SetMessageOnWaitDialog($"{InportingMessage}[2/2] ({progress:P0})");
                         System.Threading.Thread.Sleep(DisplayProgressWaitMilliSeconds);
                     }
