@@ -144,7 +144,7 @@ namespace RensaRix.Common
             {
                 // A null or non-numeric file version counts as 1907. For example, against an app
                 // version of 2207 this yields FileVersionNeedUpgrade.
-                intXmlFileVersion = 1907;	// 取込対象ファイルのバージョンがない場合がある。
+                intXmlFileVersion = DefaultFileVersion;	// 取込対象ファイルのバージョンがない場合がある。
             }
 
 			// 建設・就労履歴の場合は、アプリケーションのバージョンを再取得する
@@ -398,7 +398,7 @@ namespace RensaRix.Common
         private const string ResourceNameInputFormJimu = "事務組合専用就労実績入力様式";
         private const string ResourceNameInputIkkatsu = "一括入力用Excel";
         /// <summary>
-        /// Same fallback as the literal VersionCompare uses when the file carries no version.
+        /// File version assumed when a file carries none (VersionCompare and ReadExcelVersion).
         /// </summary>
         private const int DefaultFileVersion = 1907;
 
