@@ -225,7 +225,7 @@ namespace RensaRix.ViewModel.Ver2207
             // イベント通知
             if (result)
             {
-                EventDelegation(1);
+                EventDelegation(EventNoError);
             }
             else
             {
