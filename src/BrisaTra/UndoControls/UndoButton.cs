@@ -21,7 +21,7 @@ namespace BrisaTra.UndoControls
     {
       this.InitializeComponent();
       this.BackColor = Color.White;
-      this.BackgroundImage = (Image) Resources.undo_black_off;
+      this.BackgroundImage = Resources.undo_black_off;
       this.BackgroundImageLayout = ImageLayout.Zoom;
       this.Enabled = false;
     }
@@ -37,7 +37,7 @@ namespace BrisaTra.UndoControls
     {
       // Only one text box holds a buffer at a time, because UndoTextBox clears all buffers before
       // storing its own.
-      UndoTextBox undoTextBox = this._undoTextBoxList.Where<UndoTextBox>((Func<UndoTextBox, bool>) (x => x.HasUndoBuffer)).FirstOrDefault<UndoTextBox>();
+      UndoTextBox undoTextBox = this._undoTextBoxList.Where<UndoTextBox>(x => x.HasUndoBuffer).FirstOrDefault<UndoTextBox>();
       if (undoTextBox != null)
         undoTextBox.RestorationText();
       // Clearing afterwards makes undo one level deep and disables the button.
@@ -53,8 +53,8 @@ namespace BrisaTra.UndoControls
     {
       List<Control> list = targetForm.Controls.Cast<Control>().ToList<Control>();
       if (targetPanel != null)
-        list.AddRange((IEnumerable<Control>) targetPanel.Controls.Cast<Control>().ToList<Control>());
-      this._undoTextBoxList = list.Where<Control>((Func<Control, bool>) (x => x is UndoTextBox)).Cast<UndoTextBox>().ToList<UndoTextBox>();
+        list.AddRange(targetPanel.Controls.Cast<Control>().ToList<Control>());
+      this._undoTextBoxList = list.Where<Control>(x => x is UndoTextBox).Cast<UndoTextBox>().ToList<UndoTextBox>();
       foreach (UndoTextBox undoTextBox in this._undoTextBoxList)
         undoTextBox.InitializeUndoTextBox(this);
       this.ClearAllUndoBuffer();
@@ -69,8 +69,8 @@ namespace BrisaTra.UndoControls
 
     public void DecideEnabled()
     {
-      this.Enabled = this._undoTextBoxList.Where<UndoTextBox>((Func<UndoTextBox, bool>) (x => x.HasUndoBuffer)).Any<UndoTextBox>();
-      this.BackgroundImage = (Image) (!this.Enabled ? (Bitmap) Resources.undo_black_off : (Bitmap) Resources.undo_black_on);
+      this.Enabled = this._undoTextBoxList.Where<UndoTextBox>(x => x.HasUndoBuffer).Any<UndoTextBox>();
+      this.BackgroundImage = !this.Enabled ? Resources.undo_black_off : Resources.undo_black_on;
     }
 
     protected override void Dispose(bool disposing)
@@ -82,7 +82,7 @@ namespace BrisaTra.UndoControls
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
     }
   }
 }

@@ -33,7 +33,7 @@ namespace BrisaTra.UndoControls
     {
       this.InitializeComponent();
       this.BackColor = Color.White;
-      this.BackgroundImage = (Image) Resources.undo_black_off;
+      this.BackgroundImage = Resources.undo_black_off;
       this.BackgroundImageLayout = ImageLayout.Zoom;
       this.Enabled = false;
     }
@@ -67,12 +67,12 @@ namespace BrisaTra.UndoControls
         // restored table or the indexer returns null.
         foreach (DataGridViewColumn column in (BaseCollection) this._parentDataGridView.Columns)
           column.Frozen = false;
-        this._parentDataGridView.DataSource = (object) this._undoDataTable;
+        this._parentDataGridView.DataSource = this._undoDataTable;
         if (!string.IsNullOrEmpty(this._frozenColumnName))
           this._parentDataGridView.Columns[this._frozenColumnName].Frozen = true;
         // Undo is one level deep: the stored table is consumed, so a second click does nothing
         // until SetUndoDataSource is called again.
-        this._undoDataTable = (DataTable) null;
+        this._undoDataTable = null;
       }
       this.DecideEnabled();
       base.OnClick(e);
@@ -86,7 +86,7 @@ namespace BrisaTra.UndoControls
     {
       this._parentDataGridView = grid;
       this._frozenColumnName = frozenColumnName;
-      this._undoDataTable = (DataTable) null;
+      this._undoDataTable = null;
       this._electronicApplicationStatus = electronicApplicationStatus;
       this.DecideEnabled();
     }
@@ -97,7 +97,7 @@ namespace BrisaTra.UndoControls
     /// </summary>
     public void SetUndoDataSource(DataView dataView)
     {
-      this._undoDataTable = (DataTable) null;
+      this._undoDataTable = null;
       if (dataView != null)
         this._undoDataTable = dataView.ToTable().Copy();
       this.DecideEnabled();
@@ -161,17 +161,17 @@ namespace BrisaTra.UndoControls
       {
         if (electronicApplicationStatus == "Y")
         {
-          this.BackgroundImage = (Image) (!this.Enabled ? (Bitmap) Resources.undo_blue_off : (Bitmap) Resources.undo_blue_on);
+          this.BackgroundImage = !this.Enabled ? Resources.undo_blue_off : Resources.undo_blue_on;
           return;
         }
         if (electronicApplicationStatus == "N")
         {
-          this.BackgroundImage = (Image) (!this.Enabled ? (Bitmap) Resources.undo_pink_off : (Bitmap) Resources.undo_pink_on);
+          this.BackgroundImage = !this.Enabled ? Resources.undo_pink_off : Resources.undo_pink_on;
           return;
         }
       }
 
-      this.BackgroundImage = (Image) (!this.Enabled ? (Bitmap) Resources.undo_black_off : (Bitmap) Resources.undo_black_on);
+      this.BackgroundImage = !this.Enabled ? Resources.undo_black_off : Resources.undo_black_on;
     }
 
     protected override void Dispose(bool disposing)
@@ -183,7 +183,7 @@ namespace BrisaTra.UndoControls
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
     }
   }
 }

@@ -63,7 +63,7 @@ namespace BrisaTra.UndoControls
 
     public void ClearUndoBuffer()
     {
-      this._undoBuffer = (string) null;
+      this._undoBuffer = null;
     }
 
     /// <summary>
