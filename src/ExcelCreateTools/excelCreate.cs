@@ -1658,7 +1658,7 @@ namespace ExcelCreateTools
 
                 objXlsxCreator.SheetNo = iTargetSheetNo;
 
-                JalvoRia.ExcelCreator.Xlsx.Cell Cell = objXlsxCreator.Pos((int)iTargetCellX, (int)iTargetCellY);
+                JalvoRia.ExcelCreator.Xlsx.Cell Cell = objXlsxCreator.Pos(iTargetCellX, iTargetCellY);
                 Cell.Attr.FontName = "ＭＳ ゴシック";
                 Cell.Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
             }
@@ -2518,7 +2518,7 @@ namespace ExcelCreateTools
 
                 objXlsxCreator.SheetNo = iTargetSheetNo;
 
-                objXlsxCreator.Pos((int)iTargetCellX, (int)iTargetCellY).Attr.FontPoint = fontPoint;
+                objXlsxCreator.Pos(iTargetCellX, iTargetCellY).Attr.FontPoint = fontPoint;
             }
             return iResult;
 
