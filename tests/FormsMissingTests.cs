@@ -20,8 +20,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The forms of issue 12 that were missing whole, each opened through the handler of the screen
-    /// that opens it in the program, and closed again.
+    /// The screens opened from the main, easy and sub menus and from the construction list (back-up,
+    /// working-history analysis, data import, report confirmation, company list and others), each
+    /// opened through the handler of the screen that opens it in the program, and closed again.
     /// </summary>
     public class FormsMissingTests
     {

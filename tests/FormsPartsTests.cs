@@ -12,8 +12,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The forms of issue 12 whose code or designer part was missing, and the sub menu that opens the
-    /// forms nothing else opens: each opened through the handler that opens it in the program, and closed.
+    /// The sub menu that opens the forms nothing else opens, and the screens opened from the main menu,
+    /// the JV screen, the analysis and the working history: each opened through the handler that opens
+    /// it in the program, and closed.
     /// </summary>
     public class FormsPartsTests
     {
