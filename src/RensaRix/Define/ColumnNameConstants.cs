@@ -347,11 +347,7 @@ namespace RensaRix.Define
         public const string DetailFilterWord = "DetailFilterWord";
         public const string DetailFilterWordMode = "DetailFilterWordMode";
         public const string DetailFilterComboMode = "DetailFilterComboMode";
-         /// <summary>
-         /// This line is indented one space deeper than its neighbours. The indentation has no
-         /// effect on the value.
-         /// </summary>
-         public const string ReporterKyosaiKeiyakuCode = "ReporterKyosaiKeiyakuCode";
+        public const string ReporterKyosaiKeiyakuCode = "ReporterKyosaiKeiyakuCode";
         public const string ReporterBranchCode = "ReporterBranchCode";
 
         //事務指摘一括表示対応

@@ -1249,7 +1249,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
         }
 
-        #region テスト2
+        #region 印刷設定・シート操作
 
         /// <summary>
         /// 印刷設定メソッド
