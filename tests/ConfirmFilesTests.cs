@@ -180,14 +180,14 @@ namespace Tests
             using (var form = new RensaRix.View.Ver2103.ConfirmDenshiWorkingHistoryFileForm())
             {
                 form.Show();
-                FormsMissingTests.Settle();
+                MenuFormsTests.Settle();
                 // 画面の内容確認：確認と一覧の検索が待機ダイアログを出しながら続けて走り、明細が表に出る
                 form.Controls.Find("uiTextFileName", true).Single().Text = zip;
-                FormsMissingTests.Answering(() => ((System.Windows.Forms.Button)form.Controls.Find("uiButtonConfirm", true).Single()).PerformClick());
-                FormsMissingTests.Settle();
+                MenuFormsTests.Answering(() => ((System.Windows.Forms.Button)form.Controls.Find("uiButtonConfirm", true).Single()).PerformClick());
+                MenuFormsTests.Settle();
                 var grid = (System.Windows.Forms.DataGridView)form.Controls.Find("uiGridWorkingHistory", true).Single();
                 Assert.Equal("本社ビル新築", Assert.Single(grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => !r.IsNewRow)).Cells["construction_name"].Value);
-                FormsMissingTests.Answering(form.Close);
+                MenuFormsTests.Answering(form.Close);
             }
         }
 
@@ -199,17 +199,17 @@ namespace Tests
             using (var form = new RensaRix.View.Ver2103.ConfirmDenshiConstructionFileForm())
             {
                 form.Show();
-                FormsMissingTests.Settle();
+                MenuFormsTests.Settle();
                 // 確認を続けて2度押す（待機ダイアログが開く前に終わりの通知が届くと、プログラムが終わるかダイアログが閉じなかった）
                 form.Controls.Find("uiTextFileName", true).Single().Text = zip;
                 var grid = (System.Windows.Forms.DataGridView)form.Controls.Find("uiGridConstructionInfo", true).Single();
                 for (int i = 0; i < 2; i++)
                 {
-                    FormsMissingTests.Answering(() => ((System.Windows.Forms.Button)form.Controls.Find("uiButtonConfirm", true).Single()).PerformClick());
-                    FormsMissingTests.Settle();
+                    MenuFormsTests.Answering(() => ((System.Windows.Forms.Button)form.Controls.Find("uiButtonConfirm", true).Single()).PerformClick());
+                    MenuFormsTests.Settle();
                     Assert.Equal("本社ビル新築", Assert.Single(grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(r => !r.IsNewRow)).Cells["construction_name"].Value);
                 }
-                FormsMissingTests.Answering(form.Close);
+                MenuFormsTests.Answering(form.Close);
             }
         }
     }

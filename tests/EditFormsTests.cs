@@ -51,14 +51,14 @@ namespace Tests
         private static void SaveBranchBusiness(BranchBusinessForm form)
         {
             var save = typeof(BranchBusinessForm).GetMethod("SaveRecord", BindingFlags.NonPublic | BindingFlags.Instance);
-            FormsMissingTests.Answering(() => save.Invoke(form, new object[] { true }));
+            MenuFormsTests.Answering(() => save.Invoke(form, new object[] { true }));
         }
 
         [Fact]
         public void BranchBusinessIsRegisteredAsDefaultAndEditedAndReadBack()
         {
             // 報告会社 0011111 001（既定の支店事業 001 本店）
-            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var c = (CurrentCondition)typeof(MenuFormsTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             var condition = new HashMap();
             var form = OpenBranchBusiness("", condition);
 
@@ -73,7 +73,7 @@ namespace Tests
             SaveBranchBusiness(form);
             Assert.Equal("saved", condition.Get("IsUpdateRecord"));
             Assert.Equal("", Control<TextBox>(form, "uiTextBranchBusinessCode").Text);
-            FormsMissingTests.Answering(form.Close);
+            MenuFormsTests.Answering(form.Close);
             Assert.Equal(new[] { "7654321" }, Select(c, "SELECT branch_business_code FROM tm_company WHERE kyosai_keiyaku_code = '0011111'"));
 
             // 一覧から開き直すと保存した値が出て、名称と有効区分を変えて保存すると閉じる
@@ -92,7 +92,7 @@ namespace Tests
         public void FailedBranchBusinessSearchIsReportedAsAnError()
         {
             // 支店事業のテーブルが読めないと、支店事業情報別工事情報一覧の検索は一覧表示でなくエラーを通知する
-            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var c = (CurrentCondition)typeof(MenuFormsTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             BaseViewModelTests.Execute(c.IndexDbFilePath, "ALTER TABLE tm_branch_business RENAME TO tm_branch_business_x");
             var vm = new BranchBusinessAndConstructionFormViewModel();
             var events = new System.Collections.Generic.List<int>();
@@ -106,7 +106,7 @@ namespace Tests
         public void NewConstructionIsSavedShownNotJvAndWithTheCompanyInItsTree()
         {
             // 工事情報一覧の新規作成と同じく、共済契約者番号を空にして開く（報告会社 0011111 001）
-            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            var c = (CurrentCondition)typeof(MenuFormsTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             var form = new ConstructionForm { ShowInTaskbar = false };
             form.Map.Put("kyosai_keiyaku_code", "");
             form.Map.Put("HashMapForCondition", new HashMap());
@@ -114,7 +114,7 @@ namespace Tests
             Control<TextBox>(form, "uiTextConstructionCode").Text = "00000000000000000002";
             Control<TextBox>(form, "uiTextConstructionName").Text = "倉庫新築";
             Control<TextBox>(form, "uiTextConstructionStartingDate").Text = "2026/05/01";
-            FormsMissingTests.Answering(Control<Button>(form, "uiButtonSave").PerformClick);
+            MenuFormsTests.Answering(Control<Button>(form, "uiButtonSave").PerformClick);
             Assert.True(form.IsDisposed);
 
             // 一覧・選択に出る（Y）、手動（2）、非JV（0）、集約の対象外（0）。施工体系は一次・上位・自社とも報告会社
@@ -133,7 +133,7 @@ namespace Tests
 
             // 日付でない入力は W0065 を出して画面に残る
             text.Text = "2026/13/45";
-            FormsMissingTests.Answering(Control<Button>(form, "uiButtonOK").PerformClick);
+            MenuFormsTests.Answering(Control<Button>(form, "uiButtonOK").PerformClick);
             Assert.False(form.IsDisposed);
             Assert.Equal("", condition.Get("construction_starting_date"));
 
@@ -171,12 +171,12 @@ namespace Tests
         [Fact]
         public void AnalysisDetailShowsEachDayOfThePeriodUnderItsHeader()
         {
-            // 月末締めの工事（日報）に今月の就労実績（FormsPartsTests の準備）。メインメニューから開き、検索して作業員をダブルクリック
+            // 月末締めの工事（日報）に今月の就労実績（ScreenFormsTests の準備）。メインメニューから開き、検索して作業員をダブルクリック
             var flags = BindingFlags.NonPublic | BindingFlags.Static;
-            var c = (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", flags).Invoke(null, null);
-            typeof(FormsMissingTests).GetMethod("Execute", flags).Invoke(null, new object[] { System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET report_type = '1'", new string[0] });
-            typeof(FormsPartsTests).GetMethod("AddWorkingHistory", flags).Invoke(null, new object[] { c });
-            var open = typeof(FormsPartsTests).GetMethod("Open", flags);
+            var c = (CurrentCondition)typeof(MenuFormsTests).GetMethod("NewEnvironment", flags).Invoke(null, null);
+            typeof(MenuFormsTests).GetMethod("Execute", flags).Invoke(null, new object[] { System.IO.Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET report_type = '1'", new string[0] });
+            typeof(ScreenFormsTests).GetMethod("AddWorkingHistory", flags).Invoke(null, new object[] { c });
+            var open = typeof(ScreenFormsTests).GetMethod("Open", flags);
             var main = new MainMenu2108Form { ShowInTaskbar = false };
             main.Show();
             var analysis = (WorkingHistoryAnalysisForm)open.Invoke(null, new object[] { main, "UiButtonWorkingHistoryAnalysys_Click", null, DialogResult.No, null });
@@ -187,7 +187,7 @@ namespace Tests
             var first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             var expected = Enumerable.Range(0, DateTime.DaysInMonth(first.Year, first.Month)).Select(i => " " + first.AddDays(i).ToString("dd") + Environment.NewLine + "(" + first.AddDays(i).ToString("ddd") + ")");
             Assert.Equal(expected, analysis.uiGridWorkingHistoryDetailDaily.Columns.Cast<DataGridViewColumn>().Where(col => col.Visible && col.Name.StartsWith("date_")).Select(col => col.HeaderText));
-            typeof(FormsPartsTests).GetMethod("Close", flags).Invoke(null, new object[] { analysis });
+            typeof(ScreenFormsTests).GetMethod("Close", flags).Invoke(null, new object[] { analysis });
             main.Dispose();
         }
     }

@@ -256,7 +256,7 @@ namespace Tests
             var easy = new EasyMenu2108Form { ShowInTaskbar = false };
             easy.Show();
             typeof(EasyMenu2108Form).GetMethod(opener, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(easy, null);
-            FormsMissingTests.Settle();
+            MenuFormsTests.Settle();
             var form = Application.OpenForms.Cast<Form>().Last(f => f != easy && f.Visible);
             var texts = new List<string>();
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -272,7 +272,7 @@ namespace Tests
                 timer.Start();
                 form.GetType().GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, System.EventArgs.Empty });
             }
-            FormsMissingTests.Answering(form.Close);
+            MenuFormsTests.Answering(form.Close);
             easy.Dispose();
             return texts;
         }

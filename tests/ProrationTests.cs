@@ -262,7 +262,7 @@ namespace Tests
             BaseViewModelTests.Execute(Path.Combine(c.CompaniesDirectoryPath, "2026", "0011111_001.sqlite3"), "UPDATE tm_construction SET jv_status = '1'");
             var form = new RensaRix.View.Ver2103.JvConstructionProrationForm();
             form.Show();
-            FormsMissingTests.Settle();
+            MenuFormsTests.Settle();
             return form;
         }
 
@@ -280,7 +280,7 @@ namespace Tests
                 // 検索が終わると按分先の表に元請の工事が1行入り、按分先を選んで足せる
                 Assert.Equal(new[] { "0011111 " + Code }, DestinationRows(form));
                 Assert.True(form.Controls.Find("uiButtonBranchSelection", true).Single().Enabled);
-                FormsMissingTests.Answering(form.Close);
+                MenuFormsTests.Answering(form.Close);
             }
         }
 
@@ -290,9 +290,9 @@ namespace Tests
             using (var form = OpenJvScreen())
             {
                 // 行削除：チェックのない行は消さず、チェックを求める知らせを出すだけ
-                FormsMissingTests.Answering(((Button)form.Controls.Find("uiButtonDeleteRow", true).Single()).PerformClick);
+                MenuFormsTests.Answering(((Button)form.Controls.Find("uiButtonDeleteRow", true).Single()).PerformClick);
                 Assert.Equal(new[] { "0011111 " + Code }, DestinationRows(form));
-                FormsMissingTests.Answering(form.Close);
+                MenuFormsTests.Answering(form.Close);
             }
         }
     }

@@ -16,19 +16,19 @@ namespace Tests
     /// the JV screen, the analysis and the working history: each opened through the handler that opens
     /// it in the program, and closed.
     /// </summary>
-    public class FormsPartsTests
+    public class ScreenFormsTests
     {
         /// <summary>
-        /// Work folders and databases with a reporting company and a construction chosen (the set-up of FormsMissingTests).
+        /// Work folders and databases with a reporting company and a construction chosen (the set-up of MenuFormsTests).
         /// </summary>
         private static CurrentCondition NewEnvironment()
         {
-            return (CurrentCondition)typeof(FormsMissingTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            return (CurrentCondition)typeof(MenuFormsTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
         private static void Execute(string dbFilePath, string sql)
         {
-            typeof(FormsMissingTests).GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dbFilePath, sql, new string[0] });
+            typeof(MenuFormsTests).GetMethod("Execute", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { dbFilePath, sql, new string[0] });
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SubMenuOpensFromItsTabEachFormThatHadNoOpener()
+        public void SubMenuOpensFromItsTabEachFormNothingElseOpens()
         {
             NewEnvironment();
             var main = new MainMenu2108Form { ShowInTaskbar = false };

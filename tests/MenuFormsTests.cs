@@ -24,7 +24,7 @@ namespace Tests
     /// working-history analysis, data import, report confirmation, company list and others), each
     /// opened through the handler of the screen that opens it in the program, and closed again.
     /// </summary>
-    public class FormsMissingTests
+    public class MenuFormsTests
     {
         /// <summary>
         /// 作業フォルダにインデックス・既定会社・既定工事・一時・カレントDBを作り、報告会社（会社DBに工事1件）と
@@ -158,7 +158,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MenusOpenTheMissingForms()
+        public void MenusOpenTheirForms()
         {
             NewEnvironment();
             var main = new MainMenu2108Form { ShowInTaskbar = false };
