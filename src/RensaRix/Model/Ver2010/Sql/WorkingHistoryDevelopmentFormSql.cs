@@ -1,159 +1,161 @@
-using System.Linq;
 using System.Text;
 
 namespace RensaRix.Model.Ver2010.Sql
 {
     /// <summary>
-    /// Builds the SQL used by the working-history export. Each query binds its values through named
-    /// parameters.
+    /// 就労実績データ展開用のSQL文をあつかうクラス
     /// </summary>
     class WorkingHistoryDevelopmentFormSql
     {
-
         /// <summary>
-        /// 報告元会社情報を取得するＳＱＬを取得する
+        /// 指定した工事に対して作成したすべての取引関係図からすべての一次会社情報を取得するためのSQL文を取得
         /// </summary>
-        /// <returns></returns>
-        public static string GetSqlFirstCompanyInformation()
-        {
-            StringBuilder sql = new StringBuilder();
-            sql.Append(" SELECT ");
-            sql.Append(" MAINCOMPANY.company_type AS first_company_type ");
-            sql.Append(" , MAINCOMPANY.kyosai_keiyaku_code AS first_kyosai_keiyaku_code ");
-            sql.Append(" , MAINCOMPANY.branch_code  AS first_branch_code ");
-            sql.Append(" , KYOSAIKEIYAKU.kyosai_keiyaku_name AS first_kyosai_keiyaku_name ");
-            sql.Append(" FROM ");
-            sql.Append(" tm_company  MAINCOMPANY ");
-            sql.Append(" LEFT OUTER JOIN tm_kyouryoku_company OWNCOMPANY ");
-            sql.Append(" ON MAINCOMPANY.kyosai_keiyaku_code = OWNCOMPANY.kyosai_keiyaku_code ");
-            sql.Append(" AND MAINCOMPANY.branch_code = OWNCOMPANY.branch_code ");
-            sql.Append(" LEFT OUTER JOIN tm_kyouryoku_company FIRSTCOMPANY ");
-            // The delivery source of the own company links it to its first-tier company, and the
-            // WHERE clause filters on that first-tier company.
-            sql.Append(" ON OWNCOMPANY.delivery_source_kyosai_keiyaku_code = FIRSTCOMPANY.kyosai_keiyaku_code ");
-            sql.Append(" AND OWNCOMPANY.delivery_source_branch_code = FIRSTCOMPANY.branch_code ");
-            sql.Append(" LEFT OUTER JOIN tm_kyosai_keiyaku KYOSAIKEIYAKU ");
-            sql.Append(" ON MAINCOMPANY.kyosai_keiyaku_code = KYOSAIKEIYAKU.kyosai_keiyaku_code ");
-            // Only contract names in group 100001 are joined. Because this is an outer join, the
-            // name is null when no such row exists.
-            sql.Append(" AND KYOSAIKEIYAKU.group_code = '100001' ");
-            
-            sql.Append(" WHERE ");
-            sql.Append(" FIRSTCOMPANY.kyosai_keiyaku_code = @kyosaiKeiyakuCode ");
-            sql.Append(" AND FIRSTCOMPANY.branch_code = @branchCode ");
-            // Filters on columns from the outer-joined tables also drop the rows that had no
-            // match, so these joins act like inner joins.
-            sql.Append(" AND OWNCOMPANY.construction_code = @constructionCode ");
-
-            return sql.ToString();
-        }
-
-        /// <summary>
-        /// すべて報告元会社情報を取得するＳＱＬを取得する
-        /// </summary>
-        /// <returns></returns>
+        /// <returns>SQL文字列</returns>
         public static string GetSqlAllFirstCompanyInformation()
         {
-            StringBuilder sql = new StringBuilder();
-            sql.Append(" SELECT ");
-            sql.Append(" ownCompany.company_type AS first_company_type ");
-            sql.Append(" , ownCompany.kyosai_keiyaku_code AS first_kyosai_keiyaku_code ");
-            sql.Append(" , ownCompany.branch_code  AS first_branch_code ");
-            sql.Append(" , keiyaku.kyosai_keiyaku_name AS first_kyosai_keiyaku_name ");
-            sql.Append(" FROM tm_company AS ownCompany ");
-            // This is an inner join, so a company with no group-100001 contract row returns no
-            // row.
-            sql.Append(" JOIN tm_kyosai_keiyaku AS keiyaku ");
-            sql.Append(" ON ownCompany.kyosai_keiyaku_code = keiyaku.kyosai_keiyaku_code ");
-            sql.Append(" AND keiyaku.group_code = '100001' ");
-            sql.Append(" WHERE ");
-            sql.Append(" ownCompany.kyosai_keiyaku_code = @kyosaiKeiyakuCode ");
-            sql.Append(" AND ownCompany.branch_code = @branchCode ");
+            // Builds a parameterised query; callers bind @kyosaiKeiyakuCode, @branchCode and
+            // @constructionCode, so no values are concatenated into the text.
+            StringBuilder sqlBuilder = new StringBuilder();
+            // DISTINCT collapses the many tree rows that share one first-tier company into a
+            // single row per company.
+            sqlBuilder.Append(" SELECT DISTINCT ");
+            sqlBuilder.Append("     tree.first_kyosai_keiyaku_code, ");
+            sqlBuilder.Append("     tree.first_branch_code, ");
+            sqlBuilder.Append("     c.kyosai_keiyaku_name AS first_kyosai_keiyaku_name, ");
+            sqlBuilder.Append("     c.company_name_alias, ");
+            sqlBuilder.Append("     c.corporate_number ");
+            sqlBuilder.Append(" FROM tr_construction_tree AS tree ");
+            // LEFT OUTER JOIN keeps a first-tier code even when tm_company has no matching row;
+            // the name, alias and corporate number then come back as NULL.
+            sqlBuilder.Append(" LEFT OUTER JOIN tm_company AS c ON ");
+            sqlBuilder.Append("     c.kyosai_keiyaku_code = tree.first_kyosai_keiyaku_code AND ");
+            sqlBuilder.Append("     c.branch_code = tree.first_branch_code ");
+            // Filters on the construction only, so first-tier companies from every reporter's tree
+            // for this construction are returned.
+            sqlBuilder.Append(" WHERE tree.kyosai_keiyaku_code = @kyosaiKeiyakuCode AND ");
+            sqlBuilder.Append("     tree.branch_code = @branchCode AND ");
+            sqlBuilder.Append("     tree.construction_code = @constructionCode ");
+            // Sorting by code then branch gives a stable list order for display.
+            sqlBuilder.Append(" ORDER BY tree.first_kyosai_keiyaku_code, tree.first_branch_code ");
 
-            return sql.ToString();
+            return sqlBuilder.ToString();
         }
 
         /// <summary>
-        /// 報告先会社情報を取得するＳＱＬを取得する
+        /// 指定した報告会社に対して作成した取引関係図から一次会社情報を取得するためのSQL文を取得
         /// </summary>
-        /// <returns></returns>
+        /// <returns>SQL文字列</returns>
+        public static string GetSqlFirstCompanyInformation()
+        {
+            // Same shape as the all-companies query, narrowed to the tree rows of one reporting
+            // company.
+            StringBuilder sqlBuilder = new StringBuilder();
+            sqlBuilder.Append(" SELECT DISTINCT ");
+            sqlBuilder.Append("     tree.first_kyosai_keiyaku_code, ");
+            sqlBuilder.Append("     tree.first_branch_code, ");
+            sqlBuilder.Append("     c.kyosai_keiyaku_name AS first_kyosai_keiyaku_name, ");
+            sqlBuilder.Append("     c.company_name_alias, ");
+            sqlBuilder.Append("     c.corporate_number ");
+            sqlBuilder.Append(" FROM tr_construction_tree AS tree ");
+            sqlBuilder.Append(" LEFT OUTER JOIN tm_company AS c ON ");
+            sqlBuilder.Append("     c.kyosai_keiyaku_code = tree.first_kyosai_keiyaku_code AND ");
+            sqlBuilder.Append("     c.branch_code = tree.first_branch_code ");
+            sqlBuilder.Append(" WHERE tree.kyosai_keiyaku_code = @kyosaiKeiyakuCode AND ");
+            sqlBuilder.Append("     tree.branch_code = @branchCode AND ");
+            sqlBuilder.Append("     tree.construction_code = @constructionCode AND ");
+            // own_kyosai_keiyaku_code and own_branch_code identify the reporter, so callers must
+            // bind @ownKyosaiKeiyakuCode and @ownBranchCode as well.
+            sqlBuilder.Append("     tree.own_kyosai_keiyaku_code = @ownKyosaiKeiyakuCode AND ");
+            sqlBuilder.Append("     tree.own_branch_code = @ownBranchCode ");
+            sqlBuilder.Append(" ORDER BY tree.first_kyosai_keiyaku_code, tree.first_branch_code ");
+
+            return sqlBuilder.ToString();
+        }
+
+        /// <summary>
+        /// 指定した報告会社に対して作成した取引関係図から上位会社情報を取得するためのSQL文を取得
+        /// </summary>
+        /// <returns>SQL文字列</returns>
         public static string GetSqlUpperCompanyInformation()
         {
-            StringBuilder sql = new StringBuilder();
-            sql.Append(" SELECT ");
-            sql.Append(" DELIVERYCOMPANY.kyosai_keiyaku_code AS upper_kyosai_keiyaku_code ");
-            sql.Append(" , DELIVERYCOMPANY.branch_code AS upper_branch_code ");
-            sql.Append(" , KYOSAIKEIYAKU.kyosai_keiyaku_name AS upper_kyosai_keiyaku_name ");
-            sql.Append(" FROM tm_company MAINCOMPANY ");
-            sql.Append(" LEFT OUTER JOIN tm_kyouryoku_company OWNCOMPANY ON ");
-            sql.Append(" MAINCOMPANY.kyosai_keiyaku_code = OWNCOMPANY.kyosai_keiyaku_code ");
-            sql.Append(" AND MAINCOMPANY.branch_code = OWNCOMPANY.branch_code ");
-            sql.Append(" LEFT OUTER JOIN tm_kyouryoku_company DELIVERYCOMPANY ON ");
-            // The delivery destination of the own company on this construction is the company that
-            // receives the report.
-            sql.Append(" OWNCOMPANY.delivery_destination_kyosai_keiyaku_code = DELIVERYCOMPANY.kyosai_keiyaku_code ");
-            sql.Append(" AND OWNCOMPANY.delivery_destination_branch_code = DELIVERYCOMPANY.branch_code ");
-            sql.Append(" LEFT OUTER JOIN tm_kyosai_keiyaku KYOSAIKEIYAKU ON ");
-            // The name is joined on the delivery company, so
-            // upper_kyosai_keiyaku_name holds the contract name of the upper company.
-            sql.Append(" DELIVERYCOMPANY.kyosai_keiyaku_code = KYOSAIKEIYAKU.kyosai_keiyaku_code ");
-            sql.Append(" AND KYOSAIKEIYAKU.group_code = '100001' ");
-            
-            sql.Append(" WHERE ");
-            sql.Append(" OWNCOMPANY.kyosai_keiyaku_code = @ownKyosaiKeiyakuCode ");
-            sql.Append(" AND OWNCOMPANY.branch_code = @ownBranchCode ");
-            sql.Append(" AND OWNCOMPANY.construction_code = @constructionCode ");
+            // Returns the companies directly above the reporter in its trees, one row per distinct
+            // upper company.
+            StringBuilder sqlBuilder = new StringBuilder();
+            sqlBuilder.Append(" SELECT DISTINCT ");
+            sqlBuilder.Append("     tree.upper_kyosai_keiyaku_code, ");
+            sqlBuilder.Append("     tree.upper_branch_code, ");
+            sqlBuilder.Append("     c.kyosai_keiyaku_name AS upper_kyosai_keiyaku_name, ");
+            sqlBuilder.Append("     c.company_name_alias, ");
+            sqlBuilder.Append("     c.corporate_number ");
+            sqlBuilder.Append(" FROM tr_construction_tree AS tree ");
+            // Outer join so an upper code with no company master row still appears, with NULL name
+            // columns.
+            sqlBuilder.Append(" LEFT OUTER JOIN tm_company AS c ON ");
+            sqlBuilder.Append("     c.kyosai_keiyaku_code = tree.upper_kyosai_keiyaku_code AND ");
+            sqlBuilder.Append("     c.branch_code = tree.upper_branch_code ");
+            sqlBuilder.Append(" WHERE tree.kyosai_keiyaku_code = @kyosaiKeiyakuCode AND ");
+            sqlBuilder.Append("     tree.branch_code = @branchCode AND ");
+            sqlBuilder.Append("     tree.construction_code = @constructionCode AND ");
+            sqlBuilder.Append("     tree.own_kyosai_keiyaku_code = @ownKyosaiKeiyakuCode AND ");
+            sqlBuilder.Append("     tree.own_branch_code = @ownBranchCode ");
+            sqlBuilder.Append(" ORDER BY tree.upper_kyosai_keiyaku_code, tree.upper_branch_code ");
 
-            return sql.ToString();
+            return sqlBuilder.ToString();
         }
 
         /// <summary>
-        /// 締年月日付を取得するＳＱＬを取得する
+        /// 指定した条件の就労月次履歴テーブルから最後の(最新の)就労締め年月を取得するSQL文を取得
         /// </summary>
-        /// <returns></returns>
+        /// <returns>SQL文字列</returns>
         public static string GetSqlLastWorkingYearMonthCutoffDate()
         {
-            StringBuilder sql = new StringBuilder();
-            sql.Append(" SELECT cutoff_date ");
-            sql.Append(" FROM tt_worker_workings_confirmation ");
-            sql.Append(" WHERE kyosai_keiyaku_code = @kyosai_keiyaku_code ");
-            sql.Append(" AND branch_code = @branch_code ");
-            sql.Append(" AND construction_code = @construction_code ");
-            sql.Append(" AND receiver_kyosai_keiyaku_code = @receiver_kyosai_keiyaku_code ");
-            sql.Append(" AND receiver_branch_code = @receiver_branch_code ");
-            sql.Append(" AND reporter_kyosai_keiyaku_code = @reporter_kyosai_keiyaku_code ");
-            sql.Append(" AND reporter_branch_code = @reporter_branch_code ");
-            sql.Append(" AND first_kyosai_keiyaku_code = @first_kyosai_keiyaku_code ");
-            sql.Append(" AND first_branch_code = @first_branch_code ");
-            // Only confirmations with reporting status '2' are read; this version also requires
-            // working status '0'.
-            sql.Append(" AND reporting_credit_transfer_status = '2' ");
-            sql.Append(" AND working_credit_transfer_status = '0' ");
-            return sql.ToString();
+            // MAX over all matching months yields one row; with no matching history it returns a
+            // single NULL value, not an empty result.
+            StringBuilder sqlBuilder = new StringBuilder();
+            sqlBuilder.Append(" SELECT ");
+            sqlBuilder.Append("     MAX(working_year_month_cutoff_date) AS working_year_month_cutoff_date ");
+            sqlBuilder.Append(" FROM ");
+            sqlBuilder.Append("     tr_working_history_monthly ");
+            sqlBuilder.Append(" WHERE ");
+            // Parameter names here use snake_case, unlike the tree queries, so bind names must
+            // match this text exactly.
+            sqlBuilder.Append("     kyosai_keiyaku_code = @kyosai_keiyaku_code ");
+            sqlBuilder.Append("     AND branch_code = @branch_code ");
+            sqlBuilder.Append("     AND construction_code = @construction_code ");
+            sqlBuilder.Append("     AND receiver_kyosai_keiyaku_code = @receiver_kyosai_keiyaku_code ");
+            sqlBuilder.Append("     AND receiver_branch_code = @receiver_branch_code ");
+            // Narrows to rows sent by one reporter to one receiver for this construction.
+            sqlBuilder.Append("     AND reporter_kyosai_keiyaku_code = @reporter_kyosai_keiyaku_code ");
+            sqlBuilder.Append("     AND reporter_branch_code = @reporter_branch_code ");
+
+            return sqlBuilder.ToString();
         }
 
         /// <summary>
-        /// 締年月日付を取得するＳＱＬを取得する
+        /// (下請会社側)指定した条件の就労月次履歴から最後の(最新の)就労締め年月を取得するSQL文を取得
         /// </summary>
-        /// <returns></returns>
+        /// <returns>SQL文字列</returns>
         public static string GetSqlLastWorkingYearMonthCutoffDateForSubcon()
         {
-            StringBuilder sql = new StringBuilder();
-            sql.Append(" SELECT cutoff_date ");
-            sql.Append(" FROM tt_worker_workings_confirmation ");
-            sql.Append(" WHERE kyosai_keiyaku_code = @kyosai_keiyaku_code ");
-            sql.Append(" AND branch_code = @branch_code ");
-            sql.Append(" AND construction_code = @construction_code ");
-            sql.Append(" AND receiver_kyosai_keiyaku_code = @receiver_kyosai_keiyaku_code ");
-            sql.Append(" AND receiver_branch_code = @receiver_branch_code ");
-            sql.Append(" AND reporter_kyosai_keiyaku_code = @reporter_kyosai_keiyaku_code ");
-            sql.Append(" AND reporter_branch_code = @reporter_branch_code ");
-            sql.Append(" AND first_kyosai_keiyaku_code = @first_kyosai_keiyaku_code ");
-            sql.Append(" AND first_branch_code = @first_branch_code ");
-            // This subcontractor version has no working-status filter, so it can return more
-            // cutoff dates than the first-tier version.
-            sql.Append(" AND reporting_credit_transfer_status = '2' ");
-            return sql.ToString();
+            // Subcontractor-side variant: same MAX lookup, filtered by first-tier company instead
+            // of reporter.
+            StringBuilder sqlBuilder = new StringBuilder();
+            sqlBuilder.Append(" SELECT ");
+            sqlBuilder.Append("     MAX(working_year_month_cutoff_date) AS working_year_month_cutoff_date ");
+            sqlBuilder.Append(" FROM ");
+            sqlBuilder.Append("     tr_working_history_monthly ");
+            sqlBuilder.Append(" WHERE ");
+            sqlBuilder.Append("     kyosai_keiyaku_code = @kyosai_keiyaku_code ");
+            sqlBuilder.Append("     AND branch_code = @branch_code ");
+            sqlBuilder.Append("     AND construction_code = @construction_code ");
+            sqlBuilder.Append("     AND receiver_kyosai_keiyaku_code = @receiver_kyosai_keiyaku_code ");
+            sqlBuilder.Append("     AND receiver_branch_code = @receiver_branch_code ");
+            // first_* replaces reporter_* here, so the latest cutoff covers every report under
+            // that first-tier company.
+            sqlBuilder.Append("     AND first_kyosai_keiyaku_code = @first_kyosai_keiyaku_code ");
+            sqlBuilder.Append("     AND first_branch_code = @first_branch_code ");
+
+            return sqlBuilder.ToString();
         }
     }
 }
