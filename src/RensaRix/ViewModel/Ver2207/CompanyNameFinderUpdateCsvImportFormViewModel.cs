@@ -56,7 +56,7 @@ namespace RensaRix.ViewModel.Ver2207
 
         public void EventCheckData(string filePath)
         {
-            // Check-only run: it validates the file without copying and reports 10002 on success.
+            // Check-only run: it validates the file without copying and reports EventConfirmSuccess on success.
             _checkDataThread = new Thread(() => ConfirmAndCopyUpdateFile(filePath))
             {
                 IsBackground = true
@@ -67,7 +67,7 @@ namespace RensaRix.ViewModel.Ver2207
         public void EventUpdateFileCopy(string filePath)
         {
             // Check-then-copy run: on success it records import history, copies the file and
-            // reports 10012.
+            // reports EventUpdateSuccess.
             _checkDataThread = new Thread(() => ConfirmAndCopyUpdateFile(filePath, true))
             {
                 IsBackground = true
@@ -79,9 +79,9 @@ namespace RensaRix.ViewModel.Ver2207
         {
             if (CanWriteFile(folderPath).Equals(false))
             {
-                // Raises 1005 itself, so when the caller also reports 1005 the view receives that
+                // Raises ErrorFolderPermissionError itself, so when the caller also reports it the view receives that
                 // status twice.
-                EventDelegation(1005);
+                EventDelegation(CompanyNameFinderUpdateDefine.ErrorFolderPermissionError);
                 return false;
             }
             return true;
@@ -90,28 +90,28 @@ namespace RensaRix.ViewModel.Ver2207
         private void ConfirmAndCopyUpdateFile(string fileFullPath, bool copy = false)
         {
             var startTime = DateTime.Now;
-            // 9999 is what gets reported if an exception escapes before any status is set.
-            var returnStatus = 9999;
+            // ErrorUnexpectedError is what gets reported if an exception escapes before any status is set.
+            var returnStatus = CompanyNameFinderUpdateDefine.ErrorUnexpectedError;
             try
             {
                 if (copy.Equals(false))
                 {
-                    EventDelegation(10001);
+                    EventDelegation(CompanyNameFinderUpdateDefine.EventShowProgressBarOnCheckData);
                 }
                 else
                 {
-                    EventDelegation(10011);
+                    EventDelegation(CompanyNameFinderUpdateDefine.EventShowProgressBarOnImportData);
                 }
                 if (File.Exists(fileFullPath).Equals(false))
                 {
-                    returnStatus = 1001;
+                    returnStatus = CompanyNameFinderUpdateDefine.ErrorFileNotFound;
                     return;
                 }
                 // File name comparison ignores case, so "UPDATE.CSV" is accepted and any other
-                // name gives 1004.
+                // name gives ErrorNotCorrectFileName.
                 if (Path.GetFileName(fileFullPath).ToUpper() != "update.csv".ToUpper())
                 {
-                    returnStatus = 1004;
+                    returnStatus = CompanyNameFinderUpdateDefine.ErrorNotCorrectFileName;
                     return;
                 }
                 CurrentCondition.CurrentDbControl.OpenDb();
@@ -130,7 +130,7 @@ namespace RensaRix.ViewModel.Ver2207
                 }
                 if (copy.Equals(false))
                 {
-                    returnStatus = 10002;
+                    returnStatus = CompanyNameFinderUpdateDefine.EventConfirmSuccess;
                     return;
                 }
                 // The connection stays open for the history call below, which relies on a
@@ -149,13 +149,13 @@ namespace RensaRix.ViewModel.Ver2207
                 var officeFolderPath = CurrentCondition.OfficeDirectoryPath;
                 if (HasWritePermission(officeFolderPath).Equals(false))
                 {
-                    returnStatus = 1005;
+                    returnStatus = CompanyNameFinderUpdateDefine.ErrorFolderPermissionError;
                     return;
                 }
                 var copyFilePath = "update.csv";
                 // Overwrites any existing update.csv in the office folder.
                 File.Copy(fileFullPath, Path.Combine(officeFolderPath, copyFilePath), true);
-                returnStatus = 10012;
+                returnStatus = CompanyNameFinderUpdateDefine.EventUpdateSuccess;
             }
             catch (Exception ex)
             {
