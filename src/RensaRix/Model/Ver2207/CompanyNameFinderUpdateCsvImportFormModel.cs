@@ -129,8 +129,8 @@ namespace RensaRix.Model.Ver2207
                 //ファイルがテキスト形式かどうかをチェックする
                 if (!csvManipulator.IsTextFile(copyGoalPath))
                 {
-                    // 1003 means the file is not a text file; nothing is parsed in that case.
-                    errorList.Add(1003);
+                    // ErrorNotCsv means the file is not a text file; nothing is parsed in that case.
+                    errorList.Add(CompanyNameFinderUpdateDefine.ErrorNotCsv);
                     return errorList;
                 }
 
@@ -154,9 +154,9 @@ namespace RensaRix.Model.Ver2207
                             //列数をチェック
                             if (reader.CurrentRecord.Length != 3)
                             {
-                                // 2002 covers every fault on the release-date line: wrong field
+                                // ErrorHeaderFormatError covers every fault on the release-date line: wrong field
                                 // count, unreadable date, or a non-blank second field.
-                                errorList.Add(2002);
+                                errorList.Add(CompanyNameFinderUpdateDefine.ErrorHeaderFormatError);
                                 return errorList;
                             }
 
@@ -168,31 +168,31 @@ namespace RensaRix.Model.Ver2207
                             releaseDate = Util.FormatDateTimeStringChanger(DateStr, true);
                             if (string.IsNullOrEmpty(releaseDate))
                             {
-                                errorList.Add(2002);
+                                errorList.Add(CompanyNameFinderUpdateDefine.ErrorHeaderFormatError);
                                 return errorList;
                             }
 
                             //2列目はブランク
                             if (column[1] != "")
                             {
-                                errorList.Add(2002);
+                                errorList.Add(CompanyNameFinderUpdateDefine.ErrorHeaderFormatError);
                                 return errorList;
                             }
 
                             //更新用のCSVが非対応バージョンのものでないか
                             if (int.Parse(DateStr) < int.Parse(systemVersion))
                             {
-                                // 3001 means the file was released before the running system
+                                // ErrorOldReleaseDate means the file was released before the running system
                                 // version.
-                                errorList.Add(3001);
+                                errorList.Add(CompanyNameFinderUpdateDefine.ErrorOldReleaseDate);
                                 return errorList;
                             }
 
                             //前回取込したCSVより古いものでないか
                             if (!string.IsNullOrEmpty(previousUpdateCsvDate) && int.Parse(DateStr) < int.Parse(previousUpdateCsvDate))
                             {
-                                // 3002 means the file is older than the update already installed.
-                                errorList.Add(3002);
+                                // ErrorOldReleaseDate2 means the file is older than the update already installed.
+                                errorList.Add(CompanyNameFinderUpdateDefine.ErrorOldReleaseDate2);
                                 return errorList;
                             }
                             // The release-date line is never passed to CheckCsvData, so it never
@@ -203,9 +203,9 @@ namespace RensaRix.Model.Ver2207
                         //列数をチェック
                         if (reader.CurrentRecord.Length != 3)
                         {
-                            // 2003 covers a company row with a field count other than three, and
+                            // ErrorDetailRowFormatError covers a company row with a field count other than three, and
                             // also a file with no company rows.
-                            errorList.Add(2003);
+                            errorList.Add(CompanyNameFinderUpdateDefine.ErrorDetailRowFormatError);
                             return errorList;
                         }
 
@@ -221,7 +221,7 @@ namespace RensaRix.Model.Ver2207
                     // line passes this check and is rejected by the list count check below.
                     if (i == 0)
                     {
-                        errorList.Add(2001);
+                        errorList.Add(CompanyNameFinderUpdateDefine.ErrorEmpty);
                         return errorList;
                     }
                 }
@@ -229,7 +229,7 @@ namespace RensaRix.Model.Ver2207
                 // At least one company row must have been read for the file to count as valid.
                 if (this.CompanyNameFinderUpdateCsvDataList.Count < 1)
                 {
-                    errorList.Add(2003);
+                    errorList.Add(CompanyNameFinderUpdateDefine.ErrorDetailRowFormatError);
                     return errorList;
                 }
 
