@@ -80,6 +80,22 @@ namespace RensaRix.ViewModel
         {
             DelegatedEvent?.Invoke(new MyEventArgs { DelegateNumber = no, DelegateString = str });
         }
+
+        /// <summary>
+        /// 別スレッドの処理を実行する。処理内でログ出力・画面通知済みの例外はスレッド外へ出さない
+        /// </summary>
+        /// <param name="step">処理</param>
+        protected static void IgnoreLoggedException(Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception)
+            {
+                // The step has already logged the exception; it is not propagated on this thread.
+            }
+        }
         #endregion
 
         #region 定数

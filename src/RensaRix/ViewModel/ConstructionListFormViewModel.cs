@@ -123,17 +123,7 @@ namespace RensaRix.ViewModel
             // Runs on a background thread so the form stays responsive while rows are loaded one
             // at a time; marked as background so it never keeps the process alive after the form
             // closes.
-            _filteringThread = new Thread(() =>
-            {
-                try
-                {
-                    FilterData();
-                }
-                catch (Exception)
-                {
-                    // FilterData has already logged the exception; it is not propagated on this thread.
-                }
-            }) { IsBackground = true };
+            _filteringThread = new Thread(() => IgnoreLoggedException(FilterData)) { IsBackground = true };
             _filteringThread.Start();
         }
 

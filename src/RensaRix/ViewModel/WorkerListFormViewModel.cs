@@ -160,23 +160,12 @@ namespace RensaRix.ViewModel
 
         public void EventFilteringWorkerData()
         {
-            _filteringThread = new Thread(RunFilterWorker)
+            // FilterWorker has already logged the error and raised the display events.
+            _filteringThread = new Thread(() => IgnoreLoggedException(FilterWorker))
             {
                 IsBackground = true
             };
             _filteringThread.Start();
-        }
-
-        private void RunFilterWorker()
-        {
-            try
-            {
-                FilterWorker();
-            }
-            catch (Exception)
-            {
-                // FilterWorker has already logged the error and raised the display events.
-            }
         }
 
         #endregion

@@ -114,17 +114,7 @@ namespace RensaRix.ViewModel
         public void EventFilteringWorkingHistoryHeader(HashMap detailFilterMap)
         {
             IsDirty = false;
-            _filteringThread = new Thread(() =>
-            {
-                try
-                {
-                    FilterWorkingHistoryHeader(detailFilterMap);
-                }
-                catch (Exception)
-                {
-                    // The error is already logged inside the filter method.
-                }
-            })
+            _filteringThread = new Thread(() => IgnoreLoggedException(() => FilterWorkingHistoryHeader(detailFilterMap)))
             {
                 IsBackground = true
             };
@@ -134,17 +124,7 @@ namespace RensaRix.ViewModel
         public void EventFilteringWorkingHistoryWithoutCreateTemporary(HashMap mapForDatail)
         {
             IsDirty = false;
-            _filteringThread = new Thread(() =>
-            {
-                try
-                {
-                    FilterWorkingHistoryHeaderWithoutCreateTemporary(mapForDatail);
-                }
-                catch (Exception)
-                {
-                    // The error is already logged inside the filter method.
-                }
-            })
+            _filteringThread = new Thread(() => IgnoreLoggedException(() => FilterWorkingHistoryHeaderWithoutCreateTemporary(mapForDatail)))
             {
                 IsBackground = true
             };
@@ -153,16 +133,7 @@ namespace RensaRix.ViewModel
         public void EventFilteringWorkingHistoryDataDetail(HashMap map)
         {
             IsDirty = false;
-            _filteringThread = new Thread(() => {
-                try
-                {
-                    FilterWorkingHistoryDetail(map);
-                }
-                catch (Exception)
-                {
-                    // The error is already logged inside the filter method.
-                }
-            })
+            _filteringThread = new Thread(() => IgnoreLoggedException(() => FilterWorkingHistoryDetail(map)))
             {
                 IsBackground = true
             };
@@ -187,16 +158,7 @@ namespace RensaRix.ViewModel
                 (Form.uiGridWorkingHistoryDetailDaily.DataSource as DataTable).DefaultView);
 
             IsDirty = false;
-            _filteringThread = new Thread(() => {
-                try
-                {
-                    OperateGridData(map);
-                }
-                catch (Exception)
-                {
-                    // The error is already logged inside the grid operation.
-                }
-            })
+            _filteringThread = new Thread(() => IgnoreLoggedException(() => OperateGridData(map)))
             {
                 IsBackground = true
             };

@@ -135,17 +135,7 @@ namespace RensaRix.ViewModel.Ver2010
         {
             // The search runs on a background thread so the form stays responsive. Results and
             // progress reach the UI only through EventDelegation.
-            _Thread = new Thread(() =>
-            {
-                try
-                {
-                    FilterData();
-                }
-                catch (Exception)
-                {
-                    // FilterData has already logged the error and notified the UI.
-                }
-            }) { IsBackground = true };
+            _Thread = new Thread(() => IgnoreLoggedException(FilterData)) { IsBackground = true };
             _Thread.Start();
         }
 

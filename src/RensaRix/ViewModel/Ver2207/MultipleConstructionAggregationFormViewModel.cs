@@ -54,17 +54,8 @@ namespace RensaRix.ViewModel.Ver2207
             // The save runs on a background thread so the form stays responsive while the progress
             // bar shows. IsBackground means the thread will not keep the process alive if the form
             // closes. All results reach the form only through EventDelegation.
-            System.Threading.Thread thread = new System.Threading.Thread(() =>
-            {
-                try
-                {
-                    ExcecuteSave(beforeCloseFormFlg);
-                }
-                catch (Exception)
-                {
-                    // 例外はExcecuteSave内でログ出力済み、EventSaveFailureで通知済み
-                }
-            });
+            // 例外はExcecuteSave内でログ出力済み、EventSaveFailureで通知済み
+            System.Threading.Thread thread = new System.Threading.Thread(() => IgnoreLoggedException(() => ExcecuteSave(beforeCloseFormFlg)));
             thread.IsBackground = true;
             thread.Start();
         }
