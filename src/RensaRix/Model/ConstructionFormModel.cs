@@ -530,7 +530,6 @@ namespace RensaRix.Model
                     continue;
                 }
                 HashMap resultMap = new HashMap();
-                string key = string.Empty;
                 int totalStamps = 0;
                 // 工事、所属、作業者別で稼働履歴を集計して更新用マップを作成
                 if (increment < resultStart.Rows.Count)
@@ -553,7 +552,6 @@ namespace RensaRix.Model
                     resultMap.Put("kyosai_worker_code", row_start["kyosai_worker_code"]);
 
                     // 合計を計算
-                    key = row_start["kyosai_worker_code"].ToString();
                     foreach (var date_col in start_list)
                     {
                         int add_num;
@@ -569,46 +567,34 @@ namespace RensaRix.Model
                 if (resultStart.Rows.Count <= increment)
                 {
                     // 終了日の変更後を取得
-                    if (increment - resultStart.Rows.Count < resultChange.Rows.Count)
+                    DataRow row_change = resultChange.Rows[increment - resultStart.Rows.Count];
+                    resultMap.Put("kyosai_keiyaku_code", row_change["kyosai_keiyaku_code"]);
+                    resultMap.Put("branch_code", row_change["branch_code"]);
+                    resultMap.Put("construction_code", row_change["construction_code"]);
+                    resultMap.Put("first_kyosai_keiyaku_code", row_change["first_kyosai_keiyaku_code"]);
+                    resultMap.Put("first_branch_code", row_change["first_branch_code"]);
+                    resultMap.Put("upper_kyosai_keiyaku_code", row_change["upper_kyosai_keiyaku_code"]);
+                    resultMap.Put("upper_branch_code", row_change["upper_branch_code"]);
+                    resultMap.Put("own_kyosai_keiyaku_code", row_change["own_kyosai_keiyaku_code"]);
+                    resultMap.Put("own_branch_code", row_change["own_branch_code"]);
+                    resultMap.Put("receiver_kyosai_keiyaku_code", row_change["receiver_kyosai_keiyaku_code"]);
+                    resultMap.Put("receiver_branch_code", row_change["receiver_branch_code"]);
+                    resultMap.Put("ReporterKyosaiKeiyakuCode", row_change["reporter_kyosai_keiyaku_code"]);
+                    resultMap.Put("ReporterBranchCode", row_change["reporter_branch_code"]);
+                    resultMap.Put("kyosai_worker_code", row_change["kyosai_worker_code"]);
+                
+                    // 合計を計算
+                    foreach (var date_col in end_list)
                     {
-                        DataRow row_change = resultChange.Rows[increment - resultStart.Rows.Count];
-                        resultMap.Put("kyosai_keiyaku_code", row_change["kyosai_keiyaku_code"]);
-                        resultMap.Put("branch_code", row_change["branch_code"]);
-                        resultMap.Put("construction_code", row_change["construction_code"]);
-                        resultMap.Put("first_kyosai_keiyaku_code", row_change["first_kyosai_keiyaku_code"]);
-                        resultMap.Put("first_branch_code", row_change["first_branch_code"]);
-                        resultMap.Put("upper_kyosai_keiyaku_code", row_change["upper_kyosai_keiyaku_code"]);
-                        resultMap.Put("upper_branch_code", row_change["upper_branch_code"]);
-                        resultMap.Put("own_kyosai_keiyaku_code", row_change["own_kyosai_keiyaku_code"]);
-                        resultMap.Put("own_branch_code", row_change["own_branch_code"]);
-                        resultMap.Put("receiver_kyosai_keiyaku_code", row_change["receiver_kyosai_keiyaku_code"]);
-                        resultMap.Put("receiver_branch_code", row_change["receiver_branch_code"]);
-                        resultMap.Put("ReporterKyosaiKeiyakuCode", row_change["reporter_kyosai_keiyaku_code"]);
-                        resultMap.Put("ReporterBranchCode", row_change["reporter_branch_code"]);
-                        resultMap.Put("kyosai_worker_code", row_change["kyosai_worker_code"]);
-                    
-                        // 合計を計算
-                        foreach (var date_col in end_list)
+                        int add_num;
+                        if (int.TryParse(Util.DbNullToStringEmpty(row_change["date_" + date_col]), out add_num))
                         {
-                            int add_num;
-                            if (int.TryParse(Util.DbNullToStringEmpty(row_change["date_" + date_col]), out add_num))
-                            {
-                                totalStamps += add_num;
-                            }
+                            totalStamps += add_num;
                         }
                     }
                 }
-                else if (FindWorkerRow(resultChange, resultStart.Rows[increment]) != null)
+                else if (FindWorkerRow(resultChange, resultStart.Rows[increment]) is DataRow row_change)
                 {
-                    DataRow row_change = FindWorkerRow(resultChange, resultStart.Rows[increment]);
-                    // 同じ作業者であるか確認
-                    if (key != row_change["kyosai_worker_code"].ToString())
-                    {
-                        // A mismatch skips the whole position. No map is added, so the start-month
-                        // total built for this row is dropped as well.
-                        continue;
-                    }
-
                     // 合計を計算
                     foreach (var date_col in end_list)
                     {
