@@ -536,30 +536,10 @@ namespace RensaRix.Model
                 {
                     // 開始日の変更後を取得
                     DataRow row_start = resultStart.Rows[increment];
-                    resultMap.Put("kyosai_keiyaku_code", row_start["kyosai_keiyaku_code"]);
-                    resultMap.Put("branch_code", row_start["branch_code"]);
-                    resultMap.Put("construction_code", row_start["construction_code"]);
-                    resultMap.Put("first_kyosai_keiyaku_code", row_start["first_kyosai_keiyaku_code"]);
-                    resultMap.Put("first_branch_code", row_start["first_branch_code"]);
-                    resultMap.Put("upper_kyosai_keiyaku_code", row_start["upper_kyosai_keiyaku_code"]);
-                    resultMap.Put("upper_branch_code", row_start["upper_branch_code"]);
-                    resultMap.Put("own_kyosai_keiyaku_code", row_start["own_kyosai_keiyaku_code"]);
-                    resultMap.Put("own_branch_code", row_start["own_branch_code"]);
-                    resultMap.Put("receiver_kyosai_keiyaku_code", row_start["receiver_kyosai_keiyaku_code"]);
-                    resultMap.Put("receiver_branch_code", row_start["receiver_branch_code"]);
-                    resultMap.Put("ReporterKyosaiKeiyakuCode", row_start["reporter_kyosai_keiyaku_code"]);
-                    resultMap.Put("ReporterBranchCode", row_start["reporter_branch_code"]);
-                    resultMap.Put("kyosai_worker_code", row_start["kyosai_worker_code"]);
+                    PutWorkerKeys(resultMap, row_start);
 
                     // 合計を計算
-                    foreach (var date_col in start_list)
-                    {
-                        int add_num;
-                        if (int.TryParse(Util.DbNullToStringEmpty(row_start["date_" + date_col]), out add_num))
-                        {
-                            totalStamps += add_num;
-                        }
-                    }
+                    totalStamps += SumDays(row_start, start_list);
                 }
 
                 // Past the start-month rows, the map and the total come only from an end-month row
@@ -568,42 +548,15 @@ namespace RensaRix.Model
                 {
                     // 終了日の変更後を取得
                     DataRow row_change = resultChange.Rows[increment - resultStart.Rows.Count];
-                    resultMap.Put("kyosai_keiyaku_code", row_change["kyosai_keiyaku_code"]);
-                    resultMap.Put("branch_code", row_change["branch_code"]);
-                    resultMap.Put("construction_code", row_change["construction_code"]);
-                    resultMap.Put("first_kyosai_keiyaku_code", row_change["first_kyosai_keiyaku_code"]);
-                    resultMap.Put("first_branch_code", row_change["first_branch_code"]);
-                    resultMap.Put("upper_kyosai_keiyaku_code", row_change["upper_kyosai_keiyaku_code"]);
-                    resultMap.Put("upper_branch_code", row_change["upper_branch_code"]);
-                    resultMap.Put("own_kyosai_keiyaku_code", row_change["own_kyosai_keiyaku_code"]);
-                    resultMap.Put("own_branch_code", row_change["own_branch_code"]);
-                    resultMap.Put("receiver_kyosai_keiyaku_code", row_change["receiver_kyosai_keiyaku_code"]);
-                    resultMap.Put("receiver_branch_code", row_change["receiver_branch_code"]);
-                    resultMap.Put("ReporterKyosaiKeiyakuCode", row_change["reporter_kyosai_keiyaku_code"]);
-                    resultMap.Put("ReporterBranchCode", row_change["reporter_branch_code"]);
-                    resultMap.Put("kyosai_worker_code", row_change["kyosai_worker_code"]);
+                    PutWorkerKeys(resultMap, row_change);
                 
                     // 合計を計算
-                    foreach (var date_col in end_list)
-                    {
-                        int add_num;
-                        if (int.TryParse(Util.DbNullToStringEmpty(row_change["date_" + date_col]), out add_num))
-                        {
-                            totalStamps += add_num;
-                        }
-                    }
+                    totalStamps += SumDays(row_change, end_list);
                 }
                 else if (FindWorkerRow(resultChange, resultStart.Rows[increment]) is DataRow row_change)
                 {
                     // 合計を計算
-                    foreach (var date_col in end_list)
-                    {
-                        int add_num;
-                        if (int.TryParse(Util.DbNullToStringEmpty(row_change["date_" + date_col]), out add_num))
-                        {
-                            totalStamps += add_num;
-                        }
-                    }
+                    totalStamps += SumDays(row_change, end_list);
                 }
 
                 // 総印紙枚数の更新用のマップを作成
@@ -931,6 +884,44 @@ namespace RensaRix.Model
         #endregion
 
         #region プライベートメソッド
+        /// <summary>
+        /// Sums the numeric day columns of the row; empty or non-numeric days count as 0.
+        /// </summary>
+        private static int SumDays(DataRow row, List<string> dateColumns)
+        {
+            int sum = 0;
+            foreach (var date_col in dateColumns)
+            {
+                int add_num;
+                if (int.TryParse(Util.DbNullToStringEmpty(row["date_" + date_col]), out add_num))
+                {
+                    sum += add_num;
+                }
+            }
+            return sum;
+        }
+
+        /// <summary>
+        /// Puts the construction, affiliation and worker keys of the row into the map.
+        /// </summary>
+        private static void PutWorkerKeys(HashMap map, DataRow row)
+        {
+            map.Put("kyosai_keiyaku_code", row["kyosai_keiyaku_code"]);
+            map.Put("branch_code", row["branch_code"]);
+            map.Put("construction_code", row["construction_code"]);
+            map.Put("first_kyosai_keiyaku_code", row["first_kyosai_keiyaku_code"]);
+            map.Put("first_branch_code", row["first_branch_code"]);
+            map.Put("upper_kyosai_keiyaku_code", row["upper_kyosai_keiyaku_code"]);
+            map.Put("upper_branch_code", row["upper_branch_code"]);
+            map.Put("own_kyosai_keiyaku_code", row["own_kyosai_keiyaku_code"]);
+            map.Put("own_branch_code", row["own_branch_code"]);
+            map.Put("receiver_kyosai_keiyaku_code", row["receiver_kyosai_keiyaku_code"]);
+            map.Put("receiver_branch_code", row["receiver_branch_code"]);
+            map.Put("ReporterKyosaiKeiyakuCode", row["reporter_kyosai_keiyaku_code"]);
+            map.Put("ReporterBranchCode", row["reporter_branch_code"]);
+            map.Put("kyosai_worker_code", row["kyosai_worker_code"]);
+        }
+
         /// <summary>
         /// Returns the row of the table with the same construction, affiliation and worker, or null.
         /// </summary>
