@@ -121,5 +121,20 @@ namespace Tests
             Assert.Contains("2026/11/01", firstDays);
             Assert.Contains("2026/11/30", lastDays);
         }
+
+        // Calc mode only measures: a horizontal line drawn first still belongs to the area.
+        [Fact]
+        public void CalcBoundsKeepAFirstHorizontalLine()
+        {
+            using (var bitmap = new System.Drawing.Bitmap(10, 10))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            using (var pen = new System.Drawing.Pen(System.Drawing.Color.Black))
+            {
+                var vg = new JalvoRia.ExcelCreator.Xlsx.ViewGraphics(g, JalvoRia.ExcelCreator.Xlsx.GraphicsMode.Calc);
+                vg.DrawLine(pen, 10, 20, 50, 20);
+                vg.FillRectangle(System.Drawing.Brushes.Black, 60, 30, 10, 10);
+                Assert.Equal(new System.Drawing.RectangleF(10, 20, 60, 20), vg.Bounds);
+            }
+        }
     }
 }

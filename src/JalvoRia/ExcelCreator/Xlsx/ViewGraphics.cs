@@ -32,6 +32,10 @@ namespace JalvoRia.ExcelCreator.Xlsx
 		//描画領域を保持する。
 		private RectangleF rcBounds = new RectangleF(0, 0, 0, 0);
 
+		// Set by the first visible shape. A horizontal or vertical line has no height or width, so
+		// rcBounds.IsEmpty cannot tell whether a shape has been measured yet.
+		private bool hasBounds = false;
+
 
 		/// <summary>
 		///	コンストラクタ
@@ -1021,9 +1025,10 @@ namespace JalvoRia.ExcelCreator.Xlsx
 			rect.Intersect(clipBounds);
 			// The first visible shape replaces the all-zero starting value. A union with it would
 			// wrongly stretch the bounds to include the origin.
-			if (rcBounds.IsEmpty)
+			if (hasBounds == false)
 			{
 				rcBounds = rect;
+				hasBounds = true;
 			}
 			else
 			{
