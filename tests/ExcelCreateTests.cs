@@ -136,5 +136,23 @@ namespace Tests
                 Assert.Equal(new System.Drawing.RectangleF(10, 20, 60, 20), vg.Bounds);
             }
         }
+
+        // Right-aligned text in a layout box ends at the box's right edge.
+        [Fact]
+        public void CalcBoundsTakeRightAlignedTextInABox()
+        {
+            using (var bitmap = new System.Drawing.Bitmap(10, 10))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10))
+            using (var format = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Far })
+            {
+                var vg = new JalvoRia.ExcelCreator.Xlsx.ViewGraphics(g, JalvoRia.ExcelCreator.Xlsx.GraphicsMode.Calc);
+                vg.DrawString("123", font, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(100, 50, 200, 40), format);
+                System.Drawing.RectangleF bounds = vg.Bounds;
+                Assert.True(bounds.Width > 0);
+                Assert.Equal(300f, bounds.Right, 3);
+                Assert.True(bounds.Left > 100);
+            }
+        }
     }
 }

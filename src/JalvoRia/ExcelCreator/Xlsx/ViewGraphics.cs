@@ -573,6 +573,12 @@ namespace JalvoRia.ExcelCreator.Xlsx
 			case GraphicsMode.Calc:
 				{
                     System.Drawing.RectangleF textRect = this.GetTextArea(s, font, format);
+					// Far alignment gives a negative width: the text ends at the right edge of the box.
+					if (textRect.Width < 0)
+					{
+						textRect.X = rect.Width + textRect.Width;
+						textRect.Width = -textRect.Width;
+					}
 					textRect.X += rect.X;
 					textRect.Y += rect.Y;
 
