@@ -154,5 +154,31 @@ namespace Tests
                 Assert.True(bounds.Left > 100);
             }
         }
+
+        // A template stream just written is still at its end when it is handed over.
+        [Fact]
+        public void TemplateStreamNotRewoundIsReadWhole()
+        {
+            string work = NewWorkFolder();
+            string template = Path.Combine(work, "template.xlsx");
+            using (var maker = new JalvoRia.ExcelCreator.Xlsx.XlsxCreator())
+            {
+                Assert.Equal(0, maker.CreateBook(template, 1, JalvoRia.Xlsx.xlsxVersion.ver2013));
+                maker.CloseBook(true);
+            }
+            using (var stream = new MemoryStream())
+            using (var xlsx = new JalvoRia.ExcelCreator.Xlsx.XlsxCreator())
+            {
+                byte[] bytes = File.ReadAllBytes(template);
+                stream.Write(bytes, 0, bytes.Length);
+                Assert.Equal(0, xlsx.OpenBook(Path.Combine(work, "out.xlsx"), stream));
+                Assert.Equal(bytes.Length, stream.Position);
+                xlsx.CloseBook(true);
+                var output = new MemoryStream();
+                Assert.Equal(0, xlsx.OpenBook(output, stream));
+                xlsx.CloseBook(true);
+                Assert.True(output.Length > 0);
+            }
+        }
     }
 }

@@ -835,13 +835,17 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
             string embedFileName = GetTemporaryFileName();
 
-            // The caller's stream position is restored after the read, so the stream can be
-            // reused.
+            // The whole stream is read from its start, wherever the caller left it, and the
+            // caller's position is restored after the read, so the stream can be reused.
             long orgPosition = templateStream.Position;
             // The array is sized from Length cast to int, so the stream must be seekable and
             // shorter than 2 GB.
             byte[] bytes = new byte[(int)templateStream.Length];
-            templateStream.Read(bytes, 0, (int)templateStream.Length);
+            templateStream.Seek(0, SeekOrigin.Begin);
+            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
+            {
+                read = templateStream.Read(bytes, count, bytes.Length - count);
+            }
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
@@ -961,7 +965,11 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
             long orgPosition = templateStream.Position;
             byte[] bytes = new byte[(int)templateStream.Length];
-            templateStream.Read(bytes, 0, (int)templateStream.Length);
+            templateStream.Seek(0, SeekOrigin.Begin);
+            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
+            {
+                read = templateStream.Read(bytes, count, bytes.Length - count);
+            }
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
@@ -1064,7 +1072,11 @@ namespace JalvoRia.ExcelCreator.Xlsx
             // The caller's stream position is restored once the whole stream has been copied.
             long orgPosition = templateStream.Position;
             byte[] bytes = new byte[(int)templateStream.Length];
-            templateStream.Read(bytes, 0, (int)templateStream.Length);
+            templateStream.Seek(0, SeekOrigin.Begin);
+            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
+            {
+                read = templateStream.Read(bytes, count, bytes.Length - count);
+            }
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
@@ -1171,7 +1183,11 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
             long orgPosition = templateStream.Position;
             byte[] bytes = new byte[(int)templateStream.Length];
-            templateStream.Read(bytes, 0, (int)templateStream.Length);
+            templateStream.Seek(0, SeekOrigin.Begin);
+            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
+            {
+                read = templateStream.Read(bytes, count, bytes.Length - count);
+            }
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
