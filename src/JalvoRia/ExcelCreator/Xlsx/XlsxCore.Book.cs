@@ -842,10 +842,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             // shorter than 2 GB.
             byte[] bytes = new byte[(int)templateStream.Length];
             templateStream.Seek(0, SeekOrigin.Begin);
-            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
-            {
-                read = templateStream.Read(bytes, count, bytes.Length - count);
-            }
+            templateStream.CopyTo(new MemoryStream(bytes));
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
@@ -966,10 +963,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             long orgPosition = templateStream.Position;
             byte[] bytes = new byte[(int)templateStream.Length];
             templateStream.Seek(0, SeekOrigin.Begin);
-            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
-            {
-                read = templateStream.Read(bytes, count, bytes.Length - count);
-            }
+            templateStream.CopyTo(new MemoryStream(bytes));
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
@@ -1073,10 +1067,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             long orgPosition = templateStream.Position;
             byte[] bytes = new byte[(int)templateStream.Length];
             templateStream.Seek(0, SeekOrigin.Begin);
-            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
-            {
-                read = templateStream.Read(bytes, count, bytes.Length - count);
-            }
+            templateStream.CopyTo(new MemoryStream(bytes));
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
@@ -1184,10 +1175,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             long orgPosition = templateStream.Position;
             byte[] bytes = new byte[(int)templateStream.Length];
             templateStream.Seek(0, SeekOrigin.Begin);
-            for (int count = 0, read = 1; count < bytes.Length && read > 0; count += read)
-            {
-                read = templateStream.Read(bytes, count, bytes.Length - count);
-            }
+            templateStream.CopyTo(new MemoryStream(bytes));
             templateStream.Seek(orgPosition, SeekOrigin.Begin);
 
             try
