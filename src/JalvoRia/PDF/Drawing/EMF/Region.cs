@@ -70,10 +70,10 @@ namespace JalvoRia.PDF.Drawing.EMF
 					g.SetClip( rgn , System.Drawing.Drawing2D.CombineMode.Replace );
 					g.IntersectClip(rect);
 					g.FillRectangle( System.Drawing.Brushes.Black, rect );
-					// Disposing the metafile and its Graphics flushes the records into
-					// memoryStream, so this must come before rewinding and reading it.
-					mtf.Dispose();
+					// Disposing the recording Graphics and then the metafile flushes the records
+					// into memoryStream, so this must come before rewinding and reading it.
 					g.Dispose();
+					mtf.Dispose();
 
 					memoryStream.Seek(0, System.IO.SeekOrigin.Begin);
 					Document doc
