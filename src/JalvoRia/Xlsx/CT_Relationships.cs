@@ -153,8 +153,8 @@ namespace JalvoRia.Xlsx
         ///<returns>新規登録したエレメント</returns>
         internal CT_Relationship Import(CT_Relationship source, string sTarget)
         {
-            // The copy keeps the source Id unchanged, and no new id is made. maxId is not updated
-            // either.
+            // The copy keeps the source Id unchanged, and no new id is made. Once maxId has been
+            // scanned, it is raised to an imported rId above it, so later ids do not repeat it.
             CT_Relationship newRs = new CT_Relationship();
             newRs.Id = new XlsxBaseAttr();
             newRs.Type = new XlsxBaseAttr();
@@ -162,6 +162,15 @@ namespace JalvoRia.Xlsx
             newRs.SetParent(this, "Relationship");
 
             newRs.Id.value = source.Id.value;
+            if (maxId != -1 && XlsxBaseAttr.IsValid(newRs.Id) && string.Compare("rId", 0, newRs.Id.value, 0, 3) == 0)
+            {
+                int id = 0;
+                int.TryParse(newRs.Id.value.Substring(3), out id);
+                if (maxId < id)
+                {
+                    maxId = id;
+                }
+            }
             newRs.Type.value = source.Type.value;
             // A null sTarget keeps the source target; an empty string replaces it.
             newRs.Target.value = sTarget ?? source.Target.value;
