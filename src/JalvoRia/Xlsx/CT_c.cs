@@ -552,14 +552,14 @@ namespace JalvoRia.Xlsx
                         {
                             cellValue.s = f.nodeValue;
                             cellValue.valueType = JalvoRia.ExcelCreator.XlsxCellValueType.Double;
-                            double.TryParse(valueText, out cellValue.dblVal);
+                            double.TryParse(valueText, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out cellValue.dblVal);
                             return true;
                         }
                         else if (f.t != null && string.Compare(f.t.value, "shared") == 0)
                         {
                             cellValue.s = ((CT_worksheet)this.parent.parent.parent).xlsxSheetData.GetSharedFormulaString(this.rx, this.ry);
                             cellValue.valueType = JalvoRia.ExcelCreator.XlsxCellValueType.Double;
-                            double.TryParse(valueText, out cellValue.dblVal);
+                            double.TryParse(valueText, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out cellValue.dblVal);
                             return true;
                         }
                     }
@@ -572,7 +572,7 @@ namespace JalvoRia.Xlsx
                     if (length > 9 || valueText.Contains(".") == true || valueText.Contains("E") == true)
                     {
                         cellValue.valueType = JalvoRia.ExcelCreator.XlsxCellValueType.Double;
-                        double.TryParse(valueText, out cellValue.dblVal);
+                        double.TryParse(valueText, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out cellValue.dblVal);
                     }
                     else
                     {
@@ -753,11 +753,11 @@ namespace JalvoRia.Xlsx
                             {
                                 // G17 keeps enough digits to round-trip the double exactly.
                                 // Default formatting may drop the last digits.
-                                v.nodeValue = cellValue.dblVal.ToString("G17");
+                                v.nodeValue = cellValue.dblVal.ToString("G17", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                v.nodeValue = cellValue.dblVal.ToString();
+                                v.nodeValue = cellValue.dblVal.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             }
                         }
                         break;
@@ -784,11 +784,11 @@ namespace JalvoRia.Xlsx
                             var dcvm = cellValue.doubleCellValueMode;
                             if (dcvm == ExcelCreator.DoubleCellValueMode.G17)
                             {
-                                v.nodeValue = cellValue.dblVal.ToString("G17");
+                                v.nodeValue = cellValue.dblVal.ToString("G17", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                v.nodeValue = cellValue.dblVal.ToString();
+                                v.nodeValue = cellValue.dblVal.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             }
                         }
                         break;
