@@ -718,12 +718,12 @@ namespace JalvoRia.Xlsx
             if (x < count)
             {
                 CT_si x_si = (CT_si)si[x];
-                x_s = (x_si.t.nodeValue == null) ? string.Empty : x_si.t.nodeValue;
+                x_s = (x_si.t == null || x_si.t.nodeValue == null) ? (x_si.vValue ?? string.Empty) : x_si.t.nodeValue;
             }
             if (y < count)
             {
                 CT_si y_si = (CT_si)si[y];
-                y_s = (y_si.t.nodeValue == null) ? string.Empty : y_si.t.nodeValue;
+                y_s = (y_si.t == null || y_si.t.nodeValue == null) ? (y_si.vValue ?? string.Empty) : y_si.t.nodeValue;
             }
             int x_length = x_s.Length;
             int y_length = y_s.Length;
