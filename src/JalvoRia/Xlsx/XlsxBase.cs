@@ -943,7 +943,9 @@ namespace JalvoRia.Xlsx
             T TAGNAME =new T();
             TAGNAME.SetParent(this, null);
             TAGNAME.GetElementData(reader);
-            TAGNAME.nodeValue =reader.Value;
+            // GetElementData reads the text and leaves the reader on the end tag, whose Value is
+            // empty, so the text it read is kept; the reader's Value is taken only when none was.
+            TAGNAME.nodeValue =TAGNAME.nodeValue ?? reader.Value;
             mainNodeList.Add(TAGNAME);
             return;
         }
