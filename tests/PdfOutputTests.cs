@@ -1,6 +1,11 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using System.Threading;
+using System.Xml;
 using ExcelCreateTools;
 using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Xlsx;
@@ -106,6 +111,76 @@ namespace Tests
             Assert.Equal(0, excel.CreatePdfFromExcelFile(excel.ActiveWorkBookNameForm3, "stamp.pdf", 0));
             excel.Dispose();
             Assert.True(File.Exists(Path.Combine(work, "stamp.pdf")));
+        }
+
+        // A number cell is written and read with '.' whatever the thread's culture: a comma there must not reach the sheet XML.
+        [Fact]
+        public void DoubleCellIsWrittenAndReadWithADecimalPointUnderACommaCulture()
+        {
+            string book = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var xlsx = new XlsxCreator();
+                xlsx.CreateBook(book, 1, JalvoRia.Xlsx.xlsxVersion.ver2016);
+                xlsx.Cell("A1").Value = 1.25;
+                xlsx.CloseBook(true);
+                using (var zip = ZipFile.OpenRead(book))
+                using (var reader = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()))
+                    Assert.Contains("<v>1.25</v>", reader.ReadToEnd());
+                xlsx = new XlsxCreator();
+                xlsx.ReadBook(book);
+                Assert.Equal(1.25, xlsx.Cell("A1").Value);
+                xlsx.CloseBook(false);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, System.Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
+        }
+
+        private static object Field(object target, string field)
+        {
+            return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        // Parts of the xlsx reader and writer that the workbooks reach only in some layouts, driven directly.
+        [Fact]
+        public void XlsxPartsKeepIdsTextsAndStringOrder()
+        {
+            Assembly jalvoRia = typeof(XlsxCreator).Assembly;
+            // A relationship created after one was imported with a higher rId takes the next id, not the imported one.
+            System.Type relationshipsType = jalvoRia.GetType("JalvoRia.Xlsx.CT_Relationships");
+            object source = System.Activator.CreateInstance(relationshipsType, true);
+            Call(source, "CreateRelationship", "drawing", "a.xml");
+            object imported = Call(source, "CreateRelationship", "drawing", "b.xml");
+            object relationships = System.Activator.CreateInstance(relationshipsType, true);
+            Call(relationships, "CreateRelationship", "drawing", "c.xml");
+            relationships.GetType().GetMethod("Import", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(relationships, new[] { imported, null });
+            object created = Call(relationships, "CreateRelationship", "image", "d.png");
+            Assert.Equal("rId3", Field(Field(created, "Id"), "value"));
+
+            // An array child read with its value keeps its text.
+            object parent = System.Activator.CreateInstance(jalvoRia.GetType("JalvoRia.Xlsx.XlsxBase"), true);
+            var xml = XmlReader.Create(new StringReader("<t>abc</t>"));
+            xml.MoveToContent();
+            parent.GetType().GetMethod("GET_ELEMNTDATA_MACRO_CHILD_ARRAY_WITH_VALUE", BindingFlags.Instance | BindingFlags.NonPublic)
+                .MakeGenericMethod(jalvoRia.GetType("JalvoRia.Xlsx.CT_t")).Invoke(parent, new object[] { xml });
+            Assert.Equal("abc", Field(((System.Collections.IList)Field(parent, "mainNodeList"))[0], "nodeValue"));
+
+            // A shared string whose t was folded into vValue compares by that text.
+            object folded = System.Activator.CreateInstance(jalvoRia.GetType("JalvoRia.Xlsx.CT_si"), true);
+            folded.GetType().GetField("vValue", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(folded, "abc");
+            object items = System.Activator.CreateInstance(typeof(List<>).MakeGenericType(jalvoRia.GetType("JalvoRia.Xlsx.XlsxBase")));
+            ((System.Collections.IList)items).Add(folded);
+            object comparer = System.Activator.CreateInstance(jalvoRia.GetType("JalvoRia.Xlsx.CT_si_Comparer"), BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { items, "abd" }, null);
+            Assert.True((int)comparer.GetType().GetMethod("Compare").Invoke(comparer, new object[] { 0, 1 }) < 0);
         }
     }
 }
