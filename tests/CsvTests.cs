@@ -86,5 +86,14 @@ namespace Tests
             }
             Assert.Equal(new[] { 1, 2, 4 }, rows);
         }
+
+        [Fact]
+        public void BulkCheckOfAHexColumnReportsNonHexLikeTheSingleCheck()
+        {
+            var format = new BrisaTra.CsvFormatChecker.CsvItemFormat(64, BrisaTra.CsvFormatChecker.CsvItemFormat.FixedVariableEnum.Variable, true, BrisaTra.CsvFormatChecker.CsvItemFormat.CharacterTypeEnum.HexNumber, string.Empty);
+            Assert.Equal(BrisaTra.CsvFormatChecker.CsvItemFormat.ErrorItemEnum.ErrorHexNumber, format.CheckItem("0AZ9"));
+            Assert.Single(format.GetBulkCsvItemFormatErrors(1, "0AZ9", "\"0AZ9\"", "ファイルID", "1"));
+            Assert.Empty(format.GetBulkCsvItemFormatErrors(1, "0AF9", "\"0AF9\"", "ファイルID", "1"));
+        }
     }
 }

@@ -759,6 +759,19 @@ namespace BrisaTra.CsvFormatChecker
                     break;
 
                 case CharacterTypeEnum.HexNumber:
+                    if (!Regex.IsMatch(item, HexNumber))
+                    {
+                        csvErrorInfoList.Add(new CsvErrorInfo
+                        {
+                            LineNo = lineNumber,
+                            ErrorCode = "FE0016",
+                            ErrorMessage = string.Format("{0}が{1}", columnName, "16進数でない"),
+                            ItemValue = item,
+                            OriginalLine = originalLine,
+                            RecordType = recordType
+                        });
+                    }
+
                     break;
 
                 case CharacterTypeEnum.yyyyMMdd:
