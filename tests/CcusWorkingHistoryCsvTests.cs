@@ -184,6 +184,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SavingAChangedWorkerCodeLeavesTheRowsOfOtherImportsAlone()
+        {
+            var vm = new CcusWorkingHistoryCsvImportFormViewModel();
+            var c = NewSite(vm, "0022222", "002", "下請工業");
+            // 別の報告会社が同じ工事で取り込んだ明細（seq_no 1）が残っている
+            c.CurrentDbControl.OpenDb();
+            c.CurrentDbControl.ExecuteQuery("INSERT INTO tr_working_history_import_detail (import_date, seq_no, kyosai_worker_code) VALUES ('20261101000000', 1, '030000009')");
+            c.CurrentDbControl.CloseDb();
+            string file = Path.Combine(c.TemporaryDirectoryPath, "..", "就業履歴一覧.csv");
+            File.WriteAllText(file, CcusListCsv("2026-11", CcusDetail("90000000000001", "010000003", 2, 3)), Encoding.GetEncoding("shift_jis"));
+            Assert.Contains(CcusWorkingHistoryCsvImportFormModel.InfoConfirmedOk, Run(vm, () => vm.EventReadCSVFileConfirmAndInsertTemp(file), CcusWorkingHistoryCsvImportFormModel.InfoConfirmedOk, CcusWorkingHistoryCsvImportFormModel.ErrorConfirm, CcusWorkingHistoryCsvImportFormModel.iErrorOther));
+            Assert.Contains(CcusWorkingHistoryCsvImportFormModel.SearchTempComplete, Run(vm, vm.EventSearchTemp, CcusWorkingHistoryCsvImportFormModel.SearchTempComplete, CcusWorkingHistoryCsvImportFormModel.iErrorOther));
+
+            // 画面で被共済者番号を直して一時保存する
+            Assert.Single(vm.DtTempDetail.Rows.Cast<DataRow>())["KyosaiWorkerCodeDisplay"] = "02-0000006";
+            Assert.Contains(CcusWorkingHistoryCsvImportFormModel.SaveTempComplete, Run(vm, vm.EventSaveTemp, CcusWorkingHistoryCsvImportFormModel.SaveTempComplete, CcusWorkingHistoryCsvImportFormModel.iErrorOther));
+            Assert.Equal(new[] { "1 030000009", "1 020000006" }, Select(c, "SELECT seq_no, kyosai_worker_code FROM tr_working_history_import_detail ORDER BY import_date"));
+        }
+
+        [Fact]
         public void PrimeCcusBulkImportFilesThePrimesOwnWorkersUnderThePrime()
         {
             var c = BulkImportTests.NewReporter("0011111", "000", "0011111", "0022222");

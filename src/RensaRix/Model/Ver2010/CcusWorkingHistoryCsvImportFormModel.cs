@@ -1153,6 +1153,7 @@ namespace RensaRix.Model.Ver2010
         {
             var param = new List<SQLiteParameter>
             {
+                new SQLiteParameter("@importdate", dRow["import_date"].ToString()),
                 new SQLiteParameter("@seqno", dRow["seq_no"].ToString()),
                 new SQLiteParameter("@kyosaiworkercode", dRow["kyosai_worker_code"].ToString())
             };

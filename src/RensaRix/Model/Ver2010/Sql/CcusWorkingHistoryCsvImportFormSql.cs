@@ -448,9 +448,9 @@ namespace RensaRix.Model.Ver2010.Sql
             sb.Append(" SET ");
             sb.Append("    kyosai_worker_code = @kyosaiworkercode ");
             sb.Append(" WHERE ");
-            // Matches on seq_no alone, without import_date, so a seq_no shared by several imports
-            // updates all of those rows.
-            sb.Append("    seq_no = @seqno ");
+            // seq_no is numbered per import, so the row is matched by its import date as well.
+            sb.Append("    import_date = @importdate ");
+            sb.Append("    AND seq_no = @seqno ");
 
             return sb.ToString();
         }
