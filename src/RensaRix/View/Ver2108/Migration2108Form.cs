@@ -413,9 +413,8 @@ namespace RensaRix.View.Ver2108
                     Invoke((MethodInvoker)delegate
                     {
                         ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "E0001");
+                        CloseWithEndApplication();
                     });
-                    // This runs outside the Invoke, on whatever thread raised the event.
-                    CloseWithEndApplication();
                     break;
             }
         }
