@@ -391,8 +391,8 @@ namespace RensaRix.View.Ver2308
                     this.Invoke(new MethodInvoker(() =>
                     {
                         ApplicationCommon.MessageBoxWarningOkOnlyWithMessageId(this, "E0001");
+                        CloseWithEndApplication();
                     }));
-                    CloseWithEndApplication();
                     break;
             }
         }
