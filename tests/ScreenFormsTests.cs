@@ -246,6 +246,47 @@ namespace Tests
             boxes.ForEach(f => f.Dispose());
         }
 
+        // 移行画面: a result number the form does not list (999, the view models' general error) comes from the worker
+        // thread; E0001 is shown and the form closes (Yes to C0027), both on the UI thread.
+        [Fact]
+        public void AnUnlistedMigrationResultClosesTheFormOnTheUiThread()
+        {
+            foreach (var form in new Form[] { new Migration2108Form { ShowInTaskbar = false }, new RensaRix.View.Ver2308.Migration2308Form { ShowInTaskbar = false } })
+            {
+                var map = new RensaRix.Define.HashMap();
+                form.GetType().GetProperty("Map").SetValue(form, map);
+                form.Show();
+                Exception thrown = null;
+                var worker = new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        form.GetType().GetMethod("CallBackDelegatedEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(form, new object[] { new RensaRix.ViewModel.BaseViewModel.MyEventArgs { DelegateNumber = 999 } });
+                    }
+                    catch (Exception e)
+                    {
+                        thrown = e.InnerException ?? e;
+                    }
+                });
+                // As under a debugger on Windows: a control touched off its own thread throws.
+                bool check = Control.CheckForIllegalCrossThreadCalls;
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    Dismissing(worker.Start, DialogResult.Yes);
+                    Assert.True(worker.Join(10000));
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = check;
+                }
+                Assert.Null(thrown);
+                Assert.True(form.IsDisposed);
+                Assert.Equal(true, map.GetObject("CancelMigration"));
+            }
+        }
+
         [Fact]
         public void ASourceOfAnUnsupportedVersionLeavesTheCurrentIndexInPlace()
         {
