@@ -287,6 +287,22 @@ namespace Tests
             }
         }
 
+        // 工事選択 / 集約の工事選択: a search whose database cannot be opened ends on its filtering thread (run here
+        // directly) without an exception, and tells the screen: no data, or (集約) a search failure.
+        [Fact]
+        public void AConstructionSearchWhoseDatabaseCannotOpenEndsWithoutAnException()
+        {
+            var c = NewEnvironment();
+            c.CurrentDbControl = new SqliteController.DbControl(System.IO.Path.Combine(c.LocalTopDirectory, "missing", "current.sqlite3"), "");
+            foreach (var vm in new RensaRix.ViewModel.BaseViewModel[] { new RensaRix.ViewModel.ConstructionSelectFormViewModel(), new RensaRix.ViewModel.Ver2207.ConstructionSelectForConstructionAggregationFormViewModel() })
+            {
+                var events = new System.Collections.Generic.List<int>();
+                vm.DelegatedEvent += e => events.Add(e.DelegateNumber);
+                vm.GetType().GetMethod("FilterConstructions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, null);
+                Assert.Equal(vm is RensaRix.ViewModel.ConstructionSelectFormViewModel ? new[] { 101, 102, 109 } : new[] { 101, 110 }, events);
+            }
+        }
+
         [Fact]
         public void ASourceOfAnUnsupportedVersionLeavesTheCurrentIndexInPlace()
         {
