@@ -288,7 +288,7 @@ namespace Tests
         }
 
         // 工事選択 / 集約の工事選択: a search whose database cannot be opened ends on its filtering thread (run here
-        // directly) without an exception, and tells the screen: no data, or (集約) a search failure.
+        // directly) without an exception, and tells the screen of the failure (E0001), not to show a table it has not got.
         [Fact]
         public void AConstructionSearchWhoseDatabaseCannotOpenEndsWithoutAnException()
         {
@@ -299,7 +299,7 @@ namespace Tests
                 var events = new System.Collections.Generic.List<int>();
                 vm.DelegatedEvent += e => events.Add(e.DelegateNumber);
                 vm.GetType().GetMethod("FilterConstructions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, null);
-                Assert.Equal(vm is RensaRix.ViewModel.ConstructionSelectFormViewModel ? new[] { 101, 102, 109 } : new[] { 101, 110 }, events);
+                Assert.Equal(new[] { 101, 110 }, events);
             }
         }
 

@@ -18,6 +18,7 @@ namespace RensaRix.ViewModel
         public const int EventShowProgressBarOnLoading = 101;
         public const int EventShowData = 102;
         public const int EventNoDataFound = 109;
+        public const int EventSearchFailure = 110;
         public const int InfoCloseForm = 2;
 
         private readonly ConstructionSelectFormModel _model;
@@ -140,7 +141,8 @@ namespace RensaRix.ViewModel
                 Console.WriteLine(ex);
                 // The exception is only logged, as an unhandled one would end the process on this
                 // background thread. The finally block still closes the connection and raises the
-                // display events.
+                // failure event in place of the display events.
+                rowcount = -1;
             }
             finally
             {
@@ -155,9 +157,9 @@ namespace RensaRix.ViewModel
                 if(mm > 0 )
                     Thread.Sleep(mm);
 
-                // This is raised even when the search failed. In that case rowcount is still 0, so
-                // the no-data event follows as well.
-                EventDelegation(EventShowData);
+                // A failed search has no table for the screen to show, so it raises the failure
+                // event instead.
+                EventDelegation(rowcount < 0 ? EventSearchFailure : EventShowData);
                 if (rowcount == 0)
                 {
                     EventDelegation(EventNoDataFound);
