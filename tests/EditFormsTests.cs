@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using RensaRix.Common;
 using RensaRix.Define;
+using RensaRix.Define.Ver2207;
 using RensaRix.View;
 using RensaRix.View.Ver2108;
 using RensaRix.View.Ver2207;
@@ -189,6 +190,40 @@ namespace Tests
             Assert.Equal(expected, analysis.uiGridWorkingHistoryDetailDaily.Columns.Cast<DataGridViewColumn>().Where(col => col.Visible && col.Name.StartsWith("date_")).Select(col => col.HeaderText));
             typeof(ScreenFormsTests).GetMethod("Close", flags).Invoke(null, new object[] { analysis });
             main.Dispose();
+        }
+
+        [Fact]
+        public void MultiFirstCompanyAutoSelectRestoresTheInitialChoiceEachTimeIntoTheCallersData()
+        {
+            // 現場1つ・事業者1つに一次 A（初期選択）と B。呼出し元（元請取込）と同じく、生データと初期値の複製を渡す
+            var own = new MultiFirstCompanyOwnInfo { OwnCcusCompanyId = "O1", OwnKyosaiKeiyakuName = "自社", OwnWorkingExistsMark = "-", OwnTotalStampsSum = 5 };
+            own.FirstInfoList.Add(new MultiFirstCompanyFirstInfo { FirstCcusCompanyId = "A", FirstKyosaiKeiyakuName = "一次A", Selected = true });
+            own.FirstInfoList.Add(new MultiFirstCompanyFirstInfo { FirstCcusCompanyId = "B", FirstKyosaiKeiyakuName = "一次B" });
+            var site = new MultiFirstCompanyConstructionInfo { SiteId = "S1", ConstructionName = "現場" };
+            site.OwnInfoList.Add(own);
+            var live = new MultiFirstCompanyData { LastSelectedSiteId = "S1", LastSelectedOwnCcusCompanyId = "O1" };
+            live.ConstructionInfoList.Add(site);
+            var form = new MultiFirstCompanySelectForm(live, BrisaTra.Util.DeepClone(live)) { ShowInTaskbar = false };
+            form.Show();
+            var first = Control<DataGridView>(form, "uiGridFirst");
+            var click = typeof(MultiFirstCompanySelectForm).GetMethod("UiGridFirst_CellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            System.Action chooseB = () =>
+            {
+                first.CurrentCell = first.Rows[1].Cells[0];
+                click.Invoke(form, new object[] { first, new DataGridViewCellEventArgs(0, 1) });
+            };
+            System.Func<MultiFirstCompanyData, string> selected = d => d.ConstructionInfoList.Single().OwnInfoList.Single().FirstInfoList.Single(f => f.Selected).FirstCcusCompanyId;
+
+            // 自動選択 → B を選ぶ → 自動選択：2回目も初期の A に戻る
+            Control<Button>(form, "uiButtonAuto").PerformClick();
+            chooseB();
+            Control<Button>(form, "uiButtonAuto").PerformClick();
+            Assert.Equal("A", selected(form.MultiFirstData));
+
+            // そのあと B を選んで戻る：取込に使う呼出し元のデータに B が入る
+            chooseB();
+            Control<Button>(form, "uiButtonClose").PerformClick();
+            Assert.Equal("B", selected(live));
         }
     }
 }

@@ -109,10 +109,14 @@ namespace RensaRix.View.Ver2207
         {
             NLogger.Info($"-> {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name}.{System.Reflection.MethodBase.GetCurrentMethod().Name} ");
 
-            // Points MultiFirstData at the object captured at first bind. ShowDataGrid(false) then
-            // reads LastSelectedSiteId, LastSelectedOwnCcusCompanyId and the Selected flags from
-            // that object, so the grids go back to the initial choice.
-            MultiFirstData = this._multiFirstDataFirstBuckup;
+            // Fills MultiFirstData, the caller's object, with a fresh copy of the data captured at
+            // first bind. ShowDataGrid(false) then reads LastSelectedSiteId,
+            // LastSelectedOwnCcusCompanyId and the Selected flags from it, so the grids go back to
+            // the initial choice, later edits reach the caller, and the backup stays untouched.
+            var firstData = BrisaTra.Util.DeepClone(this._multiFirstDataFirstBuckup);
+            MultiFirstData.ConstructionInfoList = firstData.ConstructionInfoList;
+            MultiFirstData.LastSelectedSiteId = firstData.LastSelectedSiteId;
+            MultiFirstData.LastSelectedOwnCcusCompanyId = firstData.LastSelectedOwnCcusCompanyId;
 
             //画面描画
             this.ShowDataGrid(false);
