@@ -450,6 +450,7 @@ namespace RensaRix.Common
             if (ret > 0)
             {
                 NLogger.Warn(ret);
+                objExcel.Dispose();
                 return ExcelOtherError;
             }
 
@@ -461,57 +462,68 @@ namespace RensaRix.Common
             if (ret > 0)
             {
                 NLogger.Warn(ret);
+                objExcel.Dispose();
                 return ExcelOtherError;
             }
 
 
-            string strVersion = string.Empty;
-
-            // バージョンシート位置取得
-            int intSheetNoVer;
-            ret = objExcel.GetSheetNoTr(VersionSheetName, out intSheetNoVer, objBook);
-            // A negative sheet index also means the sheet is absent, even when ret reports
-            // success.
-            if (ret > 0 || intSheetNoVer < 0)
+            try
             {
-                NLogger.Warn(ret);
-                return NoVersionSheet;
-            }
+                string strVersion = string.Empty;
 
-            // バージョン取得
-            ret = objExcel.GetDataInCellTr(intSheetNoVer, 0, 0, out strVersion, objBook);
-            if (ret > 0)
+                // バージョンシート位置取得
+                int intSheetNoVer;
+                ret = objExcel.GetSheetNoTr(VersionSheetName, out intSheetNoVer, objBook);
+                // A negative sheet index also means the sheet is absent, even when ret reports
+                // success.
+                if (ret > 0 || intSheetNoVer < 0)
+                {
+                    NLogger.Warn(ret);
+                    return NoVersionSheet;
+                }
+
+                // バージョン取得
+                ret = objExcel.GetDataInCellTr(intSheetNoVer, 0, 0, out strVersion, objBook);
+                if (ret > 0)
+                {
+                    NLogger.Warn(ret);
+                    return ExcelOtherError;
+                }
+
+                // A blank version cell means 1907. For example, with app version 2207,
+                // ExcelVersionCompare returns FileVersionNeedUpgrade.
+                if (string.IsNullOrEmpty(strVersion))
+                {
+                    fileVersion = DefaultFileVersion;
+                }
+
+
+                string strFileKind = string.Empty;
+
+                ret = objExcel.GetDataInCellTr(intSheetNoVer, 0, 1, out strFileKind, objBook);
+                if (ret > 0)
+                {
+                    NLogger.Warn(ret);
+                    return ExcelOtherError;
+                }
+
+                if (!string.IsNullOrEmpty(strVersion))
+                {
+                    // Parsed only after the kind cell is read. A non-numeric version throws here,
+                    // and ExcelVersionCompare reports it as ExcelOtherError.
+                    fileVersion = decimal.Parse(strVersion);
+                }
+                fileKind = strFileKind;
+
+                return Success;
+            }
+            finally
             {
-                NLogger.Warn(ret);
-                return ExcelOtherError;
+                // The Excel object is released on every return, including the failures and a
+                // version that does not parse. EndTran is not called: it saves the book, and the
+                // book here is the user's own file, which a version check must not rewrite.
+                objExcel.Dispose();
             }
-
-            // A blank version cell means 1907. For example, with app version 2207,
-            // ExcelVersionCompare returns FileVersionNeedUpgrade.
-            if (string.IsNullOrEmpty(strVersion))
-            {
-                fileVersion = DefaultFileVersion;
-            }
-
-
-            string strFileKind = string.Empty;
-
-            ret = objExcel.GetDataInCellTr(intSheetNoVer, 0, 1, out strFileKind, objBook);
-            if (ret > 0)
-            {
-                NLogger.Warn(ret);
-                return ExcelOtherError;
-            }
-
-            if (!string.IsNullOrEmpty(strVersion))
-            {
-                // Parsed only after the kind cell is read. A non-numeric version throws here, and
-                // ExcelVersionCompare reports it as ExcelOtherError.
-                fileVersion = decimal.Parse(strVersion);
-            }
-            fileKind = strFileKind;
-
-            return Success;
         }
 
 
