@@ -264,6 +264,62 @@ namespace Tests
             Assert.Equal(new[] { "010000003 3", "020000006 3" }, Select(constructionDb, "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
 
+        private const string Prime = "10000000000001", First = "10000000000002", Sub = "10000000000003", Site = "20000000000001";
+
+        /// <summary>
+        /// 報告会社（一次 0022222）の一次の一括CSV（元請 0011111、現場1つ）に、足す会社・ツリーの行と、11月に3日ずつの
+        /// 就労の行（所属事業者ID, 技能者ID, 被共済者番号）を入れて書き出す
+        /// </summary>
+        private static string WriteCcusFirstCsv(CurrentCondition c, string[] moreLines, params string[][] workers)
+        {
+            var days = Enumerable.Range(1, 31).Select(d => d <= 3 ? "1" : "0");
+            var lines = new List<string>
+            {
+                "レコード区分," + string.Join(",", Enumerable.Range(2, 49).Select(i => "列" + i.ToString("00"))),
+                Line(50, "01", "CCUS->TOOL(First)", "1.1", "20261201120000", "テスト"),
+                Line(50, "11", Prime, "0011111", "元請建設", "1000001", "東京都", "千代田区", "1-1"),
+                Line(50, "11", First, "0022222", "一次工業", "1000001", "東京都", "千代田区", "1-2"),
+                Line(50, "21", Prime, Site, "本社ビル新築", "20260401", "", "2", "1"),
+                Line(50, "31", Prime, Site, Prime + "+" + First, "1"),
+            };
+            lines.AddRange(moreLines);
+            lines.AddRange(workers.Select(w => Line(50, new[] { "41", Prime, Site, "202611", w[0], w[1], "1", w[2], "山田太郎", "ヤマダ", "", "タロウ", "10200", "0", "3" }.Concat(days).ToArray())));
+            string csv = Path.Combine(c.TemporaryDirectoryPath, "ccus.csv");
+            File.WriteAllLines(csv, lines, new UTF8Encoding(false));
+            return csv;
+        }
+
+        /// <summary>
+        /// 画面のとおり確認（取込を続けるなら番号入力の複合情報も渡す）してから取り込む
+        /// </summary>
+        private static void ConfirmAndImportCcus(BaseCcusBulkImportViewModel vm, bool isImport, RensaRix.Define.Ver2207.CorporateNumberComplexData complexData)
+        {
+            int done = isImport ? BaseCcusBulkImportViewModel.EventConfirmDoneAndImport : BaseCcusBulkImportViewModel.EventConfirmDone;
+            Assert.Equal(done, Run(vm, () => vm.EventConfirm(isImport, complexData, null, false), done, BaseCcusBulkImportViewModel.EventConfirmFileError,
+                BaseCcusBulkImportViewModel.EventConfirmErrorToDirectory, BaseCcusBulkImportViewModel.EventConfirmErrorToDesktop, BaseCcusBulkImportViewModel.EventConfirmFailure));
+            if (isImport)
+            {
+                Assert.Equal(BaseCcusBulkImportViewModel.EventImportDone, Run(vm, vm.EventImport, BaseCcusBulkImportViewModel.EventImportDone, BaseCcusBulkImportViewModel.EventImportFailure));
+            }
+        }
+
+        [Fact]
+        public void CcusFirstTierImportKeepsTheNumberTypedForACompanyWithoutOne()
+        {
+            var c = NewReporter("0022222", "000", "0011111", "0022222");
+            // 共済契約者番号の無い二次の会社と、そのツリー
+            string csv = WriteCcusFirstCsv(c, new[] { Line(50, "11", Sub, "", "二次工業", "1000001", "東京都", "千代田区", "1-3"), Line(50, "31", Prime, Site, Prime + "+" + First + "+" + Sub, "1") },
+                new[] { First, "30000000000001", "010000003" });
+            var vm = new CcusBulkImportFirstFormViewModel { CsvFileFullPath = csv, ZipFileFullPath = csv };
+            ConfirmAndImportCcus(vm, false, null);
+            // 利用者は番号入力の画面で二次の会社に法人番号を入れる
+            var complexData = vm.InitializedComplexData;
+            Assert.Equal(Sub, Assert.Single(complexData.CorporateNumberInputDataList).CcusCompanyId);
+            complexData.CorporateNumberInputDataList[0].CorporateNumber = "1234567890123";
+            ConfirmAndImportCcus(vm, true, complexData);
+            Assert.Equal(new[] { "1234567890123" }, Select(c.CurrentDbControl, "SELECT corporate_number FROM tm_company WHERE kyosai_keiyaku_name = '二次工業'"));
+        }
+
         [Fact]
         public void CcusCsvExportSendsItsEndNoticeASecondAfterItsStartNotice()
         {

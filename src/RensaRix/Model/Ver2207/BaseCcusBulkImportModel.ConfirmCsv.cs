@@ -225,9 +225,7 @@ namespace RensaRix.Model.Ver2207
                         && isImport)
                     {
                         var objCorporateNumberInputData = complexData.CorporateNumberInputDataList
-                            .Where(s =>
-                                s.CorporateNumber == company.CorporateNumber
-                                && s.CcusCompanyId == company.CcusCompanyId)
+                            .Where(s => s.CcusCompanyId == company.CcusCompanyId)
                             .FirstOrDefault();
                         if (objCorporateNumberInputData != null)
                         {
