@@ -268,7 +268,7 @@ namespace Tests
 
         /// <summary>
         /// 報告会社（一次 0022222）の一次の一括CSV（元請 0011111、現場1つ）に、足す会社・ツリーの行と、11月に3日ずつの
-        /// 就労の行（所属事業者ID, 技能者ID, 被共済者番号）を入れて書き出す
+        /// 就労の行（所属事業者ID, 技能者ID, 被共済者番号, 氏名, 姓, 名）を入れて書き出す
         /// </summary>
         private static string WriteCcusFirstCsv(CurrentCondition c, string[] moreLines, params string[][] workers)
         {
@@ -283,7 +283,7 @@ namespace Tests
                 Line(50, "31", Prime, Site, Prime + "+" + First, "1"),
             };
             lines.AddRange(moreLines);
-            lines.AddRange(workers.Select(w => Line(50, new[] { "41", Prime, Site, "202611", w[0], w[1], "1", w[2], "山田太郎", "ヤマダ", "", "タロウ", "10200", "0", "3" }.Concat(days).ToArray())));
+            lines.AddRange(workers.Select(w => Line(50, new[] { "41", Prime, Site, "202611", w[0], w[1], "1", w[2], w[3], w[4], "", w[5], "10200", "0", "3" }.Concat(days).ToArray())));
             string csv = Path.Combine(c.TemporaryDirectoryPath, "ccus.csv");
             File.WriteAllLines(csv, lines, new UTF8Encoding(false));
             return csv;
@@ -309,7 +309,7 @@ namespace Tests
             var c = NewReporter("0022222", "000", "0011111", "0022222");
             // 共済契約者番号の無い二次の会社と、そのツリー
             string csv = WriteCcusFirstCsv(c, new[] { Line(50, "11", Sub, "", "二次工業", "1000001", "東京都", "千代田区", "1-3"), Line(50, "31", Prime, Site, Prime + "+" + First + "+" + Sub, "1") },
-                new[] { First, "30000000000001", "010000003" });
+                new[] { First, "30000000000001", "010000003", "山田太郎", "ヤマダ", "タロウ" });
             var vm = new CcusBulkImportFirstFormViewModel { CsvFileFullPath = csv, ZipFileFullPath = csv };
             ConfirmAndImportCcus(vm, false, null);
             // 利用者は番号入力の画面で二次の会社に法人番号を入れる
@@ -318,6 +318,19 @@ namespace Tests
             complexData.CorporateNumberInputDataList[0].CorporateNumber = "1234567890123";
             ConfirmAndImportCcus(vm, true, complexData);
             Assert.Equal(new[] { "1234567890123" }, Select(c.CurrentDbControl, "SELECT corporate_number FROM tm_company WHERE kyosai_keiyaku_name = '二次工業'"));
+        }
+
+        [Fact]
+        public void CcusFirstTierDuplicateRowExcludesOnlyItsOwnTechnician()
+        {
+            var c = NewReporter("0022222", "000", "0011111", "0022222");
+            // 2人目の技能者の行が二度ある
+            var suzuki = new[] { First, "30000000000002", "020000006", "鈴木次郎", "スズキ", "ジロウ" };
+            string csv = WriteCcusFirstCsv(c, new string[0], new[] { First, "30000000000001", "010000003", "山田太郎", "ヤマダ", "タロウ" }, suzuki, suzuki);
+            ConfirmAndImportCcus(new CcusBulkImportFirstFormViewModel { CsvFileFullPath = csv, ZipFileFullPath = csv }, true, null);
+            var siteDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_" + Site + ".sqlite3", SearchOption.AllDirectories)), "");
+            // 1人目の技能者は取り込まれ、2人目は二行とも重複として外れる
+            Assert.Equal(new[] { "010000003 3" }, Select(siteDb, "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
 
         [Fact]

@@ -898,11 +898,12 @@ namespace RensaRix.Model.Ver2207
                             tree.WorkingList.Add(working);
 
                             // For a duplicate key, the first attendance row on this tree with the
-                            // same site ID is also marked NE4022, so the earlier row is excluded
-                            // as well as the current one.
+                            // same site ID, year-month and technician is also marked NE4022, so
+                            // the earlier row is excluded as well as the current one.
                             if (isDuplicated)
                             {
-                                CcusWorkingHistoryCsvData workingData = tree.WorkingList.Where(x => x.SiteId == working.SiteId).FirstOrDefault();
+                                CcusWorkingHistoryCsvData workingData = tree.WorkingList.Where(x => x.SiteId == working.SiteId
+                                    && x.WorkingYearMonth == working.WorkingYearMonth && x.TechnicianId == working.TechnicianId).FirstOrDefault();
                                 if (workingData != null)
                                 {
                                     workingData.IsNeedImport = false;
