@@ -334,6 +334,28 @@ namespace Tests
         }
 
         [Fact]
+        public void DokujiCsvWorkingRowWithAnUnknownFirstCompanyIsReportedAsSuch()
+        {
+            var c = NewReporter("0011111", "000", "0011111");
+            BaseViewModelTests.Execute(c.IndexDbFilePath, "INSERT INTO tm_branch_business (kyosai_keiyaku_code, branch_business_code, branch_business_name, validity_status) VALUES ('0011111', '0000001', '本店', '1')");
+            string csv = Path.Combine(c.TemporaryDirectoryPath, "dokuji.csv");
+            // 就労の一次の共済契約者番号 0099999 は会社情報に無い
+            File.WriteAllLines(csv, new[]
+            {
+                "レコード区分," + string.Join(",", Enumerable.Range(2, 54).Select(i => "列" + i.ToString("00"))),
+                Line(55, "01", "EXT->TOOL", "1.1", "20261201120000", "テスト"),
+                Line(55, "11", "0011111", "000", "", "", "元請建設", "", "1000001", "東京都", "千代田区", "1-1"),
+                Line(55, "21", "0011111", "000", "K001", "0000001", "", "本社ビル新築", "", "20260401", "", "0", "202604", "202703", "1", "99"),
+                Line(55, new[] { "41", "0011111", "000", "K001", "0099999", "000", "", "0011111", "000", "", "0011111", "000", "202611", "010000003", "", "ヤマダ", "タロウ", "", "", "3", "" }.Concat(Enumerable.Range(1, 31).Select(d => d <= 3 ? "1" : "0")).ToArray()),
+            }, Encoding.GetEncoding("shift_jis"));
+            var vm = new DokujiBulkImportFormViewModel { FileFullPath = csv };
+            Assert.Equal(BaseCcusBulkImportViewModel.EventConfirmDone, Run(vm, () => vm.EventConfirm(false), BaseCcusBulkImportViewModel.EventConfirmDone, BaseCcusBulkImportViewModel.EventConfirmFileError,
+                BaseCcusBulkImportViewModel.EventConfirmErrorToDirectory, BaseCcusBulkImportViewModel.EventConfirmErrorToDesktop, BaseCcusBulkImportViewModel.EventConfirmFailure));
+            // 未取込の理由は「会社情報に存在しない共済契約者番号」
+            Assert.Equal("NE4014", vm.BulkAllData.ConstructionAndTreeList.SelectMany(x => x.TreeList).SelectMany(x => x.WorkingList).Single().Status);
+        }
+
+        [Fact]
         public void CcusCsvExportSendsItsEndNoticeASecondAfterItsStartNotice()
         {
             BaseViewModelTests.NewEnvironment();

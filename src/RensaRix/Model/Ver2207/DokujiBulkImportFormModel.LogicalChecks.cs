@@ -434,7 +434,7 @@ namespace RensaRix.Model.Ver2207
 				{
 					// 会社情報に存在しない共済契約者番号です。
 					if (!companyList
-							.Where(x => working.FirstKyosaiKeiyakuCodeCsv == "00" + Util.SubstringExt(working.FirstKyosaiKeiyakuCodeCsv, 2, 5) + x.CheckDigit)
+							.Where(x => working.FirstKyosaiKeiyakuCodeCsv == x.KyosaiKeiyakuCodeCsv)
 							.Any())
 					{
 						working.IsNeedImport = false;
@@ -468,7 +468,7 @@ namespace RensaRix.Model.Ver2207
 				{
 					// 会社情報に存在しない上位共済契約者番号です。
 					if (!companyList
-							.Where(x => working.UpperKyosaiKeiyakuCodeCsv == "00" + Util.SubstringExt(working.UpperKyosaiKeiyakuCodeCsv, 2, 5) + x.CheckDigit)
+							.Where(x => working.UpperKyosaiKeiyakuCodeCsv == x.KyosaiKeiyakuCodeCsv)
 							.Any())
 					{
 						working.IsNeedImport = false;
@@ -490,7 +490,7 @@ namespace RensaRix.Model.Ver2207
 
 			// 会社情報に存在しない元請共済契約者番号です
 			if (!companyList
-					.Where(x => working.ContractorKyosaiKeiyakuCode == "00" + Util.SubstringExt(working.ContractorKyosaiKeiyakuCode, 2, 5) + x.CheckDigit
+					.Where(x => working.ContractorKyosaiKeiyakuCode == x.KyosaiKeiyakuCodeCsv
 					&& working.ContractorBranchCode == x.BranchCode)
 					.Any())
 			{
