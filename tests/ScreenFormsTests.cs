@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -293,13 +293,22 @@ namespace Tests
         public void AConstructionSearchWhoseDatabaseCannotOpenEndsWithoutAnException()
         {
             var c = NewEnvironment();
+            var current = c.CurrentDbControl;
             c.CurrentDbControl = new SqliteController.DbControl(System.IO.Path.Combine(c.LocalTopDirectory, "missing", "current.sqlite3"), "");
-            foreach (var vm in new RensaRix.ViewModel.BaseViewModel[] { new RensaRix.ViewModel.ConstructionSelectFormViewModel(), new RensaRix.ViewModel.Ver2207.ConstructionSelectForConstructionAggregationFormViewModel() })
+            try
             {
-                var events = new System.Collections.Generic.List<int>();
-                vm.DelegatedEvent += e => events.Add(e.DelegateNumber);
-                vm.GetType().GetMethod("FilterConstructions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, null);
-                Assert.Equal(new[] { 101, 110 }, events);
+                foreach (var vm in new RensaRix.ViewModel.BaseViewModel[] { new RensaRix.ViewModel.ConstructionSelectFormViewModel(), new RensaRix.ViewModel.Ver2207.ConstructionSelectForConstructionAggregationFormViewModel() })
+                {
+                    var events = new System.Collections.Generic.List<int>();
+                    vm.DelegatedEvent += e => events.Add(e.DelegateNumber);
+                    vm.GetType().GetMethod("FilterConstructions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, null);
+                    Assert.Equal(new[] { 101, 110 }, events);
+                }
+            }
+            finally
+            {
+                // The later tests' set-up keeps the process's database connection.
+                c.CurrentDbControl = current;
             }
         }
 
