@@ -104,6 +104,26 @@ namespace Tests
         }
 
         [Fact]
+        public void FailedConstructionAndWorkerListSearchesAreReportedAsErrors()
+        {
+            // 現在のDBが開けないと、工事情報一覧・被共済者一覧の検索は一覧表示・該当なしでなくエラーを通知する
+            var c = (CurrentCondition)typeof(MenuFormsTests).GetMethod("NewEnvironment", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            System.IO.File.Delete(c.CurrentDbFilePath);
+            System.IO.Directory.CreateDirectory(c.CurrentDbFilePath);
+            var events = new System.Collections.Generic.List<int>();
+            var constructions = new RensaRix.ViewModel.ConstructionListFormViewModel();
+            constructions.DelegatedEvent += e => events.Add(e.DelegateNumber);
+            constructions.Map.Put("FilterWord", "");
+            Assert.ThrowsAny<Exception>(() => constructions.FilterData());
+            var workers = new RensaRix.ViewModel.WorkerListFormViewModel { Map = new HashMap() };
+            workers.DelegatedEvent += e => events.Add(e.DelegateNumber);
+            workers.Map.Put("FilterWord", "");
+            Assert.ThrowsAny<Exception>(() => workers.FilterWorker());
+            Assert.Equal(new[] { RensaRix.ViewModel.ConstructionListFormViewModel.EventShowProgressBarOnLoading, RensaRix.ViewModel.ConstructionListFormViewModel.EventSearchFailure,
+                RensaRix.ViewModel.WorkerListFormViewModel.EventShowProgressBarOnLoading, RensaRix.ViewModel.WorkerListFormViewModel.EventSearchFailure }, events);
+        }
+
+        [Fact]
         public void NewConstructionIsSavedShownNotJvAndWithTheCompanyInItsTree()
         {
             // 工事情報一覧の新規作成と同じく、共済契約者番号を空にして開く（報告会社 0011111 001）

@@ -58,6 +58,11 @@ namespace RensaRix.ViewModel
         /// NoDataFound 通知要求
         /// </summary>
         public const int EventNoDataFound = 103;
+
+        /// <summary>
+        /// 検索失敗 通知要求
+        /// </summary>
+        public const int EventSearchFailure = 110;
         #endregion
 
         #region プロパティ定義
@@ -185,8 +190,9 @@ namespace RensaRix.ViewModel
                 NLogger.Error(ex.Message);
                 NLogger.Error(ex.StackTrace);
                 Console.WriteLine(ex);
-                // The exception is logged and rethrown, but the finally block still runs first, so
-                // the data-shown event fires even after a failure.
+                // The exception is logged and rethrown, but the finally block still runs first and
+                // raises the failure event in place of the display events.
+                anyDataFound = -1;
                 throw;
             }
             finally
@@ -205,9 +211,9 @@ namespace RensaRix.ViewModel
                     Thread.Sleep(restTime);
                 }
 
-                EventDelegation(EventShowData);
-                // anyDataFound stays 0 when the search throws, so a failure also raises the
-                // no-data event.
+                // A failed search has no new table for the screen to show, so it raises the failure
+                // event instead.
+                EventDelegation(anyDataFound < 0 ? EventSearchFailure : EventShowData);
                 if (anyDataFound == 0)
                 {
                     EventDelegation(EventNoDataFound);

@@ -75,6 +75,9 @@ namespace RensaRix.ViewModel
 
         public const int EventShowProgressBarOnLoading = 4001;
 
+        /// <summary>被共済者情報の検索に失敗しました</summary>
+        public const int EventSearchFailure = 110;
+
         public const int GenerateTypePDF = 1;
 
 
@@ -160,7 +163,7 @@ namespace RensaRix.ViewModel
 
         public void EventFilteringWorkerData()
         {
-            // FilterWorker has already logged the error and raised the display events.
+            // FilterWorker has already logged the error and raised the failure event.
             _filteringThread = new Thread(() => IgnoreLoggedException(FilterWorker))
             {
                 IsBackground = true
@@ -226,6 +229,7 @@ namespace RensaRix.ViewModel
                 NLogger.Error(e.Message);
                 NLogger.Error(e.StackTrace);
                 Console.WriteLine(e);
+                count = -1;
                 throw;
             }
             finally
@@ -239,10 +243,11 @@ namespace RensaRix.ViewModel
                 var loadingTime = sleepTime - (int)elapsedTime.TotalMilliseconds;
                 if (0 < loadingTime)
                     Thread.Sleep(loadingTime);
-                EventDelegation(EventShowData);
+                // A failed query has no new table for the screen to show, so it raises the failure
+                // event instead.
+                EventDelegation(count < 0 ? EventSearchFailure : EventShowData);
                 // EventNoDataFound is raised after EventShowData, so the empty grid is drawn
-                // before the notice appears. It also follows a failed query, because count stays
-                // 0.
+                // before the notice appears.
                 if (count == 0)
                 {
                     EventDelegation(EventNoDataFound);
