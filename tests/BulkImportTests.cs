@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+﻿using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -199,24 +199,9 @@ namespace Tests
         public void CcusFirstTierCsvImportsItsWorkersAndWorkingHistory()
         {
             var c = NewReporter("0022222", "000", "0011111", "0022222");
-            const string prime = "10000000000001", first = "10000000000002", site = "20000000000001";
-            var days = Enumerable.Range(1, 31).Select(d => d <= 3 ? "1" : "0");
-            var lines = new List<string>
-            {
-                "レコード区分," + string.Join(",", Enumerable.Range(2, 49).Select(i => "列" + i.ToString("00"))),
-                Line(50, "01", "CCUS->TOOL(First)", "1.1", "20261201120000", "テスト"),
-                Line(50, "11", prime, "0011111", "元請建設", "1000001", "東京都", "千代田区", "1-1"),
-                Line(50, "11", first, "0022222", "一次工業", "1000001", "東京都", "千代田区", "1-2"),
-                Line(50, "21", prime, site, "本社ビル新築", "20260401", "", "2", "1"),
-                Line(50, "31", prime, site, prime + "+" + first, "1"),
-            };
             // 報告会社（一次）の技能者2人（11月に3日ずつ）
-            foreach (var worker in new[] { new[] { "30000000000001", "010000003", "山田太郎", "ヤマダ", "タロウ" }, new[] { "30000000000002", "020000006", "鈴木次郎", "スズキ", "ジロウ" } })
-            {
-                lines.Add(Line(50, new[] { "41", prime, site, "202611", first, worker[0], "1", worker[1], worker[2], worker[3], "", worker[4], "10200", "0", "3" }.Concat(days).ToArray()));
-            }
-            string csv = Path.Combine(c.TemporaryDirectoryPath, "ccus.csv");
-            File.WriteAllLines(csv, lines, new UTF8Encoding(false));
+            string csv = WriteCcusFirstCsv(c, new string[0], new[] { First, "30000000000001", "010000003", "山田太郎", "ヤマダ", "タロウ" },
+                new[] { First, "30000000000002", "020000006", "鈴木次郎", "スズキ", "ジロウ" });
 
             var vm = new CcusBulkImportFirstFormViewModel { CsvFileFullPath = csv, ZipFileFullPath = csv };
             Assert.Equal(BaseCcusBulkImportViewModel.EventConfirmDoneAndImport, Run(vm, () => vm.EventConfirm(true, null, null, false),
@@ -227,7 +212,7 @@ namespace Tests
 
             // 作業員は報告会社の会社DBに、就労履歴（月別）は作られた工事DBに入る
             Assert.Equal(new[] { "ヤマダ", "スズキ" }, Select(c.CurrentDbControl, "SELECT last_name FROM tm_worker WHERE kyosai_keiyaku_code = '0022222' ORDER BY kyosai_worker_code"));
-            var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_" + site + ".sqlite3", SearchOption.AllDirectories)), "");
+            var constructionDb = new SqliteController.DbControl(Assert.Single(Directory.GetFiles(c.ConstructionsDirectoryPath, "*_" + Site + ".sqlite3", SearchOption.AllDirectories)), "");
             Assert.Equal(new[] { "010000003 3", "020000006 3" }, Select(constructionDb, "SELECT kyosai_worker_code || ' ' || total_stamps FROM tr_working_history_monthly ORDER BY kyosai_worker_code"));
         }
 
