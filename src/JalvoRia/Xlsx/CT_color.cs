@@ -94,7 +94,7 @@ namespace JalvoRia.Xlsx {
 				double tint_value;
 				// A tint that fails to parse is still stored, as 0 from TryParse, so a bad value
 				// reads as no tint rather than an error.
-				double.TryParse(tint.value, out tint_value);
+				double.TryParse(tint.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out tint_value);
 				colorDefine.Set_tint(tint_value);
 			}
 		}
@@ -130,7 +130,7 @@ namespace JalvoRia.Xlsx {
 			if((colorDefine.validFlgs & 16u) != 0) {
 				if(tint == null) tint = new XlsxBaseAttr();
 				// Seventeen fixed decimals, so a tint of -0.25 is written as -0.25000000000000000.
-				tint.value = string.Format("{0:f17}", colorDefine.tint);
+				tint.value = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:f17}", colorDefine.tint);
 				LearnAttribute("tint", null, tint);
 			}
 		}

@@ -211,7 +211,7 @@ namespace JalvoRia.Xlsx
 			if (sz != null)
 			{
 				// Size is parsed as a double so that sizes such as 10.5 match exactly in Compare.
-				double.TryParse(sz.val.value, out fontKey.attr.sz);
+				double.TryParse(sz.val.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out fontKey.attr.sz);
 			}
 			if (family != null)
 			{

@@ -185,7 +185,7 @@ namespace JalvoRia.Xlsx
 
 			// size
 			if (key.fontKey.attr.sz > 0)
-				key.sz = key.Create_has_val_only("sz", key.fontKey.attr.sz.ToString());
+				key.sz = key.Create_has_val_only("sz", key.fontKey.attr.sz.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			// color
 			if (key.fontKey.attr.col.validFlgs > 0)
 				key.color = key.CreateColor(key.fontKey.attr.col, null);

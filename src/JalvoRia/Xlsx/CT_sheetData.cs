@@ -547,7 +547,7 @@ namespace JalvoRia.Xlsx
             else if (XlsxBaseAttr.IsValid(row.ht))
             {
                 // On a parse failure TryParse sets rowHeight to 0, and true is still returned.
-                Double.TryParse(row.ht.value, out rowHeight);
+                Double.TryParse(row.ht.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out rowHeight);
                 return true;
             }
             return false;

@@ -426,7 +426,7 @@ namespace JalvoRia.Xlsx
                     return true;
                 }
 
-                double.TryParse(col.width.value, out colWidth);
+                double.TryParse(col.width.value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out colWidth);
                 return true;
             }
 

@@ -2202,7 +2202,7 @@ namespace JalvoRia.Xlsx
       }
       if (fontPoint > 0.0)
       {
-        ct_font.sz.val.value = fontPoint.ToString();
+        ct_font.sz.val.value = fontPoint.ToString(System.Globalization.CultureInfo.InvariantCulture);
         ct_font.fontKey.attr.sz = fontPoint;
         modifyFlag = true;
       }

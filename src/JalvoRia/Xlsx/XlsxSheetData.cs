@@ -272,7 +272,7 @@ namespace JalvoRia.Xlsx
                     if (XlsxBaseAttr.IsValid(col.style))
                         int.TryParse(col.style.value, out columnKey.style);
                     if (XlsxBaseAttr.IsValid(col.width))
-                        double.TryParse(col.width.value, out columnKey.width);
+                        double.TryParse(col.width.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out columnKey.width);
                     clip.colList.Add(columnKey);
                 }
             }
@@ -1223,7 +1223,7 @@ namespace JalvoRia.Xlsx
                     }
                     else
                     {
-                        double.TryParse(worksheet.sheetFormatPr.defaultRowHeight.value, out rowHeight);
+                        double.TryParse(worksheet.sheetFormatPr.defaultRowHeight.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out rowHeight);
                     }
                     return true;
                 }
@@ -1242,14 +1242,14 @@ namespace JalvoRia.Xlsx
                 }
                 else if (XlsxBaseAttr.IsValid(row.ht))
                 {
-                    double.TryParse(row.ht.value, out rowHeight);
+                    double.TryParse(row.ht.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out rowHeight);
                     return true;
                 }
                 else 
 				{
 					if(XlsxBaseAttr.IsValid(worksheet.sheetFormatPr.zeroHeight) && worksheet.sheetFormatPr.zeroHeight.value =="1")
 					{
-    					double.TryParse(worksheet.sheetFormatPr.defaultRowHeight.value, out rowHeight);
+    					double.TryParse(worksheet.sheetFormatPr.defaultRowHeight.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out rowHeight);
    				 		return true;
 					}
 				}
@@ -1292,7 +1292,7 @@ namespace JalvoRia.Xlsx
                         colWidth = -1.0;
                         return false;
                     }
-                    double.TryParse(worksheet.sheetFormatPr.defaultColWidth.value, out colWidth);
+                    double.TryParse(worksheet.sheetFormatPr.defaultColWidth.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out colWidth);
                     return true;
                 }
                 colWidth = -1.0;
@@ -1315,7 +1315,7 @@ namespace JalvoRia.Xlsx
                     // As with row height, the attribute is registered only on its first
                     // assignment.
                     bool flg = worksheet.sheetFormatPr.defaultColWidth.value != null ? false : true;
-                    worksheet.sheetFormatPr.defaultColWidth.value = colWidth.ToString();
+                    worksheet.sheetFormatPr.defaultColWidth.value = colWidth.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     if (flg == true)
                         worksheet.sheetFormatPr.LearnAttribute("defaultColWidth", null, worksheet.sheetFormatPr.defaultColWidth, false);
                  	   return true;
