@@ -625,9 +625,9 @@ namespace JalvoRia.ExcelCreator.Xlsx {
           if (XlsxBaseAttr.IsValid(cti.hidden)) {
             width2 = 0;
           } else {
-            // Double.Parse uses the current culture, so the stored width text must parse in that
-            // culture or it throws.
-            width2 = (int)(System.Double.Parse(cti.width.value) * 256);
+            // Double.Parse reads the stored width text with the invariant culture it is written in;
+            // text that does not parse throws.
+            width2 = (int)(System.Double.Parse(cti.width.value, System.Globalization.CultureInfo.InvariantCulture) * 256);
           }
           // 列幅のセット
           int min = cti.internalMin;
@@ -703,7 +703,7 @@ namespace JalvoRia.ExcelCreator.Xlsx {
             if (XlsxBaseAttr.IsValid(cti.hidden) ) {
               rowHeight[cti.ry] = 0;
             } else {
-              rowHeight[cti.ry] = (int)(System.Double.Parse(cti.ht.value) * 100);
+              rowHeight[cti.ry] = (int)(System.Double.Parse(cti.ht.value, System.Globalization.CultureInfo.InvariantCulture) * 100);
             }
           }
         }
