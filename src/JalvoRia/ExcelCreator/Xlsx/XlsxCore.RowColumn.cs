@@ -208,7 +208,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 						double dobData = 0;
 						if (xlsxDv.formula1 != null)
 						{
-							if (double.TryParse(xlsxDv.formula1.nodeValue, out dobData))
+							if (double.TryParse(xlsxDv.formula1.nodeValue, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out dobData))
 								d.min = dobData;
 							else
 								d.data = new string[]{xlsxDv.formula1.nodeValue};
@@ -217,7 +217,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
 						{
 							// This reuses dobData, which the formula1 parse may already have set.
 							// TryParse overwrites it either way.
-							if (double.TryParse(xlsxDv.formula2.nodeValue, out dobData))
+							if (double.TryParse(xlsxDv.formula2.nodeValue, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out dobData))
 								d.max = dobData;
 							else if(d.data != null && xlsxDv.formula1 != null)
 								d.data = new string[]{xlsxDv.formula1.nodeValue,xlsxDv.formula2.nodeValue};
