@@ -140,6 +140,36 @@ namespace Tests
             }
         }
 
+        // Row heights, column widths and font sizes are XML numbers too: written and read back with a decimal point.
+        [Fact]
+        public void RowHeightColWidthAndFontPointKeepADecimalPointUnderACommaCulture()
+        {
+            string book = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var xlsx = new XlsxCreator();
+                xlsx.CreateBook(book, 1, JalvoRia.Xlsx.xlsxVersion.ver2016);
+                xlsx.Cell("A1").RowHeight = 15.75;
+                xlsx.Cell("A1").ColWidth = 12.5;
+                xlsx.Cell("A1").Attr.FontPoint = 10.5;
+                xlsx.CloseBook(true);
+                using (var zip = ZipFile.OpenRead(book))
+                using (var reader = new StreamReader(zip.GetEntry("xl/styles.xml").Open()))
+                    Assert.Contains("<sz val=\"10.5\"", reader.ReadToEnd());
+                xlsx = new XlsxCreator();
+                xlsx.ReadBook(book);
+                Assert.Equal(15.75, xlsx.Cell("A1").RowHeight);
+                Assert.Equal(12.5, xlsx.Cell("A1").ColWidth);
+                xlsx.CloseBook(false);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         private static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, System.Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
