@@ -430,45 +430,44 @@ namespace RensaRix.Common
             int ret = 0;
 
             string exceltemp = CurrentCondition.GetInstance().TemporaryDirectoryPath.ToString();
-            ExcelCreate objExcel = new ExcelCreate(exceltemp);
-
-            // For any other systemCode no template is initialised and ret stays 0, so reading
-            // continues.
-            if (systemCode == "EXCEL_FORMAT_5")
+            // The Excel object is released on every return, including the failures and a version that
+            // does not parse. EndTran is not called: it saves the book, and the book here is the user's
+            // own file, which a version check must not rewrite.
+            using (ExcelCreate objExcel = new ExcelCreate(exceltemp))
             {
-                ret = objExcel.Initialize(ResourceNameInputForm5, exceltemp, 103);
-            }
-            else if (systemCode == "EXCEL_FORMAT_JIMU")
-            {
-                ret = objExcel.Initialize(ResourceNameInputFormJimu, exceltemp, 31);
-            }
-            else if (systemCode == "EXCEL_FORMAT_IKKATSU")
-            {
-                ret = objExcel.Initialize(ResourceNameInputIkkatsu, exceltemp, 32);
-            }
+                // For any other systemCode no template is initialised and ret stays 0, so reading
+                // continues.
+                if (systemCode == "EXCEL_FORMAT_5")
+                {
+                    ret = objExcel.Initialize(ResourceNameInputForm5, exceltemp, 103);
+                }
+                else if (systemCode == "EXCEL_FORMAT_JIMU")
+                {
+                    ret = objExcel.Initialize(ResourceNameInputFormJimu, exceltemp, 31);
+                }
+                else if (systemCode == "EXCEL_FORMAT_IKKATSU")
+                {
+                    ret = objExcel.Initialize(ResourceNameInputIkkatsu, exceltemp, 32);
+                }
 
-            if (ret > 0)
-            {
-                NLogger.Warn(ret);
-                objExcel.Dispose();
-                return ExcelOtherError;
-            }
-
-
-            Object objBook = null;
-
-            // Excel開始
-            ret = objExcel.StartTran(0, pathFile, out objBook);
-            if (ret > 0)
-            {
-                NLogger.Warn(ret);
-                objExcel.Dispose();
-                return ExcelOtherError;
-            }
+                if (ret > 0)
+                {
+                    NLogger.Warn(ret);
+                    return ExcelOtherError;
+                }
 
 
-            try
-            {
+                Object objBook = null;
+
+                // Excel開始
+                ret = objExcel.StartTran(0, pathFile, out objBook);
+                if (ret > 0)
+                {
+                    NLogger.Warn(ret);
+                    return ExcelOtherError;
+                }
+
+
                 string strVersion = string.Empty;
 
                 // バージョンシート位置取得
@@ -509,20 +508,13 @@ namespace RensaRix.Common
 
                 if (!string.IsNullOrEmpty(strVersion))
                 {
-                    // Parsed only after the kind cell is read. A non-numeric version throws here,
-                    // and ExcelVersionCompare reports it as ExcelOtherError.
+                    // Parsed only after the kind cell is read. A non-numeric version throws here, and
+                    // ExcelVersionCompare reports it as ExcelOtherError.
                     fileVersion = decimal.Parse(strVersion);
                 }
                 fileKind = strFileKind;
 
                 return Success;
-            }
-            finally
-            {
-                // The Excel object is released on every return, including the failures and a
-                // version that does not parse. EndTran is not called: it saves the book, and the
-                // book here is the user's own file, which a version check must not rewrite.
-                objExcel.Dispose();
             }
         }
 
