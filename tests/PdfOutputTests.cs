@@ -113,9 +113,10 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(work, "stamp.pdf")));
         }
 
-        // A number cell is written and read with '.' whatever the thread's culture: a comma there must not reach the sheet XML.
+        // Number cells, row heights, column widths and font sizes are written and read with '.' whatever the thread's
+        // culture: a comma there must not reach the sheet or styles XML.
         [Fact]
-        public void DoubleCellIsWrittenAndReadWithADecimalPointUnderACommaCulture()
+        public void NumbersInTheXmlKeepADecimalPointUnderACommaCulture()
         {
             string book = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
@@ -125,41 +126,20 @@ namespace Tests
                 var xlsx = new XlsxCreator();
                 xlsx.CreateBook(book, 1, JalvoRia.Xlsx.xlsxVersion.ver2016);
                 xlsx.Cell("A1").Value = 1.25;
-                xlsx.CloseBook(true);
-                using (var zip = ZipFile.OpenRead(book))
-                using (var reader = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()))
-                    Assert.Contains("<v>1.25</v>", reader.ReadToEnd());
-                xlsx = new XlsxCreator();
-                xlsx.ReadBook(book);
-                Assert.Equal(1.25, xlsx.Cell("A1").Value);
-                xlsx.CloseBook(false);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
-        }
-
-        // Row heights, column widths and font sizes are XML numbers too: written and read back with a decimal point.
-        [Fact]
-        public void RowHeightColWidthAndFontPointKeepADecimalPointUnderACommaCulture()
-        {
-            string book = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                var xlsx = new XlsxCreator();
-                xlsx.CreateBook(book, 1, JalvoRia.Xlsx.xlsxVersion.ver2016);
                 xlsx.Cell("A1").RowHeight = 15.75;
                 xlsx.Cell("A1").ColWidth = 12.5;
                 xlsx.Cell("A1").Attr.FontPoint = 10.5;
                 xlsx.CloseBook(true);
                 using (var zip = ZipFile.OpenRead(book))
-                using (var reader = new StreamReader(zip.GetEntry("xl/styles.xml").Open()))
-                    Assert.Contains("<sz val=\"10.5\"", reader.ReadToEnd());
+                {
+                    using (var reader = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()))
+                        Assert.Contains("<v>1.25</v>", reader.ReadToEnd());
+                    using (var reader = new StreamReader(zip.GetEntry("xl/styles.xml").Open()))
+                        Assert.Contains("<sz val=\"10.5\"", reader.ReadToEnd());
+                }
                 xlsx = new XlsxCreator();
                 xlsx.ReadBook(book);
+                Assert.Equal(1.25, xlsx.Cell("A1").Value);
                 Assert.Equal(15.75, xlsx.Cell("A1").RowHeight);
                 Assert.Equal(12.5, xlsx.Cell("A1").ColWidth);
                 xlsx.CloseBook(false);
