@@ -96,6 +96,18 @@ namespace Tests
                 Assert.Contains(value, text);
         }
 
+        // HtmlCreator makes no column groups; a TableCreator user that makes them gets each group, with its width,
+        // written around its columns in the zone's table.
+        [Fact]
+        public void ColumnGroupIsWrittenAroundItsColumnsWithItsWidth()
+        {
+            var table = new JalvoRia.Html.TableCreator("t", 3, 2, 1, 0, 1, 0);
+            table.CreateColGroup(new[] { 1, 2 });
+            table.SetColWidth(JalvoRia.Html.SelectMethod.colGroup, JalvoRia.Html.TableZone.all, 1, 0, 0, "40px");
+            string html = table.GetHTML(300, 200, false, true, 0);
+            Assert.Contains("<colgroup id=\"t_middlecg2\" style=\" width:40px;\" ><col id=\"t_middlecol2\" /><col id=\"t_middlecol3\" /></colgroup>", html);
+        }
+
         // 証紙貼付状況報告書 as PDF clears the page breaks of rows that have none before the book is saved and converted.
         [Fact]
         public void BookWithAClearedPageBreakIsSavedAsPdf()

@@ -478,7 +478,12 @@ namespace JalvoRia.Html
 
                             for (int i = hSpans; i < hSpans + hCols; i++)
                             {
+                                // 列 i を含む列グループ g (その先頭列 s) を探し、ゾーン内の最初と最後の列でタグを開閉
+                                int g = 0, s = 0;
+                                while (g < colSpans.Length && s + colSpans[g] <= i) s = s + colSpans[g++];
+                                if (g < colSpans.Length && (i == s || i == hSpans)) sb.Append(colGroupData[g, v].GetStartTag());
                                 sb.Append(colData[i, v].GetStartTag());
+                                if (g < colSpans.Length && (i == s + colSpans[g] - 1 || i == hSpans + hCols - 1)) sb.Append(colGroupData[g, v].GetEndTag());
                             }
                             sb.Append(newLine);
                             for (int i = vSpans; i < vSpans + vRows; i++)
