@@ -72,6 +72,16 @@ namespace Tests
             Assert.Matches(@"CreationDate:\s+\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d", info);
         }
 
+        // Nothing in the program encrypts a PDF yet; the string overload must hold the same escaped cipher
+        // bytes as the byte overload, one byte to a character as the writer puts text into the file.
+        [Fact]
+        public void EncryptedStringKeepsEveryCipherByte()
+        {
+            var enc = new JalvoRia.PDF.Objects.EncryptObject { UserPassword = "pass" };
+            byte[] expected = enc.Encrypt(System.Text.Encoding.BigEndianUnicode.GetBytes("Report 1"));
+            Assert.Equal(expected, System.Text.Encoding.GetEncoding(28591).GetBytes(enc.Encrypt("Report 1")));
+        }
+
         // The program never writes HTML; XlsxCreator.CloseBook(bool, pdfFile, htmlFile, bool) is how HtmlCreator
         // is reached. The HTML is made before the close saves the book, so it must hold the edit made since opening.
         [Fact]

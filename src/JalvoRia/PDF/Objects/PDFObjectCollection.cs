@@ -390,9 +390,9 @@ namespace JalvoRia.PDF.Objects
             } else {
                 return null;
             }
-            // Turning the escaped cipher bytes back into text through UTF-16 can change bytes that
-            // do not form valid UTF-16.
-            return System.Text.Encoding.BigEndianUnicode.GetString(Encrypt(bDat, true, false));
+            // The escaped cipher bytes become text through Latin-1, which keeps each byte as one
+            // character, as the O and U entries of the dictionary do.
+            return System.Text.Encoding.GetEncoding(28591).GetString(Encrypt(bDat, true, false));
         }
         /// <summary>
         /// 指定のバイナリを暗号化ます
