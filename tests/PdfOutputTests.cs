@@ -82,6 +82,20 @@ namespace Tests
             Assert.Equal(expected, System.Text.Encoding.GetEncoding(28591).GetBytes(enc.Encrypt("Report 1")));
         }
 
+        // A 1x1 one-bit EMR_STRETCHDIBITS record: header, bitmap header, a two-colour table, then the bits.
+        [Fact]
+        public void StretchedBitmapRecordReadsItsBitsAfterTheColourTable()
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            foreach (int v in new[] { 81, 132, 0, 0, 1, 1, 0, 0, 0, 0, 1, 1, 80, 48, 128, 4, 0, 0xCC0020, 1, 1,
+                                      40, 1, 1, 0x10001, 0, 4, 0, 0, 2, 0, 0xFFFFFF, 0, 0x80 })
+                w.Write(v);
+            ms.Position = 0;
+            var rec = (JalvoRia.PDF.Drawing.EMF.Records.EMR_STRETCHDIBITS)JalvoRia.PDF.Drawing.EMF.Reader.Read(ms, null)[0];
+            Assert.Equal(new byte[] { 0x80, 0, 0, 0 }, rec.BitsSrc);
+        }
+
         // The program never writes HTML; XlsxCreator.CloseBook(bool, pdfFile, htmlFile, bool) is how HtmlCreator
         // is reached. The HTML is made before the close saves the book, so it must hold the edit made since opening.
         [Fact]

@@ -762,11 +762,14 @@ class EMR_STRETCHDIBITS
 	{
 		int origLen = 0;
 
-		int readLen = base.Read(buf, pos, len);
-		pos += readLen;
-		origLen += readLen;
+		base.Read(buf, pos, len);
+		// The bits lie at offBitsSrc, counted from the record's start 8 bytes before buf[pos],
+		// after any colour table; a record without bits gives 0.
+		int bitsOff = Math.Max(0, Math.Min(len, (int)offBitsSrc - 8));
+		pos += bitsOff;
+		origLen += bitsOff;
 
-		int bitsLen = Math.Max(0, Math.Min(cbBitsSrc, Math.Min(len - readLen, buf.Length - pos)));
+		int bitsLen = Math.Max(0, Math.Min(cbBitsSrc, Math.Min(len - bitsOff, buf.Length - pos)));
 		BitsSrc = new byte[bitsLen];
 		Array.Copy(buf, pos, BitsSrc, 0, bitsLen);
 		pos += bitsLen;
