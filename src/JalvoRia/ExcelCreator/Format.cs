@@ -714,12 +714,12 @@ namespace JalvoRia.ExcelCreator
                 {
                     // Four or more denominator digits: the value is rounded to that many decimals,
                     // scaled by 10^n * 100 and reduced by the GCD. With n = 4 and 0.25, gcd =
-                    // 250075, which reduces with 1000000 by 25, so it shows 10003/40000.
+                    // 250000, which reduces with 1000000 by 250000, so it shows 1/4.
                     int denom = (int)Math.Pow(10, fractionDigit) * 100;
                     wwDData += Math.Pow(10, -fractionDigit) * 0.5;
                     if (wwDData > Math.Pow(10, -fractionDigit))
                     {
-                        gcd = (int)(wwDData * denom);
+                        gcd = (int)(wwDData * Math.Pow(10, fractionDigit)) * 100;
                         e = GetGCD(gcd, denom);
                         if (e != 0)
                         {
