@@ -1385,6 +1385,12 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 return;
             }
 
+            //
+            // 削除数が少ない場合は、デフォルトにする
+            //
+            if (deleteCount <= 0)
+                deleteCount = 1;
+
             // Removing every sheet is refused, so at least one sheet always remains. A range that
             // runs past the end is also refused.
             if (sheetCount == deleteCount || (sheetNo + deleteCount) > sheetCount)
@@ -1392,12 +1398,6 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 SetError(ErrorNo.Param);
                 return;
             }
-
-            //
-            // 削除数が少ない場合は、デフォルトにする
-            //
-            if (deleteCount <= 0)
-                deleteCount = 1;
 
             //
             // 削除数が実際のシート数より多い場合は、デフォルトにする。
