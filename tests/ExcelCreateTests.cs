@@ -180,5 +180,29 @@ namespace Tests
                 Assert.True(output.Length > 0);
             }
         }
+
+        // A spreadsheet shows 0.25 under four denominator places as 1/4.
+        [Fact]
+        public void FourPlaceFractionOfAQuarterIsOneFourth()
+        {
+            int color = -1;
+            bool isDateTime = false;
+            string text = JalvoRia.ExcelCreator.Format.FormatString("\x01" + "0.25", 0.25, "# ????/????", 164, ref color, ref isDateTime, false);
+            Assert.Equal("1/4", text.Substring(1).Trim());
+        }
+
+        // A delete count of zero means one sheet, and the only sheet of a book is kept.
+        [Fact]
+        public void DeletingWithCountZeroKeepsTheOnlySheet()
+        {
+            using (var xlsx = new JalvoRia.ExcelCreator.Xlsx.XlsxCreator())
+            {
+                Assert.Equal(0, xlsx.CreateBook(new MemoryStream(), 1, JalvoRia.Xlsx.xlsxVersion.ver2013));
+                xlsx.DeleteSheet(0, 0);
+                Assert.Equal(JalvoRia.ExcelCreator.ErrorNo.Param, xlsx.ErrorNo);
+                Assert.Equal(1, xlsx.SheetCount);
+                xlsx.CloseBook(true);
+            }
+        }
     }
 }
