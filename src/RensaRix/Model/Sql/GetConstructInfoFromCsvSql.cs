@@ -1197,10 +1197,8 @@ namespace RensaRix.Model.Sql
             strSql.Append(" SELECT DISTINCT ");
             strSql.Append("     tbl1.first_kyosai_keiyaku_name ");
             strSql.Append("     , tbl1.upper_kyosai_keiyaku_name ");
-            // own_kyosai_keiyaku_name comes from tm_company, looked up by the upper company's code
-            // and branch. If that company is missing from tm_company, the LEFT JOIN leaves it
-            // NULL.
-            strSql.Append("     , tmc.kyosai_keiyaku_name ");
+            // own_kyosai_keiyaku_name is the importing company's name, as the insert stores it.
+            strSql.Append("     , @own_kyosai_keiyaku_name ");
             strSql.Append("     , tbl1.remarks_to_receptor ");
             strSql.Append("     , tbl1.reference_number_01 ");
             strSql.Append("     , tbl1.reference_number_02 ");
@@ -2114,7 +2112,7 @@ namespace RensaRix.Model.Sql
             strSql.Append(" SELECT DISTINCT ");
             strSql.Append("     tbl1.first_kyosai_keiyaku_name ");
             strSql.Append("     , tbl1.upper_kyosai_keiyaku_name ");
-            strSql.Append("     , tmc.kyosai_keiyaku_name ");
+            strSql.Append("     , @own_kyosai_keiyaku_name ");
             strSql.Append("     , tbl1.remarks_to_receptor ");
             strSql.Append("     , tbl1.reference_number_01 ");
             strSql.Append("     , tbl1.reference_number_02 ");
