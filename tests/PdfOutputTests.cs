@@ -228,5 +228,43 @@ namespace Tests
             object comparer = System.Activator.CreateInstance(jalvoRia.GetType("JalvoRia.Xlsx.CT_si_Comparer"), BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { items, "abd" }, null);
             Assert.True((int)comparer.GetType().GetMethod("Compare").Invoke(comparer, new object[] { 0, 1 }) < 0);
         }
+
+        // A cell with an inline string (<is>, kept as a generic child) can be copied, and in the file stream mode a
+        // formula and its text result keep characters that an ANSI code page lacks.
+        [Fact]
+        public void CellsWithInlineStringsOrNonAnsiFormulasCopyAndKeepTheirText()
+        {
+            string book = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+            var xlsx = new XlsxCreator();
+            xlsx.CreateBook(book, 1, JalvoRia.Xlsx.xlsxVersion.ver2016);
+            xlsx.Cell("B2").Value = 1;
+            xlsx.CloseBook(true);
+            using (var zip = ZipFile.Open(book, ZipArchiveMode.Update))
+            {
+                ZipArchiveEntry entry = zip.GetEntry("xl/worksheets/sheet1.xml");
+                string sheet;
+                using (var reader = new StreamReader(entry.Open()))
+                    sheet = reader.ReadToEnd();
+                entry.Delete();
+                using (var writer = new StreamWriter(zip.CreateEntry("xl/worksheets/sheet1.xml").Open()))
+                    writer.Write(sheet.Replace("<c r=\"B2\"", "<c r=\"A2\" t=\"inlineStr\"><is><t>abc</t></is></c><c r=\"B2\""));
+            }
+            xlsx = new XlsxCreator();
+            xlsx.ReadBook(book);
+            xlsx.Cell("A2").Copy("C2");
+            Assert.Equal(ErrorNo.NoError, xlsx.ErrorNo);
+            Assert.Equal("abc", xlsx.Cell("C2").Value);
+            xlsx.CloseBook(false);
+
+            xlsx = new XlsxCreator();
+            xlsx.StreamMode = StreamMode.File;
+            xlsx.CreateBook(book, 1, JalvoRia.Xlsx.xlsxVersion.ver2016);
+            xlsx.Cell("A1").Func("=\"Ωé\"&\"①\"", "Ωé①");
+            xlsx.Cell("A3").Value = 1;
+            xlsx.CloseBook(true);
+            using (var zip = ZipFile.OpenRead(book))
+            using (var reader = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()))
+                Assert.Contains("<f>=\"Ωé\"&amp;\"①\"</f><v>Ωé①</v>", reader.ReadToEnd());
+        }
     }
 }

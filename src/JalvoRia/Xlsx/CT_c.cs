@@ -230,6 +230,11 @@ namespace JalvoRia.Xlsx
                 {
                     var xb = childNodeList[iLoop];
                     XlsxBase child = xb.customClass;
+                    // A generic child such as <is> has no customClass; base.Copy has copied it.
+                    if (child == null)
+                    {
+                        continue;
+                    }
                     if (child.nodeName != null && string.Compare(child.nodeName, "v") == 0)
                     {
                         var node = CreateValue(false);
@@ -1096,9 +1101,7 @@ namespace JalvoRia.Xlsx
             }
             bytes = new byte[valueSize];
             memory.Read(bytes, 0, valueSize);
-            // Encoding.Default is the system ANSI code page. Text outside it is changed on the
-            // round trip, and records are only readable on a machine with the same code page.
-            return Encoding.Default.GetString(bytes);
+            return Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
@@ -1119,7 +1122,7 @@ namespace JalvoRia.Xlsx
                 attr = new XlsxBaseAttr();
                 bytes = new byte[valueSize];
                 memory.Read(bytes, 0, valueSize);
-                attr.name = Encoding.Default.GetString(bytes);
+                attr.name = Encoding.UTF8.GetString(bytes);
                 bytes = new byte[4];
                 memory.Read(bytes, 0, 4);
                 valueSize = BitConverter.ToInt32(bytes, 0); // attribute value size
@@ -1130,7 +1133,7 @@ namespace JalvoRia.Xlsx
 
                 bytes = new byte[valueSize];
                 memory.Read(bytes, 0, valueSize);
-                attr.value = Encoding.Default.GetString(bytes);
+                attr.value = Encoding.UTF8.GetString(bytes);
             }
             return attr;
         }
@@ -1165,7 +1168,7 @@ namespace JalvoRia.Xlsx
                 return;
             }
 
-            byte[] bytes = Encoding.Default.GetBytes(value);
+            byte[] bytes = Encoding.UTF8.GetBytes(value);
             memory.Write(BitConverter.GetBytes(bytes.Length), 0, 4);
             memory.Write(bytes, 0, bytes.Length);
         }
@@ -1184,7 +1187,7 @@ namespace JalvoRia.Xlsx
                 return;
             }
 
-            byte[] bytes = Encoding.Default.GetBytes(attr.name);
+            byte[] bytes = Encoding.UTF8.GetBytes(attr.name);
             memory.Write(BitConverter.GetBytes(bytes.Length), 0, 4);
             if (bytes.Length != 0)
             {
@@ -1193,7 +1196,7 @@ namespace JalvoRia.Xlsx
 
             // The value length is always written, 0 when empty, so the reader can stop after the
             // name.
-            bytes = Encoding.Default.GetBytes(attr.value);
+            bytes = Encoding.UTF8.GetBytes(attr.value);
             memory.Write(BitConverter.GetBytes(bytes.Length), 0, 4);
             if (bytes.Length != 0)
             {
