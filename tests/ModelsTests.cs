@@ -119,6 +119,8 @@ namespace Tests
             var second = Assert.Single(rows.Rows.Cast<DataRow>().Where(r => r["own_kyosai_keiyaku_code"].ToString() == "0033333"));
             Assert.Equal("孫請設備", second["own_kyosai_keiyaku_name"].ToString());
             Assert.Equal("二次の備考", second["remarks_to_receptor"].ToString());
+            // 既にある自社の行の更新でも、自社名は上位会社の名ではなく取り込む会社の名のまま
+            Assert.Equal("下請工業", rows.Rows.Cast<DataRow>().Single(r => r["own_kyosai_keiyaku_code"].ToString() == "0022222")["own_kyosai_keiyaku_name"].ToString());
         }
 
         [Fact]
@@ -321,46 +323,6 @@ namespace Tests
         {
             // 就労実績情報展開：一次会社のコンボが空なら、一次会社が選ばれていないことを知らせて止まる
             Assert.Equal(new[] { ApplicationCommon.GetMessageString("W0100") }, PressWithoutConstructionTree("ShowWorkingHistoryDeployment", "UiButtonExecute_Click"));
-        }
-
-        [Fact]
-        public void ReimportedConstructionKeepsTheImportingCompanyAsOwnName()
-        {
-            ConstructionSelectFormViewModel select;
-            var c = SelectPrime(out select);
-            Directory.CreateDirectory(c.TemporaryDirectoryPath);
-            Directory.CreateDirectory(c.ExportDirectoryPath);
-            BaseViewModelTests.AddCompany(c, "0022222", "002", "下請工業", "シタウケ", "駅前改修");
-            const string code = "00000000000000000001";
-            BaseViewModelTests.Execute(c.CompanyDbFilePath, "UPDATE tm_construction SET construction_starting_date = '2026/04/01', construction_completion_date = '2027/03/31', cutoff_date = '31', report_type = '1', electronic_application_status = 'N'");
-            select.ChangeConstructionConnection("0011111", "001", code);
-            BaseViewModelTests.Execute(c.ConstructionDbFilePath, "INSERT INTO tr_construction_tree (kyosai_keiyaku_code, branch_code, construction_code, first_kyosai_keiyaku_code, first_branch_code, upper_kyosai_keiyaku_code, upper_branch_code, own_kyosai_keiyaku_code, own_branch_code, first_kyosai_keiyaku_name, upper_kyosai_keiyaku_name, own_kyosai_keiyaku_name) VALUES ('0011111', '001', @p0, '', '', '', '', '0011111', '001', '', '', '元請建設')", code);
-            c.SetConstructionMainInformation("0011111", "001", code, "元請建設", "モトウケ", "本社ビル新築", "", "2026/04/01", "2027/03/31", "31", "1", "N",
-                select.GetSelectedConstructionIcon("0011111", "001", code), "");
-            select.ChangeAttachFileAndSaveToXml();
-            var export = new DataExportFormViewModel { OutputOperationType = DataExportFormViewModel.OutputOperationTypeConstructionReport, OutputType = DataExportFormViewModel.ZipOutput, Password = "", FolderName = c.ExportDirectoryPath };
-            Run(export, export.EventOutputFile, DataExportFormViewModel.EventFileGenerationDone);
-            string zip = Assert.Single(Directory.GetFiles(c.ExportDirectoryPath, "*.zip"));
-
-            // 一次下請が同じ工事情報ZIPを二度取り込む。二度目は既にある自社の行を更新する
-            select.ChangeCompanyConnection("0022222", "002", "", "下請工業", "シタウケ", "");
-            select.ChangeAttachFileAndSaveToXml();
-            for (int i = 0; i < 2; i++)
-            {
-                var import = new DataImportFormViewModel { FunctionType = 4 };
-                import.Map.Put("FILE_NAME", zip);
-                import.Map.Put("password", "");
-                Run(import, import.LoadData, DataImportFormViewModel.InfoConfirmedOk);
-                Join(import);
-                Run(import, () => import.ImportData(false, false), DataImportFormViewModel.InfoImportDone, DataImportFormViewModel.WarnInComplateRefrectionToConstruction);
-                Join(import);
-            }
-            select.ChangeConstructionConnection("0011111", "001", code);
-            var dbControl = new SqliteController.DbControl(c.ConstructionDbFilePath, "");
-            dbControl.OpenDb();
-            var rows = dbControl.QuerySelect("SELECT own_kyosai_keiyaku_name FROM tr_construction_tree WHERE own_kyosai_keiyaku_code = '0022222'");
-            dbControl.CloseDb();
-            Assert.Equal("下請工業", Assert.Single(rows.Rows.Cast<DataRow>())["own_kyosai_keiyaku_name"].ToString());
         }
     }
 }
